@@ -1,0 +1,45 @@
+using System;
+using CA.Main;
+using ClientEngine.DataStructure;
+using LoggerIF;
+using ClientEngine.Controller;
+
+namespace CA.Login.AcqStruc
+{
+    /// <summary>
+    /// This class for Acquisizion of Park Device.
+    /// </summary>
+    public class GetParkDevice : IBaseAcqAPICall
+    {
+        /// <summary>
+        /// This method for making CSTA API Call to Client Engine.
+        /// </summary>
+        /// <remarks>
+        /// Specific Parameter: None
+        /// </remarks>
+        public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
+        {
+            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetParkDevice");
+            CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetParkDevice called.");
+            CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
+
+            // Park devices are always requested from the PBX; no cached table is consulted.
+            bool boStatus = CClientEngineClientIF.GetParkDevice();  //Call CSTA service
+            iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCaseConverter(boStatus);
+            return iReturnOption;
+        }
+
+        /// <summary>
+        /// This method for checking API Return value and Post API process.
+        /// </summary>
+        /// <remarks>
+        /// <para>This method call after Client Engine send API back to Login Form.</para>
+        /// </remarks>
+        public CAcqInfoFrmPBX.AcqAPIReqCase PBXDataReply(
+            CDataStrucMain.RequestCommonResult rtnResult, object rtnData
+       )
+        {
+            throw new Exception("The method or operation is not implemented.");
+        }
+    }
+}

@@ -1,0 +1,3 @@
+using System.ServiceModel;
+using Lorvolin.CA.OutlookIntegrationDataContracts;
+using Lorvolin.CA.OutlookIntegrationServiceContracts;

@@ -1,0 +1,36 @@
+using ClientEngine.APIRequest2;
+using ClientEngine.DataStructure;
+
+namespace ClientEngine.APIRequestDataStrucDefine.CBaseICDGroup
+{
+    /// <summary>
+    /// CAに対してWrapUp解除要求を行うために必要な情報を格納するデータ構造。
+    /// </summary>
+    public class SReqCancelWrapUp : IBaseReqInterface
+    {
+        /// <summary>
+        ///  要求元(号機)の機番号
+        /// </summary>
+        public string orgCallNumber;
+		
+        /// <summary>
+        /// ICDグループの機番号
+        /// </summary>
+        public string icdGroupDialNumber;
+		
+        /// <summary>
+        /// 要求を行うAPIを実行する。
+        /// </summary>
+        /// <returns>
+        /// true・・・要求成功
+        /// false・・・要求失敗
+        /// </returns>
+        public bool MakeCSTACall()
+		{
+            // Cancels wrap-up for the caller in the given ICD group. It is the counterpart of
+            // SReqSetWrapUp.
+            CClientEngICDGroup clientEngICD = new CClientEngICDGroup();
+            return clientEngICD.CancelWrapUp(this.orgCallNumber, this.icdGroupDialNumber);
+		}
+    }
+}

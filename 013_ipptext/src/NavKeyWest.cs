@@ -1,0 +1,132 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace ipptext {
+	/// <summary>
+	/// Summary description for NavKeyWest.
+	/// </summary>
+	public class NavKeyWest : IBaseControl {
+
+		#region Variables
+
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components;
+
+		//----------
+		// Images
+		//----------
+		private enum EImageIndices {
+			/// <summary>
+			/// Each value is an index into mImages, so the array length must match the number of
+			/// values.
+			/// </summary>
+			IMAGE_NORMAL_INACTIVE = 0,
+			IMAGE_DOWN_INACTIVE   = 1
+		}
+		/// <summary>
+		/// Static, so every NavKeyWest shares these two images.
+		/// </summary>
+		private static Image[] mImages = new Image[2];
+
+		#endregion
+
+		#region Construction and Destruction
+
+		public NavKeyWest() {
+			InitializeComponent();
+			CustomInitialize();
+		}
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing ) {
+			// Managed objects are released only on an explicit Dispose, not from the finalizer.
+			if(disposing) {
+				if(components != null)
+					components.Dispose();
+
+				if (mImages != null) {
+					for (int i=0; i<mImages.Length; i++) {
+						if (mImages[i] != null)
+							mImages[i].Dispose();
+					}
+				}
+			}
+			base.Dispose(disposing);
+		}
+		
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.components = new System.ComponentModel.Container();
+		}
+		#endregion Component Designer generated code
+	
+		private void CustomInitialize() {
+			//
+			// Bitmaps
+			//
+			LoadBitmap("ipptext.ipptimg", "navwest_up.png",	    ref mImages[(int) EImageIndices.IMAGE_NORMAL_INACTIVE], true);
+			LoadBitmap("ipptext.ipptimg", "navwest_down.png",	ref mImages[(int) EImageIndices.IMAGE_DOWN_INACTIVE],   false);
+			
+			//
+			// Region
+			//
+			Image maskImage = null;
+			LoadBitmap("ipptext.ipptimg", "navwest_mask.png",	ref maskImage, true);
+			// The mask image is needed only to build Region, which sets the drawn and clickable
+			// outline, so it is released right after.
+			Region = CreateRegion(new Bitmap(maskImage), Color.Magenta);
+            maskImage.Dispose();
+		}
+		#endregion Construction and Destruction
+
+
+		#region Public Section
+
+		public override bool OnDrawUnfocused(PaintEventArgs eArgs) {
+			TextureBrush textureBrush = null;
+
+			// The brush takes the image area from its top-left corner at client size, so each
+			// screen pixel gets the image pixel at the same position.
+			textureBrush = new TextureBrush(mImages[(int) EImageIndices.IMAGE_NORMAL_INACTIVE], this.ClientRectangle);
+			// Clipping to the invalidated area means only that part is repainted.
+			eArgs.Graphics.SetClip(eArgs.ClipRectangle, CombineMode.Intersect);
+			eArgs.Graphics.FillRectangle(textureBrush, eArgs.ClipRectangle);
+
+			textureBrush.Dispose();
+
+			return true;
+		}
+
+		/// <summary>
+		/// This key has no focused image, so nothing is drawn.
+		/// </summary>
+		public override bool OnDrawFocused(PaintEventArgs eArgs) {
+			return false;
+		}
+
+		public override bool OnDrawPressed(PaintEventArgs eArgs) {
+			TextureBrush textureBrush = null;
+
+			textureBrush = new TextureBrush(mImages[(int) EImageIndices.IMAGE_DOWN_INACTIVE], this.ClientRectangle);
+			eArgs.Graphics.SetClip(eArgs.ClipRectangle, CombineMode.Intersect);
+			eArgs.Graphics.FillRectangle(textureBrush, eArgs.ClipRectangle);
+
+			textureBrush.Dispose();
+
+			return true;
+		}
+
+
+		#endregion
+	}
+}
