@@ -1037,7 +1037,7 @@ namespace TALVINIX.Shared.ChatEngine
                 inPortNumber = mChatServer.InitializeChatServer(tService, inPortNumber);
                 if (inPortNumber != -1)
                 {
-                    if (mChatServer.StartChatServer() == ChatServerErrorCode.Success)
+                    if (mChatServer.StartChatServer() == ChatServer.ChatServerErrorMessage.Suceed)
                     {
                         if (mDispatcher.InitializeDispatcher(tService, mRetranmisionLimit, mRetranmisionTimer))
                         {

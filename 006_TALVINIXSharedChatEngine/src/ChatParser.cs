@@ -10,32 +10,6 @@ using System.Threading;
 namespace TALVINIX.Shared.ChatEngine
 {
     /// <summary>
-    /// Enum that specifies the chat packet type.
-    /// </summary>
-    internal enum ChatPacketType
-    {		
-		ConnectionRequest = 0,
-		ConectionOk,
-		ExistMaxChatSession,			//Chat - Max chat session is exist
-		NotSupportedOtherServerChat,	//Chat - Not supported to chat in other server environment
-		Text,
-		CloseConnection,
-		Acknowledgement, 
-		UnknownError,
-		ConnectionNotInitialize,
-		TypingMessage,
-		TypingMessageClear,
-		ChatControllerShutDown,         //Chat - To close the chat session with remote client when primary server shutdown
-		ConferencePortRequest,
-		ConferencePortResponse,
-		RequestForPBXAccessCode,
-		ReplyForPBXAccessCode,
-		Text_V2,
-		Logout,
-		NotValidFormat = 255
-	}
-
-    /// <summary>
     /// <para>
     /// Represent a base member type for all the chat packet types.
     /// </para></summary>

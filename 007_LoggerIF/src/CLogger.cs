@@ -194,12 +194,8 @@ namespace LoggerIF
 
             try
             {
-                if (!GetDiskFreeSpaceEx(dir, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes))
-                {
-                    m_Configured = false;
-                    success = false;//set to false meaning , it is fail
-                }
-                else
+                // kernel32's GetDiskFreeSpaceEx is missing outside Windows; the managed drive query gives the free bytes.
+                TotalNumberOfFreeBytes = (ulong)new DriveInfo(Path.GetPathRoot(Path.GetFullPath(dir))).AvailableFreeSpace;
                 {
 
                     // Below 100 free bytes the disk counts as full, and writing stops until space
