@@ -2,7 +2,7 @@
 // KXCstaAPI (012) over TCP to the stand-in phone system (stubs/PhoneSystem) as one JSON object a line, and hands
 // what the stand-in sends back (events, linked replies, results) to the callback 012 registers.
 //   request : {"fn":"AnswerCall","req":12,"args":[...]}
-//   answer  : {"kind":0|1|2,"req":12,"type":<(int) EventType|ReplyType|ResultType>,"data":{"$type":"KXCstaAPI.X, KXCstaAPI",...}}
+//   answer  : {"kind":0|1|2 (3 = link down, raised here when the link drops),"req":12,"type":<(int) EventType|ReplyType|ResultType>,"data":{"$type":"KXCstaAPI.X, KXCstaAPI",...}}
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -15,7 +15,8 @@ namespace KXCstaAPI
 {
     public static class CSTA_APIAdapter
     {
-        /// <summary>kind: 0 event, 1 linked reply, 2 result; type: the enum value; data: the 012 class of that answer.</summary>
+        /// <summary>kind: 0 event, 1 linked reply, 2 result, 3 link down (type 0, data null); type: the enum value;
+        /// data: the 012 class of that answer.</summary>
         public delegate void ReceiveCallBack(int kind, int reqId, int type, object data);
 
         const int CSTA_OK = 0;
@@ -124,11 +125,16 @@ namespace KXCstaAPI
             catch (Exception)
             {
             }
+            bool current;
             lock (Sync)
             {
-                if (m_Client == client)
+                current = m_Client == client;
+                if (current)
                     CloseLink();
             }
+            ReceiveCallBack down = m_Receive;
+            if (current && down != null)
+                down(3, -1, 0, null);
         }
     }
 }
