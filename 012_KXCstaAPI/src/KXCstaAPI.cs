@@ -10,6 +10,7 @@ namespace KXCstaAPI
     {
         public short version;
         public short length;
+        public StMemoAdditionalData additionalData;
     }
 
     [StructLayout(LayoutKind.Sequential, CharSet=CharSet.Unicode)]
@@ -30,5 +31,13 @@ namespace KXCstaAPI
         /// </summary>
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x81)]
         public fixed char callConditionMessage[0x81];
+        /// <summary>
+        /// Kind of line the call came in on, whether it came over the network, and the caller's
+        /// device number.
+        /// </summary>
+        public CallType CallType;
+        [MarshalAs(UnmanagedType.U1)]
+        public bool blnetworkCallFlag;
+        public int callerDeviceNo;
     }
 }

@@ -28,7 +28,7 @@ namespace KXCstaAPI
         {
             public String Extension;
             public String Password;
-            public Aptitle APTitle;
+            public CDataStrucMain.AppTitle APTitle;
             public byte[] IP;
             public int Port;
             public String VersionNo;
@@ -37,7 +37,7 @@ namespace KXCstaAPI
             public int ConKind;
             public int AscId;
 
-            public CACLoginStruct(String orgCallNumber, String password, Aptitle aptitle, byte[] ipAddress, int port, String versionNo, int iSessionID, int requestID, int iConKind, int asscId)
+            public CACLoginStruct(String orgCallNumber, String password, CDataStrucMain.AppTitle aptitle, byte[] ipAddress, int port, String versionNo, int iSessionID, int requestID, int iConKind, int asscId)
             {
                 this.Extension = orgCallNumber;
                 this.Password = password;
