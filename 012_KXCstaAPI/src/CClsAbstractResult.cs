@@ -26,16 +26,17 @@ namespace KXCstaAPI
     public class LoginResult : CClsAbstractResult
     {
         public int loginResult;
-        public int asscID;
     }
 
     /// <summary>
-    /// The call a call-control request set up (resultType_MakeCall, _PrepareTransfer,
-    /// _PrepareConference, _TransferToVM).
+    /// The call a call-control request concerned or set up, and the device that set it up
+    /// (resultType_MakeCall, _PrepareTransfer, _PrepareConference, _ConferenceCall,
+    /// _TransferToVM; also usable as the acknowledgement of any call-control request).
     /// </summary>
     public class CallIDResult : CClsAbstractResult
     {
         public string callID;
+        public string deviceNumber;
     }
 
     public class SetMessageWaitingResult : CClsAbstractResult
@@ -48,7 +49,6 @@ namespace KXCstaAPI
         public string targetCallNo;
         public string ipAddress;
         public int port;
-        public int asscID;
     }
 
     public class GetCAEnabledICDGroupListResult : CClsAbstractResult

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Net;
 
 namespace KXCstaAPI
@@ -55,27 +56,36 @@ namespace KXCstaAPI
         /// </summary>
         private static void Receive(int kind, int reqId, int type, object data)
         {
-            switch (kind)
+            // A fault in a client handler is reported and ends only that answer; the link and
+            // the answers after it go on.
+            try
             {
-                case KIND_EVENT:
-                    if (m_EventCallBack != null)
-                        m_EventCallBack((EventType)type, data as CClsAbstractEvent);
-                    break;
-                case KIND_LINKEDREPLY:
-                    if (m_LinkedReplyCallBack != null)
-                        m_LinkedReplyCallBack(reqId, (ReplyType)type, data as CClsAbstractReply);
-                    break;
-                case KIND_RESULT:
-                    if (m_ResultCallBack != null)
-                        m_ResultCallBack(reqId, (ResultType)type, data as CClsAbstractResult);
-                    if (clsRequestManagerData.GetInstance.RemoveCACLoginRequest(reqId))
-                        NextCAServerLogin();
-                    break;
-                case KIND_LINKDOWN:
-                    clsRequestManagerData.GetInstance.LANDisconnected();
-                    if (m_EventCallBack != null)
-                        m_EventCallBack(EventType.eventType_LANDisconnectedEvent, new LANDisconnectedEvent());
-                    break;
+                switch (kind)
+                {
+                    case KIND_EVENT:
+                        if (m_EventCallBack != null)
+                            m_EventCallBack((EventType)type, data as CClsAbstractEvent);
+                        break;
+                    case KIND_LINKEDREPLY:
+                        if (m_LinkedReplyCallBack != null)
+                            m_LinkedReplyCallBack(reqId, (ReplyType)type, data as CClsAbstractReply);
+                        break;
+                    case KIND_RESULT:
+                        if (m_ResultCallBack != null)
+                            m_ResultCallBack(reqId, (ResultType)type, data as CClsAbstractResult);
+                        if (clsRequestManagerData.GetInstance.RemoveCACLoginRequest(reqId))
+                            NextCAServerLogin();
+                        break;
+                    case KIND_LINKDOWN:
+                        clsRequestManagerData.GetInstance.LANDisconnected();
+                        if (m_EventCallBack != null)
+                            m_EventCallBack(EventType.eventType_LANDisconnectedEvent, new LANDisconnectedEvent());
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteLine("[KXCstaAPILibrary][Receive] kind " + kind + " type " + type + " reqId " + reqId + ": " + ex);
             }
         }
 

@@ -656,7 +656,7 @@ namespace ClientEngine.APICallBack
                 getFwdDndReturn.extFwdStatus = (clsAbsReply as GetFwdDndResult).extFwdStatus;
                 CEngineLog.writeInfo("[APIResponse][GetFwdDnd_CallBack] extFwdStatus: " + getFwdDndReturn.extFwdStatus.ToString());
 
-                getFwdDndReturn.extType = (clsAbsReply as GetFwdDndResult).extType;
+                getFwdDndReturn.extType = (CDataStrucMain.ExtFwdDNDType)(clsAbsReply as GetFwdDndResult).extType;
                 CEngineLog.writeInfo("[APIResponse][GetFwdDnd_CallBack] extType: " + getFwdDndReturn.extType);
 
                 getFwdDndReturn.intFwdDiallingNo = (clsAbsReply as GetFwdDndResult).intFwdDiallingNo;
@@ -665,7 +665,7 @@ namespace ClientEngine.APICallBack
                 getFwdDndReturn.intFwdStatus = (clsAbsReply as GetFwdDndResult).intFwdStatus;
                 CEngineLog.writeInfo("[APIResponse][GetFwdDnd_CallBack] intFwdStatus: " + getFwdDndReturn.intFwdStatus.ToString());
 
-                getFwdDndReturn.intType = (clsAbsReply as GetFwdDndResult).intType;
+                getFwdDndReturn.intType = (CDataStrucMain.IntFwdDNDType)(clsAbsReply as GetFwdDndResult).intType;
                 CEngineLog.writeInfo("[APIResponse][GetFwdDnd_CallBack] intType: " + getFwdDndReturn.intType);
 
                 // The extension number is read from the controller before the id is removed below.
@@ -1039,7 +1039,7 @@ namespace ClientEngine.APICallBack
                 getExtensionDataReturn.FwdDnd.extFwdStatus = (clsAbsReply as GetExtDevDataResult).FwdDnd.extFwdStatus;
                 CEngineLog.writeInfo("[APIResponse][GetExtDevData_CallBack] FwdDnd.extFwdStatus: " + getExtensionDataReturn.FwdDnd.extFwdStatus.ToString());
 
-                getExtensionDataReturn.FwdDnd.extType = (clsAbsReply as GetExtDevDataResult).FwdDnd.extType;
+                getExtensionDataReturn.FwdDnd.extType = (CDataStrucMain.ExtFwdDNDType)(clsAbsReply as GetExtDevDataResult).FwdDnd.extType;
                 CEngineLog.writeInfo("[APIResponse][GetExtDevData_CallBack] FwdDnd.extType: " + getExtensionDataReturn.FwdDnd.extType);
 
                 getExtensionDataReturn.FwdDnd.intFwdDiallingNo = (clsAbsReply as GetExtDevDataResult).FwdDnd.intFwdDiallingNo;
@@ -1048,7 +1048,7 @@ namespace ClientEngine.APICallBack
                 getExtensionDataReturn.FwdDnd.intFwdStatus = (clsAbsReply as GetExtDevDataResult).FwdDnd.intFwdStatus;
                 CEngineLog.writeInfo("[APIResponse][GetExtDevData_CallBack] FwdDnd.intFwdStatus: " + getExtensionDataReturn.FwdDnd.intFwdStatus.ToString());
 
-                getExtensionDataReturn.FwdDnd.intType = (clsAbsReply as GetExtDevDataResult).FwdDnd.intType;
+                getExtensionDataReturn.FwdDnd.intType = (CDataStrucMain.IntFwdDNDType)(clsAbsReply as GetExtDevDataResult).FwdDnd.intType;
                 CEngineLog.writeInfo("[APIResponse][GetExtDevData_CallBack] FwdDnd.intType: " + getExtensionDataReturn.FwdDnd.intType);
 
                 getExtensionDataReturn.PhoneProperty.lcdColumns = (clsAbsReply as GetExtDevDataResult).PhoneProperty.lcdColumns;
@@ -1066,7 +1066,7 @@ namespace ClientEngine.APICallBack
                 getExtensionDataReturn.PhoneProperty.phoneCode = (clsAbsReply as GetExtDevDataResult).PhoneProperty.phoneCode;
                 CEngineLog.writeInfo("[APIResponse][GetExtDevData_CallBack] PhoneProperty.phoneCode: " + getExtensionDataReturn.PhoneProperty.phoneCode);
 
-                getExtensionDataReturn.PhoneProperty.portType = (clsAbsReply as GetExtDevDataResult).PhoneProperty.portType;
+                getExtensionDataReturn.PhoneProperty.portType = (CDataStrucMain.PortType)(clsAbsReply as GetExtDevDataResult).PhoneProperty.portType;
                 CEngineLog.writeInfo("[APIResponse][GetExtDevData_CallBack] PhoneProperty.portType: " + getExtensionDataReturn.PhoneProperty.portType);
 
                 getExtensionDataReturn.PhoneProperty.spPhone = (clsAbsReply as GetExtDevDataResult).PhoneProperty.spPhone;
@@ -1327,7 +1327,7 @@ namespace ClientEngine.APICallBack
                     tmpGetFwdDnd.extFwdStatus = GetFwdDndInfosInfor.extFwdStatus;
                     CEngineLog.writeInfo("[APIResponse][GetAllFwdDnd_CallBack] extFwdStatus: " + tmpGetFwdDnd.extFwdStatus.ToString());
 
-                    tmpGetFwdDnd.extType = GetFwdDndInfosInfor.extType;
+                    tmpGetFwdDnd.extType = (CDataStrucMain.ExtFwdDNDType)GetFwdDndInfosInfor.extType;
                     CEngineLog.writeInfo("[APIResponse][GetAllFwdDnd_CallBack] extType: " + tmpGetFwdDnd.extType);
 
                     tmpGetFwdDnd.intFwdDiallingNo = GetFwdDndInfosInfor.intFwdDiallingNo;
@@ -1336,7 +1336,7 @@ namespace ClientEngine.APICallBack
                     tmpGetFwdDnd.intFwdStatus = GetFwdDndInfosInfor.intFwdStatus;
                     CEngineLog.writeInfo("[APIResponse][GetAllFwdDnd_CallBack] intFwdStatus: " + tmpGetFwdDnd.intFwdStatus.ToString());
 
-                    tmpGetFwdDnd.intType = GetFwdDndInfosInfor.intType;
+                    tmpGetFwdDnd.intType = (CDataStrucMain.IntFwdDNDType)GetFwdDndInfosInfor.intType;
                     CEngineLog.writeInfo("[APIResponse][GetAllFwdDnd_CallBack] intType: " + tmpGetFwdDnd.intType);
 
                     tmpGetFwdDnd.extensionNumber = GetFwdDndInfosInfor.extNumber;

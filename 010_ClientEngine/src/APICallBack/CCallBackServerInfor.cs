@@ -969,7 +969,7 @@ namespace ClientEngine.APICallBack
                             CEngineLog.writeInfo("[APIResponse][GetCAServerMissedCall_CallBack] memo.additionalData.blnetworkCallFlag: " + item.memo.additionalData.blnetworkCallFlag.ToString());
                             missedCallInfo.memo.additionalData.bltrunkGroupMember = item.memo.additionalData.bltrunkGroupMember;
                             CEngineLog.writeInfo("[APIResponse][GetCAServerMissedCall_CallBack] memo.additionalData.bltrunkGroupMember: " + item.memo.additionalData.bltrunkGroupMember.ToString());
-                            missedCallInfo.memo.additionalData.CallType = item.memo.additionalData.CallType;
+                            missedCallInfo.memo.additionalData.CallType = (CDataStrucServerInfor.ContactType)item.memo.additionalData.CallType;
                             CEngineLog.writeInfo("[APIResponse][GetCAServerMissedCall_CallBack] memo.additionalData.contact_type: " + item.memo.additionalData.CallType);
                             missedCallInfo.memo.additionalData.trunkGroupMember = item.memo.additionalData.trunkGroupMember;
                             CEngineLog.writeInfo("[APIResponse][GetCAServerMissedCall_CallBack] memo.additionalData.trunkGroupMember: " + item.memo.additionalData.trunkGroupMember);
@@ -1231,7 +1231,7 @@ namespace ClientEngine.APICallBack
                 // function name.
                 resultInfo.functionName = result.functionName.absentMessage;
                 CEngineLog.writeInfo("[APIResponse][SystemDataChangedEvent] deviceNumber: " + result.functionName);
-                resultInfo.userDataType = result.userDataType;
+                resultInfo.userDataType = (CDataStrucServerInfor.CAServerDataChanged_UserDataType)result.userDataType;
                 CEngineLog.writeInfo("[APIResponse][SystemDataChangedEvent] dialingNumber: " + result.userDataType);
                 resultInfo.userProfile.address = result.userProfile.address;
                 CEngineLog.writeInfo("[APIResponse][SystemDataChangedEvent] address: " + result.userProfile.address);
@@ -1525,6 +1525,46 @@ namespace ClientEngine.APICallBack
             {
                 CErrorLog.writeError("[CCallBackServerInfor][GetCAServerVersion_CallBack]"+e.ToString());
             }
+        }
+
+        /// <summary>
+        /// The Exchange schedule keywords of an extension, in priority order. Like the other Get
+        /// handlers, the id is released only on RequestFail or LinkResult.
+        /// </summary>
+        public void GetExchangeScheduleKeywordResult(int reqID,
+                                                    CDataStrucMain.RequestCommonResult reqResult,
+                                                    CClsAbstractReply clsAbsReply)
+        {
+            CDataStrucServerInfor.GetExchangeScheduleKeywordList resultInfo = new CDataStrucServerInfor.GetExchangeScheduleKeywordList();
+            resultInfo.reqResult = reqResult;
+            resultInfo.ascId = CRequestIdController.GetServerType(reqID);
+            resultInfo.reqId = reqID;
+
+            CEngineLog.writeInfo("[APIResponse][GetExchangeScheduleKeywordResult] reqID: " + reqID);
+            CEngineLog.writeInfo("[APIResponse][GetExchangeScheduleKeywordResult] reqResult: " + reqResult);
+
+            if (clsAbsReply != null)
+            {
+                foreach (SetExchangeScheduleKeyword item in ((GetExchangeScheduleKeywordListResult)clsAbsReply).listScheduleKeyword)
+                {
+                    CDataStrucServerInfor.GetExchangeScheduleKeyword keyword = new CDataStrucServerInfor.GetExchangeScheduleKeyword();
+                    keyword.priority = item.priority;
+                    keyword.blscheduleKeyword = item.blscheduleKeyword;
+                    keyword.scheduleKeyword = item.scheduleKeyword.Keyword;
+                    keyword.bllocationNo = item.bllocationNo;
+                    keyword.locationNo = item.locationNo;
+                    CEngineLog.writeInfo("[APIResponse][GetExchangeScheduleKeywordResult] priority: " + item.priority + " scheduleKeyword: " + keyword.scheduleKeyword + " locationNo: " + item.locationNo);
+                    resultInfo.getExchangeScheduleKeywordList.Add(keyword);
+                }
+            }
+
+            if (reqResult == CDataStrucMain.RequestCommonResult.RequestFail
+                || reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
+            {
+                CRequestIdController.RemoveFunctionID(reqID);
+            }
+
+            CClientEngineClientIF.m_GetExchangeScheduleKeyword_Result(resultInfo);
         }
     }
 }

@@ -70,30 +70,6 @@ namespace ClientEngine.APIRequest
             }
         }
 
-        public bool ClearConnection(string clrCallNumber, int clrDeviceID, string callID, out int RequestID)
-        {
-            // Unlike the overload above, this one registers without callID, so the stored entry
-            // carries only the function kind.
-            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.ClearConnection);
-            // RequestID is set before sending, so the caller gets the ID even when the request
-            // fails. In that case the ID has already been released by the time the method returns
-            // false, and the caller must not treat it as pending.
-            RequestID = m_FuncID;
-
-            m_ERR = KXCstaAPILibrary.ClearConnection(clrCallNumber, clrDeviceID, callID, m_FuncID);
-
-            CClientEngineLogFileController.APIRequestLog("ClearConnection", m_FuncID.ToString(), m_ERR.ToString(), clrCallNumber, clrDeviceID.ToString(), callID);
-
-            if (m_ERR == ErrorCode.Success)
-            {
-                return true;
-            }
-            else
-            {
-                CRequestIdController.RemoveFunctionID(m_FuncID);
-                return false;
-            }
-        }
 
 
         public bool DialDigits(string orgCallNumber, string callID, string dialNumber)
@@ -116,55 +92,7 @@ namespace ClientEngine.APIRequest
         }
 
 
-        public bool MakeCall(CDataStrucMain.RequestType requestType, string orgCallNumber, string calledNumber, string followMeNumber, string reserve)
-        {
-            // Registration is keyed by requestType rather than a call ID, because no call exists
-            // yet for a new call. This lets the entry record what kind of request started the
-            // call.
-            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.MakeCall, requestType);
 
-            m_ERR = KXCstaAPILibrary.MakeCall(orgCallNumber, calledNumber, followMeNumber, reserve, m_FuncID);
-            
-
-            CClientEngineLogFileController.APIRequestLog("MakeCall", m_FuncID.ToString(), m_ERR.ToString(), orgCallNumber, calledNumber);
-
-            if (m_ERR == ErrorCode.Success)
-            {
-                return true;
-            }
-            else
-            {
-                CRequestIdController.RemoveFunctionID(m_FuncID);
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// Sends through SetMakeCall with an existing CallID, while the overload above uses
-        /// MakeCall without one. Both register under MakeCall with requestType, so the stored entry
-        /// does not show which library call was used.
-        /// </summary>
-        public bool MakeCall(CDataStrucMain.RequestType requestType, string orgCallNumber, string CallID, string calledNumber, string followMeNumber, string reserve)
-        {
-            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.MakeCall, requestType);
-
-            m_ERR = KXCstaAPILibrary.SetMakeCall(orgCallNumber, CallID, calledNumber, followMeNumber, reserve, m_FuncID);
-            
-
-            // Unlike the other MakeCall log, CallID is included here. followMeNumber and reserve
-            // are not logged in either overload.
-            CClientEngineLogFileController.APIRequestLog("MakeCall", m_FuncID.ToString(), m_ERR.ToString(), orgCallNumber, CallID, calledNumber);
-
-            if (m_ERR == ErrorCode.Success)
-            {
-                return true;
-            }
-            else
-            {
-                CRequestIdController.RemoveFunctionID(m_FuncID);
-                return false;
-            }
-        }
 
         public bool CallWating(string orgCallNumber, string callID)
         {
@@ -403,29 +331,6 @@ namespace ClientEngine.APIRequest
         }
 
 
-        /// <summary>
-        /// connectionDevNo is an int and is logged as its decimal text. sendCharacter is sent as
-        /// given, including when it is empty.
-        /// </summary>
-        public bool SendDTMF(string connectionCallNo, int connectionDevNo, string callID, string sendCharacter, CDataStrucMain.RequestType requestType)
-        {
-            // Registered with requestType, like MakeCall, rather than with callID.
-            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.SendDTMF, requestType);
-
-            m_ERR = KXCstaAPILibrary.SendDTMF(connectionCallNo, connectionDevNo, callID, sendCharacter, m_FuncID);
-
-            CClientEngineLogFileController.APIRequestLog("SendDTMF", m_FuncID.ToString(), m_ERR.ToString(), connectionCallNo, connectionDevNo.ToString(), callID, sendCharacter);
-
-            if (m_ERR == ErrorCode.Success)
-            {
-                return true;
-            }
-            else
-            {
-                CRequestIdController.RemoveFunctionID(m_FuncID);
-                return false;
-            }
-        }
 
 
         public bool SendFlash(string connectionCallNo, string callID)
@@ -492,28 +397,6 @@ namespace ClientEngine.APIRequest
             }
         }
 
-        public bool HoldCall(string orgCallNumber, string callID, out int RequestID)
-        {
-            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.HoldCall, callID);
-            // RequestID is filled even on failure. When the method returns false, the ID has been
-            // released and no longer refers to a pending request. This overload still registers
-            // with callID, unlike the ClearConnection overload that returns an ID.
-            RequestID = m_FuncID;
-
-            m_ERR = KXCstaAPILibrary.HoldCall(orgCallNumber, callID, m_FuncID);
-
-            CClientEngineLogFileController.APIRequestLog("HoldCall", m_FuncID.ToString(), m_ERR.ToString(), orgCallNumber, callID);
-
-            if (m_ERR == ErrorCode.Success)
-            {
-                return true;
-            }
-            else
-            {
-                CRequestIdController.RemoveFunctionID(m_FuncID);
-                return false;
-            }
-        }
 
 
         public bool PrepareConference(string existingCallNo, string callID, string consultedDevCallNo)

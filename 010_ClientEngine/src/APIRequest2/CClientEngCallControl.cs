@@ -7,12 +7,15 @@ namespace ClientEngine.APIRequest2
     /// <summary>
     /// Each public method here follows the same fixed order. First it registers a request ID. Then
     /// it calls the KXCstaAPILibrary function, passing that ID. Then it logs the call with the
-    /// library's result. Last, it returns whether the result was ErrorCode.OK. The ID must be
+    /// library's result. Last, it returns whether the result was ErrorCode.CSTA_OK. The ID must be
     /// registered before the library call because the call takes it as an argument. Logging comes
     /// after the call so the log line can hold the result.
     /// </summary>
     class CClientEngCallControl
     {
+        private int m_FuncID;
+        private ErrorCode m_ERR;
+
         /// <summary>
         /// ACD機能の応答要求メソッドを呼び出す。
         /// </summary>
@@ -38,7 +41,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("AnswerCall", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -76,7 +79,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ClearConnection", requestID.ToString(), apiResult.ToString(), clrCallNumber, clrDeviceID.ToString(), callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -117,7 +120,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("DialDigits", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID, dialNumber);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -157,7 +160,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("MakeCall", requestID.ToString(), apiResult.ToString(), orgCallNumber, calledNumber);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -194,7 +197,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("CallWating", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -231,7 +234,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("DNDOverride", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -267,7 +270,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("CallBack", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -304,7 +307,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("LeaveMessageWaiting", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -342,7 +345,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("CallPickup", requestID.ToString(), apiResult.ToString(), pickedUpCallNo, callID, requestingCallNo);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -379,7 +382,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("GetCallInfo", requestID.ToString(), apiResult.ToString(), devCallNumber);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -415,7 +418,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("PrepareTransfer", requestID.ToString(), apiResult.ToString(), existingCallNo, callID, devCallNumber);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -453,7 +456,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ConferenceCall", requestID.ToString(), apiResult.ToString(), heldCallNo, heldCallID, activeCallNo, activeCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -491,7 +494,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("TransferCall", requestID.ToString(), apiResult.ToString(), heldCallNo, heldCallID, activeCallNo, activeCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -524,7 +527,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("HoldCall", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -558,7 +561,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("PrepareConference", requestID.ToString(), apiResult.ToString(), existingCallNo, callID, consultedDevCallNo);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -589,7 +592,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("SplitCall", requestID.ToString(), apiResult.ToString(), heldCallNo, heldCallID, activeCallNo, activeCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -618,7 +621,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("RetrieveCall", requestID.ToString(), apiResult.ToString(), retrieveCallNo, retrieveCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -654,9 +657,9 @@ namespace ClientEngine.APIRequest2
             // 回線制御要求（パーク解除通知）ログ出力
             CClientEngineLogFileController.APIRequestLog("ParkRetrieve", requestID.ToString(), apiResult.ToString(), pickedUpDevNo.ToString(), pickedUpCallID, requestingCallNo);
 
-            // This check keeps the same rule as the other methods. Only ErrorCode.OK returns true,
+            // This check keeps the same rule as the other methods. Only ErrorCode.CSTA_OK returns true,
             // and every other result releases the request ID first.
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -672,7 +675,7 @@ namespace ClientEngine.APIRequest2
         {
             // ローカル変数宣言
             int requestID;              // 要求識別ID
-            // This is a plain pass-through request. On any result other than ErrorCode.OK the
+            // This is a plain pass-through request. On any result other than ErrorCode.CSTA_OK the
             // request ID is released.
             ErrorCode apiResult;       // API実行結果
 
@@ -686,7 +689,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("DoorOpen", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -716,7 +719,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("TollChange", requestID.ToString(), apiResult.ToString(), orgCallNumber, callID, tolLevel.ToString());
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -747,7 +750,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("DeleteMessageWaiting", requestID.ToString(), apiResult.ToString(), orgCallNumber, targetCallNumber);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -777,7 +780,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("RedirectCall", requestID.ToString(), apiResult.ToString(), divertedCallNo, destinationNumber, flg.ToString(), callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -807,7 +810,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ListenIn", requestID.ToString(), apiResult.ToString(), orgCallNumber, flg.ToString(), targetCallNumber, failedCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -837,7 +840,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("BusyOverride", requestID.ToString(), apiResult.ToString(), orgCallNumber, flg.ToString(), targetCallNumber, failedCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -868,7 +871,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("TakeOver", requestID.ToString(), apiResult.ToString(), orgCallNumber, flg.ToString(), targetCallNumber, failedCallID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -933,7 +936,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("CallBackInvoke", requestID.ToString(), apiResult.ToString(), reqDev, trDev, cbid.ToString());
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -973,7 +976,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("SendDTMF", requestID.ToString(), apiResult.ToString(), connectionCallNo, connectionDevNo.ToString(), callID, sendCharacter);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -1011,7 +1014,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("SendFlash", requestID.ToString(), apiResult.ToString(), connectionCallNo, callID);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -1042,7 +1045,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("TransferToVM", requestID.ToString(), apiResult.ToString(), existingCallNo, callID, consultedDevCallNo, MailBoxNo);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -1080,7 +1083,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("TwoWayRec", requestID.ToString(), apiResult.ToString(), connectionCallNo, callID, vmGroupExtNo);
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -1117,9 +1120,9 @@ namespace ClientEngine.APIRequest2
             // 回線制御要求（パーク通知）ログ出力
             CClientEngineLogFileController.APIRequestLog("ParkCall", requestID.ToString(), apiResult.ToString(), parkingCallNo, parkingCallID, parkToDeviceNo.ToString());
 
-            // Only ErrorCode.OK returns true. Any other result removes the request ID before false
+            // Only ErrorCode.CSTA_OK returns true. Any other result removes the request ID before false
             // is returned.
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -1155,7 +1158,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ButtonPress", requestID.ToString(), apiResult.ToString(), buttonPressExtNo, button.ToString());
 
             // 返却値設定
-            if (apiResult == ErrorCode.OK)
+            if (apiResult == ErrorCode.CSTA_OK)
             {
                 // 正常なら、true返却
                 return true;
@@ -1164,6 +1167,128 @@ namespace ClientEngine.APIRequest2
             {
                 // 異常なら、要求ID情報を削除して、falseを返す。
                 CRequestIdController.RemoveFunctionID(requestID);
+                return false;
+            }
+        }
+
+        public bool ClearConnection(string clrCallNumber, int clrDeviceID, string callID, out int RequestID)
+        {
+            // Unlike the overload above, this one registers without callID, so the stored entry
+            // carries only the function kind.
+            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.ClearConnection);
+            // RequestID is set before sending, so the caller gets the ID even when the request
+            // fails. In that case the ID has already been released by the time the method returns
+            // false, and the caller must not treat it as pending.
+            RequestID = m_FuncID;
+
+            m_ERR = KXCstaAPILibrary.ClearConnection(clrCallNumber, clrDeviceID, callID, m_FuncID);
+
+            CClientEngineLogFileController.APIRequestLog("ClearConnection", m_FuncID.ToString(), m_ERR.ToString(), clrCallNumber, clrDeviceID.ToString(), callID);
+
+            if (m_ERR == ErrorCode.CSTA_OK)
+            {
+                return true;
+            }
+            else
+            {
+                CRequestIdController.RemoveFunctionID(m_FuncID);
+                return false;
+            }
+        }
+
+        public bool MakeCall(CDataStrucMain.RequestType requestType, string orgCallNumber, string calledNumber, string followMeNumber, string reserve)
+        {
+            // Registration is keyed by requestType rather than a call ID, because no call exists
+            // yet for a new call. This lets the entry record what kind of request started the
+            // call.
+            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.MakeCall, requestType);
+
+            m_ERR = KXCstaAPILibrary.MakeCall(orgCallNumber, calledNumber, followMeNumber, reserve, m_FuncID);
+            
+
+            CClientEngineLogFileController.APIRequestLog("MakeCall", m_FuncID.ToString(), m_ERR.ToString(), orgCallNumber, calledNumber);
+
+            if (m_ERR == ErrorCode.CSTA_OK)
+            {
+                return true;
+            }
+            else
+            {
+                CRequestIdController.RemoveFunctionID(m_FuncID);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Sends through SetMakeCall with an existing CallID, while the overload above uses
+        /// MakeCall without one. Both register under MakeCall with requestType, so the stored entry
+        /// does not show which library call was used.
+        /// </summary>
+        public bool MakeCall(CDataStrucMain.RequestType requestType, string orgCallNumber, string CallID, string calledNumber, string followMeNumber, string reserve)
+        {
+            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.MakeCall, requestType);
+
+            m_ERR = KXCstaAPILibrary.SetMakeCall(orgCallNumber, CallID, calledNumber, followMeNumber, reserve, m_FuncID);
+            
+
+            // Unlike the other MakeCall log, CallID is included here. followMeNumber and reserve
+            // are not logged in either overload.
+            CClientEngineLogFileController.APIRequestLog("MakeCall", m_FuncID.ToString(), m_ERR.ToString(), orgCallNumber, CallID, calledNumber);
+
+            if (m_ERR == ErrorCode.CSTA_OK)
+            {
+                return true;
+            }
+            else
+            {
+                CRequestIdController.RemoveFunctionID(m_FuncID);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// connectionDevNo is an int and is logged as its decimal text. sendCharacter is sent as
+        /// given, including when it is empty.
+        /// </summary>
+        public bool SendDTMF(string connectionCallNo, int connectionDevNo, string callID, string sendCharacter, CDataStrucMain.RequestType requestType)
+        {
+            // Registered with requestType, like MakeCall, rather than with callID.
+            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.SendDTMF, requestType);
+
+            m_ERR = KXCstaAPILibrary.SendDTMF(connectionCallNo, connectionDevNo, callID, sendCharacter, m_FuncID);
+
+            CClientEngineLogFileController.APIRequestLog("SendDTMF", m_FuncID.ToString(), m_ERR.ToString(), connectionCallNo, connectionDevNo.ToString(), callID, sendCharacter);
+
+            if (m_ERR == ErrorCode.CSTA_OK)
+            {
+                return true;
+            }
+            else
+            {
+                CRequestIdController.RemoveFunctionID(m_FuncID);
+                return false;
+            }
+        }
+
+        public bool HoldCall(string orgCallNumber, string callID, out int RequestID)
+        {
+            m_FuncID = CRequestIdController.RegisterFunctionID(CDataStrucMain.APIFunctonList.HoldCall, callID);
+            // RequestID is filled even on failure. When the method returns false, the ID has been
+            // released and no longer refers to a pending request. This overload still registers
+            // with callID, unlike the ClearConnection overload that returns an ID.
+            RequestID = m_FuncID;
+
+            m_ERR = KXCstaAPILibrary.HoldCall(orgCallNumber, callID, m_FuncID);
+
+            CClientEngineLogFileController.APIRequestLog("HoldCall", m_FuncID.ToString(), m_ERR.ToString(), orgCallNumber, callID);
+
+            if (m_ERR == ErrorCode.CSTA_OK)
+            {
+                return true;
+            }
+            else
+            {
+                CRequestIdController.RemoveFunctionID(m_FuncID);
                 return false;
             }
         }

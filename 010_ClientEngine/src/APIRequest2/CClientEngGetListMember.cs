@@ -33,7 +33,7 @@ namespace ClientEngine.APIRequest2
             // with their error code.
             CClientEngineLogFileController.APIRequestLog("GetFeatureList", funcID.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -63,7 +63,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetTrunkGroupList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -92,7 +92,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetTrunkGroupMember", iFuncId.ToString(), Ret.ToString(), trunkGroupNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -120,7 +120,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetExtensionGropList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -148,7 +148,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetExtensionGroupMember", funcID.ToString(), Ret.ToString(), extGroupNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -176,7 +176,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetIncomingGroupList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -205,7 +205,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetIncomingGroupMember", iFuncId.ToString(), Ret.ToString(), incomingGroupDevNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -233,7 +233,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetVMGroupList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -262,7 +262,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetVMGroupMember", iFuncId.ToString(), Ret.ToString(), vmGroupDialNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -289,7 +289,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetDoorphoneList", funcID.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -316,7 +316,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetExternalSensorList", funcID.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -343,7 +343,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetSVMList", funcID.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -372,7 +372,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetAbsentMessage", iFuncId.ToString(), Ret.ToString(), devCallNumber);
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -401,7 +401,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetFwdDnd", iFuncId.ToString(), Ret.ToString(), devCallNumber);
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -431,7 +431,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetSystemSpeedDial", iFuncId.ToString(), Ret.ToString(), startSerialNo.ToString(), getNumber.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -459,7 +459,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetBroadcastGroupList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -488,7 +488,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetBroadcastGroupMember", iFuncId.ToString(), Ret.ToString(), broadcastGroupNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -517,7 +517,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetMessageWaiting", iFuncId.ToString(), Ret.ToString(), orgCallNumber);
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -545,7 +545,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetICDGroupLoginLogoutState", iFuncId.ToString(), Ret.ToString(), icdGroupDialNumber);
             #endregion 
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -574,7 +574,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetExtDevData", iFuncId.ToString(), Ret.ToString(), orgCallNumber);
             #endregion
-            if(CommonConst.KX_SUCCESS == Ret)
+            if(ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -603,7 +603,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("GetParkDevice", iFuncId.ToString(), Ret.ToString());
             #endregion
 
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -631,7 +631,7 @@ namespace ClientEngine.APIRequest2
             #region「ログ出力」
             CClientEngineLogFileController.APIRequestLog("GetPagingGroup", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -659,7 +659,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetExternalPager", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -690,7 +690,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("GetSystemSpeedDial(tenant)", iFuncId.ToString(), Ret.ToString(),
                 startSerialNo.ToString(), getNumber.ToString(), tenantNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -728,7 +728,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("GetAllTenantSystemSpeedDial", iFuncId.ToString(), Ret.ToString(),
                 startSerialNo.ToString(), getNumber.ToString(), iTenantNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -898,7 +898,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetAllAbsentMessage", funcID.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -925,7 +925,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetAllFwdDnd", funcID.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -953,7 +953,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetAllWakeup", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -981,7 +981,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetAllCallLockLog", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -1009,7 +1009,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetAllRemoteLock", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -1037,7 +1037,7 @@ namespace ClientEngine.APIRequest2
             #region「ログ出力」
             CClientEngineLogFileController.APIRequestLog("GetUMGroupList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -1066,7 +1066,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetUMGroupMember", iFuncId.ToString(), Ret.ToString(), umGroupDialNo.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }
@@ -1094,7 +1094,7 @@ namespace ClientEngine.APIRequest2
             #region ログ出力
             CClientEngineLogFileController.APIRequestLog("GetNetworkInterfaceDeviceList", iFuncId.ToString(), Ret.ToString());
             #endregion
-            if (CommonConst.KX_SUCCESS == Ret)
+            if (ErrorCode.CSTA_OK == Ret)
             {
                 return true;
             }

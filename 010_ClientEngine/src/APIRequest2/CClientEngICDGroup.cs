@@ -28,7 +28,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("GetAgentLoginStatus", reqID.ToString(), RetValue.ToString(), orgCallNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True only means the library accepted the request. It does not say whether the
                 // agent is logged in. The ID stays registered, so the answer is not in this return
@@ -62,7 +62,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ICDGroupLogin", reqID.ToString(), RetValue.ToString(), orgCallNumber, icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the login request was accepted, not that the agent has joined the
                 // group. The request ID stays registered.
@@ -96,7 +96,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ICDGroupLogout", reqID.ToString(), RetValue.ToString(), orgCallNumber, icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the logout request was accepted. The request ID stays registered.
                 return true;
@@ -127,7 +127,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("GetCAEnabledICDGroupList", reqID.ToString(), RetValue.ToString(), orgCallNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the request was accepted. No group list is returned here, so callers
                 // must not read this bool as "groups exist". The request ID stays registered.
@@ -159,7 +159,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("StartMonitorICDGroup", reqID.ToString(), RetValue.ToString(), icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the start-monitoring request was accepted. The request ID stays
                 // registered.
@@ -192,7 +192,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("StopMonitorICDGroup", reqID.ToString(), RetValue.ToString(), icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the stop-monitoring request was accepted. The request ID stays
                 // registered.
@@ -224,7 +224,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("ResetReportICDGroup", reqID.ToString(), RetValue.ToString(), icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the reset request was accepted, not that the report data has been
                 // cleared. The request ID stays registered.
@@ -257,7 +257,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("SetWrapUp", reqID.ToString(), RetValue.ToString(), orgCallNumber, icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the wrap-up request was accepted. The request ID stays registered.
                 return true;
@@ -289,7 +289,7 @@ namespace ClientEngine.APIRequest2
             CClientEngineLogFileController.APIRequestLog("CancelWrapUp", reqID.ToString(), RetValue.ToString(), orgCallNumber, icdGroupDialNumber);
 
             //若 Function 呼叫成功 (回傳值為 0), 則不將 Function ID 作註銷, 反之註銷 Function
-            if (RetValue == KXCstaAPI.ErrorCode.Sucess)
+            if (RetValue == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // True means the cancel request was accepted. The request ID stays registered.
                 return true;
@@ -298,7 +298,7 @@ namespace ClientEngine.APIRequest2
             {
                 //註銷 Function ID
                 CRequestIdController.RemoveFunctionID(reqID);
-                // A rejected cancel request releases its ID. Only the exact value ErrorCode.Sucess
+                // A rejected cancel request releases its ID. Only the exact value ErrorCode.CSTA_OK
                 // counts as success, and every other code takes this branch.
                 return false;
             }

@@ -41,7 +41,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // The PBX-mode flag above is set before the result is checked, so it is true even
                 // when the login request fails.
@@ -78,7 +78,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // On success the caller's funcID stays registered, and the caller keeps ownership
                 // of it.
@@ -115,7 +115,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -147,7 +147,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -181,7 +181,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -214,7 +214,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -249,7 +249,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -281,7 +281,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -314,7 +314,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // The PBX monitor list for this ascId is cleared only when the logout request is
                 // accepted. On failure the list stays as it was.
@@ -349,7 +349,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // CAAbort takes no request ID. It is called and logged with ascId alone, so the
                 // failure branch has nothing to release.
@@ -387,7 +387,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -420,7 +420,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -455,7 +455,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -494,7 +494,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // This method returns the request ID instead of a bool, so the caller can track
                 // this particular request. On failure it returns -1.
@@ -562,7 +562,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // On success the registered ID is returned as a positive correlation handle, as in
                 // SetAbsentMessage.
@@ -601,7 +601,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -635,7 +635,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -669,7 +669,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -702,7 +702,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -747,7 +747,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -780,7 +780,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -813,7 +813,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -845,7 +845,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -878,7 +878,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -911,7 +911,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -976,7 +976,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // On success the ID stays registered, so the asynchronous result can be matched to
                 // it. A cancellation goes through CancelSetConfGroupFunctionList, which does not
@@ -1012,7 +1012,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // The server argument selects the primary (0) or secondary (1) server, per the doc
                 // comment. It is passed through unchecked.
@@ -1047,7 +1047,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // As with the COS setting request, the value of server is not validated here.
                 return true;
@@ -1081,7 +1081,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             // リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // As with the COS setting request, the value of server is not validated here.
                 return true;
@@ -1114,7 +1114,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -1153,7 +1153,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -1187,7 +1187,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -1208,7 +1208,7 @@ namespace ClientEngine.APIRequest2
             // No request ID is registered or released. The log entry always records ID "0" and
             // NoError, whatever the library call does.
             KXCstaAPI.KXCstaAPILibrary.CancelSetConfGroupFunctionList();
-            CClientEngineLogFileController.APIRequestLog("CancelSetConfGroupFunctionList", "0", KXCstaAPI.ErrorCode.NoError.ToString());
+            CClientEngineLogFileController.APIRequestLog("CancelSetConfGroupFunctionList", "0", KXCstaAPI.ErrorCode.CSTA_OK.ToString());
         }
         
         /// <summary>
@@ -1232,7 +1232,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // On success the ID stays registered, together with the extension and ascID it was
                 // registered with.
@@ -1267,7 +1267,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // The ID is registered with an empty extension string, matching the shape of the
                 // SxdpMaster registration that takes an extension.
@@ -1306,7 +1306,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -1344,7 +1344,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // Only the length and kind of the chat payload are logged, not the data bytes. len
                 // is passed through independently of data.Length.
@@ -1382,7 +1382,7 @@ namespace ClientEngine.APIRequest2
             //呼び出し結果
             //---------------------
             //リクエスト成功
-            if (iResult == KXCstaAPI.ErrorCode.NoError)
+            if (iResult == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 // This uses the same library call as GetCALoginState. Only the function-list entry
                 // registered with the ID tells the two replies apart.

@@ -16,7 +16,7 @@ namespace ClientEngine.APIRequest2
             
             // The request id is registered before the call and passed into it, so the log entry
             // below and the library call share one tracking number.
-            CDataStrucMain.PCMCIF_COSMANAGER_RESULT oResult = KXCstaAPILibrary.GetCOSManagerSetting(PBXIP, iPCMCPort, pcmcPassword, iCosNumber,  (int)pbxType,  iRequestId);
+            CDataStrucMain.PCMCIF_COSMANAGER_RESULT oResult = (CDataStrucMain.PCMCIF_COSMANAGER_RESULT)KXCstaAPILibrary.GetCOSManagerSetting(PBXIP, iPCMCPort, pcmcPassword, iCosNumber,  (int)pbxType,  iRequestId);
 
             //Create API Request log
             CClientEngineLogFileController.APIRequestLog("GetCOSManagerSetting", iRequestId.ToString(), oResult.ToString(), PBXIP, iPCMCPort.ToString(), "****", iCosNumber.ToString(), pbxType.ToString());

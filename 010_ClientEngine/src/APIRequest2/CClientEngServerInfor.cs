@@ -31,7 +31,7 @@ namespace ClientEngine.APIRequest2
             // the request was accepted.
             Controller.CClientEngineDataBuffer.GetInstance.IsPBXMode = false; //사내망 연락기능 정책으로 인해서 추가 
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -53,7 +53,7 @@ namespace ClientEngine.APIRequest2
             err = KXCstaAPI.KXCstaAPILibrary.GetCAServerFunctionList(orgCallNumber, funcId, ascId);
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerFunctionList", funcId.ToString(), err.ToString(), orgCallNumber);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -112,7 +112,7 @@ namespace ClientEngine.APIRequest2
             // The id travels with the request so the asynchronous reply can be matched to it.
             err = KXCstaAPI.KXCstaAPILibrary.SetCAServerFunctionList(extNumber, lstCAFunc, funcID);
             Controller.CClientEngineLogFileController.APIRequestLog("SetCAServerFunctionList", funcID.ToString(), err.ToString(), extNumber);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -135,7 +135,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerDataRevision", funcId.ToString(), err.ToString(), extension, type.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -157,7 +157,7 @@ namespace ClientEngine.APIRequest2
             err = KXCstaAPI.KXCstaAPILibrary.GetCAServerSystemAlarm(funcId, ascId);
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerSystemAlarm", funcId.ToString(), err.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -181,7 +181,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerVMInfo", funcID.ToString(), err.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -204,7 +204,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerDialModification", funcId.ToString(), err.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
 
@@ -222,10 +222,10 @@ namespace ClientEngine.APIRequest2
         public bool SetCAServerWebLogonSecurity(string extensionNo, string oldPassword, string newPassword)
         {
             int funcID = Controller.CRequestIdController.RegisterFunctionID(ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.SetCAServerWebLogonSecurity);
-            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.Normal;
+            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.CSTA_OK;
             Controller.CClientEngineLogFileController.APIRequestLog("SetCAServerWebLogonSecurity", funcID.ToString(), err.ToString(), extensionNo, "****", "****");
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -249,10 +249,10 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err;
             // The library takes its arguments in a different order from this method: funcID and
             // iConKind come before ascId.
-            err = KXCstaAPI.KXCstaAPILibrary.CAServerLogin(orgCallNumber, password, appTitle, ipAddress, port, versionNo, sessionID, funcID, iConKind, ascId);
+            err = KXCstaAPI.KXCstaAPILibrary.CAServerLogin(orgCallNumber, password, (KXCstaAPI.CDataStrucMain.AppTitle)appTitle, ipAddress, port, versionNo, sessionID, funcID, iConKind, ascId);
             Controller.CClientEngineLogFileController.APIRequestLog("CAServerLogin", err.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -277,7 +277,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("CAServerVerifyLogin", funcId.ToString(), err.ToString(), orgCallNumber, ipAddress);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -392,7 +392,7 @@ namespace ClientEngine.APIRequest2
 
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.SetCAServerUserProfile(orgCallNumber, resultData, funcId);
             Controller.CClientEngineLogFileController.APIRequestLog("SetCAServerUserProfile", funcId.ToString(), err.ToString(), orgCallNumber);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -417,7 +417,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerUserProfile", funcId.ToString(), err.ToString(), orgCallNumber);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return funcId;
             }
@@ -438,7 +438,7 @@ namespace ClientEngine.APIRequest2
             err = KXCstaAPI.KXCstaAPILibrary.GetCAServerNetworkDept(funcID, ascId);
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerNetworkDepartment", funcID.ToString(), err.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -461,7 +461,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerScheduleList", funcId.ToString(), err.ToString(), extNumber);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -485,7 +485,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetSystemDataInfoWakeup", funcId.ToString(), err.ToString(), devCallNumber);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -505,7 +505,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.GetSystemDataInfoCallLockLog(devCallNumber, funcId, ascId);
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetSystemDataInfoCallLockLog", funcId.ToString(), err.ToString(), devCallNumber);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -526,7 +526,7 @@ namespace ClientEngine.APIRequest2
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetSystemDataInfoRemoteLock", funcId.ToString(), err.ToString(), devCallNumber);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -550,7 +550,7 @@ namespace ClientEngine.APIRequest2
             resultWakeUp.schedule = wakeUpInfo.schedule;
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.SetSystemDataInfoWakeUp(devCallNumber, resultWakeUp, funcId);
             Controller.CClientEngineLogFileController.APIRequestLog("SetSystemDataInfoWakeUp", funcId.ToString(), err.ToString(), devCallNumber);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return funcId;
             }
@@ -578,7 +578,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.SetSystemDataInfoRemoteLock(devCallNumber, iPwLockFlag, funcId);
             // The log records the numeric flag that was sent, not bLock.
             Controller.CClientEngineLogFileController.APIRequestLog("SetSystemDataInfoRemoteLock", funcId.ToString(), err.ToString(), devCallNumber, iPwLockFlag.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return funcId;
             }
@@ -597,7 +597,7 @@ namespace ClientEngine.APIRequest2
             int funcId = Controller.CRequestIdController.RegisterFunctionID(ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.SetSystemDataPasswordClear);
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.SetSystemDataPasswordClear(devCallNumber, funcId);
             Controller.CClientEngineLogFileController.APIRequestLog("SetSystemDataPasswordClear", funcId.ToString(), err.ToString(), devCallNumber);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -619,7 +619,7 @@ namespace ClientEngine.APIRequest2
             // The targets are converted to an array so each number is logged as its own argument.
             string[] devNoArry = targetDeviceNumber.ToArray();
             Controller.CClientEngineLogFileController.APIRequestLog("SetSystemDataPasswordClearList", funcId.ToString(), err.ToString(), devNoArry);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return funcId;
             }
@@ -646,7 +646,7 @@ namespace ClientEngine.APIRequest2
 
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.GetCAServerMissedCall(devCallNumber, funcId, ascId);
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerMissedCall", funcId.ToString(), err.ToString(), devCallNumber, ascId.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -666,7 +666,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.GetCAServerOtherCAServersInfo(funcId, ascId);
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerOtherCAServersInfo", funcId.ToString(), err.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -683,7 +683,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.SetCAServerFunctionName(extensionNo, functionName, iLocationNo, funcId);
             Controller.CClientEngineLogFileController.APIRequestLog("SetCAServerFunctionName", funcId.ToString(), err.ToString(), extensionNo, functionName);
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -701,7 +701,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.GetCAServerFunctionName(extensionNo, funcId, ascId);
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerFunctionName", funcId.ToString(), err.ToString(), extensionNo);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -755,11 +755,11 @@ namespace ClientEngine.APIRequest2
                 lstUpdSchedule.Add(schedule);
             }
 
-            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.Normal;
+            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.CSTA_OK;
 
             err = KXCstaAPI.KXCstaAPILibrary.SetCAServerScheduleList(extNumber, lstUpdSchedule, blendFunctionName, endFunctionName, funcID);
             Controller.CClientEngineLogFileController.APIRequestLog("SetCAServerScheduleList", funcID.ToString(), err.ToString(), extNumber);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -777,7 +777,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.getCAServerLdapInfo(extensionNo, funcId, ascId);
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerLdapInfo", funcId.ToString(), err.ToString(), extensionNo, ascId.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -814,12 +814,12 @@ namespace ClientEngine.APIRequest2
                 lstLdap.Add(ldap);
             }
 
-            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.Normal;
+            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.CSTA_OK;
 
             err = KXCstaAPI.KXCstaAPILibrary.setCAServerLdapInfoList(extensionNo, lstLdap, funcID);
 
             Controller.CClientEngineLogFileController.APIRequestLog("SetCAServerLdapInfoList", funcID.ToString(), err.ToString(), extensionNo);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -844,7 +844,7 @@ namespace ClientEngine.APIRequest2
             // The setting value is logged so the requested COS can be traced.
             Controller.CClientEngineLogFileController.APIRequestLog("CAServerCOSManagerSetting", funcID.ToString(), err.ToString(), iCosSetting.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -864,7 +864,7 @@ namespace ClientEngine.APIRequest2
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.GetCAServerID(funcID, serverID);
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetGenericNetworkServerID", funcID.ToString(), err.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -886,7 +886,7 @@ namespace ClientEngine.APIRequest2
             // The association id is written into the message text, not into the argument list.
             Controller.CClientEngineLogFileController.APIRequestLog($"SentGenericEventLoginCompleted - AscId : {serverID.ToString()}", err.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -906,7 +906,7 @@ namespace ClientEngine.APIRequest2
 
 
             Controller.CClientEngineLogFileController.APIRequestLog("GetCAServerVersion", funcID.ToString(), err.ToString());
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -932,7 +932,7 @@ namespace ClientEngine.APIRequest2
             // The extension and association id are part of the logged message text.
             Controller.CClientEngineLogFileController.APIRequestLog($"GetExchangeScheduleKeywordResult ExtensionNo: {strExtensionNo}, AscId:{ascID.ToString()}", funcID.ToString(), err.ToString());
 
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -965,13 +965,13 @@ namespace ClientEngine.APIRequest2
                 lstServerInfo.Add(item);
             }
 
-            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.Normal;
+            KXCstaAPI.ErrorCode err = KXCstaAPI.ErrorCode.CSTA_OK;
 
             err = KXCstaAPI.KXCstaAPILibrary.SetExchangeScheduleKeyword(extensionNo, lstServerInfo, funcID);
 
 
             Controller.CClientEngineLogFileController.APIRequestLog("SetExchangeScheduleKeyword", funcID.ToString(), err.ToString(), extensionNo);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }
@@ -990,7 +990,7 @@ namespace ClientEngine.APIRequest2
         public bool DelMissedCallReq(int asscID)
         {
             KXCstaAPI.ErrorCode err = KXCstaAPI.KXCstaAPILibrary.CAServerMissedCallDelReq(asscID);
-            if (err == KXCstaAPI.ErrorCode.Normal)
+            if (err == KXCstaAPI.ErrorCode.CSTA_OK)
             {
                 return true;
             }

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using ClientEngine.DataStructure;
-using ClientEngine.APIRequest;
 using ClientEngine.APIRequest2;
-using CA_Logger;
-using ClientEngine.Log;
-using KEYWORD;
 
 namespace ClientEngine.Controller
 {

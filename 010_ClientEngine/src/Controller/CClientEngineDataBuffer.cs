@@ -1,10 +1,9 @@
 using ClientEngine.APIRequestDataStrucDefine.GetListMember;
-using ClientEngine.DataStructure.CDataStructGetListMember;
+using static ClientEngine.DataStructure.CDataStructGetListMember;
 using System.Collections.Generic;
 using KXCstaAPI;
 using ClientEngine;
 using ClientEngine.DataStructure;
-using ClientEngine.Common;
 
 namespace ClientEngine.Controller
 {
@@ -16,7 +15,7 @@ namespace ClientEngine.Controller
     {
         private static CClientEngineDataBuffer m_This = null;
 
-        private List<SystemSpeedDial> m_lstSpeedDialCollector;
+        private List<CDataStructGetListMember.SystemSpeedDial> m_lstSpeedDialCollector;
 
         //Whether (If other server is down SpeedDialRequest() will return collected data)
         private bool m_bIsSpeedDialFail = false;
@@ -42,13 +41,13 @@ namespace ClientEngine.Controller
             }
         }
 
-        public List<SystemSpeedDial> SystemSpeedDialCollector
+        public List<CDataStructGetListMember.SystemSpeedDial> SystemSpeedDialCollector
         {
             get
             {
                 if (m_lstSpeedDialCollector == null)
                 {
-                    m_lstSpeedDialCollector = new List<SystemSpeedDial>();
+                    m_lstSpeedDialCollector = new List<CDataStructGetListMember.SystemSpeedDial>();
                 }
                 return m_lstSpeedDialCollector;
             }

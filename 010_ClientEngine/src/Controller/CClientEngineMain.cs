@@ -572,7 +572,7 @@ namespace ClientEngine.Controller
             }
             catch  (System.Exception ex)
             {
-                ClientEngine.LoggerIF.CErrorLog.writeError(string.Format("[Event_CallBackEvent] {0}",ex.Data.ToString()));
+                LoggerIF.CErrorLog.writeError(string.Format("[Event_CallBackEvent] {0}",ex.Data.ToString()));
             }
         }
 

@@ -58,6 +58,19 @@ namespace ClientEngine.Controller
             return universalType;
         }
 
+        /// <summary>
+        /// Fills and logs what every answer carries. The server and the failure kind are read
+        /// while the request id is still registered.
+        /// </summary>
+        public void SetCommonReturn(CDataStrucMain.CommonReturn resultInfo, string function, int reqID, CDataStrucMain.RequestCommonResult reqResult, CClsAbstractResult errInfor)
+        {
+            resultInfo.reqResult = reqResult;
+            resultInfo.reqId = reqID;
+            resultInfo.ascId = CRequestIdController.GetServerType(reqID);
+            resultInfo.FailureType = GetUniversalFailureType(reqResult, errInfor);
 
+            CEngineLog.writeInfo("[APIResponse][" + function + "] reqID: " + reqID.ToString());
+            CEngineLog.writeInfo("[APIResponse][" + function + "] reqResult: " + reqResult.ToString());
+        }
     }
 }

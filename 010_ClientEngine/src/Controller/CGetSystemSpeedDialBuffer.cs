@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 
-using ClientEngine.DataStructure.CDataStructGetListMember;
+using static ClientEngine.DataStructure.CDataStructGetListMember;
 using ClientEngine.APIRequestDataStrucDefine.GetListMember;
 using ClientEngine;
-using ClientEngine.Common;
 using ClientEngine.DataStructure;
 
 namespace ClientEngine.Controller

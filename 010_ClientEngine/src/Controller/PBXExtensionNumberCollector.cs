@@ -1,4 +1,5 @@
-using ClientEngine.DataStructure.CDataStructGetListMember;
+using static ClientEngine.DataStructure.CDataStructGetListMember;
+using ClientEngine.DataStructure;
 using System.Collections;
 using System.Collections.Generic;
 

@@ -165,7 +165,7 @@ namespace ClientEngine.APIRequestDataStrucDefine.CBaseServerInfor
             int functionID = CRequestIdController.RegisterFunctionID(
                 ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.CALogin, ascId);
             if (clientEngServerInfor.CAServerLogin(orgCallNumber, password,
-                appTitle, ipAddress, port, versionNo, sessionID, ascId, functionID))
+                appTitle, ipAddress, port, versionNo, sessionID, ascId, functionID, 0))
             {
                 result = true;
             }

@@ -35,7 +35,7 @@ namespace ClientEngine.APIRequestDataStrucDefine.PBXControl
             ClientEngine.APIRequest2.CClientEngPBXControl tempAPIMaker = new ClientEngine.APIRequest2.CClientEngPBXControl();
             
             //! With getting information from the members of the structure this method calls the absent message function of CClientEngPBXControl
-            Boolean myResult = tempAPIMaker.SetAbsentMessage(orgCallNumber, characterType, absentMeesage) > 0;
+            Boolean myResult = tempAPIMaker.SetAbsentMessage(orgCallNumber, characterType, CDataStrucMain.RequestType.Normal, absentMeesage, 0) > 0;
 
             // Clearing the local reference has no effect on the returned value.
             tempAPIMaker = null;
