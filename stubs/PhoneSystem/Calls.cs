@@ -51,6 +51,8 @@ namespace PhoneSystem
         public List<string> Parties = new List<string>();
         /// <summary>Devices whose monitors are told.</summary>
         public HashSet<string> Notify = new HashSet<string>();
+        /// <summary>The state of each party's connection when the change happened (absent: not in the call).</summary>
+        public Dictionary<string, ConnState> States = new Dictionary<string, ConnState>();
     }
 
     class CallModel
@@ -87,32 +89,35 @@ namespace PhoneSystem
             return ConnState.Held;
         }
 
-        CallEvent Raise(string kind, Call call, string device, string other = null, string cause = "NewCall")
+        public CallEvent Report(string kind, Call call, string device, string other = null, string cause = "NewCall")
         {
             var e = new CallEvent { Kind = kind, CallId = call.Id, Device = device, Other = other, Calling = call.Calling, Called = call.Called, Cause = cause };
             e.Parties.AddRange(call.Conns.Select(c => c.Device));
+            foreach (Conn c in call.Conns)
+                e.States[c.Device] = c.State;
             foreach (string d in e.Parties)
                 e.Notify.Add(d);
             e.Notify.Add(device);
-            if (other != null)
+            // The called party is told once it is in the call (Delivered), not of the origination.
+            if (other != null && kind != "Originated")
                 e.Notify.Add(other);
             Changed(e);
             return e;
         }
 
-        /// <summary>origin calls dest: origin is connected at once (hands-free), dest rings.</summary>
+        /// <summary>origin calls dest: origin hears the ring-back (initiated), dest rings; the call connects on answer.</summary>
         public Call Make(string origin, string dest, bool originIsExtension)
         {
             var call = new Call { Id = (++m_LastId).ToString(), Calling = origin, Called = dest };
             m_Calls[call.Id] = call;
-            call.Conns.Add(new Conn { Device = origin, State = ConnState.Connected });
+            call.Conns.Add(new Conn { Device = origin, State = ConnState.Initiated });
             if (originIsExtension)
             {
-                Raise("ServiceInitiated", call, origin);
-                Raise("Originated", call, origin, dest);
+                Report("ServiceInitiated", call, origin);
+                Report("Originated", call, origin, dest);
             }
             call.Conns.Add(new Conn { Device = dest, State = ConnState.Alerting });
-            Raise("Delivered", call, dest, dest);
+            Report("Delivered", call, dest, dest);
             return call;
         }
 
@@ -122,17 +127,20 @@ namespace PhoneSystem
             if (conn == null || conn.State != ConnState.Alerting)
                 return "no ringing call at " + device;
             conn.State = ConnState.Connected;
-            Raise("Established", call, device);
+            foreach (Conn waiting in call.Conns.Where(c => c.State == ConnState.Initiated))
+                waiting.State = ConnState.Connected;
+            Report("Established", call, device);
             return null;
         }
 
-        public string Hold(string device, Call call)
+        /// <summary>device holds call; a consultation hold is the first step of a transfer or conference.</summary>
+        public string Hold(string device, Call call, bool consultation = false)
         {
             Conn conn = call == null ? null : call.Of(device);
-            if (conn == null || conn.State != ConnState.Connected)
+            if (conn == null || (conn.State != ConnState.Connected && conn.State != ConnState.Initiated))
                 return "no connected call at " + device;
             conn.State = ConnState.Held;
-            Raise("Held", call, device);
+            Report("Held", call, device, null, consultation ? "Consultation" : "NewCall");
             return null;
         }
 
@@ -142,7 +150,7 @@ namespace PhoneSystem
             if (conn == null || conn.State != ConnState.Held)
                 return "no held call at " + device;
             conn.State = ConnState.Connected;
-            Raise("Retrieved", call, device);
+            Report("Retrieved", call, device);
             return null;
         }
 
@@ -152,13 +160,13 @@ namespace PhoneSystem
             Conn conn = call == null ? null : call.Of(device);
             if (conn == null)
                 return "no call at " + device;
-            Raise("ConnectionCleared", call, device, null, cause);
+            Report("ConnectionCleared", call, device, null, cause);
             call.Conns.Remove(conn);
             if (call.Conns.Count < 2)
             {
                 foreach (Conn rest in call.Conns.ToList())
                 {
-                    Raise("ConnectionCleared", call, rest.Device, null, cause);
+                    Report("ConnectionCleared", call, rest.Device, null, cause);
                     call.Conns.Remove(rest);
                 }
                 m_Calls.Remove(call.Id);
@@ -192,6 +200,8 @@ namespace PhoneSystem
             joined = Join(device, held, active, false);
             var e = new CallEvent { Kind = "Transferred", CallId = joined.Id, Device = device, Other = to, Calling = joined.Calling, Called = joined.Called, PrimaryOldCallId = held.Id, SecondaryOldCallId = active.Id, Cause = "Transfer" };
             e.Parties.AddRange(joined.Conns.Select(c => c.Device));
+            foreach (Conn c in joined.Conns)
+                e.States[c.Device] = c.State;
             foreach (string d in e.Parties.Concat(new[] { device }))
                 e.Notify.Add(d);
             Changed(e);
@@ -210,6 +220,8 @@ namespace PhoneSystem
             joined = Join(device, held, active, true);
             var e = new CallEvent { Kind = "Conferenced", CallId = joined.Id, Device = device, Other = added, Calling = joined.Calling, Called = joined.Called, PrimaryOldCallId = held.Id, SecondaryOldCallId = active.Id, Cause = "Conference" };
             e.Parties.AddRange(joined.Conns.Select(c => c.Device));
+            foreach (Conn c in joined.Conns)
+                e.States[c.Device] = c.State;
             foreach (string d in e.Parties)
                 e.Notify.Add(d);
             Changed(e);
@@ -226,11 +238,11 @@ namespace PhoneSystem
             conn.State = state;
             if (call.Called == device)
                 call.Called = dest;
-            var e = Raise("Diverted", call, device, dest, cause);
+            var e = Report("Diverted", call, device, dest, cause);
             if (state == ConnState.Alerting)
-                Raise("Delivered", call, dest, dest, cause);
+                Report("Delivered", call, dest, dest, cause);
             else if (state == ConnState.Connected)
-                Raise("Established", call, dest, null, cause);
+                Report("Established", call, dest, null, cause);
             return null;
         }
     }

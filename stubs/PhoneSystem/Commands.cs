@@ -24,6 +24,20 @@ namespace PhoneSystem
             {
                 try
                 {
+                    return Execute(pbx, w, Arg);
+                }
+                finally
+                {
+                    pbx.Flush();
+                }
+            }
+        }
+
+        static string Execute(Pbx pbx, string[] w, Func<int, string> Arg)
+        {
+            {
+                try
+                {
                     string error;
                     switch (w[0].ToLowerInvariant())
                     {

@@ -33,10 +33,10 @@ namespace PhoneSystem
             Console.WriteLine(text);
         }
 
-        /// <summary>The [Extension] row of number, or null.</summary>
+        /// <summary>The [ExtensionGroupMember] row of dialling number number, or null.</summary>
         public Dictionary<string, string> Extension(string number)
         {
-            return number == null ? null : Data.Section("Extension").FirstOrDefault(r => r["number"] == number.Trim());
+            return number == null ? null : Data.Find("ExtensionGroupMember", "deviceNumber", number.Trim());
         }
 
         public bool IsExtension(string number)

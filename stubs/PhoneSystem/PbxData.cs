@@ -54,7 +54,9 @@ namespace PhoneSystem
         public List<Dictionary<string, string>> Section(string name)
         {
             List<Dictionary<string, string>> rows;
-            return m_Sections.TryGetValue(name, out rows) ? rows : new List<Dictionary<string, string>>();
+            if (!m_Sections.TryGetValue(name, out rows))
+                m_Sections[name] = rows = new List<Dictionary<string, string>>();
+            return rows;
         }
 
         /// <summary>A "key=value" of section [section], or the default.</summary>
@@ -86,10 +88,43 @@ namespace PhoneSystem
 
         public static T Fill<T>(Dictionary<string, string> row) where T : new()
         {
-            object obj = new T();
+            return (T)Fill(typeof(T), row);
+        }
+
+        public static object Fill(Type type, Dictionary<string, string> row)
+        {
+            object obj = Activator.CreateInstance(type);
             foreach (var cell in row)
                 Set(obj, cell.Key, cell.Value);
-            return (T)obj;
+            return obj;
+        }
+
+        /// <summary>The first row of section whose column key equals value, or null.</summary>
+        public Dictionary<string, string> Find(string section, string key, string value)
+        {
+            return Section(section).FirstOrDefault(r => r.ContainsKey(key) && r[key] == value);
+        }
+
+        /// <summary>Stores the simple public fields of obj (and the given extra cells) as the row of section whose
+        /// column key is value, replacing it or adding one.</summary>
+        public Dictionary<string, string> Put(string section, string key, string value, object obj, params string[] cells)
+        {
+            var row = Find(section, key, value);
+            if (row == null)
+                Section(section).Add(row = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase));
+            if (obj != null)
+                foreach (FieldInfo f in obj.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+                    if (f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string))
+                        row[f.Name] = System.Convert.ToString(f.FieldType.IsEnum ? (int)f.GetValue(obj) : f.GetValue(obj), System.Globalization.CultureInfo.InvariantCulture);
+            for (int i = 0; i + 1 < cells.Length; i += 2)
+                row[cells[i]] = cells[i + 1];
+            row[key] = value;
+            return row;
+        }
+
+        public void Remove(string section, Dictionary<string, string> row)
+        {
+            Section(section).Remove(row);
         }
 
         /// <summary>Sets a public field or property by name from its text (enum name or number, bool, number, string).</summary>

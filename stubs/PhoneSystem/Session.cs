@@ -37,6 +37,7 @@ namespace PhoneSystem
 
         public void Send(int kind, int req, int type, object data)
         {
+            Blank(data, 3);
             string line = JsonConvert.SerializeObject(new Answer { kind = kind, req = req, type = type, data = data }, Json);
             lock (m_Writer)
             {
@@ -63,6 +64,29 @@ namespace PhoneSystem
         public void Result(int req, object type, object data)
         {
             Send(KindResult, req, Convert.ToInt32(type), data);
+        }
+
+        /// <summary>A phone system sends no missing texts: null strings (also in nested data and lists) go out empty.</summary>
+        static void Blank(object obj, int depth)
+        {
+            if (obj == null || depth == 0 || obj is string || obj.GetType().IsPrimitive || obj is Array)
+                return;
+            if (obj is System.Collections.IList)
+            {
+                foreach (object item in (System.Collections.IList)obj)
+                    Blank(item, depth - 1);
+                return;
+            }
+            foreach (var f in obj.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (f.FieldType == typeof(string))
+                {
+                    if (f.GetValue(obj) == null)
+                        f.SetValue(obj, "");
+                }
+                else if (!f.FieldType.IsValueType)
+                    Blank(f.GetValue(obj), depth - 1);
+            }
         }
 
         public void Close()
