@@ -87,7 +87,11 @@ namespace KXCstaAPI
         public static int CAServerLogin(string ext, string pwd, int apTitle, byte[] ip, int port, string ver, int session, int reqId, int conKind, int ascId)
         {
             string address = string.Join(".", Array.ConvertAll(ip, b => b.ToString()));
-            if (Connect(address, port) != CSTA_OK)
+            // The phone system's link also carries its CA server: an open link is kept, not swapped for another.
+            bool open;
+            lock (Sync)
+                open = m_Client != null && m_Client.Connected;
+            if (!open && Connect(address, port) != CSTA_OK)
                 return CSTA_FAIL;
             return Request("CAServerLogin", reqId, new object[] { ext, pwd, apTitle, address, port, ver, session, conKind, ascId });
         }
@@ -118,8 +122,15 @@ namespace KXCstaAPI
                     object data = answer["data"] == null || answer["data"].Type == JTokenType.Null ? null
                         : JsonConvert.DeserializeObject(answer["data"].ToString(), typeof(object), Settings);
                     ReceiveCallBack cb = m_Receive;
-                    if (cb != null)
-                        cb((int)answer["kind"], (int)answer["req"], (int)answer["type"], data);
+                    try
+                    {
+                        if (cb != null)
+                            cb((int)answer["kind"], (int)answer["req"], (int)answer["type"], data);
+                    }
+                    catch (Exception)
+                    {
+                        // A failing receiver loses this answer, not the link.
+                    }
                 }
             }
             catch (Exception)

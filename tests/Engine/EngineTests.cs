@@ -1,0 +1,70 @@
+using System;
+using ClientEngine.DataStructure;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+/// <summary>
+/// The engine's jobs end to end: CClientEngineClientIF → KXCstaAPI → the adapter → the stand-in phone system started
+/// by each test (stubs/PhoneSystem, data from its phonesystem.txt), and the answers back through the delegates.
+/// </summary>
+public class EngineTests
+{
+    [Fact]
+    public void LoginIsRefusedForAWrongPasswordAndAcceptedForTheRightOne()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        {
+            Assert.Equal("PasswordError", (string)a.Login(pbx, "101", "9999")["enumLoginResult"]);
+            Assert.Equal("PBXConnected", (string)a.Login(pbx, "101", "1234")["enumLoginResult"]);
+        }
+    }
+
+    [Fact]
+    public void EachListKindIsAcquired()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        {
+            a.Login(pbx, "101", "1234");
+            var lists = new object[][]
+            {
+                // request, its arguments, the delegate setter, the list, the entries in phonesystem.txt
+                new object[] { "GetFeatureList", new object[0], "GetFeatureList_Result", "listFeatureList", 2 },
+                new object[] { "GetTrunkGroupList", new object[0], "GetTrunkGroupList_Result", "listTrunkGroupList", 1 },
+                new object[] { "GetTrunkGroupMember", new object[] { 1 }, "GetTrunkGroupMember_Result", "listTrunkGroupMember", 2 },
+                new object[] { "GetExtensionGropList", new object[0], "GetExtensionGroupList_Result", "listExtensionGroupList", 2 },
+                new object[] { "GetExtensionGroupMember", new object[] { 1 }, "GetExtensionGroupMember_Result", "listExtensionGroupMemberList", 3 },
+                new object[] { "GetIncomingGroupList", new object[0], "GetIncomingGroupList_Result", "listIncomingGroupList", 1 },
+                new object[] { "GetIncomingGroupMember", new object[] { 18087936 }, "GetIncomingGroupMember_Result", "listIncomingGroupMember", 2 },
+                new object[] { "GetVMGroupList", new object[0], "GetVMGroupList_Result", "listVMGroupList", 1 },
+                new object[] { "GetVMGroupMember", new object[] { "500" }, "GetVMGroupMember_Result", "listVMGroupMember", 1 },
+                new object[] { "GetUMGroupList", new object[0], "GetUMGroupList_Result", "listUMGroupList", 1 },
+                new object[] { "GetUMGroupMember", new object[] { "510" }, "GetUMGroupMember_Result", "listUMGroupMember", 1 },
+                new object[] { "GetBroadcastGroupList", new object[0], "GetBroadcastGroupList_Result", "listBroadcastGroupList", 1 },
+                new object[] { "GetBroadcastGroupMember", new object[] { 1 }, "GetBroadcastGroupMember_Result", "listBroadcastGroupMember", 3 },
+                new object[] { "GetDoorPhoneList", new object[0], "GetDoorphoneList_Result", "listDoorphoneList", 1 },
+                new object[] { "GetExternalSensorList", new object[0], "GetExternalSensorList_Result", "listExternalSensorList", 1 },
+                new object[] { "GetSVMList", new object[0], "GetSVMList_Result", "listSVMList", 1 },
+                new object[] { "GetPagingGroup", new object[0], "GetPagingGroup_Result", "listPagingGroup", 1 },
+                new object[] { "GetExternalPager", new object[0], "GetExternalPager_Result", "listPagingGroup", 1 },
+                new object[] { "GetParkDevice", new object[0], "GetParkDevice_Result", "listParkDevice", 2 },
+                new object[] { "GetSystemSpeedDial", new object[] { 0, 10 }, "GetSystemSpeedDial_Result", "listSystemSpeedDial", 2 },
+                new object[] { "GetMessageWaiting", new object[] { "101" }, "GetMessageWaiting_Result", "listMessageWaiting", 0 },
+                new object[] { "GetSystemDataInfoCOSSetting", new object[] { 0 }, "GetCOSSettingList_Result", "cosSettingList", 2 },
+                new object[] { "GetSystemDataInfoCentralizedVM", new object[] { 0 }, "GetCentralizedVMList_Result", "centralizedVMList", 1 },
+                new object[] { "GetConfGroupMemberList", new object[] { 1 }, "GetConfGroupMemberList_Result", "ConfGroupMemberList", 2 },
+                new object[] { "GetCAServerComContactList", new object[0], "GetCAServerComContactList_Result", "dtTable", 1 },
+                new object[] { "GetCAServerFunctionName", new object[] { "101" }, "GetCAServerFunctionName_Result", "functionNameList", 2 },
+                new object[] { "GetCAServerNetworkDepartment", new object[0], "GetCAServerNetworkDepartment_Result", "serverDepartmentList", 1 },
+            };
+            foreach (object[] list in lists)
+            {
+                Assert.True(a.Call((string)list[0], (object[])list[1]), (string)list[0]);
+                JObject answer = a.Next((string)list[2]);
+                Assert.True(answer[(string)list[3]] is JArray, list[0] + ": " + answer);
+                Assert.Equal((int)list[4], ((JArray)answer[(string)list[3]]).Count);
+            }
+        }
+    }
+}
