@@ -188,6 +188,11 @@ public sealed class EngineClient : MarshalByRefObject
             m_Client = client;
         }
 
+        public object Invoke(string request, params object[] args)
+        {
+            return m_Client.Call(request, args);
+        }
+
         public bool Call(string request, params object[] args)
         {
             return (bool)m_Client.Call(request, args);

@@ -67,4 +67,124 @@ public class EngineTests
             }
         }
     }
+
+    [Fact]
+    public void CallBetweenTwoExtensionsIsAnsweredHeldRetrievedTransferredAndCleared()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        using (var b = EngineClient.Start("b"))
+        {
+            a.Login(pbx, "101", "1234");
+            b.Login(pbx, "102", "1234");
+
+            Assert.True(a.Call("MakeCall", "101", "102", "", ""));
+            string call = (string)a.Next("MakeCall_Result")["CallID"];
+            Assert.Equal("102", (string)a.Next("CallStatusOriginatedEvent")["calledDevice"]);
+            Assert.Equal("102", (string)b.Next("CallStatusDeliveredEvent")["alertingDevice"]);
+            Assert.Equal(call, (string)b.Next("RingStatusEvent_Event")["callID"]);
+
+            Assert.True(b.Call("AnswerCall", "102", call));
+            Assert.Equal("RequestComplete", (string)b.Next("AnswerCall_Result")["reqResult"]);
+            foreach (var side in new[] { a, b })
+                Assert.Equal("102", (string)side.Next("CallStatusEstablishedEvent")["answeringDevice"]);
+
+            Assert.True(a.Call("HoldCall", "101", call));
+            Assert.Equal("RequestComplete", (string)a.Next("HoldCall_Result")["reqResult"]);
+            foreach (var side in new[] { a, b })
+                Assert.Equal(call, (string)side.Next("CallStatusHeldEvent")["heldConnectionCallID"]);
+
+            Assert.True(a.Call("RetrieveCall", "101", call));
+            Assert.Equal("RequestComplete", (string)a.Next("RetrieveCall_Result")["reqResult"]);
+            foreach (var side in new[] { a, b })
+                Assert.Equal("101", (string)side.Next("CallStatusRetrievedEvent")["retrievingDevice"]);
+
+            // 101 consults a far number, which answers (the test plays it), and transfers 102 to it.
+            Assert.True(a.Call("PrepareTransfer", "101", call, "0311"));
+            string consult = (string)a.Next("PrepareTransfer_Result")["CallID"];
+            Assert.NotEqual(call, consult);
+            Assert.Equal("ConsultationHold", (string)b.Next("CallStatusHeldEvent")["enumHoldType"]);
+            pbx.Command("answer 0311");
+            Assert.Equal("0311", (string)a.Next("CallStatusEstablishedEvent")["answeringDevice"]);
+            Assert.True(a.Call("TransferCall", "101", call, "101", consult));
+            Assert.Equal("RequestComplete", (string)a.Next("TransferCall_Result")["reqResult"]);
+            foreach (var side in new[] { a, b })
+                Assert.Equal("0311", (string)side.Next("CallStatusTransferredEvent")["transferToDevice"]);
+            Assert.Equal("101", (string)a.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
+
+            pbx.Command("hangup 0311");
+            Assert.Equal("0311", (string)b.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
+            Assert.Equal("102", (string)b.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
+        }
+    }
+
+    [Fact]
+    public void AbsentMessageIsSetAndReadBack()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        {
+            a.Login(pbx, "101", "1234");
+            Assert.True((int)a.Invoke("SetAbsentMessage", "101", CDataStrucMain.CharacterType.Ascii, "Back at 3", 0) > 0);
+            Assert.Equal("RequestComplete", (string)a.Next("SetAbsentMessage_Result")["reqResult"]);
+            Assert.True(a.Call("GetAbsentMessage", "101"));
+            Assert.Equal("Back at 3", (string)a.Next("GetAbsentMessage_Result")["absentMessage"]);
+        }
+    }
+
+    [Fact]
+    public void IcdGroupLoginIsAcceptedForAMemberOnly()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        {
+            a.Login(pbx, "101", "1234");
+            Assert.True(a.Call("ICDGroupLogin", "101", "601"));
+            Assert.Equal("RequestComplete", (string)a.Next("ICDGroupLogin_Result")["reqResult"]);
+            Assert.Equal("Login", (string)a.Next("AgentLoginStatusEvent_Result")["status"]);
+            Assert.True(a.Call("GetAgentLoginStatus", "101"));
+            JObject status = a.Next("GetAgentLoginStatus_Result");
+            Assert.Equal("601", (string)status["listAgentLoginStatus"][0]["icdGroupDialNumber"]);
+            Assert.Equal("Login", (string)status["listAgentLoginStatus"][0]["status"]);
+
+            Assert.True(a.Call("ICDGroupLogin", "103", "601"));
+            Assert.Equal("RequestFail", (string)a.Next("ICDGroupLogin_Result")["reqResult"]);
+        }
+    }
+
+    [Fact]
+    public void ChatDataIsRelayedToTheOtherExtension()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        using (var b = EngineClient.Start("b"))
+        {
+            a.Login(pbx, "101", "1234");
+            b.Login(pbx, "102", "1234");
+            byte[] data = { 1, 2, 3, 250 };
+            Assert.True(a.Call("SendChatDataReq", "101", "102", 1, data.Length, data));
+            Assert.Equal("RequestComplete", (string)a.Next("SendChatDataReqResult_Result")["reqResult"]);
+            JObject relayed = b.Next("SendChatDataReqEvent_Event");
+            Assert.Equal("101", (string)relayed["srcExtNumber"]);
+            Assert.Equal(data, Convert.FromBase64String((string)relayed["data"]));
+        }
+    }
+
+    [Fact]
+    public void LostLinkIsReportedToItsClientAndAsLogoutToTheOthers()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        using (var b = EngineClient.Start("b"))
+        {
+            a.Login(pbx, "101", "1234");
+            b.Login(pbx, "102", "1234");
+            pbx.Command("drop 101");
+            Assert.Equal("Abort", (string)a.Next("LANDisconnectedEvent_Result")["abortType"]);
+            JObject state;
+            do
+                state = b.Next("CALoginStateEvent_Event");
+            while ((string)state["extensionNo"] != "101" || (string)state["caType"] != "logout");
+        }
+    }
 }
