@@ -8,7 +8,7 @@ namespace Components
 	/// Button that opens its ContextMenuStrip below itself and, when AutoEllipsis is set, shortens
 	/// its caption with "...".
 	/// </summary>
-	public class CDropDownButton : CCustomButton.CButton
+	public class CDropDownButton : CCustomButton.CustomButton
 	{
         private string _Text = string.Empty;
         private string _displayText = string.Empty;
@@ -239,7 +239,8 @@ namespace Components
                 //생략 출력 문자열이 결정되는 순간에 해당 문자열이 저장됨
                 string resultText = string.Empty;
 
-                for (int offset = text.Length, pos = 0; offset > 1; )
+                int pos = 0;
+                for (int offset = text.Length; offset > 1; )
                 {
                     offset -= offset / 2;
                     int pos2 = pos + offset;

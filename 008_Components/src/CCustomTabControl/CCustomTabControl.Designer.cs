@@ -16,7 +16,7 @@ namespace Components.CCustomTabControl
         {
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.SpecialFunctionButton = new Components.CCustomButton.CButton();
+            this.SpecialFunctionButton = new Components.CCustomButton.CustomButton();
             this.ToFirstTabScrollButton = new ArrowTabControl();
             this.ToPreviousButton = new ArrowTabControl();
             this.ToNextButton = new ArrowTabControl();
@@ -247,7 +247,7 @@ namespace Components.CCustomTabControl
         #endregion
 
         private System.Windows.Forms.Panel panel1;
-        public Components.CCustomButton.CButton SpecialFunctionButton;
+        public Components.CCustomButton.CustomButton SpecialFunctionButton;
         private ArrowTabControl ToFirstTabScrollButton;
         private ArrowTabControl ToPreviousButton;
         private ArrowTabControl ToNextButton;

@@ -10,7 +10,6 @@ using System.Collections;
 using System.Threading;
 using System.Resources;
 using Timer = System.Windows.Forms.Timer;
-using Components.CCustomControl;
 using Components.CCustomItems;
 using Components.CCustomButton;
 using Components.CPanelLine;
@@ -949,7 +948,7 @@ namespace Components.CCustomTabControl
         private void CTabControl_Load(object sender, EventArgs e)
         {
             this.InitializeTabControl(true);
-            if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.LIGHT_THEME)
+            if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White)
             {
                 SpecialFunctionButton.BackgroundImage = Components.Properties.Resources.add_white;
                 ToFirstTabScrollButton.BackgroundImage = Components.Properties.Resources.ToFirstPage_white;
@@ -1625,8 +1624,8 @@ namespace Components.CCustomTabControl
                 this.Padding = new Padding(0);
                 subTab.Tag = i;
 
-                subTab.CBackColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.LIGHT_THEME ? Color.FromArgb(255, 255, 255) : Color.FromArgb(72, 72, 72);
-                subTab.CForceColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.LIGHT_THEME ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);
+                subTab.CBackColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White ? Color.FromArgb(255, 255, 255) : Color.FromArgb(72, 72, 72);
+                subTab.CForceColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);
 
                 subTab.Click += new EventHandler(button_Click);
                 subTab.Paint += new PaintEventHandler(Tab_Paint);

@@ -1,4 +1,3 @@
-using CA_Global;
 using System.Windows.Forms;
 
 namespace Components.CForm

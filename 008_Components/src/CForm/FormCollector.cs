@@ -1,4 +1,3 @@
-using CA_Global;
 using LoggerIF;
 using Components.CForm;
 using System;

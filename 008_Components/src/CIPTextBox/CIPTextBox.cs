@@ -546,7 +546,7 @@ namespace Components.CIPTextBox
 
                 if ((System.Windows.Forms.TextBox)sender == txtField1)
                 {
-                    CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 1 and 223", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "Communication Assistant", CMessageBox.iconType.Warning);
+                    CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 1 and 223", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "Communication Assistant", CMessageBox.iconType.Warning);
 
                     // 0 clamps up to 1; any other invalid value in the first field is replaced by
                     // 223, the upper bound.
@@ -561,7 +561,7 @@ namespace Components.CIPTextBox
                 }
                 else
                 {
-                    CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "Communication Assistant", CMessageBox.iconType.Warning);
+                    CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "Communication Assistant", CMessageBox.iconType.Warning);
                     ((System.Windows.Forms.TextBox)sender).Text = "255";
                 }
 
@@ -595,12 +595,12 @@ namespace Components.CIPTextBox
                                 ((System.Windows.Forms.TextBox)sender).Text = "223";
                             }
 
-                            CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 1 and 223", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "IP", CMessageBox.iconType.Warning);
+                            CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 1 and 223", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "IP", CMessageBox.iconType.Warning);
                         }
                         else
                         {
                             ((System.Windows.Forms.TextBox)sender).Text = "255";
-                            CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "IP", CMessageBox.iconType.Warning);
+                            CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "IP", CMessageBox.iconType.Warning);
                         }
 
                         ((System.Windows.Forms.TextBox)sender).Focus();
@@ -704,7 +704,7 @@ namespace Components.CIPTextBox
                     txtField1.Text = "223";
                 }
 
-                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 1 and 223", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "IP", CMessageBox.iconType.Warning);
+                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 1 and 223", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "IP", CMessageBox.iconType.Warning);
                 return false;
             }
 
@@ -712,7 +712,7 @@ namespace Components.CIPTextBox
             if (false == IsIPValid(txtField2) && txtField2.Text != "")
             {
                 txtField2.Text = "255";
-                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "IP", CMessageBox.iconType.Warning);
+                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "IP", CMessageBox.iconType.Warning);
                 return false;
             }
 
@@ -720,7 +720,7 @@ namespace Components.CIPTextBox
             if (false == IsIPValid(txtField3) && txtField3.Text != "")
             {
                 txtField3.Text = "255";
-                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "IP", CMessageBox.iconType.Warning);
+                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "IP", CMessageBox.iconType.Warning);
                 return false;
             }
 
@@ -728,7 +728,7 @@ namespace Components.CIPTextBox
             if (false == IsIPValid(txtField4) && txtField4.Text != "")
             {
                 txtField4.Text = "255";
-                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.Ok, "IP", CMessageBox.iconType.Warning);
+                CMessageBox.GetInstances().showMsg(LanguageControllerMain.GetInstance.GetText("Please specify a value between 0 and 255", LanguageDataManager.AvailableCategory.Menu), CMessageBox.buttontype.OKOnly, "IP", CMessageBox.iconType.Warning);
                 return false;
             }
 

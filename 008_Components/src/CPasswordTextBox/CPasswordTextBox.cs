@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CA_Logger;
 
 namespace Components.CPasswordTextBox
 {

@@ -224,9 +224,9 @@ namespace Components.CSearchTextBox
 
         private void UpdateGridView()
         {
-            // While a CustomDataGridView scrolls, the search is deferred. The timer calls back
+            // While a CCustomDataGridView scrolls, the search is deferred. The timer calls back
             // every 200 ms until scrolling stops.
-            if (!(dgvTarget is CustomDataGridView) || !((CustomDataGridView)dgvTarget).IsScrolling)
+            if (!(dgvTarget is CCustomDataGridView) || !((CCustomDataGridView)dgvTarget).IsScrolling)
             {
                 updateGridViewTimer.Enabled = false;
 
