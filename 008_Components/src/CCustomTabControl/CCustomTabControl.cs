@@ -1535,7 +1535,6 @@ namespace Components.CCustomTabControl
                     }
                     
 
-                    SubTab.Font = new Font(SubTab.Font.Name, SubTab.Font.Size, FontStyle.Bold);
                     SubTab.Text = str + (bTextCutted ? "..." : "");
                     e.Graphics.DrawString(
                        str + (bTextCutted ? "..." : ""),
@@ -1638,6 +1637,9 @@ namespace Components.CCustomTabControl
 
                 TabControl.Add(subTab);
                 this.panel1.Controls.Add(subTab);
+                // The bold font is set once here, with the font the tab inherits: setting it in
+                // Tab_Paint invalidates the tab again, so under Mono painting never ends.
+                subTab.Font = new Font(subTab.Font.Name, subTab.Font.Size, FontStyle.Bold);
                 subTab = null;
             }
         }

@@ -210,7 +210,9 @@ namespace Components.CExtensionTextBox
 
             this.MaxDropDownItems = 10;            
             // Reading Handle creates the native combo first, so its EDIT child exists by the time
-            // FindWindowEx looks for it.
+            // FindWindowEx looks for it. user32 exists only on Windows; elsewhere the combo keeps
+            // its own paste and OnKeyPress still filters typed keys.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
             IntPtr txtHandle = FindWindowEx(this.Handle, IntPtr.Zero, "EDIT", null);
 
             DisallowPaste p = new DisallowPaste();
