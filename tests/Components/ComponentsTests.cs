@@ -1,11 +1,27 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Components.CContactList;
+using Components.CCustomButton;
+using Components.CCustomCheckBox;
+using Components.CCustomGroupBox;
+using Components.CCustomTabControl;
+using Components.CCustomTextBox;
+using Components.CDataGridView;
 using Components.CDialog;
 using Components.CForm;
+using Components.CImageComboBox;
+using Components.CIPTextBox;
+using Components.CPanelLine;
+using Components.CPasswordTextBox;
+using Components.CSVParser;
+using Components.CToolStrip;
+using Components.XMLParser;
 using Xunit;
 
 /// <summary>
@@ -22,11 +38,19 @@ static class Gui
         Application.ThreadException += (s, e) => { lock (errors) errors.Add(e.Exception); };
     }
 
-    /// <summary>Pumps messages for a while, then rethrows what the loop caught.</summary>
+    /// <summary>
+    /// Pumps messages for a while, then rethrows what the loop caught. A message loop that never
+    /// empties (a control repainting itself forever) is aborted after 20 s.
+    /// </summary>
     public static void Pump(int ms = 200)
     {
         var end = DateTime.Now.AddMilliseconds(ms);
-        while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        var ui = Thread.CurrentThread;
+        using (new System.Threading.Timer(_ => ui.Abort(), null, 20000, Timeout.Infinite))
+        {
+            try { while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); } }
+            catch (ThreadAbortException) { Thread.ResetAbort(); throw new TimeoutException("message loop never emptied"); }
+        }
         lock (errors)
         {
             if (errors.Count > 0) { var e = errors[0]; errors.Clear(); throw new Exception("in message loop", e); }
@@ -47,6 +71,20 @@ static class Gui
             if (form != null) action(form); else Application.OpenForms.OfType<T>().ToList().ForEach(f => f.Close());
         };
         timer.Start();
+    }
+
+    /// <summary>Shows the control on a form, pumps its messages and paints it into a bitmap.</summary>
+    public static Form Host(Control control, int width = 300, int height = 200)
+    {
+        var form = new Form { ClientSize = new Size(width, height), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) };
+        control.Dock = DockStyle.Fill;
+        form.Controls.Add(control);
+        form.Show();
+        Pump(100);
+        control.Refresh();
+        using (var bmp = new Bitmap(width, height)) control.DrawToBitmap(bmp, new Rectangle(0, 0, width, height));
+        Pump(100);
+        return form;
     }
 
     public static void Click(Control parent, string name)
@@ -71,5 +109,144 @@ public class ComponentsDialogTests
         Gui.WhenShown<CMessageBox>(box => Gui.Click(box, "btnOne"));
         Assert.Equal(DialogResult.OK, CMessageBox.GetInstances().showMsg("Saved"));
         Gui.Pump(50);
+    }
+}
+
+[Collection("GUI")]
+public class ComponentsControlTests
+{
+    [Fact]
+    public void PublicControlsUsedByTheProgramBuildAndPaint()
+    {
+        Control[] controls =
+        {
+            new CustomButton { Text = "OK" }, new CTextBox(), new CPasswordTextBox(), new CIPTextBox(), new CGroupBox(),
+            new CustomPanelLine(), new CCheckBox { Text = "Allow", Checked = true }, new CDividerCombox { Items = { "a", "b" } },
+            new CCustomDataGridView(), new CCAContactList(), new CustomToolStrip(), new CTabControl { TabPages = { "x" } },
+        };
+        foreach (var control in controls)
+            Gui.Host(control).Dispose();
+
+        foreach (var form in new Form[] { new CPanelForm(), new CPleaseWait(), new CABaseForm { CShowHideTitleBar = true, CTitleText = "T" } })
+        {
+            form.Show();
+            Gui.Pump(100);
+            Assert.Contains(form, FormCollector.lstCABaseForm);
+            form.Dispose();
+            Assert.DoesNotContain(form, FormCollector.lstCABaseForm);
+        }
+    }
+
+    [Fact]
+    public void IpBoxRefusesAnOutOfRangeFieldWithItsWarning()
+    {
+        var ip = new CIPTextBox();
+        using (Gui.Host(ip))
+        {
+            ip.Text = "10.1.2.3";
+            ip.Controls.Find("txtField1", true).Single().Text = "300";
+            string warning = null;
+            Gui.WhenShown<CMessageBox>(box => { warning = box.Controls.Find("lblMessage", true).Single().Text; Gui.Click(box, "btnOne"); });
+            Assert.False(ip.CheckValidIPTextBoxValue());
+            Assert.Equal("Please specify a value between 1 and 223", warning);
+            Assert.Equal("223.1.2.3", ip.Text);
+        }
+    }
+
+    [Fact]
+    public void TabStripAddsSelectsAndRestoresTabsAndRaisesItsEvents()
+    {
+        var tabs = new CCustomTabControl();
+        tabs.AddTab("Own", 1, TabCategorize.OwnPBX, true);
+        tabs.AddTab("My list", 2, TabCategorize.MyList, true);
+        tabs.AddTab("Network", 3, TabCategorize.NetworkPBX, true);
+        int clicks = 0, special = 0;
+        tabs.Tab_Clicked += (s, e) => clicks++;
+        tabs.SpecialFunctionButton_Clicked += (s, e) => special++;
+        using (Gui.Host(tabs, 400, 30))
+        {
+            tabs.UpdateControls();
+            Gui.Pump(300);
+            Assert.Equal(3, tabs.TabControl.Count);
+
+            tabs.SelectedIndex = 1;
+            Assert.Equal(TabCategorize.MyList, tabs.ActiveTab.TabType);
+            Assert.Equal(TabCategorize.OwnPBX, tabs.PreviousTab.TabType);
+
+            tabs.RestorePreviousSelection(tabs.PreviousTab);
+            Assert.Equal(TabCategorize.OwnPBX, tabs.ActiveTab.TabType);
+            Assert.True(tabs.RestorePreviousSelection(3, TabCategorize.NetworkPBX));
+            Assert.Equal(2, tabs.SelectedIndex);
+            Assert.True(clicks >= 3);
+
+            tabs.SpecialFunctionButton.PerformClick();
+            Assert.Equal(1, special);
+            Gui.Pump(300);
+        }
+    }
+
+    [Fact]
+    public void ContactGridSwitchesToIconViewAndReportsTheSelection()
+    {
+        var table = new DataTable();
+        table.Columns.Add("Contact");
+        table.Columns.Add("PhoneOffice");
+        foreach (var name in new[] { "Anna", "Ben", "Cleo" }) table.Rows.Add(name, "10" + name.Length);
+        var list = new CCAContactList();
+        using (Gui.Host(list, 400, 300))
+        {
+            list.DataSource = table;
+            Gui.Pump(100);
+            int viewChanged = 0, images = 0;
+            DataGridViewRow reported = null;
+            list.ContactListViewChanged += (s, e) => viewChanged++;
+            list.GetIconViewImage += (type, row) => { images++; return new Bitmap(16, 16); };
+            list.ContactSelectionChanged += (s, e) => reported = e.Value1;
+
+            list.ContactView = CCAContactList.View.Icon;
+            Gui.Pump(200);
+            Assert.Equal(1, viewChanged);
+            Assert.Equal(6, images);
+            var tiles = list.Controls.OfType<ListView>().Single();
+            Assert.True(tiles.Visible);
+            Assert.Equal(new[] { "Anna", "Ben", "Cleo" }, tiles.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+            tiles.Items[1].Selected = true;
+            Gui.Pump(100);
+            Assert.Equal(1, reported.Index);
+            Assert.Equal(1, list.CurrentSelectedRow.Index);
+            var tile = tiles.Items[1].Bounds;
+            Assert.Equal(1, list.GetRowColIndex(tile.X + tile.Width / 2, tile.Y + tile.Height / 2, CCAContactList.RowColIndex.RowIndex));
+        }
+    }
+}
+
+public class ComponentsFileTests
+{
+    [Fact]
+    public void CsvAndXmlContactExportAndImportRoundTripATable()
+    {
+        var table = new DataTable("Contact");
+        table.Columns.Add("Name");
+        table.Columns.Add("Phone");
+        table.Rows.Add("Smith, \"Jo\"", "+44 20");
+        table.Rows.Add("Müller", "");
+        string dir = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid());
+        Directory.CreateDirectory(dir);
+
+        Assert.True(CSVWriter.WriteToCSV(Path.Combine(dir, "c.csv"), table, true));
+        DataTable csv = new CSVReader().ReadParser(Path.Combine(dir, "c.csv"));
+        Assert.True(XMLWriter.WriteToXML(Path.Combine(dir, "c.xml"), table));
+        DataTable xml = XMLReader.Import(Path.Combine(dir, "c.xml"));
+
+        foreach (var read in new[] { csv, xml })
+        {
+            Assert.Equal(new[] { "Name", "Phone", "Excel Row Index" }, read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(2, read.Rows.Count);
+            for (int r = 0; r < 2; r++)
+                for (int c = 0; c < 2; c++)
+                    Assert.Equal(table.Rows[r][c], read.Rows[r][c]);
+        }
+        Assert.Null(XMLReader.Import(Path.Combine(dir, "missing.xml")));
     }
 }
