@@ -22,6 +22,7 @@ using Components.CPasswordTextBox;
 using Components.CSVParser;
 using Components.CToolStrip;
 using Components.XMLParser;
+using LanguageController;
 using Xunit;
 
 /// <summary>
@@ -214,10 +215,42 @@ public class ComponentsControlTests
             tiles.Items[1].Selected = true;
             Gui.Pump(100);
             Assert.Equal(1, reported.Index);
+            Assert.True(list.Rows[1].Selected);
             Assert.Equal(1, list.CurrentSelectedRow.Index);
             var tile = tiles.Items[1].Bounds;
             Assert.Equal(1, list.GetRowColIndex(tile.X + tile.Width / 2, tile.Y + tile.Height / 2, CCAContactList.RowColIndex.RowIndex));
         }
+    }
+}
+
+[Collection("GUI")]
+public class ComponentsLanguageTests
+{
+    [Fact]
+    public void LanguageFileTranslatesAndMissingTextsStayEnglish()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "language-" + Guid.NewGuid());
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "ES.lang"),
+            "<Language><Item><Text>Aceptar</Text><English>OK</English></Item>" +
+            "<Item Category=\"Chat\"><Text>Hola</Text><English>Hello</English></Item></Language>");
+        var language = LanguageControllerMain.GetInstance;
+        language.SetLanguageFolderPath(dir);
+        try
+        {
+            language.InitPreLanguage(language.ConvertSelectedLanguage(LanguageDataManager.AvailableLanguage.ES));
+            Assert.Equal("Aceptar", language.GetText("OK"));
+            Assert.Equal("Hola", language.GetText("Hello", LanguageDataManager.AvailableCategory.Chat));
+            Assert.Equal("Hello", language.GetText("Hello"));
+            Assert.Equal("Cancel", language.GetText("Cancel"));
+            var rows = language.GetPreTranslatedText(dir, "ES");
+            Assert.Equal(new[] { "Aceptar", "OK" }, new[] { rows[0][0], rows[0][1] });
+        }
+        finally
+        {
+            language.InitPreLanguage("");
+        }
+        Assert.Equal("OK", language.GetText("OK"));
     }
 }
 

@@ -244,7 +244,13 @@ namespace Components.CContactList
 
         public void SelectAllItems()
         {
-            // Index -1 targets all items; mask and value 2 is the selected state bit.
+            // Index -1 targets all items; mask and value 2 is the selected state bit. The message
+            // needs user32, which exists only on Windows; elsewhere the items are selected one by one.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                foreach (ListViewItem item in Items) item.Selected = true;
+                return;
+            }
             SetItemState(-1, 2, 2);
         }
         // Set the item state.
