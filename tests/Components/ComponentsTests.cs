@@ -139,6 +139,32 @@ public class ComponentsControlTests
     }
 
     [Fact]
+    public void GroupComboSplitsItsSectionsAndRefusesADisabledItem()
+    {
+        var combo = new CDividerCombox();
+        using (Gui.Host(combo, 200, 25))
+        {
+            combo.ResetDrawLine();
+            combo.Items.Add("All");
+            combo.DrawLine(1);
+            combo.Items.AddRange(new object[] { "Dept A", "Dept B" });
+            combo.DrawLine(combo.Items.Count);
+            combo.Items.AddRange(new object[] { "Business", "Private" });
+            combo.DrawLine(combo.Items.Count);
+            combo.Items.Add("Customize");
+            combo.DisabledItems(combo.Items.Count - 1);
+            Assert.Equal(3, combo.LastLineIndex);
+
+            combo.SelectedIndex = 4;
+            Assert.Equal(4, combo.CommitedIndex);
+            Assert.Equal("Private", combo.CommitedText);
+            combo.SelectedIndex = 5;
+            Assert.Equal(4, combo.SelectedIndex);
+            Assert.Equal(4, combo.CommitedIndex);
+        }
+    }
+
+    [Fact]
     public void IpBoxRefusesAnOutOfRangeFieldWithItsWarning()
     {
         var ip = new CIPTextBox();
