@@ -61,6 +61,11 @@ namespace Lorvolin.CA.OutlookIntegrationServiceHost
                 //If a connection was inactive for TimeSpan, throw the timeOut exception, for example:delete 1000 mails, so that, the service is busy and connection is inactive for 2 minutes.
                 namedPipeBinding.ReceiveTimeout = TimeSpan.FromMinutes(timeOut);
                 host.AddServiceEndpoint(typeof(ICAOIService), namedPipeBinding, "net.pipe://localhost/CAOIServiceConnection");
+                //The same service on a loopback TCP port (a setting), where named pipes cannot be served (Mono).
+                NetTcpBinding tcpBinding = CAOIServiceAddress.CreateTcpBinding();
+                tcpBinding.SendTimeout = TimeSpan.FromMinutes(timeOut);
+                tcpBinding.ReceiveTimeout = TimeSpan.FromMinutes(timeOut);
+                host.AddServiceEndpoint(typeof(ICAOIService), tcpBinding, CAOIServiceAddress.Tcp);
                 host.OpenTimeout = TimeSpan.FromMinutes(timeOut);
                 //Indicate how long to wait for a channel to close
                 host.CloseTimeout = TimeSpan.FromMinutes(timeOut);

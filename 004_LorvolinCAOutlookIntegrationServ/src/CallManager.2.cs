@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Lorvolin.CA.OutlookIntegrationServiceContracts;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
@@ -129,6 +130,140 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
                 {
                     communicationManager.CallbackChannel.GetLogInEnvironmentResponse(extensionNumber, password);
                 }
+            }
+        }
+        #endregion
+
+        #region Requests from the add-in
+        /// <summary>
+        /// Each request of the add-in is raised to the assistant, which carries it out.
+        /// </summary>
+        public event Action<int, PhoneType, string, string> OnMakeCall;
+        public event Action<string> OnAnswerCall;
+        public event Action<string> OnHangUpCall;
+        public event Action<string> OnRedirectCall;
+        public event Action<string> OnHoldCall;
+        public event Action<string> OnParkCall;
+        public event Action<string> OnTransferToVM;
+        public event Action<string> OnWriteMemo;
+        public event Action<string> OnRetrieveCall;
+        public event Action<string> OnRecordToVM;
+        public event Action<string, string> OnTransferCall;
+        public event Action OnParkRetrieve;
+        public event Action OnShowCallHistoryWindow;
+
+        public void MakeCall(int asscId, PhoneType phoneType, string outgoingNumber, string name)
+        {
+            if (OnMakeCall != null)
+            {
+                OnMakeCall(asscId, phoneType, outgoingNumber, name);
+            }
+        }
+
+        public void AnswerCall(string callId)
+        {
+            if (OnAnswerCall != null)
+            {
+                OnAnswerCall(callId);
+            }
+        }
+
+        public void HangUpCall(string callId)
+        {
+            if (OnHangUpCall != null)
+            {
+                OnHangUpCall(callId);
+            }
+        }
+
+        public void RedirectCall(string callId)
+        {
+            if (OnRedirectCall != null)
+            {
+                OnRedirectCall(callId);
+            }
+        }
+
+        public void HoldCall(string callId)
+        {
+            if (OnHoldCall != null)
+            {
+                OnHoldCall(callId);
+            }
+        }
+
+        public void ParkCall(string callId)
+        {
+            if (OnParkCall != null)
+            {
+                OnParkCall(callId);
+            }
+        }
+
+        public void TransferToVM(string callId)
+        {
+            if (OnTransferToVM != null)
+            {
+                OnTransferToVM(callId);
+            }
+        }
+
+        public void WriteMemo(string callId)
+        {
+            if (OnWriteMemo != null)
+            {
+                OnWriteMemo(callId);
+            }
+        }
+
+        public void RetrieveCall(string callId)
+        {
+            if (OnRetrieveCall != null)
+            {
+                OnRetrieveCall(callId);
+            }
+        }
+
+        public void RecordToVM(string callId)
+        {
+            if (OnRecordToVM != null)
+            {
+                OnRecordToVM(callId);
+            }
+        }
+
+        public void TransferCall(string callId, string transferToDestination)
+        {
+            if (OnTransferCall != null)
+            {
+                OnTransferCall(callId, transferToDestination);
+            }
+        }
+
+        public void ParkRetrieve()
+        {
+            if (OnParkRetrieve != null)
+            {
+                OnParkRetrieve();
+            }
+        }
+
+        public void ShowCallHistoryWindow()
+        {
+            if (OnShowCallHistoryWindow != null)
+            {
+                OnShowCallHistoryWindow();
+            }
+        }
+
+        /// <summary>
+        /// Sends a call's state and buttons to the add-in.
+        /// </summary>
+        public void CallStatusChangedEvent(CallControlInfo callControlInfo)
+        {
+            if (communicationManager != null && communicationManager.IsCallBackChannelAvailable)
+            {
+                communicationManager.CallbackChannel.CallStatusChangedEvent(callControlInfo);
             }
         }
         #endregion

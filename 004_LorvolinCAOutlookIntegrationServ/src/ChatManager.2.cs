@@ -6,7 +6,7 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
     /// <summary>
     /// The IChat member has an empty body, so chat messages are accepted and discarded.
     /// </summary>
-    public class ChatManager : ManagerBase, IChat
+    public partial class ChatManager : ManagerBase, IChat
     {
         #region IChat Members
         public void SendMessage(string sourceExtension, string targetExtension, string message, int chatSessionId, bool isNewChat)

@@ -7,7 +7,7 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
     /// <summary>
     /// Passes chat start requests from the add-in to whoever subscribes to OnStartChat.
     /// </summary>
-    public class ChatManager : ManagerBase, IChat
+    public partial class ChatManager : ManagerBase, IChat
     {
         public event Lorvolin.CA.OutlookIntegrationDataContracts.StartChatEventHandler OnStartChat;
         

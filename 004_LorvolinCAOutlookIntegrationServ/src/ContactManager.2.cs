@@ -7,17 +7,8 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
     /// <summary>
     /// Forwards contact search results to the client when the callback channel is open.
     /// </summary>
-    public class ContactManager : ManagerBase, IContact
+    public partial class ContactManager : ManagerBase, IContact
     {
-        private CommunicationManager communicationManager;
-
-        #region Constructor
-        public ContactManager(CommunicationManager manager)
-        {
-            communicationManager = manager;
-        }
-        #endregion
-
         #region IContact Members
         /// <summary>
         /// The search ID is passed through, so the client can match results to its own request.

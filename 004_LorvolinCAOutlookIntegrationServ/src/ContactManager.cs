@@ -10,7 +10,7 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
     /// Answers contact queries by raising events and waiting for the matching Response call, and
     /// pushes contact changes to the add-in over the callback channel.
     /// </summary>
-    public class ContactManager : ManagerBase, IContact
+    public partial class ContactManager : ManagerBase, IContact
     {
         public event Lorvolin.CA.OutlookIntegrationDataContracts.GetOutlookContactNameResponseEventHandler OnGetOutlookContactNameResponse;
         public event Lorvolin.CA.OutlookIntegrationDataContracts.GetOutlookContactNameListResponseEventHandler OnGetOutlookContactNameListResponse;

@@ -11,6 +11,9 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
     public class LoginManager : ManagerBase, ILogin
     {
         public GeneralLoginEventHandler GeneralLogin { get; set; }
+        public event GeneralLoginEventHandler OnConnect;
+        public event GeneralLoginEventHandler OnDisconnect;
+        public event GeneralLoginEventHandler OnLogin;
         private CommunicationManager communicationManager;
 
         public LoginManager(CommunicationManager manager)
@@ -90,6 +93,44 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
             return true;
         }
 
+        #endregion
+
+        #region Add-in session
+        /// <summary>
+        /// Raised after the service has stored the add-in's callback channel.
+        /// </summary>
+        public void Connect()
+        {
+            if (OnConnect != null)
+            {
+                OnConnect();
+            }
+        }
+
+        public void Disconnect()
+        {
+            if (OnDisconnect != null)
+            {
+                OnDisconnect();
+            }
+        }
+
+        /// <summary>
+        /// The add-in asks for the login state; the assistant answers with CallControlSignedInEvent
+        /// while it is signed in.
+        /// </summary>
+        public void Login()
+        {
+            if (OnLogin != null)
+            {
+                OnLogin();
+            }
+        }
+
+        public void GetSystemStatusResponse()
+        {
+            SetEvent(MethodInfo.GetCurrentMethod());
+        }
         #endregion
     }
 }

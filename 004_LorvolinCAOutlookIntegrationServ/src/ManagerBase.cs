@@ -95,6 +95,12 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
             if (methodBase != null)
             {
                 methodName = methodBase.Name;
+                // A result method answers the request of the same name without "Result", so
+                // "SignInResult" signals the handle of "SignIn".
+                if (methodName.EndsWith("Result", StringComparison.Ordinal))
+                {
+                    methodName = methodName.Substring(0, methodName.Length - "Result".Length);
+                }
                 // The comparison ignores case, so a name that already ends in "response" keeps its
                 // own spelling and does not get a second suffix.
                 if (!string.IsNullOrEmpty(methodName) && !methodName.EndsWith("Response", StringComparison.OrdinalIgnoreCase))
