@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using Telephony.Telephony;
 using WindowUtility;
-using WindowUtility.IAM;
 namespace SoftphoneGUI2
 {
     /// <summary>
@@ -336,7 +335,7 @@ namespace SoftphoneGUI2
                         // RunWorkerAsync throws if the worker is still busy. The sleep gives the
                         // cancelled worker time to finish before it is restarted with type 0,
                         // which stops all blinking.
-                        System.Threading.Thread.Sleep(TYPE_FLEXIBLEREQ_EVENT);
+                        System.Threading.Thread.Sleep(LCD_BLINK_WAIT);
                     }
                     backgBlink.RunWorkerAsync((object)new uint[] { type, param1, param2, param3 });
                 }
@@ -467,7 +466,7 @@ namespace SoftphoneGUI2
                     if (backgBlink.IsBusy == true)
                     {
                         backgBlink.CancelAsync();
-                        System.Threading.Thread.Sleep(TYPE_FLEXIBLEREQ_EVENT);
+                        System.Threading.Thread.Sleep(LCD_BLINK_WAIT);
                     }
 
                     // LCD blink command is currently done async
@@ -958,10 +957,9 @@ namespace SoftphoneGUI2
                 iLineCount = 0;
             }
 
-            if ((int)bufferL > 5)
+            if ((int)bufferL > 6)
             {
-                // Only a length above 5 is checked, yet byte 6 is also read, so a 6-byte frame
-                // throws here.
+                // Bytes 5 and 6 are read together, so both must be present.
                 iLineOffset = (0xff & (int)buffer[5]) - 1;
                 iLineNumber = (0xff & (int)buffer[6]) - 1;
             }
