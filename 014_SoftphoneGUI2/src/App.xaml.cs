@@ -73,7 +73,14 @@ namespace SoftphoneGUI2
             if (mLogMode == 0)
                 return;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SoftphoneGUI2.log");
-            File.AppendAllText(file, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff ") + in_text + Environment.NewLine);
+            try
+            {
+                File.AppendAllText(file, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff ") + in_text + Environment.NewLine);
+            }
+            catch (Exception)
+            {
+                // The callers log from their own error handlers; a lost trace line must not stop them.
+            }
         }
 
         private void StartAnimation(Brush in_brush, bool in_blink)

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
@@ -178,16 +179,19 @@ namespace WindowUtility
         }
 
         /// <summary>
-        /// Label of flexible key in_no (page in_page of the key sheet). Labels longer than 8
-        /// characters show their first 7 and "...", with the whole text as tooltip.
+        /// Label of flexible key in_no of the key sheet (page 0, the only one). Labels longer than
+        /// 8 characters show their first 7 and "...", with the whole text as tooltip; an empty
+        /// label gives the key back its own tooltip.
         /// </summary>
         public void SetLable(int in_page, int in_no, string in_text)
         {
-            int index = in_page * mLabels.Length + in_no;
-            if (in_no < 0 || index < 0 || index >= mLabels.Length)
+            if (in_page != 0 || in_no < 0 || in_no >= mLabels.Length)
                 return;
-            mLabels[index].Content = in_text.Length > 8 ? in_text.Substring(0, 7) + "..." : in_text;
-            mLabels[index].ToolTip = in_text.Length > 0 ? in_text : null;
+            mLabels[in_no].Content = in_text.Length > 8 ? in_text.Substring(0, 7) + "..." : in_text;
+            if (in_text.Length > 0)
+                mLabels[in_no].ToolTip = in_text;
+            else
+                mLabels[in_no].ClearValue(FrameworkElement.ToolTipProperty);
         }
 
         private bool Put(char in_char, int in_pos, bool in_reverse)
