@@ -10,7 +10,6 @@ using System.Collections;
 using System.Threading;
 using System.Resources;
 using Timer = System.Windows.Forms.Timer;
-using Components.CCustomControl;
 using Components.CCustomItems;
 using Components.CCustomButton;
 using Components.CPanelLine;
@@ -949,7 +948,7 @@ namespace Components.CCustomTabControl
         private void CTabControl_Load(object sender, EventArgs e)
         {
             this.InitializeTabControl(true);
-            if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.LIGHT_THEME)
+            if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White)
             {
                 SpecialFunctionButton.BackgroundImage = Components.Properties.Resources.add_white;
                 ToFirstTabScrollButton.BackgroundImage = Components.Properties.Resources.ToFirstPage_white;
@@ -1536,7 +1535,6 @@ namespace Components.CCustomTabControl
                     }
                     
 
-                    SubTab.Font = new Font(SubTab.Font.Name, SubTab.Font.Size, FontStyle.Bold);
                     SubTab.Text = str + (bTextCutted ? "..." : "");
                     e.Graphics.DrawString(
                        str + (bTextCutted ? "..." : ""),
@@ -1625,8 +1623,8 @@ namespace Components.CCustomTabControl
                 this.Padding = new Padding(0);
                 subTab.Tag = i;
 
-                subTab.CBackColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.LIGHT_THEME ? Color.FromArgb(255, 255, 255) : Color.FromArgb(72, 72, 72);
-                subTab.CForceColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.LIGHT_THEME ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);
+                subTab.CBackColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White ? Color.FromArgb(255, 255, 255) : Color.FromArgb(72, 72, 72);
+                subTab.CForceColor = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);
 
                 subTab.Click += new EventHandler(button_Click);
                 subTab.Paint += new PaintEventHandler(Tab_Paint);
@@ -1639,6 +1637,9 @@ namespace Components.CCustomTabControl
 
                 TabControl.Add(subTab);
                 this.panel1.Controls.Add(subTab);
+                // The bold font is set once here, with the font the tab inherits: setting it in
+                // Tab_Paint invalidates the tab again, so under Mono painting never ends.
+                subTab.Font = new Font(subTab.Font.Name, subTab.Font.Size, FontStyle.Bold);
                 subTab = null;
             }
         }
