@@ -109,6 +109,7 @@ namespace PhoneSystem
                         break;
                     }
                 case "SetExtraTimeOut":
+                case "CancelSetConfGroupFunctionList":
                 case "SentLoginCompleteGenericEvent":
                 case "CAServerMissedCallDelReq":
                     break;
@@ -314,7 +315,8 @@ namespace PhoneSystem
                             break;
                         }
                         var group = Data.Find("ExtensionGroupList", "extGroupNo", ext["extGroupNo"]);
-                        var reply = new GetExtDevDataResult { absentMessage = AbsentOf(a.S(0)).absentMessage, ExtensionGroup = group == null ? "" : group["extGroupName"], FwdDnd = FwdDndOf(a.S(0)) };
+                        var reply = new GetExtDevDataResult { absentMessage = AbsentOf(a.S(0)).absentMessage, ExtensionGroup = group == null ? "" : group["extGroupName"], FwdDnd = FwdDndOf(a.S(0)),
+                            PhoneProperty = Data.Rows<PhoneProperty>().FirstOrDefault() ?? new PhoneProperty() };
                         reply.listAssocIncomGroup.AddRange(IcdGroupsOf(a.S(0)).Select(g => new AssocIncomGroup { assocIncomGroup = g }));
                         reply.listMessageWaiting.AddRange(Data.Rows<MessageWaiting>(null, "extension", a.S(0)));
                         s.Reply(req, ReplyType.replyType_GetExtDevData, reply);
@@ -598,9 +600,9 @@ namespace PhoneSystem
                     break;
                 case "SetCAServerUserProfile":
                     {
-                        var profile = a.O<GetCAServerUserProfileResult>(1);
                         // The licence mode is the phone system's to give, not the client's to set.
                         GetCAServerUserProfileResult own = Profile(a.S(0));
+                        var profile = a.O<GetCAServerUserProfileResult>(1) ?? own;
                         profile.caMode = own.caMode;
                         profile.blcaMode = own.blcaMode;
                         Store(a.S(0), profile);

@@ -24,20 +24,6 @@ namespace PhoneSystem
             {
                 try
                 {
-                    return Execute(pbx, w, Arg);
-                }
-                finally
-                {
-                    pbx.Flush();
-                }
-            }
-        }
-
-        static string Execute(Pbx pbx, string[] w, Func<int, string> Arg)
-        {
-            {
-                try
-                {
                     string error;
                     switch (w[0].ToLowerInvariant())
                     {
@@ -79,6 +65,11 @@ namespace PhoneSystem
                 catch (Exception ex)
                 {
                     return "error " + ex.Message;
+                }
+                finally
+                {
+                    // The changes go out to the monitoring clients.
+                    pbx.Flush();
                 }
             }
         }

@@ -90,7 +90,10 @@ namespace PhoneSystem
                         }
                         catch (Exception ex)
                         {
+                            // A request that cannot be carried out is refused, so the client does not wait on it.
                             Log("error " + fn + " [" + req + "]: " + ex.Message);
+                            Fail(session, req);
+                            Flush();
                         }
                     }
                 }
