@@ -125,7 +125,13 @@ namespace PhoneSystem
                             Fail(s, req);
                             break;
                         }
-                        Call call = Calls.Make(origin, dest, true);
+                        string error;
+                        Call call = DialConference(origin, dest, out error) ?? (error == null ? Calls.Make(origin, dest, true) : null);
+                        if (call == null)
+                        {
+                            Done(s, req, error);
+                            break;
+                        }
                         s.Result(req, ResultType.resultType_MakeCall, new CallIDResult { callID = call.Id, deviceNumber = origin });
                         break;
                     }
@@ -285,9 +291,9 @@ namespace PhoneSystem
                 case "GetNetworkInterfaceDeviceList": ReplyList<GetNetworkInterfaceDeviceListResult>(s, req, ReplyType.replyType_GetNetworkInterfaceDeviceList); break;
                 case "GetSystemDataInfoCOSSetting": ReplyList<GetCOSSettingListResult>(s, req, ReplyType.replyType_GetCOSSettingList); break;
                 case "GetSystemDataInfoCentralizedVM": ReplyList<GetCentralizedVMListResult>(s, req, ReplyType.replyType_GetCentralizedVM); break;
-                case "GetConfGroupReq": ReplyList<GetConfGroupListResult>(s, req, ReplyType.replyType_GetConfGroupList, a.I(0) == 0 ? null : "GroupNo", a.I(0)); break;
+                case "GetConfGroupReq": ReplyList<GetConfGroupListResult>(s, req, ReplyType.replyType_GetConfGroupList, a.I(0) <= 0 ? null : "GroupNo", a.I(0)); break;
                 case "GetConfGroupMembersReq": ReplyList<GetConfGroupMemberListResult>(s, req, ReplyType.replyType_GetConfGroupMemberList, "GroupNo", a.I(0)); break;
-                case "GetConfGroupAttendeesReq": ReplyList<GetConfGroupAttendeeListResult>(s, req, ReplyType.replyType_GetConfGroupAttendeeList, "GroupNo", a.I(0)); break;
+                case "GetConfGroupAttendeesReq": s.Reply(req, ReplyType.replyType_GetConfGroupAttendeeList, Attendees(a.I(0))); break;
                 case "GetSystemSpeedDial":
                 case "GetSystemSpeedDialWithTenantNo":
                     {
@@ -526,9 +532,14 @@ namespace PhoneSystem
                     break;
                 case "StartConfGroupMonitorReq":
                 case "StopConfGroupMonitorReq":
-                case "SetConfGroupFunctionList":
-                case "SetConfGroupFlowStatus":
+                    s.ConfMonitor = fn == "StartConfGroupMonitorReq";
                     Ack(s, req);
+                    break;
+                case "SetConfGroupFunctionList":
+                    SetConfGroupMembers(s, req, a.O<List<ConfGroupFunction>>(1) ?? new List<ConfGroupFunction>());
+                    break;
+                case "SetConfGroupFlowStatus":
+                    SetConfFlow(s, req, a.I(0), a.S(1), a.I(2));
                     break;
                 #endregion
 
@@ -734,6 +745,7 @@ namespace PhoneSystem
             string ext = s.Ext;
             s.Ext = null;
             s.Monitored.Clear();
+            s.ConfMonitor = false;
             if (ext != null && !SessionsOf(ext).Any())
                 LoginStateChanged(ext, false, s);
         }

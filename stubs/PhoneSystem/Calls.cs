@@ -20,6 +20,8 @@ namespace PhoneSystem
         public string Id;
         public string Calling;
         public string Called;
+        /// <summary>The conference group whose conference this call belongs to (0: none).</summary>
+        public int ConfGroupNo;
         public readonly List<Conn> Conns = new List<Conn>();
 
         public Conn Of(string device)
@@ -48,6 +50,7 @@ namespace PhoneSystem
         public string PrimaryOldCallId;
         public string SecondaryOldCallId;
         public string Cause = "NewCall";
+        public int ConfGroupNo;
         public List<string> Parties = new List<string>();
         /// <summary>Devices whose monitors are told.</summary>
         public HashSet<string> Notify = new HashSet<string>();
@@ -91,7 +94,7 @@ namespace PhoneSystem
 
         public CallEvent Report(string kind, Call call, string device, string other = null, string cause = "NewCall")
         {
-            var e = new CallEvent { Kind = kind, CallId = call.Id, Device = device, Other = other, Calling = call.Calling, Called = call.Called, Cause = cause };
+            var e = new CallEvent { Kind = kind, CallId = call.Id, Device = device, Other = other, Calling = call.Calling, Called = call.Called, Cause = cause, ConfGroupNo = call.ConfGroupNo };
             e.Parties.AddRange(call.Conns.Select(c => c.Device));
             foreach (Conn c in call.Conns)
                 e.States[c.Device] = c.State;
@@ -105,19 +108,32 @@ namespace PhoneSystem
             return e;
         }
 
-        /// <summary>origin calls dest: origin hears the ring-back (initiated), dest rings; the call connects on answer.</summary>
-        public Call Make(string origin, string dest, bool originIsExtension)
+        /// <summary>origin calls dest: origin hears the ring-back (initiated), dest rings; the call connects on answer.
+        /// A call the phone system places for origin (a conference group's call to a member) is not taken off-hook.</summary>
+        public Call Make(string origin, string dest, bool originIsExtension, int confGroupNo = 0, bool offHook = true)
         {
-            var call = new Call { Id = (++m_LastId).ToString(), Calling = origin, Called = dest };
+            var call = new Call { Id = (++m_LastId).ToString(), Calling = origin, Called = dest, ConfGroupNo = confGroupNo };
             m_Calls[call.Id] = call;
             call.Conns.Add(new Conn { Device = origin, State = ConnState.Initiated });
             if (originIsExtension)
             {
-                Report("ServiceInitiated", call, origin);
+                if (offHook)
+                    Report("ServiceInitiated", call, origin);
                 Report("Originated", call, origin, dest);
             }
             call.Conns.Add(new Conn { Device = dest, State = ConnState.Alerting });
             Report("Delivered", call, dest, dest);
+            return call;
+        }
+
+        /// <summary>origin dials a feature of the phone system itself (a conference group): it is connected at once,
+        /// no one rings.</summary>
+        public Call Dial(string origin, string digits, int confGroupNo)
+        {
+            var call = new Call { Id = (++m_LastId).ToString(), Calling = origin, Called = digits, ConfGroupNo = confGroupNo };
+            m_Calls[call.Id] = call;
+            call.Conns.Add(new Conn { Device = origin, State = ConnState.Connected });
+            Report("ServiceInitiated", call, origin);
             return call;
         }
 

@@ -29,6 +29,7 @@ namespace PhoneSystem
         /// <summary>Sends the changes of the last request or command, after its own answer.</summary>
         public void Flush()
         {
+            List<Conference> ended = EndConferences();
             var pending = m_Pending.ToList();
             m_Pending.Clear();
             foreach (CallEvent e in pending)
@@ -39,6 +40,8 @@ namespace PhoneSystem
                         if (e.Kind == "Delivered" && e.Device == device)
                             s.Event(EventType.eventType_RingStatusEvent, new RingStatusEvent { callID = e.CallId, devCallNo = device });
                     }
+            foreach (Conference conf in ended)
+                SendConfGroupStatus(conf, GroupIdle);
             if (pending.Count == 0)
                 return;
             byte[] status = LineStatus();
@@ -118,17 +121,17 @@ namespace PhoneSystem
             switch (e.Kind)
             {
                 case "ServiceInitiated":
-                    data = new ServiceInitiatedEvent { initiatedConnectCallID = e.CallId, initiatedDevice = device };
+                    data = new ServiceInitiatedEvent { initiatedConnectCallID = e.CallId, initiatedDevice = device, confGroupNo = e.ConfGroupNo };
                     break;
                 case "Originated":
-                    data = new OriginatedEvent { originConCallID = e.CallId, callingDevice = calling, calledDevice = called, associatedCalledDevice = DevNo(called) };
+                    data = new OriginatedEvent { originConCallID = e.CallId, callingDevice = calling, calledDevice = called, associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
                     break;
                 case "Delivered":
-                    data = new DeliveredEvent { connectionCallID = e.CallId, alertingDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, lastRedirectionDevice = e.Cause == "NewCall" ? "" : called };
+                    data = new DeliveredEvent { connectionCallID = e.CallId, alertingDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, lastRedirectionDevice = e.Cause == "NewCall" ? "" : called, confGroupNo = e.ConfGroupNo };
                     break;
                 case "Established":
                     {
-                        var established = new EstablishedEvent { establishConnectCallID = e.CallId, establishConnectDeviceNo = DevNo(device), answeringDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, calledDeviceNumber = DevNo(called), associatedCallingDevice = DevNo(calling), associatedCalledDevice = DevNo(called) };
+                        var established = new EstablishedEvent { establishConnectCallID = e.CallId, establishConnectDeviceNo = DevNo(device), answeringDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, calledDeviceNumber = DevNo(called), associatedCallingDevice = DevNo(calling), associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
                         // A far party is a number reached through a trunk.
                         if (!IsExtension(calling))
                         {

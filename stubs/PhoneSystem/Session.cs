@@ -27,6 +27,8 @@ namespace PhoneSystem
         public bool CAServer;
         public readonly HashSet<string> Monitored = new HashSet<string>();
         public readonly HashSet<string> MonitoredGroups = new HashSet<string>();
+        /// <summary>The client monitors the conference groups (StartConfGroupMonitorReq).</summary>
+        public bool ConfMonitor;
 
         public Session(TcpClient client)
         {

@@ -149,6 +149,14 @@ public sealed class EngineClient : MarshalByRefObject
         return method.Invoke(null, args);
     }
 
+    /// <summary>Calls a request whose arguments come as JSON, each read as its parameter's type (the engine's data
+    /// classes do not cross AppDomains).</summary>
+    public object CallJson(string request, string[] args)
+    {
+        MethodInfo method = typeof(CClientEngineClientIF).GetMethods().Single(m => m.Name == request && m.GetParameters().Length == args.Length);
+        return method.Invoke(null, method.GetParameters().Select((p, i) => JsonConvert.DeserializeObject(args[i], p.ParameterType)).ToArray());
+    }
+
     /// <summary>Takes the first answer given to the delegate registered by setter, waiting for it.</summary>
     public string Next(string setter, int timeout)
     {
@@ -196,6 +204,11 @@ public sealed class EngineClient : MarshalByRefObject
         public bool Call(string request, params object[] args)
         {
             return (bool)m_Client.Call(request, args);
+        }
+
+        public bool CallJson(string request, params object[] args)
+        {
+            return (bool)m_Client.CallJson(request, args.Select(a => JsonConvert.SerializeObject(a)).ToArray());
         }
 
         public JObject Next(string setter)

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using ClientEngine.DataStructure;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -30,7 +31,7 @@ public class EngineTests
             var lists = new object[][]
             {
                 // request, its arguments, the delegate setter, the list, the entries in phonesystem.txt
-                new object[] { "GetFeatureList", new object[0], "GetFeatureList_Result", "listFeatureList", 2 },
+                new object[] { "GetFeatureList", new object[0], "GetFeatureList_Result", "listFeatureList", 3 },
                 new object[] { "GetTrunkGroupList", new object[0], "GetTrunkGroupList_Result", "listTrunkGroupList", 1 },
                 new object[] { "GetTrunkGroupMember", new object[] { 1 }, "GetTrunkGroupMember_Result", "listTrunkGroupMember", 2 },
                 new object[] { "GetExtensionGropList", new object[0], "GetExtensionGroupList_Result", "listExtensionGroupList", 2 },
@@ -115,6 +116,63 @@ public class EngineTests
             pbx.Command("hangup 0311");
             Assert.Equal("0311", (string)b.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
             Assert.Equal("102", (string)b.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
+        }
+    }
+
+    [Fact]
+    public void ConferenceGroupCallRingsTheMembersSetAndFollowsTheirFlowUntilTheInitiatorLeaves()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        using (var b = EngineClient.Start("b"))
+        {
+            a.Login(pbx, "101", "1234");
+            b.Login(pbx, "102", "1234");
+            Assert.True(a.Call("StartConfGroupMonitor", "101"));
+            Assert.Equal("RequestComplete", (string)a.Next("StartConfGroupMonitor_Result")["reqResult"]);
+            Assert.True(a.Call("GetConfGroupList", -1));
+            Assert.Equal(2, ((JArray)a.Next("GetConfGroupList_Result")["ConfGroupList"]).Count);
+
+            // The room's members as Conference Management sends them: the group's own entry, then each member.
+            Assert.True(a.CallJson("SetConfGroupFunctionList", "101", new object[]
+            {
+                new { GroupType = "Conference", GroupNo = 1, LocationNo = -1 },
+                new { GroupType = "Conference", GroupNo = 1, LocationNo = 0, DialingNumber = "102" },
+            }));
+            Assert.Equal("RequestComplete", (string)a.Next("SetConfGroupFunctionList_Result")["reqResult"]);
+            Assert.True(a.Call("GetFeatureList"));
+            string feature = (string)a.Next("GetFeatureList_Result")["listFeatureList"].Single(f => (int)f["featureNo"] == 74)["featureDigits"];
+
+            Assert.True(a.Call("MakeCall", "101", feature + "1" + "1234#", "", ""));
+            string own = (string)a.Next("MakeCall_Result")["CallID"];
+            JObject status = a.Next("ConfGroupStatusEvent_Event");
+            Assert.Equal(1, (int)status["GroupNo"]);
+            Assert.Equal("Conference", (string)status["Status"]);
+            Assert.Equal(1, (int)a.Next("CallStatusServiceInitiatedEvent")["confGroupNo"]);
+            JObject originated = a.Next("CallStatusOriginatedEvent");
+            Assert.Equal("102", (string)originated["calledDevice"]);
+            Assert.Equal(1, (int)originated["confGroupNo"]);
+            string leg = (string)originated["originConCallID"];
+            Assert.Equal(1, (int)b.Next("CallStatusDeliveredEvent")["confGroupNo"]);
+            Assert.True(a.Call("GetConfGroupList", 1));
+            Assert.Equal("101", (string)a.Next("GetConfGroupList_Result")["ConfGroupList"][0]["DialingNumber"]);
+
+            Assert.True(b.Call("AnswerCall", "102", leg));
+            Assert.Equal(1, (int)a.Next("CallStatusEstablishedEvent")["confGroupNo"]);
+
+            Assert.True(a.Call("SetConfGroupFlowStatus", 1, leg, CDataStrucMain.ConfFlowStatus.HOLD_CFSTUS));
+            Assert.Equal("RequestComplete", (string)a.Next("SetConfGroupFlowStatus_Result")["reqResult"]);
+            JObject flow = a.Next("ConfGroupFlowStatusEvent_Event");
+            Assert.Equal("102", (string)flow["deviceNumber"]);
+            Assert.Equal("HOLD_CFSTUS", (string)flow["flowStatus"]);
+            Assert.True(a.Call("GetConfGroupAttendeeList", 1));
+            Assert.Equal("HOLD_CFSTUS", (string)a.Next("GetConfGroupAttendeeList_Result")["ConfGroupAttendeeList"].Single()["confFlowStatus"]);
+
+            // The member is disconnected, then the initiator leaves and the group is idle again.
+            Assert.True(a.Call("ClearConnection", "101", 0, leg));
+            Assert.Equal("101", (string)b.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
+            Assert.True(a.Call("ClearConnection", "101", 0, own));
+            Assert.Equal("Idle", (string)a.Next("ConfGroupStatusEvent_Event")["Status"]);
         }
     }
 
