@@ -21,7 +21,13 @@ namespace PhoneSystem
         /// <summary>Objects the CA server keeps per extension (profile, function list, schedules, LDAP, keywords).</summary>
         readonly Dictionary<string, object> m_Stored = new Dictionary<string, object>();
         readonly Dictionary<int, int> m_TimeService = new Dictionary<int, int>();
-        int m_SpeedDialRevision = 1;
+        int m_SpeedDialRevision = 0;
+
+        /// <summary>The speed dials' revision: the data's, raised by each change a client makes.</summary>
+        int SpeedDialRevision
+        {
+            get { return Data.Revision + m_SpeedDialRevision; }
+        }
 
         void Handle(Session s, string fn, int req, Args a)
         {
@@ -271,9 +277,9 @@ namespace PhoneSystem
                 #region Lists
                 case "GetFeatureList": ReplyList<GetFeatureListResult>(s, req, ReplyType.replyType_GetFeatureList); break;
                 case "GetTrunkGroupList": ReplyList<GetTrunkGroupListResult>(s, req, ReplyType.replyType_GetTrunkGroupList); break;
-                case "GetTrunkGroupMember": ReplyList<GetTrunkGroupMemberResult>(s, req, ReplyType.replyType_GetTrunkGroupMember, "trunkGroupNo", a.I(0)); break;
+                case "GetTrunkGroupMember": ReplyList<GetTrunkGroupMemberResult>(s, req, ReplyType.replyType_GetTrunkGroupMember, a.I(0) < 0 ? null : "trunkGroupNo", a.I(0)); break;
                 case "GetExtensionGroupList": ReplyList<GetExtensionGroupListResult>(s, req, ReplyType.replyType_GetExtensionGroupList); break;
-                case "GetExtensionGroupMember": ReplyList<GetExtensionGroupMemberResult>(s, req, ReplyType.replyType_GetExtensionGroupMember, "extGroupNo", a.I(0)); break;
+                case "GetExtensionGroupMember": ReplyList<GetExtensionGroupMemberResult>(s, req, ReplyType.replyType_GetExtensionGroupMember, a.I(0) < 0 ? null : "extGroupNo", a.I(0)); break;
                 case "GetIncomingGroupList": ReplyList<GetIncomingGroupListResult>(s, req, ReplyType.replyType_GetIncomingGroupList); break;
                 case "GetIncomingGroupMember": ReplyList<GetIncomingGroupMemberResult>(s, req, ReplyType.replyType_GetIncomingGroupMember, "groupDeviceNumber", a.I(0)); break;
                 case "GetVMGroupList": ReplyList<GetVMGroupListResult>(s, req, ReplyType.replyType_GetVMGroupList); break;
@@ -338,7 +344,9 @@ namespace PhoneSystem
                     {
                         DateTime now = DateTime.Now;
                         var reply = new GetSystemInformationResult { pbxType = Data.IntValue("System", "pbxType"), softwareVersion = Data.Value("System", "softwareVersion"), ctiVersion = Data.Value("System", "softwareVersion") };
-                        reply.revision.Add(1);
+                        // One revision for each list kind the client keeps (feature list ... broadcast members; 11 the system speed dials).
+                        reply.revision.AddRange(Enumerable.Repeat(Data.Revision, 14));
+                        reply.revision[11] = SpeedDialRevision;
                         reply.timeInfo = new TimeInfo { year = now.Year, month = now.Month, day = now.Day, hour = now.Hour, minute = now.Minute, second = now.Second };
                         s.Reply(req, ReplyType.replyType_GetSystemInformation, reply);
                         break;
@@ -377,7 +385,7 @@ namespace PhoneSystem
                 case "GetAllTenantSpeedDialRevision":
                     {
                         var result = new GetAllTSDMultiResult();
-                        result.revision.AddRange(Enumerable.Repeat(m_SpeedDialRevision, 8));
+                        result.revision.AddRange(Enumerable.Repeat(SpeedDialRevision, 8));
                         s.Result(req, ResultType.resultType_GetAllTSDMulti, result);
                         break;
                     }
@@ -776,13 +784,15 @@ namespace PhoneSystem
         }
 
         /// <summary>The CA-server profile of ext, from its [ExtensionGroupMember] row; caMode is the application's
-        /// user mode number (0 basic, 1 pro, 2 pro trial, 3 supervisor, 4 console, 5 console trial).</summary>
+        /// user mode number (0 basic, 1 pro, 2 pro trial, 3 supervisor, 4 console, 5 console trial). The user may
+        /// change the speed dials (blchangeSpeedial).</summary>
         GetCAServerUserProfileResult Profile(string ext)
         {
             var row = Extension(ext);
             string name = row == null ? "" : row["memberName"];
             int mode = Array.IndexOf(new[] { "basic", "pro", "protrial", "supervisor", "console", "consoletrial" }, ModeOf(ext));
-            return new GetCAServerUserProfileResult { contactName = name, blcontactName = true, firstName = name, phoneOffice = ext, caMode = Math.Max(mode, 0), blcaMode = true, caStatus = CaLogin };
+            return new GetCAServerUserProfileResult { contactName = name, blcontactName = true, firstName = name, phoneOffice = ext, caMode = Math.Max(mode, 0), blcaMode = true, caStatus = CaLogin,
+                blchangeSpeedial = true };
         }
 
         public void Grant(string ext, string mode)

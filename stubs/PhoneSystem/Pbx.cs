@@ -58,6 +58,10 @@ namespace PhoneSystem
         {
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
+            // This CA server, the first of the network's, is reached at this port.
+            var own = Data.Section("OtherCAServersInfo").FirstOrDefault();
+            if (own != null)
+                own["CAServerPortNo"] = port.ToString();
             new Thread(() =>
             {
                 while (true)

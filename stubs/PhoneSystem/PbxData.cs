@@ -14,10 +14,17 @@ namespace PhoneSystem
     {
         readonly Dictionary<string, List<Dictionary<string, string>>> m_Sections = new Dictionary<string, List<Dictionary<string, string>>>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, string> m_Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>Revision of the data as loaded (from the file's contents): clients that keep the lists read them
+        /// again when the file has changed.</summary>
+        public int Revision;
 
         public static PbxData Load(string path)
         {
             var data = new PbxData();
+            uint hash = 2166136261;
+            foreach (byte b in File.ReadAllBytes(path))
+                hash = (hash ^ b) * 16777619;
+            data.Revision = (int)(hash % 1000000) + 1;
             string section = null;
             string[] columns = null;
             foreach (string raw in File.ReadAllLines(path))

@@ -30,12 +30,12 @@ public class EngineTests
             a.Login(pbx, "101", "1234");
             var lists = new object[][]
             {
-                // request, its arguments, the delegate setter, the list, the entries in phonesystem.txt
+                // request, its arguments (-1: every group, as 001 asks), the delegate setter, the list, the entries in phonesystem.txt
                 new object[] { "GetFeatureList", new object[0], "GetFeatureList_Result", "listFeatureList", 3 },
                 new object[] { "GetTrunkGroupList", new object[0], "GetTrunkGroupList_Result", "listTrunkGroupList", 1 },
-                new object[] { "GetTrunkGroupMember", new object[] { 1 }, "GetTrunkGroupMember_Result", "listTrunkGroupMember", 2 },
+                new object[] { "GetTrunkGroupMember", new object[] { -1 }, "GetTrunkGroupMember_Result", "listTrunkGroupMember", 2 },
                 new object[] { "GetExtensionGropList", new object[0], "GetExtensionGroupList_Result", "listExtensionGroupList", 2 },
-                new object[] { "GetExtensionGroupMember", new object[] { 1 }, "GetExtensionGroupMember_Result", "listExtensionGroupMemberList", 3 },
+                new object[] { "GetExtensionGroupMember", new object[] { -1 }, "GetExtensionGroupMember_Result", "listExtensionGroupMemberList", 5 },
                 new object[] { "GetIncomingGroupList", new object[0], "GetIncomingGroupList_Result", "listIncomingGroupList", 1 },
                 new object[] { "GetIncomingGroupMember", new object[] { 18087936 }, "GetIncomingGroupMember_Result", "listIncomingGroupMember", 2 },
                 new object[] { "GetVMGroupList", new object[0], "GetVMGroupList_Result", "listVMGroupList", 1 },
