@@ -24,6 +24,23 @@ namespace PhoneSystem
         {
             Log("call " + e.CallId + " " + e.Kind + " " + e.Device + (e.Other == null ? "" : " -> " + e.Other));
             m_Pending.Add(e);
+            // A call put into a park area, or taken out of it (retrieved, or its party gone): the clients show the
+            // park areas.
+            if (e.Kind == "Diverted" && Data.Find("ParkDevice", "parkDevID", e.Other) != null)
+                SendParkStatus(e.Other, e, true);
+            else if ((e.Kind == "Diverted" || e.Kind == "ConnectionCleared") && Data.Find("ParkDevice", "parkDevID", e.Device) != null)
+                SendParkStatus(e.Device, e, false);
+        }
+
+        void SendParkStatus(string park, CallEvent e, bool parked)
+        {
+            string party = e.Parties.FirstOrDefault(p => p != park && p != e.Other) ?? "";
+            var status = new DeviceCallStatus { action = parked ? 0 : 1, statusType = 0, parkArea = int.Parse(Data.Find("ParkDevice", "parkDevID", park)["areaNumber"]),
+                parkCallID = e.CallId, deviceIDType = IsExtension(party) ? 0 : 1, deviceNumber = party == "" ? 0 : DevNo(party), dialingNumber = party };
+            var change = new DeviceCallStatusChangeEvent();
+            change.listDeviceCallStatus.Add(status);
+            foreach (Session s in Sessions.Where(o => o.Ext != null))
+                s.Event(EventType.eventType_DeviceCallStatusChangeEvent, change);
         }
 
         /// <summary>Sends the changes of the last request or command, after its own answer.</summary>
