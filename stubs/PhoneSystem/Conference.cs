@@ -1,8 +1,8 @@
 // Stand-in phone system (stands in for the PBX's conference groups). A group's conference starts when an extension
 // dials the conference feature (feature 74), the group number, then the PIN and '#' ("*#": no one may join). The phone
 // system calls the group's members (as SetConfGroupFunctionList set them, else the file's) for that extension, each on
-// a call of its own carrying the group number; a later caller dialling the same PIN joins. The conference ends when
-// its initiator leaves, and the group is idle again once none of its calls is left.
+// a call of its own carrying the group number, the first on the extension's own call; a later caller dialling the same
+// PIN joins. The conference is over, and the group idle again, once none of its calls is left.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,8 +23,6 @@ namespace PhoneSystem
             public string Initiator;
             /// <summary>The PIN a joining caller dials; null when no one may join.</summary>
             public string Pin;
-            /// <summary>The initiator's own call to the conference.</summary>
-            public string CallId;
             /// <summary>Flow status (ClientEngine's ConfFlowStatus) of each member's call.</summary>
             public readonly Dictionary<string, int> Flow = new Dictionary<string, int>();
         }
@@ -85,24 +83,20 @@ namespace PhoneSystem
             row["Originator"] = "1";
             row["DialingNumber"] = origin;
             SendConfGroupStatus(conf, GroupConference);
-            Call call = Calls.Dial(origin, dest, group);
-            conf.CallId = call.Id;
-            foreach (var member in ConfMembers(group).Where(r => r["DialingNumber"] != origin).ToList())
-                Calls.Make(origin, member["DialingNumber"], true, group, false);
+            // The extension's own call reaches the first member; the others are called on calls of their own.
+            var members = ConfMembers(group).Select(r => r["DialingNumber"]).Where(m => m != origin).ToList();
+            Call call = members.Count == 0 ? Calls.Dial(origin, dest, group) : Calls.Make(origin, members[0], true, group);
+            foreach (string member in members.Skip(1))
+                Calls.Make(origin, member, true, group, false);
             return call;
         }
 
-        /// <summary>A conference whose initiator has left ends: its calls are cleared. Returns the conferences whose
-        /// group has no call left, now idle.</summary>
+        /// <summary>The conferences none of whose calls is left, now over and their groups idle.</summary>
         List<Conference> EndConferences()
         {
             var ended = new List<Conference>();
             foreach (Conference conf in m_Conferences.Values.ToList())
             {
-                if (Calls.Find(conf.CallId) == null)
-                    foreach (Call leg in Calls.All.Where(c => c.ConfGroupNo == conf.Group).ToList())
-                        foreach (Conn party in leg.Conns.ToList())
-                            Calls.Clear(party.Device, leg);
                 if (Calls.All.Any(c => c.ConfGroupNo == conf.Group))
                     continue;
                 m_Conferences.Remove(conf.Group);
@@ -144,7 +138,7 @@ namespace PhoneSystem
         {
             Conference conf;
             Call leg = Calls.Find(callId);
-            if (!m_Conferences.TryGetValue(group, out conf) || leg == null || leg.ConfGroupNo != group || leg.Id == conf.CallId)
+            if (!m_Conferences.TryGetValue(group, out conf) || leg == null || leg.ConfGroupNo != group || !leg.Others(conf.Initiator).Any())
             {
                 Fail(s, req);
                 return;
@@ -164,7 +158,7 @@ namespace PhoneSystem
             if (!m_Conferences.TryGetValue(group, out conf))
                 return reply;
             var members = ConfMembers(group).Select(r => r["DialingNumber"]).ToList();
-            foreach (Call leg in Calls.All.Where(c => c.ConfGroupNo == group && c.Id != conf.CallId))
+            foreach (Call leg in Calls.All.Where(c => c.ConfGroupNo == group))
             {
                 string device = leg.Others(conf.Initiator).FirstOrDefault();
                 if (device == null || leg.Of(device).State != ConnState.Connected)

@@ -120,7 +120,7 @@ public class EngineTests
     }
 
     [Fact]
-    public void ConferenceGroupCallRingsTheMembersSetAndFollowsTheirFlowUntilTheInitiatorLeaves()
+    public void ConferenceGroupCallRingsTheMembersSetAndFollowsTheirFlowUntilTheLastLeaves()
     {
         using (var pbx = new PhoneSystemProcess())
         using (var a = EngineClient.Start("a"))
@@ -153,6 +153,7 @@ public class EngineTests
             Assert.Equal("102", (string)originated["calledDevice"]);
             Assert.Equal(1, (int)originated["confGroupNo"]);
             string leg = (string)originated["originConCallID"];
+            Assert.Equal(own, leg);
             Assert.Equal(1, (int)b.Next("CallStatusDeliveredEvent")["confGroupNo"]);
             Assert.True(a.Call("GetConfGroupList", 1));
             Assert.Equal("101", (string)a.Next("GetConfGroupList_Result")["ConfGroupList"][0]["DialingNumber"]);
@@ -168,10 +169,9 @@ public class EngineTests
             Assert.True(a.Call("GetConfGroupAttendeeList", 1));
             Assert.Equal("HOLD_CFSTUS", (string)a.Next("GetConfGroupAttendeeList_Result")["ConfGroupAttendeeList"].Single()["confFlowStatus"]);
 
-            // The member is disconnected, then the initiator leaves and the group is idle again.
+            // The member is disconnected: no call of the conference is left, and the group is idle again.
             Assert.True(a.Call("ClearConnection", "101", 0, leg));
             Assert.Equal("101", (string)b.Next("CallStatusConnectionClearedEvent")["releasingDevice"]);
-            Assert.True(a.Call("ClearConnection", "101", 0, own));
             Assert.Equal("Idle", (string)a.Next("ConfGroupStatusEvent_Event")["Status"]);
         }
     }
