@@ -17,6 +17,9 @@ namespace Wrapper {
 
             IntPtr buf = Marshal.AllocHGlobal(byte_size);
             IntPtr buf2 = Marshal.AllocHGlobal(byte_size2);
+            // Zeroed first, so the padding between fields compares equal.
+            Marshal.Copy(new byte[byte_size], 0, buf, byte_size);
+            Marshal.Copy(new byte[byte_size2], 0, buf2, byte_size2);
 
             Marshal.StructureToPtr(structBuffer, buf, false);
             Marshal.StructureToPtr(structCurrent, buf2, false);
