@@ -66,8 +66,8 @@ namespace UMA
                 }
                 else
                 {
-                    // Options are read by position: 0 user, 1 password, 2 reception password or
-                    // marker, 3 numeric reception value, 4 sWMsg, 5 language file, 6 show mode.
+                    // Options are read by position: 0 IP address, 1 mailbox, 2 password or marker,
+                    // 3 idle seconds, 4 title, 5 language file, 6 window to notify.
                     int iPassword = 0;
                     int iWMsg = 0;
 
@@ -151,7 +151,7 @@ namespace UMA
                             m_dNotify = new CWrapperClass.SetNotificationDelegate(aNotify.Notify);
                             aResult = CWrapperClass.VMAPI_SetNotificationMsg(m_dNotify);
 
-                            new CUMA(sReceptPass, sPass, sUser, sWMsg, iReceptPass);
+                            new CUMA(sUser, sPass, sReceptPass, sWMsg, iReceptPass);
 
                             // If the CUMA constructor already set IsExit, no message loop is run
                             // and the code goes straight to shutdown.

@@ -3,8 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using UMA.Interface;
-using LOGControl;
 using Wrapper;
 using System.Globalization;
 using System.Timers;
@@ -306,9 +304,9 @@ namespace UMA
                 connInfo,
                 mbxNo,//Subscriber mailbox number
                 password,//subscriber Password
-                ref cbyMsgCorp,
-                ref cbyTel_sw,
-                ref cbyNo_Format,
+                out cbyMsgCorp,
+                out cbyTel_sw,
+                out cbyNo_Format,
                 ref lastError);
 
             // An error is shown when the call fails or when cbyNo_Format is anything other than

@@ -749,5 +749,30 @@ namespace UMA
 		#endregion
 
 	}
-
+	
+	/// <summary>
+	/// Input mode
+	/// </summary>
+	public enum EDMInputMode : int
+	{
+		Edit = 0,
+		Write,
+		Delete,
+		DeleteAll
+	}
+	
+	/// <summary>
+	/// Response code
+	/// </summary>
+	public enum EDMResponseCode : int
+	{
+		/// <summary>
+		/// Error is zero, so the default value of this type reads as Error.
+		/// </summary>
+		Error = 0,
+		Succeed,
+		FileExists,
+		FileNotExists,
+		RecordNotExists
+	}
 }
