@@ -39,8 +39,8 @@ public class UmaTests : IDisposable
         GC.WaitForPendingFinalizers();
         GC.Collect();
         // The language files are where the program's data folder is, not beside the test runner.
-        object languages = typeof(LanguageController).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        typeof(LanguageController).GetField("mDirecory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(languages, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
+        object languages = typeof(UMA.LanguageController).GetProperty("Instance", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        typeof(UMA.LanguageController).GetField("mDirecory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(languages, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
         new Thread(WatchDialogs) { IsBackground = true }.Start();
     }
 
