@@ -120,7 +120,9 @@ namespace Wrapper
         /// UInt16 to match the native layout.
         /// </summary>
         public UInt16 wVMAKpLgnTm;   // １〜９０の数値
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public Byte byMaxDtmfArgLeng;     // bytes of one key's argument in PCUSSRV.byKeyArg
+        public Byte byMaxMbxPassLeng;     // BCD bytes of the mailbox password
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
         public byte[] byDummy;
     }
 
@@ -242,8 +244,15 @@ namespace Wrapper
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct EMOP
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-        public byte[] ubyEmop;    //(Dou1, Dou2, Jak1, Jak2, Eng1, Eng2, Uniq1, Uniq2)
+        public Byte btSendAtcVFil;    // bit 0 send e-mail, bit 1 attach the voice file
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = DefineConstant.WEKCNT)]
+        public byte[] byAtcVfildels;    // per day: 1 delete the message once sent
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = DefineConstant.USR_NM_LN)]
+        public byte[] byUname;    // ASCII
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = DefineConstant.EMIL_ADR_LN)]
+        public byte[] byEmailadr;    // ASCII
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = DefineConstant.WEKCNT)]
+        public MTS[] Emails;    // per day: start hour 0xF0 all day, 0xFF not used
     }
 
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
@@ -322,11 +331,11 @@ namespace Wrapper
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct ATFW
     {
-        public UInt32 dwATFWTmr;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-        public byte[] byATFWDialBCD;
-        public Byte byATFWCosNo;
-        public Byte byATFWStat;
+        public Byte byAFwdFlg;    // 0 inactive, 1 active
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = DefineConstant.BCD_MBX)]
+        public byte[] byAFwdMbxAdr;    // BCD 2chaCode
+        public UInt16 wAFwdDlyTm;    // minutes
+        public Byte byAFwdMdFlg;    // 0 move, 1 copy
     }
 
     //音声配置時翻訳情報格納用構造体　　Byte配列　ランダムアクセスメモリ

@@ -254,7 +254,7 @@ namespace VMA
             // Playing and paused rows get a light green back colour. The selection colours are
             // reset only on the other path, so whatever they held before stays in place during
             // playback.
-            if((this.m_Status == CDefine.msgStatus.PLAYING)
+            if((this.m_Status == CDefine.msgStatus.RUNNING)
                 || (this.m_Status == CDefine.msgStatus.PAUSED))
             {
                 this.DefaultCellStyle.BackColor = Color.FromArgb(198, 255, 198);

@@ -120,5 +120,175 @@ namespace VMA
         public const int DefaultLogSize = 1024;
         public const int DefaultLogNum = 5;
         public const int DefaultCallTimer = 30;
+
+        /// <summary>
+        /// Operation codes of the personal custom service keys (PCUSSRV.byKeyOpe), one for each
+        /// entry of the operation combo box (cmbOpKey*), in its order; the values are COption's
+        /// NONE_OPE, XFER_MBX, XFER_EXT, XFER_VMS, XFER_AAS, CSTM_LNK, XFER_OPE, XFER_OUT,
+        /// PAGE_PTY and REPT_GTG.
+        /// </summary>
+        public const byte KEY_OPERATION_NOSET = 0;
+        public const byte KEY_OPERATION_MBOXTRANSFER = 1;
+        public const byte KEY_OPERATION_EXTTRANSFER = 2;
+        public const byte KEY_OPERATION_REPEAT = 7;
+        public const byte KEY_OPERATION_MBOXRECORD = 8;
+        public const byte KEY_OPERATION_AA_GOTOMENU = 6;
+        public const byte KEY_OPERATION_OA_OPERATETRANSFER = 3;
+        public const byte KEY_OPERATION_DENIES_HOLD = 14;
+        public const byte KEY_OPERATION_SEND = 18;
+        public const byte KEY_OPERATION_MAIL_PLAY = 17;
+
+        /// <summary>
+        /// Index of each operation in the operation combo box, which decides the argument it takes.
+        /// </summary>
+        public enum dtmf_arg
+        {
+            unset = 0,
+            mbx = 1,
+            ext = 2,
+            rpt = 3,
+            mbx_rec = 4,
+            aa = 5,
+            mbx_operate = 6,
+            busyhold_denial = 7,
+            mail_play = 9
+        }
+
+        /// <summary>
+        /// Error locations (API_errSetInfo.memLoc) of the notification device fields, the same
+        /// numbers as COption's PHN_NUM, RTRY_CNT, BUSY_DLY and NOANS_DLY; as dial codes (bytes of
+        /// MPNI.byPhnNum) they stand for T , ; and X.
+        /// </summary>
+        public const int PHN_NUM = 12;
+        public const int RTRY_CNT = 13;
+        public const int BUSY_DLY = 14;
+        public const int NOANS_DLY = 15;
+
+        /// <summary>
+        /// Module that found an error (API_errSetInfo.module).
+        /// </summary>
+        public enum Module
+        {
+            VMA = 1
+        }
+    }
+
+    /// <summary>
+    /// Operation codes as LoadKeyAssignment reads them, by the combo box entry they select (the
+    /// same values as CDefine.KEY_OPERATION_*).
+    /// </summary>
+    public enum EnmKeyOp : byte
+    {
+        NoOption = 0,
+        CallExtension = 1,
+        TransferToHuntingGroup = 2,
+        GoToMailboxMenu = 7,
+        DisconnectLine = 8,
+        OperatorDirectory = 6,
+        RepeatMessage = 3,
+        CustomService = 14,
+        CallHCI = 18,
+        AnswerForHunting = 17
+    }
+
+    /// <summary>
+    /// Operation combo box entry that takes no argument besides those of CDefine.dtmf_arg.
+    /// </summary>
+    public enum OpKeyType
+    {
+        Associated = 8
+    }
+
+    /// <summary>
+    /// Error locations (API_errSetInfo.memLoc) of a refused mailbox setting, the numbers of
+    /// COption's CSTM_NOANS, CSTM_BSY, NTF_TIMER, PHN_NUM, RTRY_CNT, BUSY_DLY, NOANS_DLY,
+    /// AFWD_MBX, AFWD_DLY, USER_NAME, EMAIL_ADR, KEY_ARG and PCS_OUT; mainLoc then gives the
+    /// device, timer, key or outside number.
+    /// </summary>
+    public enum MEML_DEF : short
+    {
+        MEML_SVC_NOA_NO = 3,
+        MEML_SVC_NOB_NO = 5,
+        MEML_NTF_TIME = 8,
+        MEML_UM_NO = 12,
+        MEML_UM_CNT = 13,
+        MEML_UM_BSY_DLY = 14,
+        MEML_UM_NOA_DLY = 15,
+        MEML_AF_MBXNO = 45,
+        MEML_AF_DLY = 46,
+        MEML_EMAIL_UN = 49,
+        MEML_EMAIL_ADD = 50,
+        MEML_CUST_KEY = 56,
+        MEML_CUST_OUTNO = 57
+    }
+
+    /// <summary>
+    /// Error locations of the notification device fields (MEML_DEF.MEML_UM_*).
+    /// </summary>
+    public enum EnmMemLoc : short
+    {
+        MPNI1A = 12,
+        MPNI1B = 13,
+        MPNI2A = 14,
+        MPNI2B = 15
+    }
+
+    /// <summary>
+    /// Bit numbers of MWNS.ntflg: bit 0 is notification on, bit 2 the no-answer retry.
+    /// </summary>
+    public enum EnmNtFlg
+    {
+        notifyOwner = 1,
+        advancedNotification = 3,
+        ntfSpsnCtl = 4,
+        ntfBRstCtl = 5,
+        ntfDevCtl = 6,
+        ntfWNSCtl = 7
+    }
+
+    /// <summary>
+    /// Index in MBTI.byIhTrsCstmNo: no answer, busy.
+    /// </summary>
+    public enum EnmIhTrsCstmNo
+    {
+        emihcTranNat = 0,
+        emihcTranBusy = 1
+    }
+
+    /// <summary>
+    /// Custom service number that means none.
+    /// </summary>
+    public enum EnmIhCstm : byte
+    {
+        emihcNone = 255
+    }
+
+    /// <summary>
+    /// ATFW.byAFwdFlg.
+    /// </summary>
+    public enum EnmAFwdFlg : byte
+    {
+        Inactive = 0,
+        Active = 1
+    }
+
+    /// <summary>
+    /// ATFW.byAFwdMdFlg.
+    /// </summary>
+    public enum EnmAFwdMdFlg : byte
+    {
+        moveMode = 0,
+        copyMode = 1
+    }
+
+    /// <summary>
+    /// Parameters of VMAPI_SetAPIParam.
+    /// </summary>
+    public class Cst
+    {
+        public enum VMAPI_PARAM
+        {
+            CANCEL_FLAG = 0
+        }
     }
 }

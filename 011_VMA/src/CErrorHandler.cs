@@ -14,6 +14,12 @@ namespace VMA
         private const string GUI_ERROR = "G";
         private const string GUI_WARNING = "W";
         private const string GUI_INFORMATION = "I";
+        /// <summary>
+        /// Codes of the password change on the options page.
+        /// </summary>
+        public const string E_PASSWORD_LENGTH = "G003004";
+        public const string E_VERIFYPASSWORD = "G003005";
+        public const string I_CHANGEPASSWORD_SUCCESS = "I003001";
         private delegate DialogResult SetMsgDlg(MessageBoxIcon icon, String code, MessageBoxButtons buttons, params String[] values);
         private static CErrorHandler m_Instance = null;
         public static CMsgDlg m_MsgDlg = null;

@@ -199,7 +199,7 @@ namespace VMA
             //End Checking common error
 
             ret = CWrapperClass.VMAPI_Login(info, strMbx, m_strPass,
-                ref ungrpMsgCnt, ref capacityWarning, ref operMode, ref errInfo);
+                out ungrpMsgCnt, out capacityWarning, out operMode, ref errInfo);
             // A zero result still counts as failure unless operMode is 33.
             if (ret != 0 || operMode != 33)
             {

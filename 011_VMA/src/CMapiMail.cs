@@ -68,7 +68,20 @@ namespace VMA
             m_ManualResetEvent.Set();
 
             // mail done for asynchrone call
-            MAPISendMail((IntPtr)0, (IntPtr)0, message, 8, 0);
+            try
+            {
+                MAPISendMail((IntPtr)0, (IntPtr)0, message, 8, 0);
+            }
+            catch (DllNotFoundException)
+            {
+                // MAPI32.DLL exists only on Windows; elsewhere the same message goes to its
+                // stand-in (stubs/MAPI).
+                IntPtr pMessage = Marshal.AllocHGlobal(Marshal.SizeOf(message));
+                Marshal.StructureToPtr(message, pMessage, false);
+                MAPI32.Mapi.MAPISendMail((IntPtr)0, (IntPtr)0, pMessage, 8, 0);
+                Marshal.DestroyStructure(pMessage, typeof(MapiMessage));
+                Marshal.FreeHGlobal(pMessage);
+            }
 
             // Attachment memory is freed only after MAPISendMail returns, because the mail client
             // reads it while the window is open.
@@ -84,7 +97,7 @@ namespace VMA
                 int strSize = Marshal.SizeOf(t);
                 // Memory is walked one MapiFileDesc at a time, the same stride AllocateAttachments
                 // used; DestroyStructure frees the marshalled path and name strings.
-                int lpStr = (int)message.m_Files;
+                long lpStr = (long)message.m_Files;
 
                 for (int j = 0; j < message.m_iFileCount; j++)
                 {
@@ -116,7 +129,7 @@ namespace VMA
             // A position of -1 leaves the mail client to choose where each attachment goes in the
             // text.
             mapidesc.m_iPosition = -1;
-            int lpStr = (int)atPtr;
+            long lpStr = (long)atPtr;
             for (int i = 0; i < m_AlFiles.Count; i++)
             {
                 string strPath = m_AlFiles[i] as String;

@@ -34,7 +34,8 @@ namespace VMA
             foreach (Form frm in Application.OpenForms)
             {
                 System.Diagnostics.Process[] processlist = System.Diagnostics.Process.GetProcessesByName("VMA");
-                if ((processlist.Length != 0) && ((CMsgDlg.GetForegroundWindow() == processlist[0].MainWindowHandle.ToInt32()) || (Form.ActiveForm != null) && Form.ActiveForm.GetType() == typeof(COption)))
+                // user32 exists only on Windows; elsewhere only the active-form test decides.
+                if ((processlist.Length != 0) && ((Environment.OSVersion.Platform == PlatformID.Win32NT && CMsgDlg.GetForegroundWindow() == processlist[0].MainWindowHandle.ToInt32()) || (Form.ActiveForm != null) && Form.ActiveForm.GetType() == typeof(COption)))
                 {
                     this.StartPosition = FormStartPosition.CenterParent; // the message box will appear in the center of VMA
                     return;

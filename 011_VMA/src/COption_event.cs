@@ -80,8 +80,8 @@ namespace VMA
             // at byteSize * i.
             int byteSize = this.m_StructMVPI.byMaxDtmfArgLeng;
             // The whole argument buffer is cleared first. Keys whose operation takes no argument
-            // then keep zeroed slots instead of stale data from an earlier choice.
-            Wrapper.CWrapperClass.VMAPI_Util_Clear(ref this.m_StructMBTI.pcussrv.byKeyArg);
+            // then keep cleared (0xFF) slots instead of stale data from an earlier choice.
+            Wrapper.Data.clear(ref this.m_StructMBTI.pcussrv.byKeyArg);
             for (int i = 0; i < this.m_CmbKeyOpe.Length; i++)
             {
                 // The combo index order is not the same as the constant order. Cases 5 and 6 are
@@ -113,7 +113,7 @@ namespace VMA
                     case 5:
                         // ＡＡ転送
                         this.m_StructMBTI.pcussrv.byKeyOpe[i] = CDefine.KEY_OPERATION_AA_GOTOMENU; // AA転送
-                        // An empty AA field leaves the slot at the zero set by the clear above.
+                        // An empty AA field leaves the slot as the clear above left it.
                         // Convert.ToInt16 throws on text that is not a number.
                         if (this.m_CmbKeyArg[i].Text.Length > 0)
                         {
@@ -292,7 +292,7 @@ namespace VMA
         {
             CTracer.WriteLine(this.GetType(), MethodBase.GetCurrentMethod().Name + ":START");
 
-            CDefine.loginMode newMode = this.chkAutoLogin.Checked ? CDefine.loginMode.AUTOLOGIN : CDefine.loginMode.EVERYTIMELOGIN;
+            CDefine.loginMode newMode = this.chkAutoLogin.Checked ? CDefine.loginMode.Automatic : CDefine.loginMode.Manual;
 
             // The logout timer is compared as the saved combo index, not as a duration.
             bool bIsClientSettingsChange = (newMode != CCommon.GetInstance.GetLoginMode()) ||

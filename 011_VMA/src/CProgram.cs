@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -31,11 +32,30 @@ namespace VMA
             bool bCreateNew = true;
             // Only the first instance creates the mutex; any later launch sees bCreateNew false.
             Mutex Singletone = new Mutex(true, "VMA_SINGLETON", out bCreateNew);
+            // Mono keeps named mutexes inside the process: there a lock on a file of the same name
+            // stands for it between processes.
+            FileStream singleLock = null;
+            if (bCreateNew && Type.GetType("Mono.Runtime") != null)
+            {
+                try
+                {
+                    singleLock = new FileStream(Path.Combine(Path.GetTempPath(), "VMA_SINGLETON"), FileMode.OpenOrCreate);
+                    singleLock.Lock(0, 1);
+                }
+                catch (IOException)
+                {
+                    bCreateNew = false;
+                }
+            }
             if (!bCreateNew)
             {
                 Process[] curProcess = Process.GetProcessesByName("VMA");
-                SetForegroundWindow(curProcess[0].MainWindowHandle.ToInt32());
-                ShowWindow(curProcess[0].MainWindowHandle, SW_RESTORE);
+                // user32 exists only on Windows.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                {
+                    SetForegroundWindow(curProcess[0].MainWindowHandle.ToInt32());
+                    ShowWindow(curProcess[0].MainWindowHandle, SW_RESTORE);
+                }
                 return;
             }
             CCommon.GetInstance.InitializeSetting(args);
@@ -167,6 +187,7 @@ namespace VMA
             // Keeps the named mutex reachable until Main ends. Without this the mutex could be
             // collected while the message loop runs, and a second instance could then start.
             GC.KeepAlive(Singletone);
+            GC.KeepAlive(singleLock);
         }
 
     }

@@ -499,7 +499,7 @@ namespace VMA
             string[] strArray = null;
             Hashtable inKeyList = new Hashtable();
             rc = mDataManager.Retrieve(inKeyList, strArray);
-            if (rc == EDMResponseCode.RecordNotExists || rc == EDMResponseCode.NullPointer)
+            if (rc == EDMResponseCode.RecordNotExists || rc == EDMResponseCode.Error)
             {
                 return returnValue;
             }
@@ -555,7 +555,7 @@ namespace VMA
             Hashtable h_temp = new Hashtable();
             string[] strArray = null;
             rc = mDataManager.Retrieve(h_temp, strArray);
-            if (rc == EDMResponseCode.NullPointer)
+            if (rc == EDMResponseCode.Error)
             {
                 return ELCResponseCode.Error;
             }
@@ -660,7 +660,7 @@ namespace VMA
                 // do not survive.
                 this.mHTLanguage.Clear();
                 rc = mDataManager.Retrieve(mHTLanguage, strArray);
-                if (rc == EDMResponseCode.NullPointer)
+                if (rc == EDMResponseCode.Error)
                 {
                     return ELCResponseCode.LanguageFileNotExists;
                 }
@@ -697,7 +697,7 @@ namespace VMA
 
             Hashtable h_temp = new Hashtable();
             rc = mDataManager.Retrieve(h_temp, "Language");
-            if (rc == EDMResponseCode.RecordNotExists || rc == EDMResponseCode.NullPointer)
+            if (rc == EDMResponseCode.RecordNotExists || rc == EDMResponseCode.Error)
             {
                 return returnValue;
             }
