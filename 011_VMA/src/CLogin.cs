@@ -245,6 +245,9 @@ namespace VMA
                 CTracer.WriteLine(GetType(), System.Reflection.MethodBase.GetCurrentMethod().Name + ":FAILED:ErrorCode:" + CCommon.GetErrorCode(errInfo));
                 return -1;
             }
+            // Logged in: closing the form now (as the automatic login in CProgram does) must not
+            // end the thread.
+            m_bIsLogin = true;
             CWinMsg.SendNotifyMessage("VMA_Login", this.Handle);
 
 

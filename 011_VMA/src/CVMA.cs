@@ -973,6 +973,8 @@ namespace VMA
             column.Name = name;
             column.HeaderText = text;
             column.FillWeight = weight;
+            // CDataGridView sorts the rows itself, keeping comment rows under their messages.
+            column.SortMode = DataGridViewColumnSortMode.Programmatic;
             dgvMsgList.Columns.Add(column);
             return column;
         }
