@@ -317,6 +317,9 @@ namespace VMA
 
             //Initialize and layout the components.
             this.InitializeComponent();
+            // Cancel closes through btnCancel_Click alone: Mono closes a dialog as soon as a
+            // button sets its DialogResult, and the handler's Close would ask W000003 again.
+            this.btnCancel.DialogResult = DialogResult.None;
 
             //Initialize control's language based on the English sentences.
             CLanguageHelper.InitializeLanguage(this);

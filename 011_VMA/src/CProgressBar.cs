@@ -113,6 +113,10 @@ namespace VMA
 			CTracer.WriteLine( this.GetType( ), MethodBase.GetCurrentMethod(  ).Name + ":START" );
 
 			InitializeComponent();
+			// Cancel only runs btnProgress_Click, which marks the cancel before it closes the
+			// dialog (as Cancel): Mono closes a dialog as soon as a button sets its DialogResult,
+			// before the Click handler runs, and the cancel would not reach the API.
+			btnCancel.DialogResult = DialogResult.None;
 
             // Initialize Language
             CLanguageHelper.InitializeLanguage(this);

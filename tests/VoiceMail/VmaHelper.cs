@@ -22,7 +22,7 @@ static class Vma
     /// received, a read, a transferred (with comment), a broadcast and a receipt message.</summary>
     const string Seed = "server 127.0.0.1 20000\n" +
         "mailbox 101 1234 9999 201 1 Alice Brown\nmailbox 102 2345 9999 202 0 Bob Green\n" +
-        "message 101 0 1 250301093000 12500 0 0 - 0312345678 Dan Black\n" +
+        "message 101 0 1 250301093000 600000 0 0 - 0312345678 Dan Black\n" +
         "message 101 0 2 250302101500 1500 0 1 102 - -\n" +
         "message 101 1 3 250303111000 8000 3000 0 102 0398765432 Eve Grey\n" +
         "message 101 2 4 250304120000 6000 0 0 102 - Carol White\n" +
@@ -46,6 +46,7 @@ static class Vma
         CVMA.m_bExit = false;
         COption.m_bIdleTimeOut = false;
         CNotify.m_bConnected = false;
+        CErrorHandler.m_MsgDlg = null;
         Shown.Clear();
         if (!m_bStarted)
         {
@@ -76,24 +77,28 @@ static class Vma
     }
 
     /// <summary>Runs the body on a new UI thread; meanwhile each open dialog goes to the first handler that
-    /// takes it (returns true), which is then used up. Message dialogs nobody takes are answered OK.</summary>
-    public static void Run(Action body, params Func<Form, bool>[] handlers)
+    /// takes it (returns what to do with it, done after the timer's tick), which is then used up. Message
+    /// dialogs nobody takes are answered OK.</summary>
+    public static void Run(Action body, params Func<Form, Action>[] handlers)
     {
         Exception failure = null;
         Thread thread = new Thread(() =>
         {
-            List<Func<Form, bool>> pending = handlers.ToList();
+            List<Func<Form, Action>> pending = handlers.ToList();
             HashSet<Form> seen = new HashSet<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Visible) continue;
-                    if (form.GetType() == typeof(CMsgDlg) && seen.Add(form)) Shown.Add(MessageOf(form));
-                    Func<Form, bool> handler = pending.FirstOrDefault(h => h(form));
+                    if (!form.Visible || !seen.Add(form)) continue;
+                    if (form.GetType() == typeof(CMsgDlg)) Shown.Add(MessageOf(form));
+                    Action action = null;
+                    Func<Form, Action> handler = pending.FirstOrDefault(h => (action = h(form)) != null);
                     if (handler != null) pending.Remove(handler);
-                    else if (form.GetType() == typeof(CMsgDlg)) form.DialogResult = DialogResult.OK;
+                    else if (form.GetType() == typeof(CMsgDlg)) action = () => form.DialogResult = DialogResult.OK;
+                    else seen.Remove(form);
+                    if (action != null) form.BeginInvoke(action);
                 }
             };
             timer.Start();
@@ -112,15 +117,22 @@ static class Vma
     }
 
     /// <summary>A handler for the message dialog showing the message of code: it answers with result.</summary>
-    public static Func<Form, bool> Reply(string code, DialogResult result)
+    public static Func<Form, Action> Reply(string code, DialogResult result)
     {
-        return form => form is CMsgDlg && MessageOf(form) == CLanguageHelper.GetMessage(code).Replace("\\n", Environment.NewLine) && Close(form, result);
+        return form => (form is CMsgDlg && MessageOf(form) == Message(code)) ? () => form.DialogResult = result : (Action)null;
     }
 
-    public static bool Close(Form form, DialogResult result)
+    /// <summary>The text a message dialog shows for code.</summary>
+    public static string Message(string code)
     {
-        form.DialogResult = result;
-        return true;
+        return CLanguageHelper.GetMessage(code).Replace("\\n", Environment.NewLine);
+    }
+
+    /// <summary>The open form of type T, looked up from any thread.</summary>
+    public static T Find<T>() where T : Form
+    {
+        try { return Application.OpenForms.OfType<T>().FirstOrDefault(); }
+        catch (InvalidOperationException) { return null; }
     }
 
     public static string MessageOf(Form dialog)

@@ -51,21 +51,21 @@ public class VmaTests
     public void LoginFormTakesDigitsAndRefusesAWrongPassword()
     {
         Vma.Reset(auto: false);
-        int result = 0;
-        bool handled = false;
+        bool handled = false, stays = false;
         Vma.Run(() =>
         {
             CLogin login = new CLogin();
+            login.Show();
             KeyPressEventArgs letter = new KeyPressEventArgs('a');
             Vma.Call(login, "NumberBox_KeyPress", login, letter);
             handled = letter.Handled;
             Vma.Get<TextBox>(login, "txtPwd").Text = "4321";
-            bool bCapacity = false;
-            result = login.Login(ref bCapacity);
+            Vma.Call(login, "btnLogin_Click", login, EventArgs.Empty);
+            stays = login.Visible && Vma.Find<CVMA>() == null;
         });
         Assert.True(handled);
-        Assert.NotEqual(0, result);
-        Assert.Equal(CLanguageHelper.GetMessage("E003003").Replace("\\n", Environment.NewLine), Vma.Shown.Single());
+        Assert.True(stays);
+        Assert.Equal(Vma.Message("E003003"), Vma.Shown.Single());
     }
 
     [Fact]
@@ -160,7 +160,241 @@ public class VmaTests
             vma.Close();
         });
         Assert.Equal(CDefine.STATUS_READ, status);
-        Assert.Contains(" 0 1 250301093000 12500 0 1 ", Vma.Lines("message 101 0 1 ").Single());
+        Assert.Contains(" 0 1 250301093000 600000 0 1 ", Vma.Lines("message 101 0 1 ").Single());
+    }
+
+    [Fact]
+    public void DeleteAsksFirstAndDeleteAllChecksTheManagerPassword()
+    {
+        Vma.Reset();
+        int afterDelete = 0, afterWrongPassword = 0, afterDeleteAll = 0;
+        Func<string, Func<Form, Action>> manager = password => form => form.GetType().Name != "CDeleteAllDlg" ? null : (Action)(() =>
+        {
+            Vma.Get<TextBox>(form, "txtManagerPassword").Text = password;
+            form.DialogResult = DialogResult.Yes;
+        });
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            CDataGridView grid = Vma.Get<CDataGridView>(vma, "dgvMsgList");
+            Vma.Select(vma, 1);
+            Vma.Get<Button>(vma, "btnDelete").PerformClick();
+            afterDelete = grid.Rows.Count;
+            Vma.Call(vma, "mnuDeleteAll_Click", vma, EventArgs.Empty);
+            afterWrongPassword = grid.Rows.Count;
+            Vma.Call(vma, "mnuDeleteAll_Click", vma, EventArgs.Empty);
+            afterDeleteAll = grid.Rows.Count;
+            vma.Close();
+        }, Vma.Reply("W000002", DialogResult.Yes), manager("1111"), manager("9999"));
+        Assert.Equal(4, afterDelete);
+        Assert.Equal(4, afterWrongPassword);
+        Assert.Equal(CLanguageHelper.GetMessage("W000002") + "|" + CLanguageHelper.GetMessage("E003030"), string.Join("|", Vma.Shown));
+        Assert.Equal(0, afterDeleteAll);
+        Assert.Empty(Vma.Lines("message "));
+    }
+
+    [Fact]
+    public void ExportWritesWavFilesAndCancelStopsIt()
+    {
+        Vma.Reset();
+        string folder = Path.Combine(Path.GetTempPath(), "vma-wav-" + Guid.NewGuid());
+        Directory.CreateDirectory(folder);
+        ArrayList saved = null, cancelled = new ArrayList();
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Vma.Select(vma, 3);
+            saved = (ArrayList)Vma.Call(vma, "ExportSelected", folder, true);
+            // Cancel is pressed as soon as the progress has moved.
+            new System.Threading.Thread(() =>
+            {
+                CProgressBar progress = null;
+                SpinWait(() => (progress = Vma.Find<CProgressBar>()) != null && Vma.Get<ProgressBar>(progress, "progressBar1").Value > 0, 20000);
+                progress.BeginInvoke((Action)(() => Vma.Get<Button>(progress, "btnCancel").PerformClick()));
+            }).Start();
+            Vma.Select(vma, 1);
+            cancelled = (ArrayList)Vma.Call(vma, "ExportSelected", folder, true);
+            vma.Close();
+        });
+        Assert.All(saved.Cast<string>(), f => Assert.Equal("RIFF", new string(File.ReadAllText(f).Take(4).ToArray())));
+        Assert.Equal("rcvm0101_00010003250303111000.wav cmt0101_00010003250303111000.wav", string.Join(" ", saved.Cast<string>().Select(Path.GetFileName)));
+        Assert.Null(cancelled);
+        Assert.Equal(2, Directory.GetFiles(folder).Length);
+        Assert.Empty(Vma.Shown);
+    }
+
+    [Fact]
+    public void EmailSendsTheMessageAndItsCommentAsAttachments()
+    {
+        Vma.Reset();
+        string outbox = Path.Combine(Path.GetTempPath(), "vma-outbox-" + Guid.NewGuid() + ".txt");
+        Environment.SetEnvironmentVariable("MAPI_OUTBOX", outbox);
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Vma.Select(vma, 3);
+            Vma.Get<Button>(vma, "btnEmail").PerformClick();
+            vma.Close();
+        });
+        Assert.True(SpinWait(() => File.Exists(outbox), 5000));
+        string[] attachments = File.ReadAllText(outbox).Trim().Split('\t').Skip(2).ToArray();
+        Assert.Equal("rcvm0101_00010003250303111000.wav cmt0101_00010003250303111000.wav", string.Join(" ", attachments.Select(a => a.Split('|')[1])));
+        Assert.All(attachments, a => Assert.True(File.Exists(a.Split('|')[0])));
+    }
+
+    [Fact]
+    public void CallBackCallsTheCaller()
+    {
+        Vma.Reset();
+        StringWriter server = new StringWriter();
+        TextWriter error = Console.Error;
+        Console.SetError(server);
+        try
+        {
+            Vma.Run(() =>
+            {
+                CVMA vma = Vma.Open();
+                Vma.Select(vma, 1);
+                Vma.Get<Button>(vma, "btnCallBack").PerformClick();
+                vma.Close();
+            });
+        }
+        finally
+        {
+            Console.SetError(error);
+        }
+        Assert.Contains("extension 201 calls back 0312345678", server.ToString());
+        Assert.Empty(Vma.Shown);
+    }
+
+    [Fact]
+    public void TransferLinkShowsTheRoute()
+    {
+        Vma.Reset();
+        string route = null;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            CDataGridViewRow row = Vma.Select(vma, 3);
+            Vma.Call(vma, "dgvMsgList_CellClick", vma, new DataGridViewCellEventArgs(CDefine.COL_MODE, row.PhysicalIndex));
+            vma.Close();
+        }, form => !(form is CTransferInfo) ? null : (Action)(() =>
+        {
+            route = string.Join(";", Vma.Get<DataGridView>(form, "dgvTransInfo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "," + r.Cells[1].Value));
+            form.Close();
+        }));
+        Assert.Equal("Bob Green,202", route);
+    }
+
+    [Fact]
+    public void OptionsAreWrittenToTheServerReadBackAndARangeErrorShowsItsPlace()
+    {
+        Vma.Reset();
+        string loaded = null, marked = null;
+        MBTI saved = new MBTI();
+        Func<Form, string> page = form => Vma.Get<TreeView>(form, "tvOptions").SelectedNode.Name;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            ContextMenuStrip menu = Vma.Get<ContextMenuStrip>(vma, "cmnuAction");
+            Vma.Call(vma, "mnuOption_Click", menu.Items[CLanguageHelper.AUTO_FORWARDING], EventArgs.Empty);
+            saved = vma.StructMBTI;
+            Vma.Call(vma, "mnuOption_Click", menu.Items[CLanguageHelper.NOTIFICATION_SCHEDULE], EventArgs.Empty);
+            vma.Close();
+        }, form => !(form is COption) || page(form) != CLanguageHelper.AUTO_FORWARDING ? null : (Action)(() =>
+        {
+            // Auto forwarding on, to mailbox 102 after 1:30, then OK.
+            Vma.Get<RadioButton>(form, "rdActiveYes").Checked = true;
+            Vma.Get<TextBox>(form, "txtAFMbxNo").Text = "102";
+            Vma.Get<CTimeUpDown>(form, "tudDelay").SetValue(1, 30);
+            Vma.Get<Button>(form, "btnOK").PerformClick();
+        }), form => !(form is COption) || page(form) != CLanguageHelper.NOTIFICATION_SCHEDULE ? null : (Action)(() =>
+        {
+            // Opened again: what was saved is shown; a no-answer delay past the limit is refused.
+            loaded = Vma.Get<RadioButton>(form, "rdActiveYes").Checked + " " + Vma.Get<TextBox>(form, "txtAFMbxNo").Text + " " + Vma.Get<CTimeUpDown>(form, "tudDelay").GetTime();
+            Vma.Get<RadioButton>(form, "rdContinuously").Checked = true;
+            Vma.Get<TextBox>(form, "txtNoAnswerDelay").Text = "100";
+            Vma.Get<Button>(form, "btnOK").PerformClick();
+            marked = Vma.Get<Label>(form, "lblNoAnswerDelay").Text + "|" + page(form);
+            Vma.Get<Button>(form, "btnCancel").PerformClick();
+        }), Vma.Reply("W000003", DialogResult.No));
+        Assert.Equal(1, saved.atfw.byAFwdFlg);
+        Assert.Equal("102", CCommon.GetHex(saved.atfw.byAFwdMbxAdr));
+        Assert.Equal(90, saved.atfw.wAFwdDlyTm);
+        Assert.Single(Vma.Lines("setting 101 "));
+        Assert.Equal("True 102 90", loaded);
+        Assert.EndsWith(" *|" + CLanguageHelper.NOTIFICATION_SCHEDULE, marked);
+        Assert.Equal(CLanguageHelper.GetMessage("EA10002") + "|" + CLanguageHelper.GetMessage("W000003"), string.Join("|", Vma.Shown));
+    }
+
+    [Fact]
+    public void IdleTimeLogsOut()
+    {
+        Vma.Reset(timer: "0");
+        bool closed = false;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Vma.Get<System.Timers.Timer>(vma, "m_IdleTimer").Interval = 300;
+            closed = Vma.Pump(() => vma.IsDisposed, 5000);
+        });
+        Assert.True(closed);
+        Assert.True(CVMA.m_bExit);
+        API_errInfo err = new API_errInfo();
+        Assert.NotEqual(0, CWrapperClass.VMAPI_KeepLogin(ref err));
+    }
+
+    [Fact]
+    public void ServerResetEndsTheSession()
+    {
+        Vma.Reset();
+        bool closed = false;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            File.WriteAllLines(Vma.Mailboxes, File.ReadAllLines(Vma.Mailboxes).Where(l => !l.StartsWith("mailbox 101 ")));
+            closed = Vma.Pump(() => vma.IsDisposed, 5000);
+        });
+        Assert.True(closed);
+        Assert.Equal(Vma.Message("G000008"), Vma.Shown.Single());
+    }
+
+    [Fact]
+    public void SettingsFilesAndTraceAreWritten()
+    {
+        Vma.Reset(auto: false);
+        string log = Path.Combine(Path.GetTempPath(), "vma-log-" + Guid.NewGuid()) + "/";
+        File.WriteAllText(Path.Combine(Vma.Settings, "VMA.ini"), "[Debug]\nLOGEN=True;\nLOGPATH=" + log + ";\nLOGNUM=5;\nLOGSIZE(KB)=1024;\n\n[Timer]\nCALLCONNECTION(S)=30;\n");
+        CCommon.GetInstance.InitializeSetting();
+        CTracer.InitializeTrace();
+        try
+        {
+            Vma.Run(() =>
+            {
+                CLogin login = new CLogin();
+                login.Show();
+                Vma.Get<TextBox>(login, "txtPwd").Text = "1234";
+                Vma.Get<CheckBox>(login, "chkLogin").Checked = true;
+                Vma.Call(login, "btnLogin_Click", login, EventArgs.Empty);
+                Vma.Find<CVMA>().Close();
+            });
+            Assert.True(SpinWait(() => Read(log + "VMGUI_Log1.txt").Contains("VMA.CLogin.Login:END"), 5000), Read(log + "VMGUI_Log1.txt"));
+        }
+        finally
+        {
+            CTracer.EndTrace();
+        }
+        Assert.Contains("AUTO=1;\nIP=127.0.0.1;\nMBX=101;\n", File.ReadAllText(Path.Combine(Vma.Settings, "VMClient.ini")).Replace("\r", ""));
+        Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(Path.Combine(Vma.Settings, "VMA.dat")));
+    }
+
+    static string Read(string file)
+    {
+        try
+        {
+            using (StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return reader.ReadToEnd();
+        }
+        catch (IOException) { return ""; }
     }
 
     static bool SpinWait(Func<bool> condition, int milliseconds)
