@@ -39,6 +39,8 @@ namespace Wrapper
         const uint E_CONNECT = 0x3001, E_MAILBOX = 0x3002, E_PASSWORD = 0x3003, E_LOGIN = 0x3010, E_MESSAGE = 0x3020,
             E_TARGET = 0x3021, E_PHONE = 0x3022, E_NOTPLAYING = 0x3023, E_MANAGER = 0x3030, E_FILE = 0x3040,
             E_PARAM = 0x3050, APIERR_FILECANCEL = 10616851;
+        // ATFW_AT: offset of the auto-forwarding record (flag, then the mailbox in BCD) in the mailbox record.
+        const int ATFW_AT = 422;
         const int MBTI_SIZE = 1702, MKYI_SIZE = 12, PSMFI_SIZE = 128, MEL_SIZE = 48, CANCEL_FLAG = 0, SKIP_MS = 4000;
         static readonly double[] Speeds = { 0.5, 0.7, 1.0, 1.0, 1.5, 1.5, 2.0 };
         // MVPI: mailbox length 2-8, extension length 1-32, notification retries 1-5, no-answer delay 1-99, busy
@@ -601,6 +603,15 @@ namespace Wrapper
                 if (m_Login == null) { Marshal.WriteByte(pErrSet, 1, (byte)'E'); Marshal.WriteInt32(pErrSet, 4, (int)E_LOGIN); return NG; }
                 byte[] r = new byte[MBTI_SIZE];
                 Marshal.Copy(pMBTI, r, 0, r.Length);
+                // Active auto forwarding must name a mailbox of this server: refused with error location 45
+                // (the forwarding mailbox).
+                if (r[ATFW_AT] == 1 && !m_Mailboxes.Any(m => m.No == Digits(r.Skip(ATFW_AT + 1).Take(4).ToArray())))
+                {
+                    Marshal.WriteByte(pErrSet, 1, (byte)'E');
+                    Marshal.WriteInt32(pErrSet, 4, (int)E_PARAM);
+                    Marshal.WriteInt16(pErrSet, 10, 45);
+                    return NG;
+                }
                 byte[] pass = r.Skip(48).Take(8).ToArray();
                 if (!pass.SequenceEqual(Bcd(m_Login.Password, 8))) m_Login.Password = Digits(pass);
                 m_Login.Setting = r;
