@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,7 +12,7 @@ using Xunit;
 /// <summary>
 /// The jobs of VM Assistant (011), from login to logout, against the voice-mail stand-in.
 /// </summary>
-[Collection("VoiceMail")]
+[Collection("UMA")]
 public class VmaTests
 {
     [Fact]
@@ -103,6 +104,10 @@ public class VmaTests
             Vma.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(CDefine.COL_CALLERNAME, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Vma.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(CDefine.COL_CALLERNAME, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             firstByName = (string)grid.Rows[0].Cells[CDefine.COL_CALLERNAME].Value;
+            // Message 1 dragged onto the saved tab is read.
+            Vma.Select(vma, 1);
+            Rectangle saved = tabs.RectangleToScreen(tabs.GetTabRect(2));
+            Vma.Call(tabs, "OnDragDrop", new DragEventArgs(new DataObject(grid.SelectedRows), 0, saved.X + 5, saved.Y + 5, DragDropEffects.Move, DragDropEffects.Move));
             tabs.SelectedIndex = 1;
             unread = grid.Rows.Count;
             tabs.SelectedIndex = 2;
@@ -113,8 +118,9 @@ public class VmaTests
         Assert.Equal(6, afterExpand);
         Assert.Equal("Comment", comment);
         Assert.Equal("Carol White", firstByName);
-        Assert.Equal(4, unread);
-        Assert.Equal(1, read);
+        Assert.Equal(3, unread);
+        Assert.Equal(2, read);
+        Assert.Contains(" 0 1 250301093000 600000 0 1 ", Vma.Lines("message 101 0 1 ").Single());
     }
 
     [Fact]
@@ -290,7 +296,7 @@ public class VmaTests
     public void OptionsAreWrittenToTheServerReadBackAndARangeErrorShowsItsPlace()
     {
         Vma.Reset();
-        string loaded = null, marked = null;
+        string loaded = null, marked = null, refused = null;
         MBTI saved = new MBTI();
         Func<Form, string> page = form => Vma.Get<TreeView>(form, "tvOptions").SelectedNode.Name;
         Vma.Run(() =>
@@ -300,13 +306,18 @@ public class VmaTests
             Vma.Call(vma, "mnuOption_Click", menu.Items[CLanguageHelper.AUTO_FORWARDING], EventArgs.Empty);
             saved = vma.StructMBTI;
             Vma.Call(vma, "mnuOption_Click", menu.Items[CLanguageHelper.NOTIFICATION_SCHEDULE], EventArgs.Empty);
+            // Nothing changed: closing asks nothing.
+            Vma.Call(vma, "mnuOption_Click", menu.Items[CLanguageHelper.LOGON_AND_SECURITY], EventArgs.Empty);
             vma.Close();
         }, form => !(form is COption) || page(form) != CLanguageHelper.AUTO_FORWARDING ? null : (Action)(() =>
         {
-            // Auto forwarding on, to mailbox 102 after 1:30, then OK.
+            // Auto forwarding on after 1:30: the server refuses mailbox 109 and takes 102.
             Vma.Get<RadioButton>(form, "rdActiveYes").Checked = true;
-            Vma.Get<TextBox>(form, "txtAFMbxNo").Text = "102";
+            Vma.Get<TextBox>(form, "txtAFMbxNo").Text = "109";
             Vma.Get<CTimeUpDown>(form, "tudDelay").SetValue(1, 30);
+            Vma.Get<Button>(form, "btnOK").PerformClick();
+            refused = Vma.Get<GroupBox>(form, "grpMbxNo").Text + "|" + page(form);
+            Vma.Get<TextBox>(form, "txtAFMbxNo").Text = "102";
             Vma.Get<Button>(form, "btnOK").PerformClick();
         }), form => !(form is COption) || page(form) != CLanguageHelper.NOTIFICATION_SCHEDULE ? null : (Action)(() =>
         {
@@ -317,14 +328,16 @@ public class VmaTests
             Vma.Get<Button>(form, "btnOK").PerformClick();
             marked = Vma.Get<Label>(form, "lblNoAnswerDelay").Text + "|" + page(form);
             Vma.Get<Button>(form, "btnCancel").PerformClick();
-        }), Vma.Reply("W000003", DialogResult.No));
+        }), Vma.Reply("W000003", DialogResult.No), form => !(form is COption) || page(form) != CLanguageHelper.LOGON_AND_SECURITY ? null : (Action)(() =>
+            Vma.Get<Button>(form, "btnCancel").PerformClick()));
+        Assert.EndsWith(" *|" + CLanguageHelper.AUTO_FORWARDING, refused);
         Assert.Equal(1, saved.atfw.byAFwdFlg);
         Assert.Equal("102", CCommon.GetHex(saved.atfw.byAFwdMbxAdr));
         Assert.Equal(90, saved.atfw.wAFwdDlyTm);
         Assert.Single(Vma.Lines("setting 101 "));
         Assert.Equal("True 102 90", loaded);
         Assert.EndsWith(" *|" + CLanguageHelper.NOTIFICATION_SCHEDULE, marked);
-        Assert.Equal(CLanguageHelper.GetMessage("EA10002") + "|" + CLanguageHelper.GetMessage("W000003"), string.Join("|", Vma.Shown));
+        Assert.Equal(string.Join("|", new[] { "E003050", "EA10002", "W000003" }.Select(Vma.Message)), string.Join("|", Vma.Shown));
     }
 
     [Fact]
@@ -386,6 +399,19 @@ public class VmaTests
         }
         Assert.Contains("AUTO=1;\nIP=127.0.0.1;\nMBX=101;\n", File.ReadAllText(Path.Combine(Vma.Settings, "VMClient.ini")).Replace("\r", ""));
         Assert.Equal(new byte[] { 1, 2, 3, 4 }, File.ReadAllBytes(Path.Combine(Vma.Settings, "VMA.dat")));
+    }
+
+    [Fact]
+    public void TimeUpDownReadsMidnightAsTheEndOfTheDayAndStepsRoundTheClock()
+    {
+        CTimeUpDown time = new CTimeUpDown();
+        time.SetValue(24, 0);
+        Assert.Equal("0 1440", time.Value(false) + " " + time.Value(true));
+        Assert.Equal("23:59", time.AddMinutes(-1, false) + ":" + time.AddMinutes(-1, true));
+        CTimeUpDown delay = new CTimeUpDown();
+        delay.SetMaxTime(99, 59);
+        delay.SetTime(6100);
+        Assert.Equal(5999, delay.GetTime());
     }
 
     static string Read(string file)
