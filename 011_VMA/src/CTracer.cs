@@ -67,6 +67,9 @@ namespace VMA
 					m_MessageList = new ArrayList();
 					m_TraceThread = new Thread(new ThreadStart(OutputTrace));
 					m_TraceThread.Priority =  ThreadPriority.Lowest;
+					// A background thread, so it does not keep the program alive where Main ends
+					// without EndTrace (a window handle that is no number).
+					m_TraceThread.IsBackground = true;
 					m_TraceThread.Start();
 				}
 			}

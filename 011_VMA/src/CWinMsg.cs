@@ -58,7 +58,8 @@ namespace VMA
         /// <param name="lParam">the parameter of message</param>
         public static void SendNotifyMessage(string message, IntPtr lParam)
         {
-            if (m_Handle != IntPtr.Zero)
+            // user32 exists only on Windows; elsewhere there is no window to notify.
+            if (m_Handle != IntPtr.Zero && Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 // Registering by name gives the same message id in every process that uses the
                 // same string, so the receiver must register the same name.

@@ -20,6 +20,10 @@ public class VmaTests
     {
         Vma.Reset();
         string home = Path.Combine(Path.GetTempPath(), "vma-home-" + Guid.NewGuid());
+        string settings = Path.Combine(home, ".config", "Lorvolin", "VM Assistant");
+        Directory.CreateDirectory(settings);
+        foreach (string file in new[] { "VMClient.ini", "VMA.dat" }) File.Copy(Path.Combine(Vma.Settings, file), Path.Combine(settings, file));
+        File.WriteAllText(Path.Combine(settings, "VMA.ini"), "[Debug]\nLOGEN=True;\nLOGPATH=" + home + "/;\nLOGNUM=5;\nLOGSIZE(KB)=1024;\n\n[Timer]\nCALLCONNECTION(S)=30;\n");
         Func<string, Process> start = args =>
         {
             ProcessStartInfo info = new ProcessStartInfo("mono", "VMA.exe " + args) { WorkingDirectory = Vma.Bin, UseShellExecute = false };
@@ -29,16 +33,16 @@ public class VmaTests
         };
         // A window handle that is no number ends the program at once.
         Process bad = start("127.0.0.1 101 English-US handle 00");
-        Assert.True(bad.WaitForExit(20000));
-        Process first = start("127.0.0.1 101 English-US 0 0B");
+        bool ended = bad.WaitForExit(20000);
+        if (!ended) bad.Kill();
+        Assert.True(ended);
+        // Started as CA starts it, it logs in automatically and opens the main window.
+        Process first = start("127.0.0.1 101 English-US 4242 0B");
         try
         {
-            // The first start shows the login form with the address and mailbox it was given.
-            string ini = Path.Combine(home, ".config", "Lorvolin", "VM Assistant", "setting.lang");
-            Assert.True(SpinWait(() => File.Exists(ini), 20000));
-            Assert.False(first.WaitForExit(2000));
+            Assert.True(SpinWait(() => Read(Path.Combine(home, "VMGUI_Log1.txt")).Contains("VMA.CVMA.ctor:END"), 20000));
             // A second start finds the first one and ends.
-            Process second = start("127.0.0.1 101 English-US 0 0B");
+            Process second = start("127.0.0.1 101 English-US 4242 0B");
             Assert.True(second.WaitForExit(20000));
             Assert.False(first.HasExited);
         }
