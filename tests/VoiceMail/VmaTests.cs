@@ -319,6 +319,7 @@ public class VmaTests
             Vma.Get<RadioButton>(form, "rdActiveYes").Checked = true;
             Vma.Get<TextBox>(form, "txtAFMbxNo").Text = "109";
             Vma.Get<CTimeUpDown>(form, "tudDelay").SetValue(1, 30);
+            Vma.Get<ComboBox>(form, "cmbLogoutTimer").SelectedIndex = 5;
             Vma.Get<Button>(form, "btnOK").PerformClick();
             refused = Vma.Get<GroupBox>(form, "grpMbxNo").Text + "|" + page(form);
             Vma.Get<TextBox>(form, "txtAFMbxNo").Text = "102";
@@ -339,6 +340,7 @@ public class VmaTests
         Assert.Equal("102", CCommon.GetHex(saved.atfw.byAFwdMbxAdr));
         Assert.Equal(90, saved.atfw.wAFwdDlyTm);
         Assert.Single(Vma.Lines("setting 101 "));
+        Assert.Contains("TIMER=5;", File.ReadAllText(Path.Combine(Vma.Settings, "VMClient.ini")));
         Assert.Equal("True 102 90", loaded);
         Assert.EndsWith(" *|" + CLanguageHelper.NOTIFICATION_SCHEDULE, marked);
         Assert.Equal(string.Join("|", new[] { "E003050", "EA10002", "W000003" }.Select(Vma.Message)), string.Join("|", Vma.Shown));
