@@ -199,7 +199,7 @@ namespace VMA
             //End Checking common error
 
             ret = CWrapperClass.VMAPI_Login(info, strMbx, m_strPass,
-                ref ungrpMsgCnt, ref capacityWarning, ref operMode, ref errInfo);
+                out ungrpMsgCnt, out capacityWarning, out operMode, ref errInfo);
             // A zero result still counts as failure unless operMode is 33.
             if (ret != 0 || operMode != 33)
             {
@@ -245,6 +245,9 @@ namespace VMA
                 CTracer.WriteLine(GetType(), System.Reflection.MethodBase.GetCurrentMethod().Name + ":FAILED:ErrorCode:" + CCommon.GetErrorCode(errInfo));
                 return -1;
             }
+            // Logged in: closing the form now (as the automatic login in CProgram does) must not
+            // end the thread.
+            m_bIsLogin = true;
             CWinMsg.SendNotifyMessage("VMA_Login", this.Handle);
 
 
