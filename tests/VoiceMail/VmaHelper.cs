@@ -50,9 +50,9 @@ static class Vma
         Shown.Clear();
         if (!m_bStarted)
         {
-            object language = typeof(LanguageController).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            object language = typeof(VMA.LanguageController).GetProperty("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Set(language, "mDirecory", Path.Combine(Bin, "Data"));
-            LanguageController.Load("English-US");
+            VMA.LanguageController.Load("English-US");
             CWrapperClass.initialize(0);
             API_errInfo err = new API_errInfo();
             CWrapperClass.VMAPI_Start(ref err);
