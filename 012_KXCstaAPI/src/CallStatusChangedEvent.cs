@@ -28,6 +28,7 @@ namespace KXCstaAPI
         public string callingDevice;
         public string calledDevice;
         public int associatedCalledDevice;
+        public int featureNumber;
         public int confGroupNo;
         public int broadcastGroupNo;
     }
@@ -40,6 +41,10 @@ namespace KXCstaAPI
         public int callingDeviceNumber;
         public string calledDevice;
         public string lastRedirectionDevice;
+        public int associatedCallingDevice;
+        public int associatedCalledDevice;
+        public string networkCallingName;
+        public int featureNumber;
         public int confGroupNo;
         public int broadcastGroupNo;
     }

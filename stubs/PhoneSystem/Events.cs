@@ -144,7 +144,7 @@ namespace PhoneSystem
                     data = new OriginatedEvent { originConCallID = e.CallId, callingDevice = calling, calledDevice = called, associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
                     break;
                 case "Delivered":
-                    data = new DeliveredEvent { connectionCallID = e.CallId, alertingDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, lastRedirectionDevice = e.Cause == "NewCall" ? "" : called, confGroupNo = e.ConfGroupNo };
+                    data = new DeliveredEvent { connectionCallID = e.CallId, alertingDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, lastRedirectionDevice = e.Cause == "NewCall" ? "" : called, associatedCallingDevice = DevNo(calling), associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
                     break;
                 case "Established":
                     {

@@ -513,6 +513,7 @@ namespace ClientEngine.APICallBack
                 resultInfo.callingDevice = result.callingDevice;
                 resultInfo.calledDevice = result.calledDevice;
                 resultInfo.associatedCalledDevice = result.associatedCalledDevice;
+                resultInfo.featureNumber = result.featureNumber;
                 resultInfo.confGroupNo = result.confGroupNo;
                 resultInfo.broadcastGroupNo = result.broadcastGroupNo;
                 CEngineLog.writeInfo("[APIResponse][CallStatusChangedEventHandle] OriginatedEvent callStatus: " + resultInfo.callStatus.ToString() + " eventCause: " + resultInfo.eventCause.ToString());
@@ -529,6 +530,10 @@ namespace ClientEngine.APICallBack
                 resultInfo.callingDeviceNumber = result.callingDeviceNumber;
                 resultInfo.calledDevice = result.calledDevice;
                 resultInfo.lastRedirectionDevice = result.lastRedirectionDevice;
+                resultInfo.associatedCallingDevice = result.associatedCallingDevice;
+                resultInfo.associatedCalledDevice = result.associatedCalledDevice;
+                resultInfo.networkCallingName = result.networkCallingName;
+                resultInfo.featureNumber = result.featureNumber;
                 resultInfo.confGroupNo = result.confGroupNo;
                 resultInfo.broadcastGroupNo = result.broadcastGroupNo;
                 CEngineLog.writeInfo("[APIResponse][CallStatusChangedEventHandle] DeliveredEvent callStatus: " + resultInfo.callStatus.ToString() + " eventCause: " + resultInfo.eventCause.ToString());

@@ -108,6 +108,7 @@ namespace ClientEngine.DataStructure
             public string callingDevice;
             public string calledDevice;
             public int associatedCalledDevice;
+            public int featureNumber;
             public int confGroupNo;
             public int broadcastGroupNo;
         }
@@ -120,6 +121,10 @@ namespace ClientEngine.DataStructure
             public int callingDeviceNumber;
             public string calledDevice;
             public string lastRedirectionDevice;
+            public int associatedCallingDevice;
+            public int associatedCalledDevice;
+            public string networkCallingName;
+            public int featureNumber;
             public int confGroupNo;
             public int broadcastGroupNo;
         }
