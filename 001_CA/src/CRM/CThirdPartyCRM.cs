@@ -9,7 +9,6 @@ using Microsoft.Win32;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using CA.Main;
-using CA.Components.CDialog;
 
 namespace CA.CRM
 {

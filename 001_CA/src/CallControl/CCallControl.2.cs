@@ -8,7 +8,6 @@ using Components.CToolStrip;
 using CA.Main;
 using CA.DataAccess;
 using System.Drawing;
-using imageUtility;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 using Components.CCustomItems;
 using ClientEngine.DataStructure;

@@ -11,7 +11,6 @@ using ClientEngine.Controller;
 using Components.CDialog;
 
 using System.Runtime.InteropServices;
-using Ini;
 using ClientEngine.DataStructure;
 
 namespace CA.CallControl

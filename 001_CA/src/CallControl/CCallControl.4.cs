@@ -3,21 +3,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CA.Main;
-using CA.ACCEPT_LANGUAGE;
 using GlobalData;
-using GlobalData.InterfaceCommonUtility;
 
 using ClientEngine.Controller;
-using CA.Global;
 using LoggerIF;
 using Components.CCustomItems;
-using CAChatService.CDataStructure;
 using MultipleWindowPrompt;
 using CA.Properties;
-using CA.TextMemo;
 using System.Data;
-using CA.UtilityServiceClient;
-using GlobalData.DataStructure;
 
 
 namespace CA.CallControl

@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using CA.Main;
-using CA.Voice_Support;
-using CA.Components.CButton;
 using LdapCommunicationsHelper;
-using CA.Components.CToolStrip;
 
 
 namespace CA.CallControl

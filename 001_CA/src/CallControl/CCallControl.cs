@@ -8,8 +8,6 @@ using System.Security.Cryptography;
 using LoggerIF;
 using System.Drawing.Imaging;
 using CA.Main;
-using CA.ExceptionManager;
-using CA.ExceptionManager.AppExceptions;
 using ClientEngine.DataStructure;
 
 namespace CA.CallControl

@@ -6,7 +6,6 @@ using CA.DataStructure;
 using Components.CCustomItems;
 using Components.CDialog;
 using CA.Main;
-using CA.WCFClientEngine.ClientSide;
 using GlobalData;
 using System;
 using System.Collections.Generic;

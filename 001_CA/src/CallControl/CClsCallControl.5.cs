@@ -3,16 +3,12 @@ using System.Data;
 using System.Text.RegularExpressions;
 using CA.Main;
 using CA.DataBase;
-using CAOIDataContracts;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Components.CDialog;
-using CA_Components;
 using GlobalData;
 using ClientEngine.DataStructure;
-using XmlProcessing;
 using ClientEngine.Controller;
-using CA_Resources;
 
 namespace CA.CallControl
 {

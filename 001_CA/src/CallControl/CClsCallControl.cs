@@ -7,12 +7,9 @@ using System.Web.UI;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using AxWMPLib;
-using CAOIDataContracts;
 using Components.CCustomItems;
-using LDAPCOMMSERVERLib;
 using LdapCommunicationsHelper;
 using LoggerIF;
-using CAOIDataContracts.PDR_POs;
 using CA.Main;
 
 namespace CA.CallControl

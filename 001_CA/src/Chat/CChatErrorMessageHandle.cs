@@ -1,6 +1,5 @@
 namespace CA.Chat
 {
-    using CA.Components.CDialog;
 
     /// <summary>
     /// Maps a chat setup failure to the matching warning dialog.

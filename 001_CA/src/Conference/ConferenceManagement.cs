@@ -3,7 +3,6 @@ using ClientEngine.DataStructure;
 using CA.CallControl;
 using CA.DataAccess;
 using CA.DataStructure;
-using CA.Languages;
 using CA.Main;
 using Components.CCustomButton;
 using Components.CDialog;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CA.DataStructure;
 using LoggerIF;
 using System.Drawing.Design;
-using CA.Components;
 using GlobalData;
 
 namespace CA.Conference

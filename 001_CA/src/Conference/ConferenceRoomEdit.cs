@@ -5,13 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using CA.Function;
 using CA.Main;
 using CA.DataStructure;
-using CA.Utility;
-using CA.Logger;
 
-using Components.CServicePopUpForm;
 using Components.CCustomButton;
 using Components.CImageComboBox;
 using Components.CDialog;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 namespace CA.Contact
 {
     using CA.Common;
-    using CA.Components.CForm;
     using CA.DataAccess;
     using CA.DataBase;
     using CA.CallControl;
@@ -20,7 +19,6 @@ namespace CA.Contact
     using ClientEngine.DataStructure;
     using static ClientEngine.DataStructure.CDataStrucMain;
     using CCustomItems = CA.Components.CCustomItems;
-    using CA.Functionlist;
 
     public class CContactListPopup : CABaseForm
     {

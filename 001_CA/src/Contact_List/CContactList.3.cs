@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Components.CCustomButton;
 using Components.CCustomCheckBox;
-using Components.CCustomLabel;
 using Components.CCustomTabControl;
 using Components.CCustomTextBox;
 using Components.CDialog;
@@ -17,7 +16,6 @@ using System.Data;
 using LoggerIF;
 using System.IO;
 using CA.Common;
-using CA.Operation;
 using AxWMPLib;
 
 namespace CA.Contact_List

@@ -1,7 +1,5 @@
 using System;
 using CA.DataStructure;
-using CA.Global;
-using DBMigration.Logger;
 
 namespace CA.DataAccess
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CA.Global;
 
 namespace CA.DataAccess
 {

@@ -1,17 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CA_ClientEngine;
-using CA_Components;
-using CA_Global;
-using IniFiles;
 using System.Data.SQLite;
 using CA.Main;
 using System.Data.Common;
 using LoggerIF;
-using SQLiteDBMigration;
 using System.Resources;
-using CA.LANG;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using CA.Main;
 using CA.DataBase;
-using CA.Object;
 using System.Windows.Forms;
 
 namespace CA.DataBase

@@ -7,26 +7,14 @@ using System.Security.Permissions;
 #region NameSpace
 using LoggerIF;
 using ClientEngine.DataStructure;
-using ClientEngine.Command;
 using System.Data.SQLite;
 using System.Data.Common;
 using System.Windows.Forms;
-using CA.Components.LogIOUtility;
-using SQLiteDBMigration;
 using CA.Main;
-using GlobalData.DataAccess;
-using GlobalBufferSpace;
 using static CA.Main.CEnum;
 
 using static LoggerIF.CIpcEvent;
-using CA.Components;
-using Communication_Assistant;
-using CA.Communication;
-using ClientEngine.LogonStrucMngr;
-using OICommand;
 using System.Xml.XPath;
-using CA.CAServiceDataContract;
-using CA.Language;
 using System.Linq;
 #endregion
 

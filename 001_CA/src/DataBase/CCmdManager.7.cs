@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using CA.Main;
 using System.Data;
 using System.Data.SQLite;
-using CA.InterOp;
 
 namespace CA.DataBase
 {

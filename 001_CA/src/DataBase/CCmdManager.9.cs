@@ -6,8 +6,6 @@ using System.Data.SQLite;
 using CA.Main;
 using CA.DataStructure;
 
-using GlobalData.DataAccess;
-using GlobalData.DataStructure;
 using CA.DataAccess;
 
 namespace CA.DataBase

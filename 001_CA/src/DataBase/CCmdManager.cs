@@ -1,11 +1,5 @@
 using CA.Common;
-using CA.Components.CDialog;
-using CA.Languages;
 using CA.Main;
-using CA.Migration;
-using CA.OIClient.lib;
-using CA_ChatEngine;
-using CA_ClientEngine;
 using LoggerIF;
 using System;
 using System.Data;

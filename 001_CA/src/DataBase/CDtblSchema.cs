@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ClientEngine;
 using ClientEngine.DataStructure;
-using CA.Main.CEnum;
 using System.Data;
 using CA.Main;
 

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
-using CA.Function_Key;
 using CA.Main;
-using ClientEngine.Controller.Interface;
 namespace CA.ExtensionSetting
 {
     /// <summary>

@@ -5,7 +5,6 @@ using LoggerIF;
 using CA.Main;
 using GlobalData;
 
-using Ldap.LdapCommunicationsHelper;
 
 namespace CA.Ldap
 {

@@ -4,11 +4,7 @@ using CA.Main;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using LoggerIF;
-using CA.ClientFront.CSCommunication;
-using CAServerGlobal;
 using System.Data;
-using CItem_Panel_Lib;
-using ClientDBService;
 
 
 namespace CA.Login

@@ -4,23 +4,15 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CA.CAConsole;
 using CA.CallControl;
-using CA.CallHistory;
 using CA.Common;
 using CA.Contact;
-using CA.ContactBox;
 using CA.Login;
-using CA.Option;
-using CA.Record;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components.CDialog;
 using Components.CForm;
-using CAOIServiceHost;
-using CA.Functionlist;
 using LoggerIF;
-using GlobalData.DataStructure;
 
 namespace CA.Main
 {

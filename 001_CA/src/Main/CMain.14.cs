@@ -11,26 +11,13 @@ using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components;
 using CA.DataAccess;
-using CA.HotComponent;
-using CA.RecordControl;
-using CA.TextMemo;
-using CA.CAConsole;
-using CA.ServiceProxy;
 using System.Net.NetworkInformation;
 using System.Resources;
-using IniFiles;
 using WMPLib;
-using CA.Global;
-using CA.SearchContact;
-using CA.Emitter;
 using System.Runtime.Serialization.Json;
 using System.Security.Cryptography;
 using Microsoft.VisualBasic.Devices;
 using LoggerIF;
-using GlobalData.DataStructure;
-using CA.ChatEngine;
-using CA.SSO.ADFS;
-using CA.ADXUnReplStatus;
 
 namespace CA.Main
 {

@@ -2,17 +2,12 @@ using System;
 using System.Drawing;
 using ClientEngine;
 using Microsoft.Win32;
-using ClientEngine.EventArgs;
 using CA.DataAccess;
-using CA.MenuAndTab;
 using Components.CForm;
 using CA.CallControl;
-using CA.MultipleWindowPrompt;
-using CA.CallLog;
 using System.Collections.Generic;
 using LdapCommunicationsHelper;
 using CA.DataBase;
-using CA.PhoneBook;
 using LoggerIF;
 using CA.CRM;
 

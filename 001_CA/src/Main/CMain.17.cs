@@ -1,9 +1,7 @@
-using Components.CTab;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CA.Api.Fuctions;
 
 namespace CA.Main
 {

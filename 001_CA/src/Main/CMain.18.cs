@@ -25,27 +25,17 @@ using LdapCommunicationsHelper;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
 using Components.CDialog;
-using CA.WebService;
 using CA.NetworkDataStorage;
-using CA.ChatClientHandle;
 using CA.Conference;
-using CA.SubWindows;
 using CA.DataStructure;
-using CA.CommBoxEx;
 using LoggerIF;
-using CA.CommConnPanel;
-using CA_MUtility;
 using System.Reflection;
-using LdapCommunicationsHelper.DataStructure.MainData;
-using LdapCommunicationsHelper.DataStructure.CAInternal;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox;
 
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using System.Security.Cryptography;
-using CA_Meet_Lib.MeshCentral;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
-using CA.Teams;
 
 namespace CA.Main
 {

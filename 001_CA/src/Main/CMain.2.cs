@@ -7,7 +7,6 @@ using Components.CCustomItems;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
-using Common;
 using System.IO;
 using System.Data;
 using System.Web;

@@ -1,4 +1,3 @@
-using CA.Components.CForm;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using System;

@@ -7,48 +7,16 @@ using System.Windows.Forms;
 using System.Threading;
 
 using CA.Login;
-using CA.Logout;
 using CA.Main;
-using CA.ClientService;
 using CA.CallControl;
-using CA.IB_Management;
-using CA.OB_Management;
-using CA.MW_Management;
-using CA.ED_Management;
-using CA.Holding;
-using CA.Directory;
-using CA.GoTo;
-using CA.DialByName;
-using CA.History;
-using CA.Schedule;
-using CA.Text_Messages;
-using CA.PhoneSearch;
-using CA.Message;
-using CA.Memo;
-using CA.TextMemo;
-using CA.Fax;
-using CA.Notification;
 using CA.DataBase;
-using CA.Function_Key;
-using CAWrapper;
-using CA.LocalPreferences;
-using CA.FlashMessage;
 using CA.Contact;
-using CA.Customer;
-using CA.AutoStatus;
 using CA.Conference;
-using CA.ACD;
-using CA.BridgingMonitor;
-using CA.Language;
-using CA.Web_Launch;
 
-using CSupervisor;
 
-using CA.CAConsole;
 using LoggerIF;
 using Components.CDialog;
 using Components.CForm;
-using Components.CProgressingBar;
 using Components.CCustomItems;
 
 namespace CA.Main

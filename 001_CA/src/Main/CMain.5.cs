@@ -9,14 +9,11 @@ using Microsoft.VisualBasic.Devices;
 
 using Components.CForm;
 using Components.CCustomItems;
-using GlobalData.GlobalFunction;
-using GlobalData.DataStructure;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
 using CA.CallControl;
 using CA.DataBase;
-using CA.Softphone;
 using CA.Login;
 using CA.Ldap;
 

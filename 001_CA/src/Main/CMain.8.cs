@@ -3,44 +3,22 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AxWMPLib;
 
-using CA_Language;
 
-using CA.CButton;
-using CA.CScreen;
-using CA.Logs;
-using CA.NetWork;
-using CA.Utility;
 using CA.Login;
-using CA.PushKey_Setting;
-using CA.Setting;
-using CA.Personal_Setting;
-using CA.Call_Logs;
-using CA.Redial_List;
-using CA.Toolbox;
-using CA.Security_Release;
-using CA.Screen_Setting;
-using CA.CustomProgressbar;
-using CA.LDAPComponent;
-using CA.ConfigParam;
 using ClientEngine;
 using CA;
-using CA.ConstDefine;
 
-using CA.ATA;
 using System.Web;
 
 using CA.Outside_Line_Setting;
 using System.Linq;
 using System.Web.Services;
-using CA.Component;
 using static CA.Login.CAcqInfoFrmServer;
 
 using Components.CForm;
 using static CA.Login.CAcqInfoFrmPBX;
 using static CA.Login.CAcqInfoFrmNetwork;
 using ClientEngine.DataStructure;
-using CA.Login.LocalInforProcessing_V60;
-using DatabaseMigration;
 
 namespace CA.Main
 {

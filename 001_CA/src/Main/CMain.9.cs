@@ -5,19 +5,15 @@ using System.Collections.Generic;
 
 using CA.Login;
 using CA.Common;
-using CA.Functionlist;
 using CA.CallControl;
 using CA.Ldap;
-using CA.Logout;
 using CA.DataBase;
 using Components.CDialog;
-using GlobalData.DataStructure;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using LoggerIF;
 
 // for supervisor 
-using CSupervisor;
 
 // for crm
 using CA.CRM;

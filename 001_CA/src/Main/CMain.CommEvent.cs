@@ -7,10 +7,8 @@ using System.Threading;
 using System.Web.UI;
 using CA.CallControl;
 using CA.Common;
-using CA.CAConsole;
 using ClientEngine.DataStructure;
 using ClientEngine.Controller;
-using GlobalData.DataStructure;
 using CA.DataAccess;
 
 namespace CA.Main

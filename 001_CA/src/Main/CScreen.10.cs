@@ -9,27 +9,15 @@ using System.Resources;
 
 using Components;
 
-using CA.Cti;
 using CA.CallControl;
 using CA.ExtensionSetting;
 using CA.Outside_Line_Setting;
-using CA.Functions;
 using CA.Contact;
-using CA.Function_Key;
-using CA.History;
-using CA.Transfer;
 using CA.Conference;
-using CA.Park;
 using CA.Chat;
-using CA.CenterSpeechFunction;
-using CA.OISetting;
-using CA.MessageLog;
-using CA.MessageLogBox;
 
 using ClientEngine;
 using ClientEngine.DataStructure;
-using ClientEngine.DataStructure.CDataStrucServerInfor;
-using CA.CAData;
 
 namespace CA.Main
 {

@@ -14,9 +14,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Reflection.Emit;
 using System.Collections.Concurrent;
-using CA.Components.CALog;
 using System.Threading.Tasks;
-using CA.Prompt;
 
 using ConstantResourceLang = CA.Resources.Lang.Constant.Constant;
 using ImportantMessageResourceLang = CA.Resources.Lang.ImportantMessage.ImportantMessage;
@@ -24,48 +22,18 @@ using ImportantMessageResourceLang = CA.Resources.Lang.ImportantMessage.Importan
 using ClientEngine;
 using ClientEngine.DataStructure;
 
-using CA.Communication;
-using CA.Components.CButton;
-using CA.Components.CCustomItems;
-using CA.Components.CForm;
-using CA.Components.CScreen;
-using CA.Components.CContactList;
-using CA.Components.Profile;
-using CA.Communication.Component.Group_Item;
-using CA.Communication.Component.Global;
 
-using CAServiceClient;
 
 using CA.DataBase;
-using CA.Communication.Component.ListTab;
 
-using CSft;
-using CSft.Win;
 using System.Net.NetworkInformation;
-using CA.Global;
 using CA.ICDGroup;
-using CA.OneLook_Search;
 using CA.Login;
-using CAOperation.Communication;
-using CA.Main.Hotkey;
 using System.Windows.Interop;
-using CA.Login.CSimpleConnector;
-using CA.Shared.ConnectorIFLib;
-using GlobalData.ProductRelease;
-using Designer;
-using CA.Main.ContactList;
-using CA.Main.Parking;
-using CA.Login.Profile;
 
-using CA.Main.SpeedDial;
-using CA.Main.AdvancedSearch;
 using SlideTabs = CA.Main.UC.AdvanceTab;
-using CA.Main.Dialpad;
-using CA.Main.FeatureButton;
-using CA.Main.ClickToCall;
 
 using GlobalData;
-using CA.Main.Profile;
 using CEnum = GlobalData.CEnum;
 using CConstant = GlobalData.CConstant;
 using CDataStructure = GlobalData.DataStructure;
@@ -77,13 +45,9 @@ using CMainCommunication = CA.Communication.CMainCommunication;
 using DropShadow = CSft.DropShadow;
 using CustomButton = CA.Components.CButton.CustomButton;
 
-using LdapCommunicationsHelper.Credential;
 using Exception = System.Exception;
-using ExceptionExtension;
-using CA.Components.CContactList.CContactTooltip;
 using static CA.Main.SpeedDial.DialComboBox;
 
-using CaDataHandler;
 
 namespace CA.Main
 {

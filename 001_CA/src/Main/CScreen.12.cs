@@ -1,20 +1,9 @@
 using CA.Common;
 using CA.DataBase;
-using CA.Main.Heartbeat;
-using CA.Main.Heartbeat.ServiceNotification;
-using CA.Main.Options;
 using Components;
-using Components.CCustomFlowLayoutPanel;
 using Components.CCustomItems;
-using Components.Delegate;
-using Components.GlobalCoreMethods.Bridge;
-using Components.LDAP;
-using LDAPOperation;
 using ClientEngine;
-using ClientEngine.DataAccess;
-using ClientEngine.DataBuffer;
 using ClientEngine.DataStructure;
-using ClientEngine.Encryption;
 using Components.CContactList;
 using System;
 using System.Collections.Generic;
@@ -26,9 +15,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Components.CForm;
-using DBAccess.CAOIService;
 using LoggerIF;
-using CA.Main.CS_ServiceNotification;
 
 namespace CA.Main
 {

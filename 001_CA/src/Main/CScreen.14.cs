@@ -6,23 +6,17 @@ using System.Data;
 using System.Windows.Forms;
 
 using CA.CallControl;
-using CA.CallHistory;
 using CA.Common;
 using CA.Contact;
 using CA.DataAccess;
 using CA.DataBase;
 using CA.DataStructure;
-using CA.GlobalData;
-using CA.Main.Contact;
-using CA.Network_Reconnection;
 using CA.NetworkDataStorage;
-using CA.QCTReport;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
 using Components.CCustomTextBox;
 using Components.CDialog;
-using Components.CEventTextBox;
 using Components.CForm;
 using LoggerIF;
 

@@ -9,21 +9,12 @@ namespace CA.Main
     using System.Security.Cryptography.X509Certificates;
     using System.Windows.Forms;
     using AxWMPLib;
-    using CA.RoleManage;
-    using CA_Components;
     using ClientEngine;
     using ClientEngine.DataStructure;
     using LdapCommunicationsHelper;
     using System.Xml.Serialization;
-    using CA.Function_Key;
     using CA.Contact_List;
     using CA.NetworkDataStorage;
-    using CA.One_Look_Search;
-    using CA.Log_Manage;
-    using CA.Phone_Setup;
-    using CA.Account_Code;
-    using CA.Wait_Cancel_Message;
-    using CA.Web_Interaction;
 
     internal partial class CScreen : Components.CForm.CPanelForm
     {

@@ -9,11 +9,8 @@ using CA.Common;
 using CA.Contact;
 using CA.Contact_List;
 using CA.DataAccess;
-using CA.Function_Key;
-using CA.Outlook;
 
 using Components.CCustomCheckBox;
-using Components.CCustomCombobox;
 using Components.CCustomItems;
 using Components.CContactList;
 using Components.CImageComboBox;

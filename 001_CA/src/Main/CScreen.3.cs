@@ -1,13 +1,9 @@
 using CA.Common;
 using CA.Contact;
 using CA.Contact_List;
-using CA.History;
 using Components.CDialog;
 using Components.CForm;
-using Components.CPanel;
 using Components.CToolStrip;
-using Service.CAOIOutboundServiceHost;
-using Service.CAOIServiceHost;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using GlobalData.DataStructure;
 using ClientEngine.DataStructure;
 using CA.CallControl;
 using GlobalData;

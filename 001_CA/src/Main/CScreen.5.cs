@@ -15,34 +15,16 @@ using Components.CDialog;
 
 using LdapCommunicationsHelper;
 
-using CA.OI;
-using CA.Call_Info;
 using CA.Contact_List;
-using CA.Function_Key;
 using CA.DataBase;
-using CA.OI;
-using CA.Port;
-using CA.Ftp;
-using CA.Language;
-using CA.History;
 using CA.Ldap;
-using CA.SpeedDial;
-using CA.Config;
 using CA.CallControl;
-using CA.Voice;
-using CA.Log;
 using CA.ExtensionSetting;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using System.Text.RegularExpressions;
-using CA.OutsideLineGroup;
-using CA.ChoiceDialog;
-using CA.CustomComponent;
-using CA.Audio;
 using CA.DataAccess;
-using CA.Openport;
 using CA.ICDGroup;
-using CA.UpdateCorporateButton;
 
 namespace CA.Main
 {

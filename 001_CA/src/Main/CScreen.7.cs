@@ -6,19 +6,12 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Web;
 using System.Windows.Forms;
-using CA.BgTask;
 using CA.Common;
-using Components.CButton;
-using Components.CCallListBar;
 using Components.CContactList;
-using Components.CContextMenu;
 using Components.CCustomItems;
 using Components.CCustomTabControl;
 using Components.CDialog;
 using Components.CForm;
-using Components.CInterface;
-using Components.CKey;
-using Components.CLdapCallList;
 namespace CA.Main
 {
     internal partial class CScreen : CPanelForm

@@ -8,20 +8,12 @@ using GlobalData;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using LoggerIF;
-using LanguageIF;
-using CommonOperation;
 using CA.CallControl;
-using ConfMgmt;
-using CA.NetCamera;
 using Components.CCustomItems;
-using CA.SpeedDial;
-using CA.Functionlist;
-using UIOperation;
 using Components.CForm;
 using CA.CRM;
 using System.IO.Ports;
 using System.Net.NetworkInformation;
-using Components.CCustomDialog;
 using System.Net.Sockets;
 
 namespace CA.Main

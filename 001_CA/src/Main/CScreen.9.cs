@@ -13,34 +13,18 @@ using System.Web;
 using System.Windows.Forms;
 using AxWMPLib;
 using CA;
-using CA.Activity_Log.Controller;
-using CA.Activity_Log.Model;
-using CA.Activity_Log.View;
-using CA.Assist;
 using CA.CallControl;
-using CA.CATracing;
 using CA.Chat;
-using CA.ClientEngine.Controller;
-using CA.ClientEngine.DataStructure;
-using CA.ClientEngine.Handler;
 using CA.Common;
 using CA.DataBase;
-using CA.DataServices;
 using CA.ExtensionSetting;
-using CA.Function_Key;
-using CA.Functionlist;
-using CA.ISearch;
 using CA.Ldap;
-using CA.License;
 using CA.Main;
-using CA.MasterData;
-using CA.OpenIntfServices;
 using CA.Outside_Line_Setting;
 using Components.CCustomItems;
 using Components.CDialog;
 using LdapCommunicationsHelper;
 using Microsoft.Win32;
-using CACommonServ;
 namespace CA.Main
 {
     internal partial class CScreen : Components.CForm.CPanelForm

@@ -11,94 +11,25 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using ClientEngine.DataStructure;
-using ClientEngine.DataStructure.CDataStrucMain;
-using ClientEngine.DataStructure.CDataStrucHistory;
-using ClientEngine.DataStructure.CDataStrucChat;
-using ClientEngine.DataStructure.CDataStrucServerInfor;
-using ClientEngine.Models;
 using ClientEngine.Controller;
 
-using CA.CI;
 using CA.Chat;
-using CA.Chat.Form;
-using CA.Chat.Formats;
-using CA.Chat.Member;
-using CA.Chat.Network;
 using CA.Common;
-using CA.Common.Models;
 using CA.Contact_List;
 using CA.DataBase;
 using CA.DataAccess;
-using CA.Expansion;
-using CA.Expansion.Command;
-using CA.Functionlist;
 
-using CA.Languages;
-using CA.Logger;
-using CA.Main.Form;
-using CA.Main.Form.Calendar;
-using CA.Main.Form.FormatedTextBox;
-using CA.Main.Form.History;
-using CA.Main.Form.Help;
-using CA.Main.Form.Import_Contact;
-using CA.Main.Form.Login;
-using CA.Main.Form.Tooltip;
 using CA.Options;
-using CA.Ribbon;
-using CA.Security;
-using CA.Settings;
-using CA.VoiceLogger;
-using CA.VoiceRecorder;
-using CA.VoiceRecorder.Service;
-using CA.VoiceRecorder.Service.BackgroundService;
 namespace CA.Main
 {
-    using CA.Components.LDAPManager;
-    using CA.ContactList;
-    using CA.DataBase.SQLObject;
-    using CA.DataModel;
-    using CA.Main.Components;
-    using CA.NetworkServerManager;
     using Components;
     using Components.CCustomItems;
     using Components.CDialog;
     using Components.CForm;
-    using Components.CustomDataGridView;
-    using Components.CustomDataGridViewHandler;
-    using Components.CustomDataGridViewHandler.Adaptor;
-    using Components.CustomDataGridViewHandler.CustomSortingEnums;
-    using Components.CustomDataGridViewHandler.Manager;
-    using Components.DataGridViewManager;
-    using Components.CustomDataGridViewHandler.HorizontalText;
-    using Components.CustomDataGridViewHandler.VerticalText;
-    using Components.CustomDataGridViewHandler.Columns;
-    using Components.CContextMenu.MyListContextMenuStrip;
-    using Components.CTextBoxWithAutoComplete;
-    using Components.DataGridColumnManager;
 
-    using Main;
-    using VxDataExchange.VxEventContract.ManualConfirmationService;
     using Microsoft.Win32;
-    using VxDataExchange.VxEventContract;
-    using VxDataExchange.VxEventContract.FirstLoginService;
-    using VxDataExchange.VxEventContract.UserListService;
-    using VxDataExchange.VxEventContract.CallHandleService;
-    using CA.Chat.Dialogs;
-    using VxDataExchange.VxEventContract.SubscribeCallService;
-    using VxDataExchange.VxEventContract.CallForwardService;
-    using VxDataExchange.VxEventContract.StatusInfoService;
-    using VxDataExchange.VxEventContract.EventSender;
-    using VxDataExchange.VxDataContract.Model;
 
-    using ClientEngine.Controller.StreamReceiveService.FileTransferService;
-    using ClientEngine.Controller.BoardcastService;
-    using VxDataExchange.VxEventContract.SessionManagementService;
-    using VxDataExchange.VxEventContract.CalendarService;
-    using VxDataExchange.VxEventContract.VxWorkLoad;
-    using ClientEngine.DataStructure.CDataStrucMyList;
 
-    using Components.CContextMenu;
-        using Components.CContextMenu.ContactContextMenuStrip;
 
 
     #region --Class CScreen-

@@ -1,21 +1,12 @@
 using CA.CallControl;
 using CA.Common;
 using CA.DataBase;
-using CA.EventHandler;
-using CA.Functionlist;
 using CA.Login;
-using CA.Test;
-using CA.Utility;
-using CA_Settings.Sub;
 using Components.CCustomItems;
 using ClientEngine.DataStructure;
-using LBox;
 using LdapCommunicationsHelper;
 using LoggerIF;
 using GlobalData;
-using GlobalData.DataStructure;
-using NetworkServiceModule.MessageObject;
-using StorageData.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -27,10 +18,6 @@ using System.Diagnostics;
 using System.Timers;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
-using ClientEngine.Services.DataStructure;
-using Components.CCallMonitoring;
-using ClientEngine.Services;
-using ChatEngine.SlowSqlHelper;
 
 namespace CA.Main
 {

@@ -1,13 +1,10 @@
 using System;
 
-using CA.Logger;
-using CA.Languages;
 using CA.DataStructure;
 
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 
-using CA_DataAccess.Utilities;
 
 #pragma warning disable IDE1006 // Naming Styles
 namespace CA.Main

@@ -13,7 +13,6 @@ using Components.CDialog;
 using Components.CForm;
 using Components.CImageComboBox;
 using GlobalData;
-using GlobalData.DataStructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -2,47 +2,30 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using IniFiles;
 
-using GlobalAPIProcess;
 
 using LoggerIF;
 
 using Components.CForm;
-using Components.CTabControl;
-using Components.CComboBox;
 using Components.CDataGridView;
-using Components.CDataStructure;
-using Components.CTimeExControl;
-using Components.CCustomControl;
 using Components.CCustomButton;
 using Components.CCustomTabControl;
 using Components.CCustomTextBox;
 using Components.CCustomCheckBox;
 using Components.CDialog;
 using Components.CImageComboBox;
-using Components.CInterface.CAInterface.COmpCaInterface;
 
 using CA.Contact_List;
 
 using CA.Main;
 
-using GlobalData.CData;
-using GlobalData.DataStructure;
 
-using CA.LanguageResource;
 using Components.CCustomRadioButton;
 
 using ClientEngine;
-using ClientEngine.Component;
-using ClientEngine.DataStructure.CDataStrucMain;
-using ClientEngine.DataStructure.CDataStrucServerInfor;
 using CA.DataAccess;
 using CA.Common;
-using Components.CGroupBox;
 using AxWMPLib;
-using Components.CListBox;
-using CA.Components;
 
 using LANGUAGERESOURCE = CA.LanguageResource.CArrayResource;
 using Main = CA.Main.CMain;

@@ -1,20 +1,11 @@
-using CA.Function_Key;
 
 using Components.CCustomItems;
 using Components.CDialog;
-using Components.CGeneral;
 
-using ClientEngine.Authentication;
-using ClientEngine.Command;
-using ClientEngine.DataManager;
 using ClientEngine.DataStructure;
-using ClientEngine.FilteringSorting;
-using ClientEngine.SystemResource;
-using ClientEngine.SystemResource.Language;
 using ClientEngine.Controller;
 
 using CA.Main;
-using CA.Contacts;
 
 using System;
 using System.Collections.Generic;

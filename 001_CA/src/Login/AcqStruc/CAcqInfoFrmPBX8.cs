@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using CA.OISERVICE_Remote;
 
 using System;
 using System.Text;
