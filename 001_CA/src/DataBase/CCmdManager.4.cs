@@ -120,7 +120,7 @@ namespace CA.DataBase
 
                     switch (i)
                     {
-                        case (int)DBTBL_INTEGER.db_function:
+                        case (int)DBTBL_INTEGER.db_functionlist:
                             // The DataTable is added to DS_COMMON only on the first call. A later
                             // call reuses the table that is already there and fills into it. On
                             // that call the key set below is already present, so rows with
@@ -226,7 +226,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_DIALHISTORY.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_DIALHISTORY.Columns["ID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_DIALHISTORY.Rows[CDB_SETTING.CA_DTBL.DTBL_DIALHISTORY.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.db_contact:
+                        case (int)DBTBL_INTEGER.db_contactlist:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_CONTACT = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -253,7 +253,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_CONTACT.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_CONTACT.Columns["ContactID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_CONTACT.Rows[CDB_SETTING.CA_DTBL.DTBL_CONTACT.Rows.Count - 1]["ContactID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.db_mapfunction:
+                        case (int)DBTBL_INTEGER.db_keymapping:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_KEYMAPPING = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -265,7 +265,7 @@ namespace CA.DataBase
                             CDB_SETTING.CA_DTBL.DTBL_KEYMAPPING.Columns["ID"].AutoIncrementSeed = 1;
                             CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].PrimaryKey = new DataColumn[] { CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].Columns["ID"] };
                             break;
-                        case (int)DBTBL_INTEGER.db_dialmodify:
+                        case (int)DBTBL_INTEGER.db_dialmodification:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_DIALMODIFY = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -277,7 +277,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_DIALMODIFY.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_DIALMODIFY.Columns["ID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_DIALMODIFY.Rows[CDB_SETTING.CA_DTBL.DTBL_DIALMODIFY.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.user_db_gridview:
+                        case (int)DBTBL_INTEGER.db_gridviewsetting:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_GRIDSETTING = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -289,7 +289,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_GRIDSETTING.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_GRIDSETTING.Columns["ID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_GRIDSETTING.Rows[CDB_SETTING.CA_DTBL.DTBL_GRIDSETTING.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.db_directcall:
+                        case (int)DBTBL_INTEGER.db_direct:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_DIRECTCALL = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -301,7 +301,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_DIRECTCALL.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_DIRECTCALL.Columns["ID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_DIRECTCALL.Rows[CDB_SETTING.CA_DTBL.DTBL_DIRECTCALL.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.user_db_PICKUSpervisor:
+                        case (int)DBTBL_INTEGER.db_icdsp:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_ICDSP = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -315,7 +315,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_ICDSP.Rows.Count == 0 & bIsCheck == true)
                                 InitialOptionSupervisor();
                             break;
-                        case (int)DBTBL_INTEGER.user_db_FwdInternalHistory:
+                        case (int)DBTBL_INTEGER.db_fwdinhistory:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_FWDINHISTORY = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -327,7 +327,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_FWDINHISTORY.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_FWDINHISTORY.Columns["ID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_FWDINHISTORY.Rows[CDB_SETTING.CA_DTBL.DTBL_FWDINHISTORY.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.user_db_FwdExternalHistory:
+                        case (int)DBTBL_INTEGER.db_fwdexhistory:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_FWDEXHISTORY = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -339,7 +339,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_FWDEXHISTORY.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_FWDEXHISTORY.Columns["ID"].AutoIncrementSeed = (int)CDB_SETTING.CA_DTBL.DTBL_FWDEXHISTORY.Rows[CDB_SETTING.CA_DTBL.DTBL_FWDEXHISTORY.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.db_ldapserverlist:
+                        case (int)DBTBL_INTEGER.db_LDAP_Server_List:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_LDAPSERVERLIST = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -353,7 +353,7 @@ namespace CA.DataBase
                             else if (bIsCheck)
                                 InitialLdapServerList();
                             break;
-                        case (int)DBTBL_INTEGER.db_ldapnamelist:
+                        case (int)DBTBL_INTEGER.db_LDAP_Name_List:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                                 CDB_SETTING.CA_DTBL.DTBL_LDAPNAMELIST = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
                             DataAdapter.Fill(CDB_SETTING.CA_DTBL.DTBL_LDAPNAMELIST);
@@ -365,7 +365,7 @@ namespace CA.DataBase
                             else if (bIsCheck)
                                 InitialLdapNameList();
                             break;
-                        case (int)DBTBL_INTEGER.db_contactGroupList:
+                        case (int)DBTBL_INTEGER.db_Contact_Group_List:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 // The contact group list is kept in CDataBuffer rather than
@@ -380,7 +380,7 @@ namespace CA.DataBase
                             if (CA.Main.CDataBuffer.dtblContactGroupList.Rows.Count != 0)
                                 CA.Main.CDataBuffer.dtblContactGroupList.Columns["ID"].AutoIncrementSeed = (int)CA.Main.CDataBuffer.dtblContactGroupList.Rows[CA.Main.CDataBuffer.dtblContactGroupList.Rows.Count - 1]["ID"] + 1;
                             break;
-                        case (int)DBTBL_INTEGER.user_db_Message:
+                        case (int)DBTBL_INTEGER.db_message:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_MESSAGE = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -400,7 +400,7 @@ namespace CA.DataBase
                                 MessageWaitingLimitation();
                             }
                             break;
-                        case (int)DBTBL_INTEGER.db_FunctionKey:
+                        case (int)DBTBL_INTEGER.db_functionKey:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_FUNCTIONKEY = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -414,7 +414,7 @@ namespace CA.DataBase
                             else if (bIsCheck)
                                 InitialFunctionKeyInfo();
                             break;
-                        case (int)DBTBL_INTEGER.db_AbsentMsgIcon:
+                        case (int)DBTBL_INTEGER.db_absentMessageIcon:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                                 CDB_SETTING.CA_DTBL.DTBL_ABSENTMESSAGE = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
                             DataAdapter.Fill(CDB_SETTING.CA_DTBL.DTBL_ABSENTMESSAGE);
@@ -426,7 +426,7 @@ namespace CA.DataBase
                             else if (bIsCheck)
                                 InitialAbsentMessageIcon(CDataBuffer.strExt);
                             break;
-                        case (int)DBTBL_INTEGER.db_AbsentMsgIconLink:
+                        case (int)DBTBL_INTEGER.db_absentMsgIconLink:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                                 CDB_SETTING.CA_DTBL.DTBL_ABSENTMSGICONLINK = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
                             DataAdapter.Fill(CDB_SETTING.CA_DTBL.DTBL_ABSENTMSGICONLINK);
@@ -440,7 +440,7 @@ namespace CA.DataBase
                             else if (bIsCheck)
                                 InitialAbsentMsgIconLink(CDataBuffer.strExt);
                             break;
-                        case (int)DBTBL_INTEGER.db_DefTransfer_FunctList:
+                        case (int)DBTBL_INTEGER.db_DefTransFunctList:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                                 CDB_SETTING.CA_DTBL.DTBL_DEFTRANSLATEDFUNCTLIST = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
                             DataAdapter.Fill(CDB_SETTING.CA_DTBL.DTBL_DEFTRANSLATEDFUNCTLIST);
@@ -453,7 +453,7 @@ namespace CA.DataBase
                             else if (bIsCheck)
                                 InitialDefTranslatedFunctList(false);
                             break;
-                        case (int)DBTBL_INTEGER.user_db_AccountHistory:
+                        case (int)DBTBL_INTEGER.db_accountCodeHistory:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                                 CDB_SETTING.CA_DTBL.DTBL_ACCOUNTHISTORY = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
                             DataAdapter.Fill(CDB_SETTING.CA_DTBL.DTBL_ACCOUNTHISTORY);
@@ -483,7 +483,7 @@ namespace CA.DataBase
                             }
 
                             break;
-                        case (int)DBTBL_INTEGER.db_keymap_v2:
+                        case (int)DBTBL_INTEGER.db_keymapping_v2:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_KEYMAPPING_V2 = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -493,7 +493,7 @@ namespace CA.DataBase
                             CDB_SETTING.CA_DTBL.DTBL_KEYMAPPING_V2.Columns["ID"].AutoIncrementSeed = 1;
                             CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].PrimaryKey = new DataColumn[] { CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].Columns["ID"] };
                             break;
-                        case (int)DBTBL_INTEGER.db_keymap_v2info:
+                        case (int)DBTBL_INTEGER.db_keymapping_v2Info:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_KEYMAPPING_V2INFO = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -505,7 +505,7 @@ namespace CA.DataBase
                             CDB_SETTING.CA_DTBL.DTBL_KEYMAPPING_V2INFO.Columns["PID"].AutoIncrementSeed = 1;
                             CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].PrimaryKey = new DataColumn[] { CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].Columns["PID"] };
                             break;
-                        case (int)DBTBL_INTEGER.db_conference_group:
+                        case (int)DBTBL_INTEGER.db_conferencegroup:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_CONFGROUP = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -517,7 +517,7 @@ namespace CA.DataBase
                             if (CDB_SETTING.CA_DTBL.DTBL_CONFGROUP.Rows.Count != 0)
                                 CDB_SETTING.CA_DTBL.DTBL_CONFGROUP.Columns["ID"].AutoIncrementSeed = Convert.ToInt32(CDB_SETTING.CA_DTBL.DTBL_CONFGROUP.Rows[CDB_SETTING.CA_DTBL.DTBL_CONFGROUP.Rows.Count - 1]["ID"]) + 1;
                             break;
-                        case (int)DBTBL_INTEGER.db_conference_groupmember:
+                        case (int)DBTBL_INTEGER.db_conferencegroupmember:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_CONFGROUPMEMBER = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -527,7 +527,7 @@ namespace CA.DataBase
                             CDB_SETTING.CA_DTBL.DTBL_CONFGROUPMEMBER.Columns["ID"].AutoIncrementSeed = 1;
                             CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].PrimaryKey = new DataColumn[] { CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].Columns["ID"] };
                             break;
-                        case (int)DBTBL_INTEGER.user_db_UserSettings:
+                        case (int)DBTBL_INTEGER.db_usersettings:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_USERSETTINGS = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -546,7 +546,7 @@ namespace CA.DataBase
                             if (bIsCheck)
                                 InitialUserSettings();
                             break;
-                        case (int)DBTBL_INTEGER.db_myListContact:
+                        case (int)DBTBL_INTEGER.db_myList:
                             // The My List tables are loaded only in server mode when the current
                             // mode is not Local. Otherwise dtblMyList is neither created nor
                             // filled by this method.
@@ -611,7 +611,7 @@ namespace CA.DataBase
                                 tmpTbl = null;
                             }
                             break;
-                        case (int)DBTBL_INTEGER.db_Server:
+                        case (int)DBTBL_INTEGER.db_NetworkServer:
                             // The network connection table is filled only when boIsUseNetwork is
                             // set. It gets a primary key but no auto-increment, so new rows must
                             // supply their own ID.
@@ -625,7 +625,7 @@ namespace CA.DataBase
                                 CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].PrimaryKey = new DataColumn[] { CDB_SETTING.DS_COMMON.Tables[strSQLtable[i]].Columns["ID"] };
                             }
                             break;
-                        case (int)DBTBL_INTEGER.db_MyListContactGroup:
+                        case (int)DBTBL_INTEGER.db_myListContactGroup:
                             // The My List contact groups are under the same server-mode condition
                             // as the other My List tables.
                             if (CDataBuffer.boIsServerMode && CDataBuffer.CurrentCAMode != CAMode.Local)
@@ -645,7 +645,7 @@ namespace CA.DataBase
                             }
                             break;
 
-                        case (int)DBTBL_INTEGER.db_followme:
+                        case (int)DBTBL_INTEGER.db_FollowMe:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_FOLLOWME = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);
@@ -662,7 +662,7 @@ namespace CA.DataBase
                             }
                             break;
 
-                        case (int)DBTBL_INTEGER.db_myUsingPhone:
+                        case (int)DBTBL_INTEGER.db_MyUsingPhone:
                             if (!CDB_SETTING.DS_COMMON.Tables.Contains(strSQLtable[i]))
                             {
                                 CDB_SETTING.CA_DTBL.DTBL_MYUSINGPHONE = CDB_SETTING.DS_COMMON.Tables.Add(strSQLtable[i]);

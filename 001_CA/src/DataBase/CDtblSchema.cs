@@ -4,6 +4,7 @@ using ClientEngine;
 using ClientEngine.DataStructure;
 using System.Data;
 using CA.Main;
+using static CA.Main.CEnum;
 
 namespace CA.DataBase
 {

@@ -34,8 +34,8 @@ using System.Windows.Interop;
 using SlideTabs = CA.Main.UC.AdvanceTab;
 
 using GlobalData;
-using CEnum = GlobalData.CEnum;
-using CConstant = GlobalData.CConstant;
+using CEnum = CA.Main.CEnum;
+using CConstant = CA.Main.CConstant;
 using CDataStructure = GlobalData.DataStructure;
 using LdapCommunicationsHelper;
 

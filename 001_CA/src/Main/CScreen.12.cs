@@ -307,13 +307,13 @@ namespace CA.Main
             {
                 if (dbSpeedDial != null)
                 {
-                    CA.Common.CDataBuffer.AddLocation("Main");
-                    DataTable dtbCommon = CA.Common.CDataBuffer.g_dsContactListInfo.Tables["Main"];
+                    CA.Main.CDataBuffer.AddLocation("Main");
+                    DataTable dtbCommon = CA.Main.CDataBuffer.g_dsContactListInfo.Tables["Main"];
 
                     // This is a reference comparison. Existing rows with SpeedDialType 0 are
                     // deleted only when the buffered system list itself is passed in; any other
                     // list is appended with no clearing.
-                    if (dbSpeedDial == CA.Common.CDataBuffer.lstSystemSpeedDial)
+                    if (dbSpeedDial == CA.Main.CDataBuffer.lstSystemSpeedDial)
                     {
                         DataRow[] drResultRow = dtbCommon.Select("SpeedDialType=0");
                         if (drResultRow.Length > 0)
@@ -338,7 +338,7 @@ namespace CA.Main
                             // The ID is zero-padded by PBX type. For example, serial number 7
                             // becomes "0007" on the listed Alcatel and NEC types and "007" on all
                             // others.
-                            switch (CA.Common.CDataBuffer.PBX_Type)
+                            switch (CA.Main.CDataBuffer.PBX_Type)
                             {
                                 case CDataStrucMain.PBXType.ALCATEL_URD4_TYPE:
                                 case CDataStrucMain.PBXType.ALCATEL_URD8_TYPE:
@@ -579,8 +579,8 @@ namespace CA.Main
 
                 if (dtCommContact != null && !string.IsNullOrEmpty(strTableName))
                 {                    
-                    CA.Common.CDataBuffer.AddLocation(strTableName);
-                    DataTable dtbCommon = CA.Common.CDataBuffer.g_dsContactListInfo.Tables[strTableName];
+                    CA.Main.CDataBuffer.AddLocation(strTableName);
+                    DataTable dtbCommon = CA.Main.CDataBuffer.g_dsContactListInfo.Tables[strTableName];
                     // Every row gets the own server's PBX name as its location, including rows
                     // placed in the "Network" table.
                     string strLocation = CA.DataAccess.clsNetworkOperationData.m_singleton.GetPBXName(CDataBuffer.OwnServerAscId);
@@ -728,9 +728,9 @@ namespace CA.Main
             try
             {
                 bIsUpdateRowState = false;
-                if (CA.Common.CDataBuffer.g_dsContactListInfo.Tables["Main"] != null)
+                if (CA.Main.CDataBuffer.g_dsContactListInfo.Tables["Main"] != null)
                 {
-                    CA.Common.CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Clear();
+                    CA.Main.CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Clear();
                 }
                 SetupPersonalContactToMasterTable(CDataBuffer.dtblContactList);
                 SetupCommonContactToMasterTable(CDataBuffer.g_dtServerComContactList, "Main");
@@ -789,13 +789,13 @@ namespace CA.Main
 
                 // Rows.Remove takes the personal rows out of the table for good instead of marking
                 // them deleted, so re-adding them does not leave Deleted rows behind.
-                if (CA.Common.CDataBuffer.g_dsContactListInfo.Tables["Main"] != null)
+                if (CA.Main.CDataBuffer.g_dsContactListInfo.Tables["Main"] != null)
                 {
                     // The filter compares ContactType with the numeric value of PersonalContact.
-                    drResult = CA.Common.CDataBuffer.g_dsContactListInfo.Tables["Main"].Select(string.Format("ContactType = '{0}'", (int)CDataStrucMain.ContactType.PersonalContact));
+                    drResult = CA.Main.CDataBuffer.g_dsContactListInfo.Tables["Main"].Select(string.Format("ContactType = '{0}'", (int)CDataStrucMain.ContactType.PersonalContact));
                     foreach (DataRow dr in drResult)
                     {
-                        CA.Common.CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Remove(dr);
+                        CA.Main.CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Remove(dr);
                     }
                 }
                 SetupPersonalContactToMasterTable(CDataBuffer.dtblContactList);

@@ -116,7 +116,7 @@ namespace CA.Main
                     CloseFunctionKeyBar();
                     m_IsFunctionKeyOpen = fk_visible;
                     CDataBuffer.dtblFunctionKey.Rows[0]["Parameter"] = (fk_visible) ? "TRUE" : "FALSE";
-                    CWrapManager.UpdateTable(CDataBuffer.dtblFunctionKey, CA.CEnum.DBTBL_INTEGER.db_functionKey);
+                    CWrapManager.UpdateTable(CDataBuffer.dtblFunctionKey, CEnum.DBTBL_INTEGER.db_functionKey);
                 }
                 else
                 {
