@@ -97,7 +97,7 @@ namespace CA.Main
         /// </summary>
         public enum DBTBL_FORMAT
         {
-            TrunkGroupMember = 0,
+            TrunkGroupMember = 1,
             ExtensionGroupList,
             ExtensionGroupMember,
             IncomingGroupList,
