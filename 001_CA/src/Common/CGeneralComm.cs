@@ -4,7 +4,6 @@ using System.Xml;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using LdapCommunicationsHelper;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using LoggerIF;
@@ -18,7 +17,6 @@ using GlobalData;
 
 namespace CA.Common
 {
-    using Account = CDataStructGetDepartMemberList.Account;
 
     internal class ServerVoiceMailsGroup : VoiceMailGroupBase
     {

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using CA.Main;
 using static CA.Main.CEnum;
 
-using static LoggerIF.CIpcEvent;
 using System.Xml.XPath;
 using System.Linq;
 #endregion

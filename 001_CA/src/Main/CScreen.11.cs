@@ -16,8 +16,6 @@ using System.Reflection.Emit;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 
-using ConstantResourceLang = CA.Resources.Lang.Constant.Constant;
-using ImportantMessageResourceLang = CA.Resources.Lang.ImportantMessage.ImportantMessage;
 
 using ClientEngine;
 using ClientEngine.DataStructure;
