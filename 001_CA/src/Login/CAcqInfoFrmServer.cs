@@ -23,13 +23,13 @@ namespace CA.Login
         ///<param name="currAPI">API name</param>
         ///<param name="acqResult">Else (Fail) or Success (2), no Notify (0), previous notify failure(1)</param>
         ///<param name="objReturnDataStruct">Returned Object structure</param>
-        public bool ProcessCAServerAcquisitionCallBack(CAServerAcqInfoAPIList currAPI, CDataStrucMain.RequestCommonResult acqResult, object objReturnDataStruct)
+        public bool ProcessCAServerAcquisitionCallBack(CAServerAcqInfoAPIList currAPI, CDataStrucMain.RequestCommonResult acqResult, object objReturnDataStruct = null)
         {
             bool iRetValue = true;
 
             // Once the PBX acquisition has been stopped, every callback returns false at once, so
             // no further server request is issued and nothing is stored.
-            if (AcqInfoFrmPBX.boStopAcqPBXInfo)
+            if (CAcqInfoFrmPBX.boStopAcqPBXInfo)
                 return false;
 
             if (acqResult == CDataStrucMain.RequestCommonResult.Success)
@@ -74,7 +74,7 @@ namespace CA.Login
             bool iRetValue = true;
             // Progress is reported on every entry, including the recursive skips, so a skipped
             // step still advances the progress count.
-            AcqInfoFrmPBX.GetInstance.NotifyAcqProgress();
+            CAcqInfoFrmPBX.GetInstance.NotifyAcqProgress();
 
             switch (currentAPI)
             {
@@ -85,7 +85,7 @@ namespace CA.Login
                         // The COS manager request is sent only when extension settings are in use.
                         // Otherwise the step is skipped.
                         CClientEngineClientIF.CAServerCOSManagerSetting(CDataBuffer.OwnExtCOSNo, CDataBuffer.OwnServerAscId);
-                        AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerCOSManagerSetting");
+                        CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerCOSManagerSetting");
                     }
                     else
                     {
@@ -99,7 +99,7 @@ namespace CA.Login
                         // The license request is sent only when IsNewMPR4_1 is set. Otherwise the
                         // chain goes straight on to the user profile.
                         CClientEngineClientIF.GetCAServerLicenseInfo(CDataBuffer.OwnServerAscId);
-                        AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerLicenseInfo");
+                        CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerLicenseInfo");
                     }
                     else
                     {
@@ -109,13 +109,13 @@ namespace CA.Login
                 case CAServerAcqInfoAPIList.GetCAServerLicenseInfo:
                     // get and set user profile                
                     CClientEngineClientIF.GetCAServerUserProfile(CDataBuffer.strExt, CDataStrucServerInfor.extAreaType.EXTAREA_INMAIN);
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerUserProfile");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerUserProfile");
                     break;
 
                 case CAServerAcqInfoAPIList.GetExchangeScheduleKeywordList:
                     // get and set function list
                     CClientEngineClientIF.GetCAServerFunctionList(CDataBuffer.strExt);
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerFunctionList");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerFunctionList");
                     break;
 
                 case CAServerAcqInfoAPIList.GetCAServerUserProfile:
@@ -124,14 +124,14 @@ namespace CA.Login
                     if (CDataBuffer.CurrentCAMode != CEnum.CAMode.basic)
                     {
                         CClientEngineClientIF.GetExchangeScheduleKeywordList(CDataBuffer.strExt);
-                        AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExchangeScheduleKeywordList");
+                        CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExchangeScheduleKeywordList");
                     }
                     else
                     {
                         iRetValue = NextServerAcqInforAPICall(CAServerAcqInfoAPIList.GetExchangeScheduleKeywordList);
                     }
 
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExchangeScheduleKeywordList");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExchangeScheduleKeywordList");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerFunctionList:
 
@@ -139,7 +139,7 @@ namespace CA.Login
                     if (CDataBuffer.CurrentCAMode != CEnum.CAMode.basic)
                     {                        
                         iRetValue = CClientEngineClientIF.GetCAServerMissedCall(CDataBuffer.strExt);                        
-                        AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerMissedCall");                        
+                        CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerMissedCall");                        
                     }
                     else
                     {
@@ -149,37 +149,37 @@ namespace CA.Login
                 case CAServerAcqInfoAPIList.GetCAServerLdapInfo:
                     //get and set Missed call info
                     CClientEngineClientIF.GetCAServerMissedCall(CDataBuffer.strExt);
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerMissedCall");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerMissedCall");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerScheduleList:
                     //get and set Missed call info
                     CClientEngineClientIF.GetCAServerMissedCall(CDataBuffer.strExt);
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerMissedCall");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerMissedCall");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerMissedCall:
                     //get and set function name
                     CClientEngineClientIF.GetCAServerFunctionName(CDataBuffer.strExt);
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerFunctionName");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerFunctionName");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerFunctionName:
                     //get and set common contact list
                     CClientEngineClientIF.GetCAServerComContactList();
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerComContactList");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerComContactList");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerComContactList:
                     //get and set vm info
                     CClientEngineClientIF.GetCAServerVMInfo();
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerVMInfo");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerVMInfo");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerVMInfo:
                     //get and set unique server id
                     CClientEngineClientIF.GetGenericNetworkServerID(CDataBuffer.OwnServerAscId);
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerID");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerID");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerID:
                     //get and set call modification
                     CClientEngineClientIF.GetCAServerDialModification();
-                    AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerDialModification");
+                    CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerDialModification");
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerDialModification:
                     // Basic mode skips the department request and goes straight to the
@@ -192,7 +192,7 @@ namespace CA.Login
                     {
                         //get and set network department
                         CClientEngineClientIF.GetCAServerNetworkDepartment();
-                        AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerNetworkDept");
+                        CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerNetworkDept");
                     }
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerNetworkDepartment:
@@ -201,7 +201,7 @@ namespace CA.Login
                 case CAServerAcqInfoAPIList.GetCAServerOtherCAServers:
                     // This is the last server step. It hands control back to the PBX acquisition
                     // with StartMonitor as a successful result.
-                    AcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.Success, null);
+                    CAcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.Success, null);
                     break;
                 default:
                     // An unknown step ends the chain with false after it is logged.
@@ -310,12 +310,12 @@ namespace CA.Login
             if (CDataBuffer.CurrentCAMode != CEnum.CAMode.basic)
             {
                 CClientEngineClientIF.GetCAServerOtherCAServersInfo();
-                AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerOtherCAServersInfo");
+                CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerOtherCAServersInfo");
             }
             else
             {
-                AcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.Success, null);
-                AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerOtherCAServersInfo");
+                CAcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.Success, null);
+                CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerOtherCAServersInfo");
             }
         }
 

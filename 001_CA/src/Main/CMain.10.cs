@@ -443,7 +443,7 @@ namespace CA.Main
             {
                 // After a successful set, read the time service back from the PBX to refresh what
                 // is shown.
-                AcqInfoFrmPBX.callGetTimeService();
+                CAcqInfoFrmPBX.callGetTimeService();
             }
         }
 

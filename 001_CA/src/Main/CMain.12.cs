@@ -115,8 +115,8 @@ namespace CA.Main
             // -1.
             if (boAcquisitionPBXInfo == true)
             {
-                if (AcqInfoFrmPBX.m_AcqHelper != null)
-                    AcqInfoFrmPBX.m_AcqHelper.ReInitialiseSpeedDial();
+                if (CAcqInfoFrmPBX.m_AcqHelper != null)
+                    CAcqInfoFrmPBX.m_AcqHelper.ReInitialiseSpeedDial();
             }
             else
             {
@@ -391,8 +391,8 @@ namespace CA.Main
                 // goes to the acquisition handler below.
                 if (result.reqResult != CDataStrucMain.RequestCommonResult.timeout)
                 {
-                    latestRevSpeedDial = AcqInfoFrmPBX.GetRevisionsStr(result.revision);
-                    CAcqInfoFrmPBX.TempSpeedDialRevision = AcqInfoFrmPBX.GetRevisionsStr(result.revision).Split(',');
+                    latestRevSpeedDial = CAcqInfoFrmPBX.GetRevisionsStr(result.revision);
+                    CAcqInfoFrmPBX.TempSpeedDialRevision = CAcqInfoFrmPBX.GetRevisionsStr(result.revision).Split(',');
 
                     if (CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_appInfo) == true)
                     {

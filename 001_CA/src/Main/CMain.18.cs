@@ -747,7 +747,7 @@ namespace CA.Main
             {
                 // The progress steps equal the whole queue count, which may include items queued
                 // earlier.
-                CA.Login.AcqInfoFrmPBX.GetInstance.InitProgressBarStep(CA.Network.CAcqNetworkFlow.m_singleton.QueueCount);
+                CA.Login.CAcqInfoFrmPBX.GetInstance.InitProgressBarStep(CA.Network.CAcqNetworkFlow.m_singleton.QueueCount);
             }
 
             return confDemoMode;

@@ -71,7 +71,7 @@ namespace CA.Main
                 // signals do not drive the progress bar a second time.
                 if (bIsload == false)
                 {
-                    CA.Login.AcqInfoFrmPBX.GetInstance.NotifySuccess(true);
+                    CA.Login.CAcqInfoFrmPBX.GetInstance.NotifySuccess(true);
                     CAProgressingBar_acquiredSuccess(null, null);
                 }
             }
@@ -85,7 +85,7 @@ namespace CA.Main
         {
             // The progress dialog is told that the switch step is done, but not yet overall
             // success, and the extra timeout is turned off before the next phase begins.
-            CA.Login.AcqInfoFrmPBX.GetInstance.NotifySuccess(false);
+            CA.Login.CAcqInfoFrmPBX.GetInstance.NotifySuccess(false);
             ClientEngine.Controller.CClientEngineClientIF.SetExtraTimeOut(false);
 
             if (IsNetworkServerConnectionRequired())

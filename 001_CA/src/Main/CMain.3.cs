@@ -84,7 +84,7 @@ namespace CA.Main
 			boAcquisitionPBXInfo = true;
 			myCA.IsAcq = true;
 			CLogout.setCALogoutNonDispose();
-			AcqInfoFrmPBX.GetInstance.Acquisition_PBX_Info();
+			CAcqInfoFrmPBX.GetInstance.Acquisition_PBX_Info();
 			if (CLogin.CAUserMode == CEnum.CAMode.console ||
 				CLogin.CAUserMode == CEnum.CAMode.consoletrial)
 			{

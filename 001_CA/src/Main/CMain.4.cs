@@ -300,7 +300,7 @@ namespace CA.Main
 
         #region ACQ
 
-        void CAProgressingBar_acquiredFail()
+        internal void CAProgressingBar_acquiredFail()
         {
             // boAcquisitionPBXInfo guards against handling a failure twice. Only the first failure
             // event after acquisition starts resets the mode and returns to login.
@@ -329,13 +329,13 @@ namespace CA.Main
                 // If acquisition was not stopped by request, this is a normal logout. If it was
                 // stopped by request, the flag is cleared and the login screen is reopened with
                 // its previous parameters and default view.
-                if (!AcqInfoFrmPBX.boStopAcqPBXInfo)
+                if (!CAcqInfoFrmPBX.boStopAcqPBXInfo)
                 {
                     CallLogoutNonDispose();
                 }
                 else
                 {
-                    AcqInfoFrmPBX.boStopAcqPBXInfo = false;
+                    CAcqInfoFrmPBX.boStopAcqPBXInfo = false;
                     CLogout.CALogoutNonDispose();
                     CALogin.Enabled = true;
                     this.CALogin.InitializePrevParam();

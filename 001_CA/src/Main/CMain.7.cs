@@ -68,11 +68,11 @@ namespace CA.Main
             {
                 if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
                 {
-                    latestRevStr = AcqInfoFrmPBX.GetRevisionsStr(result.revision);
+                    latestRevStr = CAcqInfoFrmPBX.GetRevisionsStr(result.revision);
 
                     // Each Split call builds its own array, so strTemp and tempCurrRevision never
                     // share one instance.
-                    AcqInfoFrmPBX.strTemp = latestRevStr.Split(',');
+                    CAcqInfoFrmPBX.strTemp = latestRevStr.Split(',');
                     CAcqInfoFrmPBX.tempCurrRevision = latestRevStr.Split(',');
 
                     // Revision is left untouched when no appInfo row with ID 1 is found, so it may
@@ -99,7 +99,7 @@ namespace CA.Main
                     Console.WriteLine("[LATEST REVISION NUMBER]");
                     LoggerIF.CDebugLog.writeInfo("[LATEST REVISION NUMBER]");
 
-                    LogRevisionNumber(AcqInfoFrmPBX.strTemp);
+                    LogRevisionNumber(CAcqInfoFrmPBX.strTemp);
 
                     Console.WriteLine("[PREVIOUS REVISION NUMBER]");
                     LoggerIF.CDebugLog.writeInfo("[PREVIOUS REVISION NUMBER]");
@@ -354,9 +354,9 @@ namespace CA.Main
                             }
                             // Cancellation is checked after the contact lists are added. A cancel
                             // still ends the acquisition as failed.
-                            if (AcqInfoFrmPBX.boStopAcqPBXInfo)
+                            if (CAcqInfoFrmPBX.boStopAcqPBXInfo)
                             {
-                                AcqInfoFrmPBX.updateProgressBar(19, false);
+                                CAcqInfoFrmPBX.updateProgressBar(19, false);
                                 LoggerIF.CErrorLog.writeError("[CMain:Response_GetExtDevData - user click cancel button] ");
                                 CAProgressingBar_acquiredFail();
                             }
@@ -367,7 +367,7 @@ namespace CA.Main
                                 // path sets the flag to false and returns.
                                 if (boAcquisitionPBXInfo)
                                 {
-                                    AcqInfoFrmPBX.updateProgressBar(19, true);
+                                    CAcqInfoFrmPBX.updateProgressBar(19, true);
                                     myCA.ForwardSetting(result.FwdDnd, result.ascId);
                                     myCA.AbsentMessage(result.extensionNumber, result.AbsentMessage, result.ascId, -1);
                                     //CA40451 : GXW450 CA does not support ABSENT MESSAGE.
@@ -378,16 +378,16 @@ namespace CA.Main
                         }
                         else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Released)
                         {
-                            if (AcqInfoFrmPBX.boStopAcqPBXInfo)
+                            if (CAcqInfoFrmPBX.boStopAcqPBXInfo)
                             {
-                                AcqInfoFrmPBX.updateProgressBar(19, false);
+                                CAcqInfoFrmPBX.updateProgressBar(19, false);
                                 LoggerIF.CErrorLog.writeError("[CMain:Response_GetExtDevData - user click cancel button] ");
                                 CAProgressingBar_acquiredFail();
                             }
                         }
                         else
                         {
-                            AcqInfoFrmPBX.updateProgressBar(19, false);
+                            CAcqInfoFrmPBX.updateProgressBar(19, false);
                             LoggerIF.CErrorLog.writeError("[CMain:Response_GetExtDevData - API request Fail] ");
                             CAProgressingBar_acquiredFail();
                         }
@@ -810,7 +810,7 @@ namespace CA.Main
                 CallGetDoorphoneAndSensorList();
             }
 
-            AcqInfoFrmPBX.updateExtFlag();
+            CAcqInfoFrmPBX.updateExtFlag();
             //CB30008 - WebC: System Contact List changes cause system crash after client login [Begin]
             CDataBuffer.dtblContactListBuffer = CDataBuffer.dtblContactList;
             //CB30008 - WebC: System Contact List changes cause system crash after client login [End]
@@ -820,9 +820,9 @@ namespace CA.Main
             {
                 // Stand-alone mode and a cancelled acquisition both skip the extension device
                 // request. Otherwise Response_GetExtDevData follows.
-                if (!AcqInfoFrmPBX.boStopAcqPBXInfo)
+                if (!CAcqInfoFrmPBX.boStopAcqPBXInfo)
                 {
-                    AcqInfoFrmPBX.callGetExtDevData(null);
+                    CAcqInfoFrmPBX.callGetExtDevData(null);
                 }
             }
         }

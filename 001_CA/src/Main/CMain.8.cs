@@ -761,7 +761,7 @@ namespace CA.Main
                         // In server mode a successful voice-mail list is the last PBX step and
                         // hands control to the server acquisition; it is skipped once PBX
                         // acquisition has been stopped.
-                        if (!AcqInfoFrmPBX.boStopAcqPBXInfo && this.boAcquisitionPBXInfo)
+                        if (!CAcqInfoFrmPBX.boStopAcqPBXInfo && this.boAcquisitionPBXInfo)
                         {
                             if (CDataBuffer.boIsServerMode)
                                 {

@@ -65,7 +65,7 @@ namespace CA.Main
                         else
                         {
                             // Step 16 is marked as not done on the acquisition progress bar.
-                            AcqInfoFrmPBX.updateProgressBar(16, false);
+                            CAcqInfoFrmPBX.updateProgressBar(16, false);
                             CErrorLog.writeError("[CMain : Response_GetSystemSpeedDial - API request fail ");
                             return;
                         }
@@ -291,7 +291,7 @@ namespace CA.Main
 
                         // A cancel during acquisition is checked here and treated as a failed
                         // acquisition.
-                        if (AcqInfoFrmPBX.boStopAcqPBXInfo == true)
+                        if (CAcqInfoFrmPBX.boStopAcqPBXInfo == true)
                         {
                             CErrorLog.writeError("[CMain : Response_GetTimeService - user click cancel ");
                             CAProgressingBar_acquiredFail();
@@ -304,7 +304,7 @@ namespace CA.Main
                             // modes continue with the network server check.
                             if (CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
                             {
-                                AcqInfoFrmPBX.updateProgressBar(21, true);
+                                CAcqInfoFrmPBX.updateProgressBar(21, true);
                                 return;
                             }
                             else

@@ -710,7 +710,7 @@ namespace CA.Main
             CALogin.changeSize += new EventHandler(CALogin_changeSize);
             CALogin.Register_HidePanelMenu(CHidePanelMenu);
 
-            CAProgressingBar = new CA.Login.AcqInfoFrmPBX();
+            CAProgressingBar = new CA.Login.CAcqInfoFrmPBX();
             CAProgressingBar.TopLevel = false;
             CAProgressingBar.acquiredSuccess += new EventHandler(CAProgressingBar_acquiredSuccess);
             // The progress screen shares the login screen's logout handler, so logging out from

@@ -13,7 +13,7 @@ namespace CA.Login.AcqStruc
 
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllTenantSpeedDial");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllTenantSpeedDial");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetAllTenantSpeedDial called.");
             // The combined list is emptied first because both branches below add to it with
             // AddRange; without this, running the step again would add every tenant's entries a
@@ -123,42 +123,42 @@ namespace CA.Login.AcqStruc
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 1 loaded from DB.");
                     // The table is copied before it is converted, so the conversion works on a
                     // copy and not on the live table.
-                    CA.Main.CDataBuffer.lstSpeedDialTenant1 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT1.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant1);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant1 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT1.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant1);
                     CA.Main.CDataBuffer.lstSpeedDialTenant1 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant1, tenant);
                     break;
                 case 2:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 2 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant2 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT2.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant2);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant2 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT2.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant2);
                     CA.Main.CDataBuffer.lstSpeedDialTenant2 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant2, tenant);
                     break;
                 case 3:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 3 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant3 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT3.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant3);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant3 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT3.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant3);
                     CA.Main.CDataBuffer.lstSpeedDialTenant3 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant3, tenant);
                     break;
                 case 4:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 4 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant4 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT4.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant4);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant4 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT4.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant4);
                     CA.Main.CDataBuffer.lstSpeedDialTenant4 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant4, tenant);
                     break;
                 case 5:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 5 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant5 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT5.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant5);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant5 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT5.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant5);
                     CA.Main.CDataBuffer.lstSpeedDialTenant5 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant5, tenant);
                     break;
                 case 6:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 6 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant6 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT6.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant6);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant6 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT6.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant6);
                     CA.Main.CDataBuffer.lstSpeedDialTenant6 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant6, tenant);
                     break;
                 case 7:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 7 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant7 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT7.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant7);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant7 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT7.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant7);
                     CA.Main.CDataBuffer.lstSpeedDialTenant7 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant7, tenant);
                     break;
                 case 8:
                     LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]Tenant 8 loaded from DB.");
-                    CA.Main.CDataBuffer.lstSpeedDialTenant8 = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT8.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant8);
+                    CA.Main.CDataBuffer.lstSpeedDialTenant8 = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL_TENANT8.Copy(), CA.Main.CDataBuffer.lstSpeedDialTenant8);
                     CA.Main.CDataBuffer.lstSpeedDialTenant8 = UpdateTenantNum(CA.Main.CDataBuffer.lstSpeedDialTenant8, tenant);
                     break;
             }
@@ -234,7 +234,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetPagingGroup");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetPagingGroup");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetPagingGroup called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -247,7 +247,7 @@ namespace CA.Login.AcqStruc
             }
             else
             {
-                CA.Main.CDataBuffer.lstPagingGroup = AcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_PAGINGGROUP.Copy(), CA.Main.CDataBuffer.lstPagingGroup);
+                CA.Main.CDataBuffer.lstPagingGroup = CAcqInfoFrmPBX.CopyToCDataBuffer(CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_PAGINGGROUP.Copy(), CA.Main.CDataBuffer.lstPagingGroup);
                 rtn = CAcqInfoFrmPBX.AcqAPIReqCase.NextAPI;
                 // If converting the cached table gives a null list, this falls back to the server
                 // request, so the step never ends with no paging-group source.
@@ -273,7 +273,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetExternalPager");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetExternalPager");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetExternalPager called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -295,7 +295,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetDoorPhoneList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetDoorPhoneList");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetDoorPhoneList called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -317,7 +317,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetExternalSensorList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetExternalSensorList");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetExternalSensorList called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -339,7 +339,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetSVMList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetSVMList");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetSVMList called.");
             // The contact-list status request is sent first, before the voicemail list request.
             // Its result does not change this step's return value.
@@ -363,7 +363,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCentralizedVMList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCentralizedVMList");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetCentralizedVMList called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -395,7 +395,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAgentLoginStatus");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAgentLoginStatus");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetAgentLoginStatus called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -425,7 +425,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCALoginState");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCALoginState");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetCALoginState called.");
 
 			CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -449,7 +449,7 @@ namespace CA.Login.AcqStruc
 	{
 		public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
 		{
-			AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetTimeService");
+			CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetTimeService");
 			LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetTimeService called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -493,7 +493,7 @@ namespace CA.Login.AcqStruc
 	{
 		public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
 		{
-			AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCAEnabledICDGroupList");
+			CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCAEnabledICDGroupList");
 			LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetCAEnabledICDGroupList called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -523,7 +523,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetPbxNumber");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetPbxNumber");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetPbxNumber called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -555,7 +555,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCOSSettingList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCOSSettingList");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetCOSSettingList called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -587,7 +587,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCOSNo");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetCOSNo");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetCOSNo called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -609,7 +609,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllAbsentMessage");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllAbsentMessage");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetAllAbsentMessage called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -636,7 +636,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllSxdpMasterExtension");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllSxdpMasterExtension");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetAllSxdpMasterExtension called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;
@@ -663,7 +663,7 @@ namespace CA.Login.AcqStruc
     {
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllFwdDnd");
+            CAcqInfoFrmPBX.GetInstance.updateLabel(@"Retrieving GetAllFwdDnd");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetAllFwdDnd called.");
 
             CAcqInfoFrmPBX.AcqAPIReqCase rtn;

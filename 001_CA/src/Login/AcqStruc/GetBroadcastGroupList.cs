@@ -23,7 +23,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetBroadcastGroupList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetBroadcastGroupList");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetBroadcastGroupList called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;
@@ -40,7 +40,7 @@ namespace CA.Login.AcqStruc
             else
             {
                 // A copy of the table is passed; the member step depends on this buffer.
-                CDataBuffer.lstBroadcastGroupList = AcqInfoFrmPBX.CopyToCDataBuffer(
+                CDataBuffer.lstBroadcastGroupList = CAcqInfoFrmPBX.CopyToCDataBuffer(
                     CDB_SETTING.CA_DTBL.DTBL_BROADCASTLIST.Copy()
                     , CDataBuffer.lstBroadcastGroupList);
                 iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.NextAPI;

@@ -20,7 +20,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetBroadcastGroupMember");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetBroadcastGroupMember");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetBroadcastGroupMember called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

@@ -22,7 +22,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExtensionGroupList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExtensionGroupList");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetExtensionGroupList called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;
@@ -41,7 +41,7 @@ namespace CA.Login.AcqStruc
             {
                 // A copy of the table is passed so the conversion does not touch the cached table
                 // itself.
-                CDataBuffer.lstGetExtensionGroupList = AcqInfoFrmPBX.CopyToCDataBuffer(
+                CDataBuffer.lstGetExtensionGroupList = CAcqInfoFrmPBX.CopyToCDataBuffer(
                     CDB_SETTING.CA_DTBL.DTBL_EXTGROUPLIST.Copy()
                     , CDataBuffer.lstGetExtensionGroupList);
                 // With cached data in place no request is pending, so the sequence moves straight

@@ -20,7 +20,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExtensionGroupMember");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetExtensionGroupMember");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetExtensionGroupMember called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;

@@ -30,7 +30,7 @@ namespace CA.Login.AcqStruc
                 CClientEngineClientIF.RegisterDeviceExtension(GlobalData.CAcqInfo.ExtensionGroupMemberDictionary, CDataStrucServerInfor.serverType.ownServer);
             }
 
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetFeatureList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetFeatureList");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetFeatureList called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;
@@ -49,7 +49,7 @@ namespace CA.Login.AcqStruc
             {
                 // A copy of the table is passed so the conversion leaves the cached table
                 // unchanged.
-                CDataBuffer.lstFeatureList = AcqInfoFrmPBX.CopyToCDataBuffer(
+                CDataBuffer.lstFeatureList = CAcqInfoFrmPBX.CopyToCDataBuffer(
                     CDB_SETTING.CA_DTBL.DTBL_FEATURELIST.Copy()
                     , CDataBuffer.lstFeatureList);
                 iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.NextAPI;

@@ -30,7 +30,7 @@ namespace CA.Login.AcqStruc
                 CClientEngineClientIF.RegisterDeviceExtension(CDataBuffer.lstGetTrunkGroupMember, CDataStrucServerInfor.serverType.ownServer);
             }
 
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetIncomingGroupList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetIncomingGroupList");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetIncomingGroupList called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

@@ -27,7 +27,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetIncomingGroupMember");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetIncomingGroupMember");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetIncomingGroupMember called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

@@ -19,7 +19,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetMessageWaiting");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetMessageWaiting");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetMessageWaiting called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

@@ -19,7 +19,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetParkDevice");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetParkDevice");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetParkDevice called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

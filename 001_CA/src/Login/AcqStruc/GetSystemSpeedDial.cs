@@ -20,7 +20,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetSystemSpeedDial");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetSystemSpeedDial");
             LoggerIF.CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetSystemSpeedDial called.");
             // The list is cleared before any path runs, so no old speed dials survive whether it
             // is refilled from the cache or from the PBX.
@@ -54,7 +54,7 @@ namespace CA.Login.AcqStruc
             else
             {
                 // A copy of the table is passed so the cached table is left unchanged.
-                CDataBuffer.lstSystemSpeedDial = AcqInfoFrmPBX.CopyToCDataBuffer(
+                CDataBuffer.lstSystemSpeedDial = CAcqInfoFrmPBX.CopyToCDataBuffer(
                     CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL.Copy()
                     , CDataBuffer.lstSystemSpeedDial);
 

@@ -21,7 +21,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetTrunkGroupList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetTrunkGroupList");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetTrunkGroupList called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;
@@ -38,7 +38,7 @@ namespace CA.Login.AcqStruc
             {
                 // A copy of the table is passed so the cached table stays unchanged by the
                 // conversion.
-                CDataBuffer.lstTrunkGroupList = AcqInfoFrmPBX.CopyToCDataBuffer(
+                CDataBuffer.lstTrunkGroupList = CAcqInfoFrmPBX.CopyToCDataBuffer(
                     CDB_SETTING.CA_DTBL.DTBL_TRUNKGROUPLIST.Copy()
                     , CDataBuffer.lstTrunkGroupList);
                 iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.NextAPI;

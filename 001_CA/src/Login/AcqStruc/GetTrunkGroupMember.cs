@@ -21,7 +21,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetTrunkGroupMember");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetTrunkGroupMember");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetTrunkGroupMember called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;
@@ -42,7 +42,7 @@ namespace CA.Login.AcqStruc
             }
             else
             {
-                CDataBuffer.lstGetTrunkGroupMember = AcqInfoFrmPBX.CopyToCDataBuffer(
+                CDataBuffer.lstGetTrunkGroupMember = CAcqInfoFrmPBX.CopyToCDataBuffer(
                     CDB_SETTING.CA_DTBL.DTBL_TRUNKGROUPMEMBER.Copy()
                     , CDataBuffer.lstGetTrunkGroupMember);
                 iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.NextAPI;

@@ -20,7 +20,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetVMGroupList");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetVMGroupList");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetVMGroupList called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

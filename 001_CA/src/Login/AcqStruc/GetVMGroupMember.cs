@@ -20,7 +20,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetVMGroupMember");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetVMGroupMember");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]GetVMGroupMember called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 

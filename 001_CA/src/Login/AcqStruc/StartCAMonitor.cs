@@ -20,7 +20,7 @@ namespace CA.Login.AcqStruc
         /// </remarks>
         public CAcqInfoFrmPBX.AcqAPIReqCase MakeAcqCSTACall()
         {
-            AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving StartCAMonitor");
+            CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving StartCAMonitor");
             CDebugLog.writeInfo("[Acq][MakeAcqCSTACall]StartCAMonitor called.");
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
 
