@@ -8,6 +8,7 @@ namespace CA.Main
 	using CA.DataAccess;
 	using CA.DataBase;
 	using CA.Login;
+	using CA.Logout;
 	using ClientEngine;
 	using ClientEngine.Controller;
 	using LdapCommunicationsHelper;

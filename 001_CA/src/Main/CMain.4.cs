@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Threading;
 
 using CA.Login;
+using CA.Logout;
 using CA.Main;
 using CA.CallControl;
 using CA.DataBase;

@@ -7,7 +7,6 @@ using Microsoft.Win32;
 using CA.CallControl;
 using CA.Chat;
 
-using LoggerIF = NLogIF.NLogHelper;
 
 #region Request API
 namespace CA.Main

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using AxWMPLib;
 using CA.Main;
 using CA.Login;
+using CA.Logout;
 using CA.DataBase;
 using CA.DataStructure;
 using CA.Contact;
@@ -30,7 +31,7 @@ namespace CA.Main
         /// Response_GetFeatureList
         /// </summary>
         /// <param name="result"></param>
-        public void Response_GetFeatureList(CA.ClientEngine.DataStructure.CDataStructGetListMember.GetFeatureList result)
+        public void Response_GetFeatureList(ClientEngine.DataStructure.CDataStructGetListMember.GetFeatureList result)
         {
             try
             {
@@ -62,7 +63,7 @@ namespace CA.Main
             }
         }
 
-        public void Response_GetSystemInformation(CA.ClientEngine.DataStructure.CDataStrucPBXControl.GetSystemInformation result)
+        public void Response_GetSystemInformation(ClientEngine.DataStructure.CDataStrucPBXControl.GetSystemInformation result)
         {
             try
             {
@@ -430,7 +431,7 @@ namespace CA.Main
         /// Response_GetSystemID
         /// </summary>
         /// <param name="result"></param>
-        public void Response_GetSystemID(CA.ClientEngine.DataStructure.CDataStrucPBXControl.GetSystemID result)
+        public void Response_GetSystemID(ClientEngine.DataStructure.CDataStrucPBXControl.GetSystemID result)
         {
             try
             {
@@ -464,7 +465,7 @@ namespace CA.Main
         /// Response_GetExtensionGroupList
         /// </summary>
         /// <param name="result"></param>
-        public void Response_GetExtensionGroupList(CA.ClientEngine.DataStructure.CDataStructGetListMember.GetExtensionGroupList result)
+        public void Response_GetExtensionGroupList(ClientEngine.DataStructure.CDataStructGetListMember.GetExtensionGroupList result)
         {
             try
             {
@@ -521,7 +522,7 @@ namespace CA.Main
         /// Response_GetExtensionGroupMember
         /// </summary>
         /// <param name="result"></param>	
-        public void Response_GetExtensionGroupMember(CA.ClientEngine.DataStructure.CDataStructGetListMember.GetExtensionGroupMember result)
+        public void Response_GetExtensionGroupMember(ClientEngine.DataStructure.CDataStructGetListMember.GetExtensionGroupMember result)
         {
             try
             {
@@ -834,7 +835,7 @@ namespace CA.Main
         /// Response_GetTrunkGroupList
         /// </summary>
         /// <param name="result"></param>
-        public void Response_GetTrunkGroupList(CA.ClientEngine.DataStructure.CDataStructGetListMember.GetTrunkGroupList result)
+        public void Response_GetTrunkGroupList(ClientEngine.DataStructure.CDataStructGetListMember.GetTrunkGroupList result)
         {
             try
             {

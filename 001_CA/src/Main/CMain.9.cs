@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using CA.Login;
+using CA.Logout;
 using CA.Common;
 using CA.CallControl;
 using CA.Ldap;

@@ -13,7 +13,7 @@ using CA.DataAccess;
 
 namespace CA.Main
 {
-    public partial class CMain : CA.Components.CForm.CABaseForm
+    public partial class CMain : Components.CForm.CABaseForm
     {
         #region CSTA initialization Event
 

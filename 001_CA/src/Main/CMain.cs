@@ -100,7 +100,7 @@ namespace CA.Main
         int m_iLastClientWidth = -1;
         int m_iClientWidthChange = -1;
         FormWindowState m_PreWindowState = FormWindowState.Normal;
-        CEnum.CAMainUI m_CAcurrdisplaymode = CEnum.CAMainUI.initial;
+        CEnum.CAMainUI m_CACurrDisplayMode = CEnum.CAMainUI.initial;
         string ignoreListenInID = "";
         Size compactSize = default(Size);
         bool bIsFirstCompact = true;
