@@ -570,7 +570,7 @@ namespace CA.Main
                 if (this.OneLookSearchDlg != null && !this.OneLookSearchDlg.IsDisposed)
                 {
                     int myListTabIndex = -1;
-                    if (tab_MyList.ActiveTab.TabType == Components.CCustomTabControl.TabCategorize.My_List)
+                    if (tab_MyList.ActiveTab.TabType == Components.CCustomTabControl.TabCategorize.MyList)
                         myListTabIndex = tab_MyList.ActiveTab.Index;
 
                     OneLookSearchDlg.AddContact(dr, myListTabIndex);

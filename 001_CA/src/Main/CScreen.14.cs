@@ -682,7 +682,7 @@ namespace CA.Main
                 // guards in InitMyListTab and UpdateColumnWidth.
                 if (!bIsAcq)
                 {
-                    this.tab_MyList.EnableOrDisableTab(Components.CCustomTabControl.TabCategorize.networktab, e.Value1, true);
+                    this.tab_MyList.EnableOrDisableTab(Components.CCustomTabControl.TabCategorize.NetworkPBX, e.Value1, true);
                     UpdateMyListNetworkStatus(e.Value1);
                 }
             }
@@ -777,10 +777,10 @@ namespace CA.Main
                 //Add Other server tab
                 CDataBuffer.dtblMYListTab.DefaultView.Sort = "Sequence ASC ";
                 foreach (DataRowView viewRow in CDataBuffer.dtblMYListTab.DefaultView)
-                { this.tab_MyList.AddTab(viewRow[CSchema.Group_Name].ToString(), (int)viewRow["ID"], Components.CCustomTabControl.TabCategorize.othertab, true); }
+                { this.tab_MyList.AddTab(viewRow[CSchema.Group_Name].ToString(), (int)viewRow["ID"], Components.CCustomTabControl.TabCategorize.MyList, true); }
             }
             //Add Own Server Tab
-            this.tab_MyList.AddTab(CDataBuffer.OwnServerName, CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.ownservertab, true);
+            this.tab_MyList.AddTab(CDataBuffer.OwnServerName, CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX, true);
 
             //Add network tab
             if (CDataBuffer.g_lstOtherCAServersInfoList != null)
@@ -791,7 +791,7 @@ namespace CA.Main
                     else
                     {
                         bool bIsCurrentTabDisable = (detail.Status == CDataStrucServerInfor.NetworkStatus.CONNECTED ? true : false);
-                        this.tab_MyList.AddTab(detail.CAServerName, detail.AscId, Components.CCustomTabControl.TabCategorize.networktab, bIsCurrentTabDisable);
+                        this.tab_MyList.AddTab(detail.CAServerName, detail.AscId, Components.CCustomTabControl.TabCategorize.NetworkPBX, bIsCurrentTabDisable);
                     }
                 }
             }

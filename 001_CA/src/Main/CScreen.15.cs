@@ -97,14 +97,14 @@ namespace CA.Main
                     case TabCategorize.MyList:
                         dt = CDataBuffer.g_dsContactListInfo.Tables["MYList"];
                         break;
-                    case TabCategorize.Network:
+                    case TabCategorize.NetworkPBX:
                         CDataBuffer.AddLocation("Network");
                         // For network tabs, tabProperty.Index is used as the site's association
                         // id.
                         BindNetworkDataTable(tabProperty.Index);
                         dt = CDataBuffer.g_dsContactListInfo.Tables["Network"];
                         break;
-                    case TabCategorize.Contact:
+                    case TabCategorize.OwnPBX:
                         dt = CDataBuffer.g_dsContactListInfo.Tables["Main"];
                         break;
                 }
@@ -379,7 +379,7 @@ namespace CA.Main
                             drNewRow["BIsReqRequired"] = dr["BIsReqRequired"];
                             drNewRow["ServerID"] = dr["ServerID"];
                             break;
-                        case TabCategorize.Contact:
+                        case TabCategorize.OwnPBX:
                             // The grid's ContactType cell picks where the group name is looked up.
                             // Common and Personal use local data, and Network uses the site's
                             // department list.
@@ -397,7 +397,7 @@ namespace CA.Main
                             // this server's id otherwise.
                             drNewRow["ServerID"] = CDataBuffer.g_lstOtherCAServersInfoList == null ? string.Empty : CDataBuffer.OwnServerId;
                             break;
-                        case TabCategorize.Network:
+                        case TabCategorize.NetworkPBX:
                             contactType = (CEnum.CAContactType)r.Cells["ContactType"].Value;
                             drNewRow["Contact_Group"] = GetMyListContactGroup(contactType, (int)dr["Contact_Group"], (int)dr["PBXAssocId"]);
                             drNewRow["BIsReqRequired"] = true;
@@ -490,7 +490,7 @@ namespace CA.Main
                         drNewRow["BIsReqRequired"] = dr["BIsReqRequired"];
                         drNewRow["ServerID"] = dr["ServerID"];
                         break;
-                    case TabCategorize.Contact:
+                    case TabCategorize.OwnPBX:
                         // The source row must carry a ContactType column, because it is read
                         // straight from the row here.
                         CEnum.CAContactType contactType = (CEnum.CAContactType)dr["ContactType"];
@@ -503,7 +503,7 @@ namespace CA.Main
                         // here.
                         drNewRow["ServerID"] = CDataBuffer.OwnServerId;
                         break;
-                    case TabCategorize.Network:
+                    case TabCategorize.NetworkPBX:
                         contactType = (CEnum.CAContactType)dr["ContactType"];
                         drNewRow["Contact_Group"] = GetMyListContactGroup(contactType, (int)dr["Contact_Group"], (int)dr["PBXAssocId"]);
                         drNewRow["BIsReqRequired"] = true;

@@ -51,7 +51,7 @@ namespace CA.Main
                 DataRow drTemp = null;
 
                 int iTab_Index = -1;
-                TabCategorize iTab_Type = TabCategorize.PersonalList;
+                TabCategorize iTab_Type = TabCategorize.OwnPBX;
                 string strTabServerID = string.Empty;
 
                 // Tabs exist only in server mode outside basic mode; otherwise the saved tab stays
@@ -73,7 +73,7 @@ namespace CA.Main
                 switch (iTab_Type)
                 {
                     // network server 
-                    case TabCategorize.NetworkList:
+                    case TabCategorize.NetworkPBX:
                         // Network tabs keep their own selected department by text, so the stored
                         // group index and name below stay as they were read.
                         clsNetworkOperationData.m_singleton.UpdateNetworkContactGroup(iTab_Index, cb_ContactListGroup.CommitedText);
@@ -103,7 +103,7 @@ namespace CA.Main
                         break;
 
                     // normal                    
-                    case TabCategorize.PersonalList:
+                    case TabCategorize.OwnPBX:
 
                         // Personal list layout: "All" at 0, then server departments, then contact
                         // groups from LastLineIndex on. Indexes at or past LastLineIndex map to a
@@ -194,7 +194,7 @@ namespace CA.Main
             {
                 TabCategorize iTab_Type = (TabCategorize)(int)CDataBuffer.dtblLoginInfo.Rows[0]["Tab_Type"];
 
-                if (iTab_Type == TabCategorize.NetworkList)
+                if (iTab_Type == TabCategorize.NetworkPBX)
                 {
                     // A network tab is found by its stored server ID, because its tab index may
                     // differ between sessions.
@@ -241,10 +241,10 @@ namespace CA.Main
                     cb_ContactListGroup.DrawLine(cb_ContactListGroup.Items.Count);
                     cb_ContactListGroup.Items.Add(CConstant.GetInstance.CB_CUSTOMIZE);
                     break;
-                case TabCategorize.NetworkList:
+                case TabCategorize.NetworkPBX:
                     InitNetworkContactGroupComboBox(tab_MyList.ActiveTab.Index);
                     break;
-                case TabCategorize.PersonalList:
+                case TabCategorize.OwnPBX:
                     InitPersonalContactGroupComboBox();
                     break;
             }
@@ -481,7 +481,7 @@ namespace CA.Main
                             break;
 
                         // network
-                        case TabCategorize.NetworkList:
+                        case TabCategorize.NetworkPBX:
                             List<ServerDepartment> depList = (List<ServerDepartment>)CBaseNetworkDataInfo.m_Singleton.Get(tab_MyList.ActiveTab.Index, CstaAPICallType.NetworkDepartmentList);
 
                             if (depList != null)
@@ -495,7 +495,7 @@ namespace CA.Main
                             break;
 
                         // normal
-                        case TabCategorize.PersonalList:
+                        case TabCategorize.OwnPBX:
                             // Contact groups also need ContactType Personal, because department
                             // contacts can use the same ContactGroup values.
                             if (cb_ContactListGroup.CommitedIndex > cb_ContactListGroup.LastLineIndex - 1)

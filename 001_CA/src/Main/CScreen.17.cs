@@ -24,7 +24,7 @@ namespace CA.Main
             {
                 if (CDataBuffer.boIsUseNetwork)
                 {
-                    return this.tab_MyList.ActiveTab.TabType == Components.CCustomTabControl.TabCategorize.LANContactList;
+                    return this.tab_MyList.ActiveTab.TabType == Components.CCustomTabControl.TabCategorize.NetworkPBX;
                 }
                 else
                     return false;

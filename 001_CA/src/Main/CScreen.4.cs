@@ -652,7 +652,7 @@ namespace CA.Main
                         {
                             // Keeps the process handle and the registered message id for the next
                             // SendMessage at the top of this method.
-                            CAVMAHandle = procVMA.Handle;
+                            CAVMAHandle = procVMA.MainWindowHandle;
                             WM_VMA = RegisterWindowMessage("VMA_Login");
                         }
                     }

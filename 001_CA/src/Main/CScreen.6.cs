@@ -280,7 +280,7 @@ namespace CA.Main
                 {
                     // When SetupNewCall returns true, the request is treated as handled and the
                     // method returns before UpdateDialledHistory.
-                    if (this.SetupNewCall(strDialNum) == true)
+                    if (SetupNewCall(strDialNum) == true)
                     {
                         return;
                     }
@@ -382,7 +382,7 @@ namespace CA.Main
                         //Confirm again this is transfer or UCD Drop Call operation
                         CDataBuffer.boDropTransfer = false;
 
-                        if (this.SetupNewCall(strDialNum) == true)
+                        if (SetupNewCall(strDialNum) == true)
                         {
                             return;
                         }
@@ -508,7 +508,7 @@ namespace CA.Main
 
                 if (CDataBuffer.iCallMode == CEnum.CallMode.CALLMODE_TRANSFER)
                 {
-                    if (this.SetupNewCall(strDialNum) == true)
+                    if (SetupNewCall(strDialNum) == true)
                     {
                         return retVal;
                     }

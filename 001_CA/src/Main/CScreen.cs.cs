@@ -753,7 +753,7 @@ namespace CA.Main
         {
             try
             {
-                tab_MyList.EnableOrDisableTab(Components.CCustomTabControl.TabCategorize.TheOthers, ascId, false);
+                tab_MyList.EnableOrDisableTab(Components.CCustomTabControl.TabCategorize.NetworkPBX, ascId, false);
                 DataAccess.clsNetworkOperationData.m_singleton.UpdateNetworkStatus(ascId, CDataStrucServerInfor.NetworkStatus.Offline);
                 DataTable dtNetwork = CBaseNetworkDataInfo.m_Singleton.Get(ascId, CstaAPICallType.CommonContactList) as DataTable;
                 if (dtNetwork != null)
