@@ -690,7 +690,7 @@ namespace CA.CallControl
                 // throws here.
                 if (dr_CurrentCall["dcCallType"].ToString() == "Doorphone")
                 {
-                    List<string> doorphone_info = CA.Main.CClsCallControl.GetCallControlInstance().IsDoorPhone(int.Parse(this.strCallingNum));
+                    List<string> doorphone_info = CClsCallControl.GetCallControlInstance().IsDoorPhone(int.Parse(this.strCallingNum));
                     switch (CA.Main.CDataBuffer.PBX_Type)
                     {
                         case CDataStrucMain.PBXType.KX_TDA30:
@@ -711,7 +711,7 @@ namespace CA.CallControl
                 }
                 else if (dr_CurrentCall["dcCallType"].ToString() == "Sensor")
                 {
-                    List<string> sensor_info = CA.Main.CClsCallControl.GetCallControlInstance().IsSensor(int.Parse(this.strCallingNum));
+                    List<string> sensor_info = CClsCallControl.GetCallControlInstance().IsSensor(int.Parse(this.strCallingNum));
                     switch (CA.Main.CDataBuffer.PBX_Type)
                     {
                         case CDataStrucMain.PBXType.KX_TDA30:

@@ -248,7 +248,7 @@ namespace CA.CallControl
                                 {
                                     // This check passes true, unlike the other CheckUTSupport
                                     // calls, which use the default.
-                                    bool leaveMsgStatus = CA.Main.CClsCallControl.CheckUTSupport(true);
+                                    bool leaveMsgStatus = CClsCallControl.CheckUTSupport(true);
 
                                     this.tsLeaveMessageWaiting.Visible = leaveMsgStatus;
                                     this.tsb_leaveMessageWaiting.Visible = leaveMsgStatus;
@@ -323,11 +323,11 @@ namespace CA.CallControl
                                 if (m_ConfGroupID == 0)
                                 {
                                     CA.Main.CEnum.UTHoldType holdType = CA.Main.CEnum.UTHoldType.Unknown;
-                                    if (CA.Main.CClsCallControl.GetCallControlInstance().isExistHoldPending(out holdType))
+                                    if (CClsCallControl.GetCallControlInstance().isExistHoldPending(out holdType))
                                     {
-                                        if (CA.Main.CClsCallControl.GetCallControlInstance().listConferenceList.Count == 0)
+                                        if (CClsCallControl.GetCallControlInstance().listConferenceList.Count == 0)
                                         {
-                                            bool ret = CA.Main.CClsCallControl.CheckUTSupport();
+                                            bool ret = CClsCallControl.CheckUTSupport();
                                             this.tsSplitCall.Visible = ret;
                                             this.tsb_splitCall.Visible = ret;
 
@@ -366,7 +366,7 @@ namespace CA.CallControl
                                     {
                                         //uses _QC1369_CO Feature
                                         if ((CA.Main.CDataBuffer.Port_Type == CDataStrucMain.PortType.CO || CA.Main.CDataBuffer.Port_Type == CDataStrucMain.PortType.SIP_CO)
-                                         && CA.Main.CClsCallControl.GetCallControlInstance().CheckUTHoldType(CA.Main.CEnum.UTHoldType.Unknown))
+                                         && CClsCallControl.GetCallControlInstance().CheckUTHoldType(CA.Main.CEnum.UTHoldType.Unknown))
                                         {
                                             CompactButtonVisibility = false;
                                             CA.Main.CDataBuffer.iCCMode = 1;
@@ -414,11 +414,11 @@ namespace CA.CallControl
                                                 }
                                                 else
                                                 {
-                                                    bool ret = CA.Main.CClsCallControl.CheckUTSupport();
+                                                    bool ret = CClsCallControl.CheckUTSupport();
                                                     this.tsTransferVM.Visible = ret;
                                                     this.tsb_transferVM.Visible = ret;
 
-                                                    bool retRecVm = CA.Main.CClsCallControl.CheckUTSupport();
+                                                    bool retRecVm = CClsCallControl.CheckUTSupport();
                                                     this.tsRecordVM.Visible = retRecVm;
                                                     this.tsb_recordVM.Visible = retRecVm;
 
@@ -444,10 +444,10 @@ namespace CA.CallControl
                                                     }
 
                                                     // 2013-09-09 Add UT Feature : only conference(edit disable)
-                                                    if (CA.Main.CClsCallControl.GetCallControlInstance().CheckUTHoldType(CA.Main.CEnum.UTHoldType.Unknown))
+                                                    if (CClsCallControl.GetCallControlInstance().CheckUTHoldType(CA.Main.CEnum.UTHoldType.Unknown))
                                                     {  
                                                         CompactButtonVisibility = false;                // w626106: disable CompactView during VM
-                                                        if (CA.Main.CClsCallControl.GetCallControlInstance().listConferenceList.Count > 0)
+                                                        if (CClsCallControl.GetCallControlInstance().listConferenceList.Count > 0)
                                                         {
                                                             this.tsMakeConference.Visible = true;
                                                             this.tsb_makeConference.Visible = true;
@@ -485,8 +485,8 @@ namespace CA.CallControl
                                                 // held.
                                                 if (!object.Equals(dr["dcIsHeld"], true))
                                                 {
-                                                    transferToVM = CA.Main.CClsCallControl.CheckUTSupport();
-                                                    twoWayRec = CA.Main.CClsCallControl.CheckUTSupport();
+                                                    transferToVM = CClsCallControl.CheckUTSupport();
+                                                    twoWayRec = CClsCallControl.CheckUTSupport();
 
                                                     if (String.IsNullOrEmpty(CClsCallControl.GetCallControlInstance().GetVMGroup()))
                                                     {
@@ -498,7 +498,7 @@ namespace CA.CallControl
                                                         this.tsTransferVM.Enabled = true;
                                                         this.tsRecordVM.Enabled = true;
                                                     }
-                                                    if (CA.Main.CClsCallControl.GetCallControlInstance().CheckUTHoldType(CA.Main.CEnum.UTHoldType.Unknown))
+                                                    if (CClsCallControl.GetCallControlInstance().CheckUTHoldType(CA.Main.CEnum.UTHoldType.Unknown))
                                                     {
                                                         // do nothing
                                                     }
@@ -537,7 +537,7 @@ namespace CA.CallControl
                                 //Jira Redmine:#5521 - Last Name Check
                                 StartChatChecking();
 
-                                bool supportStatus = CA.Main.CClsCallControl.CheckUTSupport();
+                                bool supportStatus = CClsCallControl.CheckUTSupport();
 
                                 this.tsSetCallBack.Visible = supportStatus;
                                 this.tsb_SetCallBack.Visible = supportStatus;
@@ -582,7 +582,7 @@ namespace CA.CallControl
                             //Jira Redmine:#5521 - Last Name Check
                             StartChatChecking();
 
-                            bool supportStatus = CA.Main.CClsCallControl.CheckUTSupport();
+                            bool supportStatus = CClsCallControl.CheckUTSupport();
 
                             this.tsCallByOverride.Visible = supportStatus;
                             this.tsb_callbyOverride.Visible = supportStatus;
