@@ -915,9 +915,9 @@ namespace CA.CallControl
                                 break;
                             case "tsRecordVM":
                                 // Start-recording and stop-recording are both derived from the
-                                // tsRecordVM item. CData.b2WayRec decides which one of the two is
+                                // tsRecordVM item. CDataBuffer.b2WayRec decides which one of the two is
                                 // visible.
-                                itemProperty.Visible = (itemVisible || this.TwoWayRec) && (!CData.b2WayRec);
+                                itemProperty.Visible = (itemVisible || this.TwoWayRec) && (!CDataBuffer.b2WayRec);
                                 outlookInteButtons.Add(CallControlButtonType.TwoWayRecordStart, itemProperty);
                                 break;
                             case "tsStopRecording":
@@ -929,7 +929,7 @@ namespace CA.CallControl
                                     itemProperty.Text = items["tsRecordVM"].Text;
                                     itemVisible = items["tsRecordVM"].Available;
                                 }
-                                itemProperty.Visible = (itemVisible || this.TwoWayRec) && (CData.b2WayRec);
+                                itemProperty.Visible = (itemVisible || this.TwoWayRec) && (CDataBuffer.b2WayRec);
                                 outlookInteButtons.Add(CallControlButtonType.TwoWayRecordStop, itemProperty);
                                 break;
                             case "tsRetrieveCall":

@@ -294,7 +294,7 @@ namespace CA.CallControl
                         LoggerIF.CDebugLog.writeInfo("[CCallControl] Put the call on hold");
                         // CheckPreCondition returning true means the request was deferred or
                         // handled elsewhere, so the hold is sent only when it returns false.
-                        if (!this.CheckPreCondition(true, true, this.SetPreCondition(CEnum.RQ_CALL.HoldCall, strCallID, String.Empty, 0, String.Empty)))
+                        if (!this.CheckPreCondition(true, true, SetPreCondition(CEnum.RQ_CALL.HoldCall, strCallID, String.Empty, 0, String.Empty)))
                         {
                             CClientEngineClientIF.HoldCall(CDataBuffer.strExt, strCallID, out iGenericReqID);
                         }
@@ -505,8 +505,8 @@ namespace CA.CallControl
 
                         // Use available easily Transfer Button mode if no other setting specified.
                         // Use Classic Transfer Button if specified by user.
-                        if (GlobalData.CData.transferButton != GlobalData.CData.TransferButton.Classic_Button && GlobalData.CData.transferButton != GlobalData.CData.TransferButton.Dialog_Button)
-                            GlobalData.CData.transferButton = GlobalData.CData.TransferButton.EasilyButton;
+                        if (CDataBuffer.transferButton != GlobalData.CData.TransferButton.Classic_Button && CDataBuffer.transferButton != GlobalData.CData.TransferButton.Dialog_Button)
+                            CDataBuffer.transferButton = GlobalData.CData.TransferButton.EasilyButton;
 
                         // Call TransferCall if Transfer already on hold
                         if (CClsCallControl.isExistHoldPending())
@@ -516,7 +516,7 @@ namespace CA.CallControl
                         else
                         {
                             // Call Prepare PrepareTransferCall for Transfer 
-                            if (!this.CheckPreCondition(true, true, this.SetPreCondition(CEnum.RQ_CALL.PrepareTransfer, strCallID, String.Empty, 0, String.Empty)))
+                            if (!this.CheckPreCondition(true, true, SetPreCondition(CEnum.RQ_CALL.PrepareTransfer, strCallID, String.Empty, 0, String.Empty)))
                             {
                                 CClsCallControl.GetCallControlInstance().PrepareTransferCall(strCallID, String.Empty);
                             }
@@ -543,7 +543,7 @@ namespace CA.CallControl
                                 iParkDevice = 27328767;
                                 break;
                         }
-                        if (!this.CheckPreCondition(true, true, this.SetPreCondition(CEnum.RQ_CALL.ParkCall, strCallID, String.Empty, iParkDevice, String.Empty)))
+                        if (!this.CheckPreCondition(true, true, SetPreCondition(CEnum.RQ_CALL.ParkCall, strCallID, String.Empty, iParkDevice, String.Empty)))
                         {
                             CClientEngineClientIF.ParkCall(CDataBuffer.strExt, strCallID, iParkDevice);	//set Ext number for porting to API version
                         }
@@ -578,7 +578,7 @@ namespace CA.CallControl
                             // direct request is sent.
                             if (CClsCallControl.IsBeingListenedIn())
                             {
-                                bConfDCMDownLoading = this.CheckPreCondition(false, true, this.SetPreCondition(CEnum.RQ_CALL.TwoWayRec, strCallID, this.GetVMGroupNumber, 0, String.Empty));
+                                bConfDCMDownLoading = this.CheckPreCondition(false, true, SetPreCondition(CEnum.RQ_CALL.TwoWayRec, strCallID, this.GetVMGroupNumber, 0, String.Empty));
                             }
                             // In any case, neither conference DCM Downloading, Jump to basic record procedure.
                             if (!bConfDCMDownLoading && !CClientEngineClientIF.TwoWayRec(CDataBuffer.strExt, strCallID, this.GetVMGroupNumber))

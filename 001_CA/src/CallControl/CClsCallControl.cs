@@ -853,7 +853,7 @@ namespace CA.CallControl
         {
             string strCallID = result.heldConnectionCallID
                 , strCallStatus = "Hold"
-                , strHoldType = result.enumHoldType.ToString();
+                , strHoldType = (result.enumHoldType == CDataStrucCallStatusEvent.HoldType.ConsultationHold) ? CEnum.HoldType.Consultation.ToString() : CEnum.HoldType.Normal.ToString();
             // The hold type travels in the DDI name argument of UpdateCallList.
             UpdateCallList(strCallID    // call id
                 , strCallStatus         // call status
