@@ -86,19 +86,19 @@ namespace CA.CallControl
                 case CDataStrucMain.ConfFlowStatus.InActive:
                 {
                     // The dark theme takes the white icon and any other theme the black one.
-                    this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Dark ? Properties.Resources.left_03_white : Properties.Resources.left_03_Black);
+                    this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black ? Properties.Resources.left_03_white : Properties.Resources.left_03_Black);
                     break;
                 }
 
                 case CDataStrucMain.ConfFlowStatus.Active:
                 {
-                    this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Dark ? Properties.Resources.voice2_white : Properties.Resources.voice2_Black);
+                    this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black ? Properties.Resources.voice2_white : Properties.Resources.voice2_Black);
                     break;
                 }
 
                 case CDataStrucMain.ConfFlowStatus.OnHold:
                 {
-                    this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Dark ? Properties.Resources.ico_onHold_white : Properties.Resources.ico_onHold_Black);
+                    this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black ? Properties.Resources.ico_onHold_white : Properties.Resources.ico_onHold_Black);
                     break;
                 }
             }

@@ -32,9 +32,11 @@ namespace CA.CallControl
                 // Every tsX button has a twin tsb_x, and both must always get the same image and
                 // visibility. When a button is added or changed, update both sets in both theme
                 // branches.
-                if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.White)
+                if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black)
                 {
-                    tsOpCallControl.BackColor = Color.FromArgb(255, 255, 255);
+                    // Only the dark theme sets tsSmallIcon's background.
+                    tsOpCallControl.BackColor = Color.FromArgb(37, 37, 37);
+                    tsSmallIcon.BackColor = Color.FromArgb(37, 37, 37);
 
                     tsSetCallBack.Image = global::CA.Properties.Resources.imgCC_SetCallBack_white;
                     tsWaitSendCallWaiting.Image = global::CA.Properties.Resources.imgCC_SendWaitTone_white;
@@ -90,9 +92,7 @@ namespace CA.CallControl
                 }
                 else
                 {
-                    // Only the dark theme sets tsSmallIcon's background.
-                    tsOpCallControl.BackColor = Color.FromArgb(37, 37, 37);
-                    tsSmallIcon.BackColor = Color.FromArgb(37, 37, 37);
+                    tsOpCallControl.BackColor = Color.FromArgb(255, 255, 255);
 
                     tsSetCallBack.Image = global::CA.Properties.Resources.imgCC_SetCallBack_Black;
                     tsWaitSendCallWaiting.Image = global::CA.Properties.Resources.imgCC_SendWaitTone_Black;
