@@ -11,6 +11,8 @@ using Components.CCustomItems;
 using MultipleWindowPrompt;
 using CA.Properties;
 using System.Data;
+using CA.TextMemo;
+using GlobalData.DataStructure;
 
 
 namespace CA.CallControl
@@ -832,7 +834,7 @@ namespace CA.CallControl
                 switch (mode)
                 {
                     case CallControlMode.Compact:
-                        if (CData.ThemeSetting == CData.Theme.MonoChrome)
+                        if (CData.ThemeSetting == CData.Theme.Black)
                         {
                             btnCompact.Image = Resources.compact2b_hide_white;
                         }
@@ -842,7 +844,7 @@ namespace CA.CallControl
                         }
                         break;
                     case CallControlMode.Expand:
-                        if (CData.ThemeSetting == CData.Theme.MonoChrome)
+                        if (CData.ThemeSetting == CData.Theme.Black)
                         {
                             btnCompact.Image = Resources.compact2b_expand_white;
                         }
