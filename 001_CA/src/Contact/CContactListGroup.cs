@@ -168,7 +168,7 @@ namespace CA.Contact
                 // Limit, the user only sees a message and nothing is added.
                 if (CustomizeGroupCtrl.m_singleton.dtblGroup.Rows.Count >= CustomizeGroupCtrl.m_singleton.Limit)
                 {
-                    CMessageBox.GetInstances().showMsg(CustomizeGroupCtrl.m_singleton.MessageText, CMessageBox.buttontype.MSGBOX_OK, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.msgbox_iconinformation);
+                    CMessageBox.GetInstances().showMsg(CustomizeGroupCtrl.m_singleton.MessageText, CMessageBox.buttontype.OKOnly, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.Information);
                     return;
                 }
                 else
@@ -288,11 +288,11 @@ namespace CA.Contact
                     //The top list of the contact list groups cannot be deleted
                     if ((dgv_ContactList.SelectedRows[0].Index == 0) && (currMode == Mode.ContactListGroup))
                     {
-                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CANNOTDELETETOPLIST, CMessageBox.buttontype.MSGBOX_OK, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.msgbox_iconinformation);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CANNOTDELETETOPLIST, CMessageBox.buttontype.OKOnly, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.Information);
                         return;
                     }
 
-                    DialogResult resDialog = CMessageBox.GetInstances().showMsg(CustomizeGroupCtrl.m_singleton.ConfirmationText, CMessageBox.buttontype.MSGBOX_YESNO, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.msgbox_iconinformation);
+                    DialogResult resDialog = CMessageBox.GetInstances().showMsg(CustomizeGroupCtrl.m_singleton.ConfirmationText, CMessageBox.buttontype.YesNo, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.Information);
                     if (resDialog == DialogResult.Yes)
                     {
                         // The index is taken before deleting so that the row which moves up into
@@ -425,13 +425,13 @@ namespace CA.Contact
         private TableLayoutPanel tblLayout_Outer;
         private CGroupBox gb_ContactListGroup;
         private TableLayoutPanel tblayout_Inner;
-        private CButton btn_Close;
+        private CustomButton btn_Close;
         private CCustomDataGridView dgv_ContactList;
-        private CButton btn_new;
-        private CButton btn_Edit;
-        private CButton btn_Delete;
-        private CButton btn_MoveUp;
-        private CButton btn_MoveDown;
+        private CustomButton btn_new;
+        private CustomButton btn_Edit;
+        private CustomButton btn_Delete;
+        private CustomButton btn_MoveUp;
+        private CustomButton btn_MoveDown;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private CustomPanelLine customPanelLine1;
@@ -446,13 +446,13 @@ namespace CA.Contact
             this.gb_ContactListGroup = new CGroupBox();
             this.tblayout_Inner = new TableLayoutPanel();
             this.dgv_ContactList = new CCustomDataGridView();
-            this.btn_new = new CButton();
-            this.btn_Edit = new CButton();
-            this.btn_Delete = new CButton();
-            this.btn_MoveUp = new CButton();
-            this.btn_MoveDown = new CButton();
+            this.btn_new = new CustomButton();
+            this.btn_Edit = new CustomButton();
+            this.btn_Delete = new CustomButton();
+            this.btn_MoveUp = new CustomButton();
+            this.btn_MoveDown = new CustomButton();
             this.customPanelLine1 = new CustomPanelLine();
-            this.btn_Close = new CButton();
+            this.btn_Close = new CustomButton();
             this.dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn();
             this.tblLayout_Outer.SuspendLayout();

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 namespace CA.Contact
 {
     using CA.Common;
+    using Components.CForm;
+    using Components.CDialog;
     using CA.DataAccess;
     using CA.DataBase;
     using CA.CallControl;
@@ -18,9 +20,9 @@ namespace CA.Contact
     using ClientEngine.Controller;
     using ClientEngine.DataStructure;
     using static ClientEngine.DataStructure.CDataStrucMain;
-    using CCustomItems = CA.Components.CCustomItems;
+    using CCustomItems = Components.CCustomItems;
 
-    public class CContactListPopup : CABaseForm
+    public partial class CContactListPopup : CABaseForm
     {
         #region "Variable"      
 

@@ -136,14 +136,14 @@ namespace CA.Contact
                     else
                     {
                         // Also shown when the extension dictionary is not null but empty.
-                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXEXTENSIONDUPLICATE, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXEXTENSIONDUPLICATE, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                         boChk = false;
                     }
                 }
             }
             catch (Exception exc)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR, CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Warning);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Warning);
                 LoggerIF.CErrorLog.writeError("[CCpyPBXList - CpyPBXList]" + exc.Message);
             }
             m_CopyPBX = boChk;

@@ -341,9 +341,9 @@ namespace CA.Contact_List
                         , CDataBuffer.SetCommonContact))
                     {
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLESETUSERPROFILE
-                            , CMessageBox.buttontype.btn_OK
+                            , CMessageBox.buttontype.OKOnly
                             , CConstant.GetInstance.TN_CONTACT
-                            , CMessageBox.iconType.Critical);
+                            , CMessageBox.iconType.Error);
                     }
                     else
                     {
@@ -384,7 +384,7 @@ namespace CA.Contact_List
                 lbl_CEmail.ForeColor = _controlForeColor;
 
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONTACTNAMEEMPTY
-                    , CMessageBox.buttontype.btn_OK
+                    , CMessageBox.buttontype.OKOnly
                     , CConstant.GetInstance.TN_CONTACT
                     , CMessageBox.iconType.Warning);
                 blMyContactCheckingOk = false;
@@ -406,7 +406,7 @@ namespace CA.Contact_List
                     Email.Focus();
                     lbl_CEmail.ForeColor = System.Drawing.Color.Red;
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDRANGE,
-                        CMessageBox.buttontype.btn_OK,
+                        CMessageBox.buttontype.OKOnly,
                         CConstant.GetInstance.TN_CONTACT,
                         CMessageBox.iconType.Warning);
                     blMyContactCheckingOk = false;
@@ -431,7 +431,7 @@ namespace CA.Contact_List
                     Chkbox_Image.ForeColor = System.Drawing.Color.Red;
                     tc_ContactList.SelectedTab = tp_Popup;
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_IMAGEFILEEMPTY
-                       , CMessageBox.buttontype.btn_OK
+                       , CMessageBox.buttontype.OKOnly
                        , CConstant.GetInstance.TN_CONTACT
                        , CMessageBox.iconType.Warning);
                     blMyContactCheckingOk = false;
@@ -448,7 +448,7 @@ namespace CA.Contact_List
                     Image_URL.Text = "";
                     Chkbox_Image.ForeColor = System.Drawing.Color.Red;
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_IMAGEFILENOTVALID + "\n" + CConstant.GetInstance.MBX_PATHNOTSAVE
-                        , CMessageBox.buttontype.btn_OK
+                        , CMessageBox.buttontype.OKOnly
                         , CConstant.GetInstance.TN_CONTACT
                         , CMessageBox.iconType.Warning);
                     if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Light)
@@ -486,7 +486,7 @@ namespace CA.Contact_List
                     ChkBox_Ring.ForeColor = System.Drawing.Color.Red;
                     tc_ContactList.SelectedTab = tp_Popup;
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILEEMPTY
-                        , CMessageBox.buttontype.btn_OK
+                        , CMessageBox.buttontype.OKOnly
                         , CConstant.GetInstance.TN_CONTACT
                         , CMessageBox.iconType.Warning);
                     blMyContactCheckingOk = false;
@@ -501,7 +501,7 @@ namespace CA.Contact_List
                     Ring_URL.Text = "";
                     ChkBox_Ring.ForeColor = System.Drawing.Color.Red;
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILENOTVALID + "\n" + CConstant.GetInstance.MBX_PATHNOTSAVE
-                        , CMessageBox.buttontype.btn_OK
+                        , CMessageBox.buttontype.OKOnly
                         , CConstant.GetInstance.TN_CONTACT
                         , CMessageBox.iconType.Warning);
                     but_OK.Focus();

@@ -510,7 +510,7 @@ namespace CA.Contact_List
 
                         foreach (Control DF in Mowse.Controls)
                         {
-                            if (DF is System.Windows.Forms.Label || DF is CButton  || DF is CCheckBox)
+                            if (DF is System.Windows.Forms.Label || DF is CustomButton  || DF is CCheckBox)
                             {
                                 // Controls whose names contain "label" or "tblLayout" keep their
                                 // text and do not consume an index, so renaming a control to or
