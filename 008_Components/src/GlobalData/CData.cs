@@ -31,6 +31,11 @@ namespace GlobalData
         }
 
         public static Theme ThemeSetting = Theme.Black;
+
+        /// <summary>
+        /// The keyboard shortcuts (loaded from the user database after login).
+        /// </summary>
+        public static GlobalData.DataAccess.clsKeyMappingData KeyMappingData = new GlobalData.DataAccess.clsKeyMappingData();
         public static TransferButton transferButton = TransferButton.None;
 
         /// <summary>
