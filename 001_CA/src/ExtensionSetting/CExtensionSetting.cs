@@ -692,7 +692,7 @@ namespace CA.ExtensionSetting
                     //Close Progress Bar
                     CloseProgressBar();
                     //Show Message Box
-                    Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.ErrMsg_APiFailureTitle, Components.CDialog.CMessageBox.iconType.ERROR);
+                    Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.ErrMsg_APiFailureTitle, Components.CDialog.CMessageBox.iconType.Error);
                     
                     // Only when no load has ever succeeded are pending requests dropped and the
                     // screen reset. If earlier data is on screen, the user just sees the error and
@@ -777,10 +777,10 @@ namespace CA.ExtensionSetting
                                         switch (result.FailureType)
                                         {
                                             case CDataStrucMain.UniversalFailureType.COMMON_ERROR:
-                                                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.ErrMsg_APiFailureTitle, Components.CDialog.CMessageBox.iconType.ERROR);
+                                                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.ErrMsg_APiFailureTitle, Components.CDialog.CMessageBox.iconType.Error);
                                                 break;
                                             case CDataStrucMain.UniversalFailureType.NET_ERROR:
-                                                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ES_ERROR_MSG, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.ErrMsg_APiFailureTitle, Components.CDialog.CMessageBox.iconType.ERROR);
+                                                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ES_ERROR_MSG, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.ErrMsg_APiFailureTitle, Components.CDialog.CMessageBox.iconType.Error);
                                                 break;
                                         }
                                     }

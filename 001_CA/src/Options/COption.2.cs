@@ -13,6 +13,7 @@ using Components.CDialog;
 using Components.CForm;
 using Components.CImageComboBox;
 using GlobalData;
+using GlobalData.DataStructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -30,7 +31,7 @@ namespace CA.Options
         {
             try
             {
-                CButton cbutton = (CButton)sender;
+                CustomButton cbutton = (CustomButton)sender;
                 string name = cbutton.Name;
                 DirectoryInfo directoryInfo = new DirectoryInfo(CLanguageHandler.GetAppStartUpPath() + "\\sound");
                 if (!directoryInfo.Exists)
@@ -61,7 +62,7 @@ namespace CA.Options
                     string text = openFileDialog.FileName.ToLower();
                     if (!text.EndsWith(".mp3") && !text.EndsWith(".wma") && !text.EndsWith(".wav"))
                     {
-                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILENOTVALID, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Info);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SOUNDFILENOTVALID, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                     }
                     else
                     {
@@ -107,7 +108,7 @@ namespace CA.Options
             {
                 CMessageBox.GetInstances().showMsg(
                     CConstant.GetInstance.MBX_PCSOUNDDEVICEERROR,
-                    CMessageBox.buttontype.OK,
+                    CMessageBox.buttontype.OKOnly,
                     CConstant.GetInstance.CA_APPNAME,
                     CMessageBox.iconType.Error
                 );
@@ -115,9 +116,9 @@ namespace CA.Options
             }
             else
             {
-                CButton cbutton = (CButton)sender;
+                CustomButton cbutton = (CustomButton)sender;
                 string name = cbutton.Name;
-                btn_Play = (CButton)sender;
+                btn_Play = (CustomButton)sender;
                 switch (name)
                 {
                     case "btnPlayOutside":
@@ -179,9 +180,9 @@ namespace CA.Options
                 {
                     CMessageBox.GetInstances().showMsg(
                         CConstant.GetInstance.MBX_INVALIDFILEPATH,
-                        CMessageBox.buttontype.OK,
+                        CMessageBox.buttontype.OKOnly,
                         CConstant.GetInstance.CA_APPNAME,
-                        CMessageBox.iconType.Info
+                        CMessageBox.iconType.Information
                     );
                     return;
                 }
@@ -204,9 +205,9 @@ namespace CA.Options
             {
                 CMessageBox.GetInstances().showMsg(
                     CConstant.GetInstance.MBX_PCSOUNDDEVICEERROR,
-                    CMessageBox.buttontype.OK,
+                    CMessageBox.buttontype.OKOnly,
                     CConstant.GetInstance.CA_APPNAME,
-                    CMessageBox.iconType.Info
+                    CMessageBox.iconType.Information
                 );
                 LoggerIF.CErrorLog.writeError("[COptions-PlayMediaFile] " + ex.ToString());
                 return false;
@@ -300,9 +301,9 @@ namespace CA.Options
             {
                 CMessageBox.GetInstances().showMsg(
                     CConstant.GetInstance.MBX_PASSWORDMISMATCH,
-                    CMessageBox.buttontype.OK,
+                    CMessageBox.buttontype.OKOnly,
                     CConstant.GetInstance.CA_APPNAME,
-                    CMessageBox.iconType.Info
+                    CMessageBox.iconType.Information
                 );
                 txtNewPassword.Text = "";
                 txtVerifyPassword.Text = "";
@@ -330,9 +331,9 @@ namespace CA.Options
             {
                 CMessageBox.GetInstances().showMsg(
                     text4,
-                    CMessageBox.buttontype.OK,
+                    CMessageBox.buttontype.OKOnly,
                     CConstant.GetInstance.CA_APPNAME,
-                    CMessageBox.iconType.Info
+                    CMessageBox.iconType.Information
                 );
             }
             txtCurrentPassword.Text = "";
@@ -348,9 +349,9 @@ namespace CA.Options
                 DataBase.CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo);
                 CMessageBox.GetInstances().showMsg(
                     CConstant.GetInstance.MBX_PASSWORDCHANGED,
-                    CMessageBox.buttontype.OK,
+                    CMessageBox.buttontype.OKOnly,
                     CConstant.GetInstance.CA_APPNAME,
-                    CMessageBox.iconType.Success
+                    CMessageBox.iconType.Information
                 );
             }
         }

@@ -23,17 +23,17 @@ using CA.Main;
 using Components.CCustomRadioButton;
 
 using ClientEngine;
+using ClientEngine.DataStructure;
 using CA.DataAccess;
 using CA.Common;
+using GlobalData;
+using GlobalData.DataStructure;
 using AxWMPLib;
 
-using LANGUAGERESOURCE = CA.LanguageResource.CArrayResource;
 using Main = CA.Main.CMain;
 using CONTACTLIST = CA.Contact_List.CContactList;
 using CEnum = CA.Main.CEnum;
 using Constant = CA.Main.CConstant;
-using VoiceMessageAssistant = CA.Common.CVoiceMessageAssistant;
-using boMessageType = CA_Components.ChatCommunication.ChatMessages.boType;
 namespace CA.Options
 {
     public partial class COption: CABaseForm
@@ -146,9 +146,9 @@ namespace CA.Options
             if ((int)result.reqResult == 1)
             {
                 if(result.loginFailureType == ClientEngine.DataStructure.CDataStrucPBXControl.ChangeLoginPasswordFailureType.PASSWORDCOMPLEXITY)
-                    CMessageBox.GetInstances().showMsg(Constant.GetInstance.MBX_PASSWORDCOMPLEXITY, CMessageBox.buttontype.OK, Constant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.GetInstances().showMsg(Constant.GetInstance.MBX_PASSWORDCOMPLEXITY, CMessageBox.buttontype.OKOnly, Constant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                  else
-                    CMessageBox.GetInstances().showMsg(Constant.GetInstance.MBX_PASSWORDFAILED, CMessageBox.buttontype.OK, Constant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.GetInstances().showMsg(Constant.GetInstance.MBX_PASSWORDFAILED, CMessageBox.buttontype.OKOnly, Constant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 

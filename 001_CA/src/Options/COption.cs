@@ -40,7 +40,7 @@ namespace CA.Options
             // bClose is cleared so the Close() below does not trigger the closing prompt a second
             // time.
             bClose = false;
-            Components.CCustomButton.CButton cButton = (Components.CCustomButton.CButton)sender;
+            Components.CCustomButton.CustomButton cButton = (Components.CCustomButton.CustomButton)sender;
             if (!bIsMediaPlaying)
             {
                 this.StopMediaFile();
@@ -157,7 +157,7 @@ namespace CA.Options
                                     }
                                     else if (valType == ErrorType.OptionError)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_ENTERASETTING, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_ENTERASETTING, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                         strReturn = 0;
                                         // Setting bClose keeps the closing prompt armed, so
                                         // closing the window later asks again.
@@ -165,37 +165,37 @@ namespace CA.Options
                                     }
                                     else if (valType == ErrorType.MacroError_Empty)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_EMPTY, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_EMPTY, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                                         strReturn = 0;
                                         bClose = true;
                                     }
                                     else if (valType == ErrorType.MacroError_Invalid)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_INVALID, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_INVALID, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                                         strReturn = 0;
                                         bClose = true;
                                     }
                                     else if (valType == ErrorType.MacroError_AccessDenied)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_ACCESSDENIED, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_ACCESSDENIED, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                                         strReturn = 0;
                                         bClose = true;
                                     }
                                     else if (valType == ErrorType.UM_WebmcURLInvalid)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.UM_WEBMCURL_INVALID, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.UM_WEBMCURL_INVALID, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                         strReturn = 0;
                                         bClose = true;
                                     }
                                     else if (valType == ErrorType.Invalid_Byte)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDBYTE, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDBYTE, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                         strReturn = 0;
                                         bClose = true;
                                     }
                                     else if (valType == ErrorType.OutlookPresenceWidth_Invalid)
                                     {
-                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDWIDTH, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDWIDTH, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                         strReturn = 0;
                                         bClose = true;
                                     }
@@ -265,43 +265,43 @@ namespace CA.Options
                             }
                             else if (valType == ErrorType.OptionError)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_ENTERASETTING, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_ENTERASETTING, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                 strReturn = 0;
                                 bClose = true;
                             }
                             else if (valType == ErrorType.MacroError_Empty)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_EMPTY, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_EMPTY, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                                 strReturn = 0;
                                 bClose = true;
                             }
                             else if (valType == ErrorType.MacroError_Invalid)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_INVALID, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_INVALID, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                                 strReturn = 0;
                                 bClose = true;
                             }
                             else if (valType == ErrorType.MacroError_AccessDenied)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_ACCESSDENIED, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CRM_MBX_PATH_ACCESSDENIED, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                                 strReturn = 0;
                                 bClose = true;
                             }
                             else if (valType == ErrorType.UM_WebmcURLInvalid)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.UM_WEBMCURL_INVALID, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.UM_WEBMCURL_INVALID, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                 strReturn = 0;
                                 bClose = true;
                             }
                             else if (valType == ErrorType.Invalid_Byte)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDBYTE, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDBYTE, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                 strReturn = 0;
                                 bClose = true;
                             }
                             else if (valType == ErrorType.OutlookPresenceWidth_Invalid)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDWIDTH, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDWIDTH, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                                 strReturn = 0;
                                 bClose = true;
                             }
@@ -359,7 +359,7 @@ namespace CA.Options
             if (strMessage != null)
             {
                 SetError(pnlDisplay, txtAddLanguage, strMessage);
-                CMessageBox.GetInstances().showMsg(strMessage, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                CMessageBox.GetInstances().showMsg(strMessage, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                 return 0;
             }
             else
@@ -710,7 +710,7 @@ namespace CA.Options
                 if (!f.FileName.EndsWith(".lang") && !f.FileName.EndsWith(".LANG"))
                 {
                     mbOptions = new CMessageBox();
-                    mbOptions.showMsg(CConstant.GetInstance.MBX_VALIDATIONERROR, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                    mbOptions.showMsg(CConstant.GetInstance.MBX_VALIDATIONERROR, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                     mbOptions.Close();
                     mbOptions.Dispose();
                     mbOptions = null;
@@ -760,7 +760,7 @@ namespace CA.Options
                 // Resets the button before the modal message, so the icon is correct while the
                 // message is shown.
                 btn_Play.Image = global::CA.Properties.Resources.icon_play;
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PCSOUNDDEVICEERROR, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PCSOUNDDEVICEERROR, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                 EnableBackPlaySound();
             }
         }

@@ -210,8 +210,8 @@ namespace CA.Outside_Line_Setting
             if (!m_bFailGetData)
             {
                 m_bFailGetData = true;
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, CMessageBox.buttontype.OK,
-                    CConstant.GetInstance.ErrMsg_APiFailureTitle, CMessageBox.iconType.WARNING);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, CMessageBox.buttontype.OKOnly,
+                    CConstant.GetInstance.ErrMsg_APiFailureTitle, CMessageBox.iconType.Warning);
 
                 // When no member response has been shown yet, pending requests are cancelled so a
                 // late response cannot open the screen after the warning.
