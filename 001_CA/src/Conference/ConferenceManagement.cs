@@ -68,7 +68,7 @@ namespace CA.Conference
         private TableLayoutPanel tableLayoutPanel;
         private TableLayoutPanel tblMainBone;
         private Panel pnlSetting;
-        private CButton btnEditSetting;
+        private CustomButton btnEditSetting;
 
         public ConferenceManagement()
         {
@@ -806,7 +806,7 @@ namespace CA.Conference
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.tblMainBone = new System.Windows.Forms.TableLayoutPanel();
             this.pnlSetting = new System.Windows.Forms.Panel();
-            this.btnEditSetting = new Components.CCustomButton.CButton();
+            this.btnEditSetting = new Components.CCustomButton.CustomButton();
             this.tblMainBone.SuspendLayout();
             this.pnlSetting.SuspendLayout();
             this.SuspendLayout();

@@ -26,8 +26,8 @@ namespace CA.Conference
             this.panel2 = new System.Windows.Forms.Panel();
             this.picBPhoneStatus2 = new System.Windows.Forms.PictureBox();
             this.pblNewMemberBtn = new System.Windows.Forms.Panel();
-            this.btnNotAllowNewMember = new Components.CCustomButton.CButton();
-            this.btnAllowNewMember = new Components.CCustomButton.CButton();
+            this.btnNotAllowNewMember = new Components.CCustomButton.CustomButton();
+            this.btnAllowNewMember = new Components.CCustomButton.CustomButton();
             this.pnlMember = new System.Windows.Forms.Panel();
             this.tblMemberSlot = new System.Windows.Forms.TableLayoutPanel();
             this.lblExtension = new System.Windows.Forms.Label();
@@ -38,7 +38,7 @@ namespace CA.Conference
             this.tsbMute = new System.Windows.Forms.ToolStripButton();
             this.tsbHold = new System.Windows.Forms.ToolStripButton();
             this.tsbNormal = new System.Windows.Forms.ToolStripButton();
-            this.btnClose = new Components.CCustomButton.CButton();
+            this.btnClose = new Components.CCustomButton.CustomButton();
             this.picBPhoneStatus = new System.Windows.Forms.PictureBox();
             this.lblName = new System.Windows.Forms.Label();
             this.pnlNetworkInfo = new System.Windows.Forms.Panel();
@@ -618,13 +618,13 @@ namespace CA.Conference
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
         private System.Windows.Forms.Panel pnlNewMember;
         private System.Windows.Forms.Panel pblNewMemberBtn;
-        public Components.CCustomButton.CButton btnNotAllowNewMember;
-        public Components.CCustomButton.CButton btnAllowNewMember;
+        public Components.CCustomButton.CustomButton btnNotAllowNewMember;
+        public Components.CCustomButton.CustomButton btnAllowNewMember;
         private System.Windows.Forms.Panel pnlMember;
         private System.Windows.Forms.TableLayoutPanel tblMemberSlot;
         private System.Windows.Forms.TableLayoutPanel tblCallControl;
         private System.Windows.Forms.Panel pnlCallControl;
-        public Components.CCustomButton.CButton btnClose;
+        public Components.CCustomButton.CustomButton btnClose;
         public System.Windows.Forms.PictureBox picBPhoneStatus;
         private System.Windows.Forms.Label lblName;
         private System.Windows.Forms.Label lblNewMemberExt;

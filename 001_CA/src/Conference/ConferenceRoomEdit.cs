@@ -36,11 +36,11 @@ namespace CA.Conference
         private TableLayoutPanel tblLPParticipant;
         private Label lblShowNo;
         private TableLayoutPanel tblControlCentre;
-        private CButton btnAddNewMember;
+        private CustomButton btnAddNewMember;
         private Label lblGroup;
         private CDividerCombox cbGroup;
-        private CButton btnSave;
-        private CButton btnDelete;
+        private CustomButton btnSave;
+        private CustomButton btnDelete;
         private CGroupBox gbGroup;
         private TableLayoutPanel tblGroup;
         private Label lblConfName;
@@ -50,7 +50,7 @@ namespace CA.Conference
         private CCheckBox cbAllowJoin;
         private TableLayoutPanel tblMainLayout;
 
-        private CButton m_MousePointedButton = null;
+        private CustomButton m_MousePointedButton = null;
         /// <summary>
         /// Kept as a field so FormClosing can close the dialog if it is still open.
         /// </summary>
@@ -681,7 +681,7 @@ namespace CA.Conference
                     if (!ctrl.Enabled)
                     {
                         bool bIsNew = false;
-                        CButton pressedBtn = ctrl as CButton;
+                        CustomButton pressedBtn = ctrl as CustomButton;
                         if (m_MousePointedButton == null)
                         {
                             m_MousePointedButton = pressedBtn;
@@ -910,9 +910,9 @@ namespace CA.Conference
             this.cbAllowJoin = new CCheckBox();
             this.lblGroup = new Label();
             this.cbGroup = new CDividerCombox();
-            this.btnSave = new CButton();
-            this.btnDelete = new CButton();
-            this.btnAddNewMember = new CButton();
+            this.btnSave = new CustomButton();
+            this.btnDelete = new CustomButton();
+            this.btnAddNewMember = new CustomButton();
             this.tblMainLayout = new TableLayoutPanel();
             this.pnlBottom.SuspendLayout();
             this.tblControlCentre.SuspendLayout();
