@@ -311,18 +311,4 @@ namespace CA.DataAccess
         }
         #endregion
     }
-
-    /// <summary>
-    /// State shared by all windows (CDataBuffer.m_CommonData): notes which closed windows left
-    /// memory to collect.
-    /// </summary>
-    public class clsCommonData
-    {
-        public event EventHandler<GarbageCollectorEventArgs> OnGarbageCollector = null;
-
-        public void TriggerOnGarbageCollector(GarbageCollectorEventArgs.CollectType CollectorType)
-        {
-            OnGarbageCollector?.Invoke(this, new GarbageCollectorEventArgs(CollectorType));
-        }
-    }
 }

@@ -137,28 +137,4 @@ namespace CA.DataStructure
             Requestor = requestor;
         }
     }
-
-    /// <summary>
-    /// A window that held many images was closed: its memory may be collected.
-    /// </summary>
-    public class GarbageCollectorEventArgs : EventArgs
-    {
-        public enum CollectType
-        {
-            ConferenceManagement,
-            ConferenceSetting,
-            ConferenceRoom
-        }
-
-        public CollectType CollectorType = CollectType.ConferenceManagement;
-
-        public GarbageCollectorEventArgs()
-        {
-        }
-
-        public GarbageCollectorEventArgs(CollectType collectorType)
-        {
-            CollectorType = collectorType;
-        }
-    }
 }
