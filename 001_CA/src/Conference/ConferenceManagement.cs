@@ -491,14 +491,14 @@ namespace CA.Conference
                 // server.
                 List<CDataStrucMain.ConfGroupFunction> ConfGroupFunctionList = new List<CDataStrucMain.ConfGroupFunction>();
                 CDataStrucMain.ConfGroupFunction params_ = new CDataStrucMain.ConfGroupFunction();
-                params_.GroupType = CDataStrucMain.CONFGROUPTYPE.Conference;
+                params_.GroupType = CDataStrucMain.ConfGroupType.Conference;
                 params_.LocationNo = -1;
                 params_.GroupNo = result.ConfGroupList[0].GroupNo;
                 ConfGroupFunctionList.Add(params_);
                 for (int Index = 0; Index < m_SelectedConfSetting.Members.Count; Index++)
                 {
                     params_ = new CDataStrucMain.ConfGroupFunction();
-                    params_.GroupType = CDataStrucMain.CONFGROUPTYPE.Conference;
+                    params_.GroupType = CDataStrucMain.ConfGroupType.Conference;
                     params_.LocationNo = Index;
                     params_.GroupNo = result.ConfGroupList[0].GroupNo;
 

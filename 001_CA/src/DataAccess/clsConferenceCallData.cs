@@ -232,7 +232,7 @@ namespace CA.DataAccess
 
                 foreach (SequenceInfo seqInfo in m_ConfSequence)
                 {
-                    if (seqInfo.EventType == CDataStrucCallStatusEvent.CallStatusEvent.EnumOriginated)
+                    if (seqInfo.EventType == CDataStrucCallStatusEvent.CallStatusEvent.Originated)
                     {
                         return true;
                     }
