@@ -216,6 +216,11 @@ namespace CA.Main
                 return;
             }
 
+            // The conference events and the join service are needed from the first conference
+            // window on (both calls do nothing when already done).
+            RegisterConferenceEventHandler(true);
+            StartConferenceAckService();
+
             lock (m_lockConferenceManagement)
             {
                 if (m_ConfManagement == null || m_ConfManagement.IsDisposed)
@@ -455,6 +460,9 @@ namespace CA.Main
                 BeginInvoke(new Action<int>(OpenConferenceRoom), GroupNo);
                 return;
             }
+
+            RegisterConferenceEventHandler(true);
+            StartConferenceAckService();
 
             lock (m_lockConfRoom)
             {
