@@ -67,6 +67,7 @@ namespace CA.DataBase
 						// delete is also limited to the current extension.
 						SQCmd.CommandText = "DELETE FROM cadb_ConferenceGroupMember WHERE GroupID = " + GroupID.ToString() + " AND ExtNo = @ExtNo";
 						SQCmd.ExecuteNonQuery();
+						bResult = true;
 					}
 				}
 			}
