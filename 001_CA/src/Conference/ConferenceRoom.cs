@@ -197,6 +197,9 @@ namespace CA.Conference
                 return;
             }
 
+            // The member may just have changed (a join request, a call): its slot is redrawn first.
+            RefreshMembers();
+
             foreach (Control cs in tblLPParticipant.Controls)
             {
                 ConferenceMemberPanel member = (ConferenceMemberPanel)cs;
