@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using CA.Main;
+using Components.CDialog;
 
 namespace CA.CRM
 {
@@ -60,6 +61,10 @@ namespace CA.CRM
         /// assumes one message starting at offset 0.
         /// </summary>
         public byte[] readBuffer = new byte[256];
+        /// <summary>
+        /// Bytes in readBuffer not yet handled (the start of a message still arriving).
+        /// </summary>
+        private int readCount = 0;
 
         /// <summary>
         /// Requests and replies alternate: even ids are requests, and each reply id is its request
@@ -474,9 +479,9 @@ namespace CA.CRM
 
                 ErrorMessage errorMessageToSend = new ErrorMessage();
                 errorMessageToSend.strMessage = CConstant.GetInstance.MBX_ILINKCONNFAIL;
-                errorMessageToSend.iButtonType = CMessageBox.buttontype.button1;
+                errorMessageToSend.iButtonType = CMessageBox.buttontype.OKOnly;
                 errorMessageToSend.strTitle = CConstant.GetInstance.CA_APPNAME;
-                errorMessageToSend.dialogIcon = CMessageBox.iconType.error;
+                errorMessageToSend.dialogIcon = CMessageBox.iconType.Error;
                 if (parent.m_DelThirdPartyCRM_Dispose != null)
                 {
                     // Connection-failed message, in contrast to the connection-lost message used
@@ -592,16 +597,12 @@ namespace CA.CRM
                     NetworkStream nStream = ((TcpClient)ar.AsyncState).GetStream();
                     if (nStream.CanRead)
                     {
-                        // Each pass clears the shared buffer and posts another read while data is
-                        // waiting. Several reads posted this way all fill the same readBuffer.
-                        do
-                        {
-                            // Zeroing first leaves unused bytes as 0, and the 0 bytes end the
-                            // decoded strings.
-                            Array.Clear(readBuffer, 0, readBuffer.Length);
-                            nStream.BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), nStream);
-                        }
-                        while (nStream.DataAvailable);
+                        // One read at a time fills readBuffer; ReadCallBack takes each whole
+                        // message out of it.
+                        // Zeroing first leaves unused bytes as 0, and the 0 bytes end the
+                        // decoded strings.
+                        Array.Clear(readBuffer, 0, readBuffer.Length);
+                        nStream.BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), nStream);
                     }
                 }
 
@@ -612,9 +613,9 @@ namespace CA.CRM
 
                     ErrorMessage errorMessageToSend = new ErrorMessage();
                     errorMessageToSend.strMessage = CConstant.GetInstance.MBX_ILINKCONNFAIL;
-                    errorMessageToSend.iButtonType = CMessageBox.buttontype.button1;
+                    errorMessageToSend.iButtonType = CMessageBox.buttontype.OKOnly;
                     errorMessageToSend.strTitle = CConstant.GetInstance.CA_APPNAME;
-                    errorMessageToSend.dialogIcon = CMessageBox.iconType.error;
+                    errorMessageToSend.dialogIcon = CMessageBox.iconType.Error;
                     if (parent.m_DelThirdPartyCRM_Dispose != null)
                     {
                         parent.BeginInvoke(parent.m_DelThirdPartyCRM_Dispose, errorMessageToSend);
@@ -629,9 +630,9 @@ namespace CA.CRM
 
                 ErrorMessage errorMessageToSend = new ErrorMessage();
                 errorMessageToSend.strMessage = CConstant.GetInstance.MBX_ILINKCONNFAIL;
-                errorMessageToSend.iButtonType = CMessageBox.buttontype.button1;
+                errorMessageToSend.iButtonType = CMessageBox.buttontype.OKOnly;
                 errorMessageToSend.strTitle = CConstant.GetInstance.CA_APPNAME;
-                errorMessageToSend.dialogIcon = CMessageBox.iconType.error;
+                errorMessageToSend.dialogIcon = CMessageBox.iconType.Error;
                 if (parent.m_DelThirdPartyCRM_Dispose != null)
                 {
                     parent.BeginInvoke(parent.m_DelThirdPartyCRM_Dispose, errorMessageToSend);
@@ -644,24 +645,34 @@ namespace CA.CRM
         {
             try
             {
-                ((NetworkStream)ar.AsyncState).EndRead(ar);
+                int iRead = ((NetworkStream)ar.AsyncState).EndRead(ar);
+                // Nothing read means the CRM closed the connection.
+                if (iRead == 0) throw new System.IO.IOException("Connection closed by the CRM.");
+                readCount += iRead;
 
                 LoggerIF.CDebugLog.writeInfo("[CThirdPartyCRM] ReadCallBack. ");
 
-                //Receive byte array
-                ProcessIncomingMessage(readBuffer);
+                //Receive byte array: each whole message (its size in the first 2 bytes) on its own,
+                //at offset 0 of a zeroed buffer; a part of a message waits for the rest.
+                while (readCount >= 2)
+                {
+                    int iLength = BitConverter.ToUInt16(readBuffer, 0);
+                    if (iLength < 3 || iLength > readBuffer.Length) iLength = readCount;
+                    if (iLength > readCount) break;
+                    byte[] message = new byte[readBuffer.Length];
+                    Array.Copy(readBuffer, message, iLength);
+                    readCount -= iLength;
+                    Array.Copy(readBuffer, iLength, readBuffer, 0, readCount);
+                    Array.Clear(readBuffer, readCount, readBuffer.Length - readCount);
+                    ProcessIncomingMessage(message);
+                }
 
                 //Read again
-                if (tcpClient.Connected)
+                if (tcpClient != null && tcpClient.Connected)
                 {
                     if (((NetworkStream)ar.AsyncState).CanRead)
                     {
-                        do
-                        {
-                            Array.Clear(readBuffer, 0, readBuffer.Length);
-                            ((NetworkStream)ar.AsyncState).BeginRead(readBuffer, 0, readBuffer.Length, new AsyncCallback(ReadCallBack), (NetworkStream)ar.AsyncState);
-                        }
-                        while (((NetworkStream)ar.AsyncState).DataAvailable);
+                        ((NetworkStream)ar.AsyncState).BeginRead(readBuffer, readCount, readBuffer.Length - readCount, new AsyncCallback(ReadCallBack), (NetworkStream)ar.AsyncState);
                     }
                 }
             }
@@ -672,9 +683,9 @@ namespace CA.CRM
 
                 ErrorMessage errorMessageToSend = new ErrorMessage();
                 errorMessageToSend.strMessage = CConstant.GetInstance.MBX_ILINKCONNLOST;
-                errorMessageToSend.iButtonType = CMessageBox.buttontype.button1;
+                errorMessageToSend.iButtonType = CMessageBox.buttontype.OKOnly;
                 errorMessageToSend.strTitle = CConstant.GetInstance.CA_APPNAME;
-                errorMessageToSend.dialogIcon = CMessageBox.iconType.error;
+                errorMessageToSend.dialogIcon = CMessageBox.iconType.Error;
                 if (parent.m_DelThirdPartyCRM_Dispose != null)
                 {
                     parent.BeginInvoke(parent.m_DelThirdPartyCRM_Dispose, errorMessageToSend);
@@ -707,9 +718,9 @@ namespace CA.CRM
 
                 ErrorMessage errorMessageToSend = new ErrorMessage();
                 errorMessageToSend.strMessage = CConstant.GetInstance.MBX_ILINKCONNLOST;
-                errorMessageToSend.iButtonType = CMessageBox.buttontype.button1;
+                errorMessageToSend.iButtonType = CMessageBox.buttontype.OKOnly;
                 errorMessageToSend.strTitle = CConstant.GetInstance.CA_APPNAME;
-                errorMessageToSend.dialogIcon = CMessageBox.iconType.error;
+                errorMessageToSend.dialogIcon = CMessageBox.iconType.Error;
                 if (parent.m_DelThirdPartyCRM_Dispose != null)
                 {
                     parent.BeginInvoke(parent.m_DelThirdPartyCRM_Dispose, errorMessageToSend);
@@ -1060,9 +1071,9 @@ namespace CA.CRM
 
                 ErrorMessage errorMessageToSend = new ErrorMessage();
                 errorMessageToSend.strMessage = CConstant.GetInstance.MBX_ILINKCONNLOST;
-                errorMessageToSend.iButtonType = CMessageBox.buttontype.button1;
+                errorMessageToSend.iButtonType = CMessageBox.buttontype.OKOnly;
                 errorMessageToSend.strTitle = CConstant.GetInstance.CA_APPNAME;
-                errorMessageToSend.dialogIcon = CMessageBox.iconType.error;
+                errorMessageToSend.dialogIcon = CMessageBox.iconType.Error;
                 if (parent.m_DelThirdPartyCRM_Dispose != null)
                 {
                     parent.BeginInvoke(parent.m_DelThirdPartyCRM_Dispose, errorMessageToSend);

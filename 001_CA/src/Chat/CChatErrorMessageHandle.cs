@@ -1,5 +1,6 @@
 namespace CA.Chat
 {
+    using Components.CDialog;
 
     /// <summary>
     /// Maps a chat setup failure to the matching warning dialog.
