@@ -132,8 +132,9 @@ namespace CA.Common
 
 			string mapiCommand = PrepareOpenMailerParam(openDialog, emailSubject, recipientList, attachmentList, emailBody);
 
-			//Process
-			Process.Start( m_StrMAPIApp , mapiCommand );
+			//Process: the fields go as one quoted argument, so their '\n' separators and empty fields
+			//reach the mailer where the arguments are split at white space (Mono).
+			Process.Start( m_StrMAPIApp , "\"" + mapiCommand.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"" );
 
 			return true;
 		}
