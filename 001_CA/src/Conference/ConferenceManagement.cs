@@ -68,7 +68,7 @@ namespace CA.Conference
         private TableLayoutPanel tableLayoutPanel;
         private TableLayoutPanel tblMainBone;
         private Panel pnlSetting;
-        private CButton btnEditSetting;
+        private CustomButton btnEditSetting;
 
         public ConferenceManagement()
         {
@@ -491,14 +491,14 @@ namespace CA.Conference
                 // server.
                 List<CDataStrucMain.ConfGroupFunction> ConfGroupFunctionList = new List<CDataStrucMain.ConfGroupFunction>();
                 CDataStrucMain.ConfGroupFunction params_ = new CDataStrucMain.ConfGroupFunction();
-                params_.GroupType = CDataStrucMain.CONFGROUPTYPE.Conference;
+                params_.GroupType = CDataStrucMain.ConfGroupType.Conference;
                 params_.LocationNo = -1;
                 params_.GroupNo = result.ConfGroupList[0].GroupNo;
                 ConfGroupFunctionList.Add(params_);
                 for (int Index = 0; Index < m_SelectedConfSetting.Members.Count; Index++)
                 {
                     params_ = new CDataStrucMain.ConfGroupFunction();
-                    params_.GroupType = CDataStrucMain.CONFGROUPTYPE.Conference;
+                    params_.GroupType = CDataStrucMain.ConfGroupType.Conference;
                     params_.LocationNo = Index;
                     params_.GroupNo = result.ConfGroupList[0].GroupNo;
 
@@ -806,7 +806,7 @@ namespace CA.Conference
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.tblMainBone = new System.Windows.Forms.TableLayoutPanel();
             this.pnlSetting = new System.Windows.Forms.Panel();
-            this.btnEditSetting = new Components.CCustomButton.CButton();
+            this.btnEditSetting = new Components.CCustomButton.CustomButton();
             this.tblMainBone.SuspendLayout();
             this.pnlSetting.SuspendLayout();
             this.SuspendLayout();

@@ -8,6 +8,7 @@ namespace CA.Main
 	using CA.DataAccess;
 	using CA.DataBase;
 	using CA.Login;
+	using CA.Logout;
 	using ClientEngine;
 	using ClientEngine.Controller;
 	using LdapCommunicationsHelper;
@@ -84,7 +85,7 @@ namespace CA.Main
 			boAcquisitionPBXInfo = true;
 			myCA.IsAcq = true;
 			CLogout.setCALogoutNonDispose();
-			AcqInfoFrmPBX.GetInstance.Acquisition_PBX_Info();
+			CAcqInfoFrmPBX.GetInstance.Acquisition_PBX_Info();
 			if (CLogin.CAUserMode == CEnum.CAMode.console ||
 				CLogin.CAUserMode == CEnum.CAMode.consoletrial)
 			{

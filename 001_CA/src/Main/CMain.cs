@@ -100,7 +100,7 @@ namespace CA.Main
         int m_iLastClientWidth = -1;
         int m_iClientWidthChange = -1;
         FormWindowState m_PreWindowState = FormWindowState.Normal;
-        CEnum.CAMainUI m_CAcurrdisplaymode = CEnum.CAMainUI.initial;
+        CEnum.CAMainUI m_CACurrDisplayMode = CEnum.CAMainUI.initial;
         string ignoreListenInID = "";
         Size compactSize = default(Size);
         bool bIsFirstCompact = true;
@@ -710,7 +710,7 @@ namespace CA.Main
             CALogin.changeSize += new EventHandler(CALogin_changeSize);
             CALogin.Register_HidePanelMenu(CHidePanelMenu);
 
-            CAProgressingBar = new CA.Login.AcqInfoFrmPBX();
+            CAProgressingBar = new CA.Login.CAcqInfoFrmPBX();
             CAProgressingBar.TopLevel = false;
             CAProgressingBar.acquiredSuccess += new EventHandler(CAProgressingBar_acquiredSuccess);
             // The progress screen shares the login screen's logout handler, so logging out from
