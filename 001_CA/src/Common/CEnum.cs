@@ -112,11 +112,14 @@ namespace CA.Main
         }
 
         /// <summary>
-        /// Fixed table names.
+        /// Table names. The contact table depends on the mode (CCmdManager.GetSystemMode sets
+        /// cadb_contactbasic or cadb_contactNbasic).
         /// </summary>
         public static class DBTBL_NAME
         {
-            public const string TBL_CONTACT = "cadb_contact";
+            public const string TBL_CONTACT_BASIC = "cadb_contactbasic";
+            public const string TBL_CONTACT_NONBASIC = "cadb_contactNbasic";
+            public static string TBL_CONTACT = TBL_CONTACT_NONBASIC;
         }
 
         /// <summary>

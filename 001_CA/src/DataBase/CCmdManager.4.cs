@@ -12,6 +12,7 @@ using System.Data.Common;
 using System.Windows.Forms;
 using CA.Main;
 using static CA.Main.CEnum;
+using GlobalData.DataAccess;
 
 using System.Xml.XPath;
 using System.Linq;

@@ -288,7 +288,7 @@ namespace CA.DataBase
             catch (Exception expn)
             {
                 isDif = true;
-                CA.LoggerIF.CErrorLog.writeError("[CCmdManager- Difference]" + expn.ToString());
+                LoggerIF.CErrorLog.writeError("[CCmdManager- Difference]" + expn.ToString());
                 
             }
             return isDif;

@@ -68,7 +68,7 @@ namespace CA.DataBase {
             System.Drawing.Rectangle rcWorkingArea = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
             // A main form is built only to read its default size for centring. Nothing here
             // disposes it.
-            CA.Components.CForm.CMainForm callerMainForm = new CA.Components.CForm.CMainForm();
+            Components.CForm.CMainForm callerMainForm = new Components.CForm.CMainForm();
             System.Drawing.Rectangle frmMainSize = callerMainForm.Bounds;
 
             // When a row already exists, only the version is overwritten. Other columns are filled

@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
+using Components.CDialog;
 
 namespace CA.DataBase
 {
@@ -418,7 +419,7 @@ namespace CA.DataBase
             catch(System.Data.DBConcurrencyException ex)
             {
                 LoggerIF.CErrorLog.writeError("[CCmdManager- OpenConn]" + ex.Message.ToString());
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONCURRENCYERR, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.infomation);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONCURRENCYERR, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                 return false;
             }
             catch (Exception ex)

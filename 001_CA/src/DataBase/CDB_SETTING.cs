@@ -288,7 +288,8 @@ namespace CA.DataBase
         /// </summary>
         private static readonly Dictionary<string, string> m_KeyColumns = new Dictionary<string, string>
         {
-            { CEnum.DBTBL_NAME.TBL_CONTACT, "ContactID" },
+            { CEnum.DBTBL_NAME.TBL_CONTACT_BASIC, "ContactID" },
+            { CEnum.DBTBL_NAME.TBL_CONTACT_NONBASIC, "ContactID" },
             { "cadb_keymapping_v2info", "PID" },
             { "cadb_usersettings", "Ext" },
             { "cadb_ConferenceGroupMember", null },
@@ -364,6 +365,13 @@ namespace CA.DataBase
                 {
                     // keyed by extension, as text
                     statements.Add(CreateTable(strTable, null, columns).Replace("ID INTEGER PRIMARY KEY, Ext TEXT", "ID INT, Ext TEXT PRIMARY KEY"));
+                    continue;
+                }
+                if (i == (int)CEnum.DBTBL_INTEGER.db_contactlist)
+                {
+                    // one contact table per mode
+                    statements.Add(CreateTable(CEnum.DBTBL_NAME.TBL_CONTACT_BASIC, strKey, columns));
+                    statements.Add(CreateTable(CEnum.DBTBL_NAME.TBL_CONTACT_NONBASIC, strKey, columns));
                     continue;
                 }
                 statements.Add(CreateTable(strTable, strKey, columns));
@@ -512,6 +520,10 @@ namespace CA.DataBase
             if (m_AppTableNumbers.TryGetValue(tableNo, out strName))
             {
                 return strName;
+            }
+            if (tableNo == CEnum.DBTBL_INTEGER.db_contactlist)
+            {
+                return CEnum.DBTBL_NAME.TBL_CONTACT;
             }
             int index = (int)tableNo;
             return (index >= 0 && index < m_UserTables.Length) ? m_UserTables[index] : null;

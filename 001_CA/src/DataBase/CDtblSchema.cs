@@ -39,7 +39,7 @@ namespace CA.DataBase
                 dtlTableStructure.Columns["CAStatus"].DefaultValue = CDataStrucMain.ExtensionStatus.Offline;
 
                 dtlTableStructure.Columns.Add("ExtStatus", typeof(CDataStrucMain.LineStatus));
-                dtlTableStructure.Columns["ExtStatus"].DefaultValue = CDataStrucMain.LineStatus.EXT_IDLE;
+                dtlTableStructure.Columns["ExtStatus"].DefaultValue = CDataStrucMain.LineStatus.Idle;
 
                 dtlTableStructure.Columns.Add("IsICDGroup", typeof(bool));
                 dtlTableStructure.Columns["IsICDGroup"].DefaultValue = false;
