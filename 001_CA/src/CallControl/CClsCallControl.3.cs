@@ -1141,7 +1141,7 @@ namespace CA.CallControl
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
             else
             {
@@ -1171,7 +1171,7 @@ namespace CA.CallControl
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
             {
                 DialogResult tmpRes = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
 
         }
@@ -1185,7 +1185,7 @@ namespace CA.CallControl
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -1198,7 +1198,7 @@ namespace CA.CallControl
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -1212,7 +1212,7 @@ namespace CA.CallControl
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -1225,7 +1225,7 @@ namespace CA.CallControl
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
     }

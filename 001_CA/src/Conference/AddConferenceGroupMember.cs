@@ -60,7 +60,7 @@ namespace CA.Conference
                 CMessageBox box = new CMessageBox();
                 box.Owner = this;
                 box.StartPosition = FormStartPosition.CenterParent;
-                box.showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.warning);
+                box.showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
                 box.Dispose();
                 return;
             }

@@ -457,7 +457,7 @@ namespace CA.Conference
                     result.ConfGroupList.Count == 0)
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
-                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_SERVERBUSY, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_SERVERBUSY, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                     return;
                 }
 
@@ -481,7 +481,7 @@ namespace CA.Conference
                     m_SelectedConfSetting.Members.Count > 7)
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
-                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_EXCEEDMEMBER, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_EXCEEDMEMBER, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                     return;
                 }
 
@@ -662,7 +662,7 @@ namespace CA.Conference
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
                     String ErrMsg = CConstant.GetInstance.CONF_CMW_ADMINSETTINGUPDATE + CConstant.GetInstance.CONF_CMW_CONTACTADMIN;
-                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                 }
             }
         }
@@ -692,7 +692,7 @@ namespace CA.Conference
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
                     String ErrMsg = CConstant.GetInstance.CONF_CMW_SERVERBUSY;
-                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                 }
             }
         }
@@ -755,7 +755,7 @@ namespace CA.Conference
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
                     String ErrMsg = CConstant.GetInstance.CONF_CMW_SERVERBUSY;
-                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                 }
             }
         }

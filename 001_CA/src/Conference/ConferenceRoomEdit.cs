@@ -401,7 +401,7 @@ namespace CA.Conference
                 if (cbGroup.Items.Count >= 11)// Max memory cache total number No change, because of file size limitation
                 {
                     //Show Dialog Box.
-                    ShowMessageBox(CConstant.GetInstance.CONF_MBX_EXCEEDMAXSAVEDGRP, CMessageBox.buttontype.OK, CMessageBox.iconType.warning);
+                    ShowMessageBox(CConstant.GetInstance.CONF_MBX_EXCEEDMAXSAVEDGRP, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Warning);
                     return;
                 }
 
@@ -555,7 +555,7 @@ namespace CA.Conference
                 //Need to handle the cancel action.
                 if (IsCurrentGroupChanged() && CDataBuffer.m_ConferenceData.ConferenceSettingData.TotalMember() > 0)
                 {
-                    if (ShowMessageBox(CConstant.GetInstance.CONF_MBX_REPLACENEWMEMBERS, CMessageBox.buttontype.Yes_No, CMessageBox.iconType.confirmation) == DialogResult.Yes)
+                    if (ShowMessageBox(CConstant.GetInstance.CONF_MBX_REPLACENEWMEMBERS, CMessageBox.buttontype.YesNo, CMessageBox.iconType.Question) == DialogResult.Yes)
                     {
                         CDataBuffer.m_ConferenceData.GetDBConferenceGroupMember(pGroup);
 
@@ -618,7 +618,7 @@ namespace CA.Conference
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_DELCONFIRM, CMessageBox.buttontype.Yes_No, "Communication Assistant", CMessageBox.iconType.confirmation) == DialogResult.Yes)
+            if (CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_DELCONFIRM, CMessageBox.buttontype.YesNo, "Communication Assistant", CMessageBox.iconType.Question) == DialogResult.Yes)
             {
                 // Stays 0 if no saved group matches the combo text.
                 int nID = 0;
@@ -766,7 +766,7 @@ namespace CA.Conference
 
                     m_MsgBox.StartPosition = FormStartPosition.CenterParent;
 
-                    var mResult = m_MsgBox.showMsg(CA.Main.CConstant.GetInstance.CONF_MBX_CONFIRMCLOSEWITHOUTSAVE, CMessageBox.buttontype.Yes_No, "Communication Assistant", CMessageBox.iconType.confirmation);
+                    var mResult = m_MsgBox.showMsg(CA.Main.CConstant.GetInstance.CONF_MBX_CONFIRMCLOSEWITHOUTSAVE, CMessageBox.buttontype.YesNo, "Communication Assistant", CMessageBox.iconType.Question);
 
 
                     if (m_MsgBox != null && !m_MsgBox.IsDisposed)
@@ -829,7 +829,7 @@ namespace CA.Conference
             // UpdateConferenceUI overwrites.
             clsConferenceUser user = new clsConferenceUser(e.Value2); //Make a new instance.
 
-            if (ShowMessageBox(CConstant.GetInstance.CONF_MBX_CONFIRMREMOVEMEMBER, CMessageBox.buttontype.Yes_No, CMessageBox.iconType.confirmation) == DialogResult.Yes)
+            if (ShowMessageBox(CConstant.GetInstance.CONF_MBX_CONFIRMREMOVEMEMBER, CMessageBox.buttontype.YesNo, CMessageBox.iconType.Question) == DialogResult.Yes)
             {
                 CDataBuffer.m_ConferenceData.ConferenceSettingData.RemoveMember(user);
             }

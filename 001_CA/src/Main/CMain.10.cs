@@ -221,7 +221,7 @@ namespace CA.Main
                         CDataBuffer.iCallMode = CEnum.CallMode.CALLMODE_NONE;
                         CDataBuffer.bTrasferOnGoing = false;
                         CDataBuffer.strUnscreenedCallID = string.Empty;
-                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                         break;
                     }
             }
@@ -254,7 +254,7 @@ namespace CA.Main
             }
             else if (result.reqId == CCallControl.iGenericReqID)// hold failed. To solve generic issue when holding 
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -291,7 +291,7 @@ namespace CA.Main
                     // result with no matching row leaves the mode unchanged.
                     CDataBuffer.iCallMode = CEnum.CallMode.CALLMODE_NONE;
                 }
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
 
         }
@@ -317,7 +317,7 @@ namespace CA.Main
                         }
                     }
                 }
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -332,7 +332,7 @@ namespace CA.Main
             }
             else
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -347,7 +347,7 @@ namespace CA.Main
             }
             else
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -356,7 +356,7 @@ namespace CA.Main
         {
             if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -367,7 +367,7 @@ namespace CA.Main
             // request types arriving here stay silent.
             if ((result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS) && (result.requestType == CDataStrucMain.RequestType.SendDTMF))
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -376,7 +376,7 @@ namespace CA.Main
         {
             if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -385,7 +385,7 @@ namespace CA.Main
         {
             if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);               
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);               
             }
         }
 
@@ -428,7 +428,7 @@ namespace CA.Main
         {
             if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_TRSChange, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_TRSChange, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -437,7 +437,7 @@ namespace CA.Main
         {
             if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
             else
             {
@@ -481,7 +481,7 @@ namespace CA.Main
         {
             if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCESS))
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -493,7 +493,7 @@ namespace CA.Main
                 // Bring the main window to the front before showing the error, so the message box
                 // appears over it.
                 this.Focus();
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
 
         }
@@ -504,7 +504,7 @@ namespace CA.Main
             if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
             {
                 this.Focus();
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
 
         }
@@ -520,7 +520,7 @@ namespace CA.Main
             else
             {
                 this.Focus();
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
 
         }
@@ -574,7 +574,7 @@ namespace CA.Main
             {
                 // Without group monitoring the supervisor cannot work, so the user is logged out
                 // and the client closes.
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SUPERVISORDISABLE, CMessageBox.buttontype.OK_ONLY, CConstant.GetInstance.MBX_HEADER, CMessageBox.iconType.CRITICAL);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SUPERVISORDISABLE, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.MBX_HEADER, CMessageBox.iconType.Error);
                 //close
                 CA.Logout.CLogout.CALogout();
                 CAClose(true);

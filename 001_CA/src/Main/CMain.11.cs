@@ -256,7 +256,7 @@ namespace CA.Main
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.Fail)
                 {
                     CDebugLog.writeInfo("[CMain] - GetCAServerLdapServerInfo API request failed!");
-                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CALDAPFAILACQUISITION, CMessageBox.buttontype.OK,
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CALDAPFAILACQUISITION, CMessageBox.buttontype.OKOnly,
                                     CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                 }
 
@@ -698,7 +698,7 @@ namespace CA.Main
             // The warning is shown only when the failed service was requested by this extension.
             if (result.connectionDialingNumber == CDataBuffer.strExt)
             {                
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FEATURENOTAVAILABLE, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FEATURENOTAVAILABLE, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
             }
         }
         public void Event_DeviceCallStatusEvent(CDataStrucPBXEvent.DeviceCallStatusEventResult result)

@@ -287,7 +287,7 @@ namespace CA.Main
                     if (result.abortType == 1)
                     {
                         CDebugLog.writeInfo("[CMain][CALogoutEvent_Event] Receive p-type abort(1), prompt error message and close");
-                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.PB_CA_ACQ_FAIL, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                        CMessageBox.GetInstances().showMsg(CConstant.GetInstance.PB_CA_ACQ_FAIL, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                     }
 
                     CDebugLog.writeInfo("[CMain - CALogoutEvent_Event] Logout Event Received");

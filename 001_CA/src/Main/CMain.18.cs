@@ -171,9 +171,9 @@ namespace CA.Main
                 {
                     ResetConfManagementJoinButtonState(info.GroupNo);
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_FAILREQTOOTHERPARTY,
-                        CMessageBox.buttontype.btnOnly,
+                        CMessageBox.buttontype.OKOnly,
                         CConstant.GetInstance.CA_APPNAME,
-                        CMessageBox.iconType.iconStop);
+                        CMessageBox.iconType.Error);
                 }
             }
         }
@@ -204,9 +204,9 @@ namespace CA.Main
             {
                 ResetConfManagementJoinButtonState(GroupNo);
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_OWNEXTISNOTALLOW,
-                    CMessageBox.buttontype.btnOnly,
+                    CMessageBox.buttontype.OKOnly,
                     CConstant.GetInstance.CA_APPNAME,
-                    CMessageBox.iconType.iconWarning);
+                    CMessageBox.iconType.Warning);
             }
             else
             {
@@ -237,9 +237,9 @@ namespace CA.Main
                 {
                     ResetConfManagementJoinButtonState(info.GroupNo);
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_FAILREQTOOTHERPARTY,
-                        CMessageBox.buttontype.btnOnly,
+                        CMessageBox.buttontype.OKOnly,
                         CConstant.GetInstance.CA_APPNAME,
-                        CMessageBox.iconType.iconStop);
+                        CMessageBox.iconType.Error);
                 }
                 return;
             }
@@ -265,9 +265,9 @@ namespace CA.Main
                 {
                     ResetConfManagementJoinButtonState(info.GroupNo);
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_FAILREQTOOTHERPARTY,
-                        CMessageBox.buttontype.btnOnly,
+                        CMessageBox.buttontype.OKOnly,
                         CConstant.GetInstance.CA_APPNAME,
-                        CMessageBox.iconType.iconStop);
+                        CMessageBox.iconType.Error);
                 }
             }
         }
@@ -301,9 +301,9 @@ namespace CA.Main
                     {
                         ResetConfManagementJoinButtonState(jInviteInfo.GroupNo);
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_FAILREQTOOTHERPARTY,
-                            CMessageBox.buttontype.btnOnly,
+                            CMessageBox.buttontype.OKOnly,
                             CConstant.GetInstance.CA_APPNAME,
-                            CMessageBox.iconType.iconStop);
+                            CMessageBox.iconType.Error);
                     }
                 }
                 else
@@ -327,9 +327,9 @@ namespace CA.Main
                         {
                             ResetConfManagementJoinButtonState(jInviteInfo.GroupNo);
                             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_FAILREQTOOTHERPARTY,
-                                CMessageBox.buttontype.btnOnly,
+                                CMessageBox.buttontype.OKOnly,
                                 CConstant.GetInstance.CA_APPNAME,
-                                CMessageBox.iconType.iconStop);
+                                CMessageBox.iconType.Error);
                         }
                         return;
                     }
@@ -629,9 +629,9 @@ namespace CA.Main
                             break;
                         default:
                             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_NOTABLETOJOIN,
-                                CMessageBox.buttontype.btnOnly,
+                                CMessageBox.buttontype.OKOnly,
                                 "Communication Assistant",
-                                CMessageBox.iconType.iconStop);
+                                CMessageBox.iconType.Error);
                             break;
                     }
                     break;
@@ -717,9 +717,9 @@ namespace CA.Main
                             break;
                         default:
                             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_NOTABLETOJOIN,
-                                CMessageBox.buttontype.btnOnly,
+                                CMessageBox.buttontype.OKOnly,
                                 "Communication Assistant",
-                                CMessageBox.iconType.iconStop);
+                                CMessageBox.iconType.Error);
                             break;
                     }
                     break;

@@ -119,9 +119,9 @@ namespace CA.Main
             else
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CONFLICTSERVER,
-                                                CMessageBox.buttontype.OK,
+                                                CMessageBox.buttontype.OKOnly,
                                                 Login.CLogin.GetCAErrorTitle(),
-                                                CMessageBox.iconType.error);
+                                                CMessageBox.iconType.Error);
             }
         }
 

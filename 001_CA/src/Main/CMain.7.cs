@@ -335,7 +335,7 @@ namespace CA.Main
                                             CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo);
                                         }
                                     }
-                                    CMessageBox.buttontype buttontype = CMessageBox.buttontype.OK;
+                                    CMessageBox.buttontype buttontype = CMessageBox.buttontype.OKOnly;
                                     CMessageBox.iconType icontype = CMessageBox.iconType.Warning;
                                     DialogResult cFrmMsgBoxResult = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_InvalidPhoneType, buttontype, CLogin.GetCAErrorTitle(), icontype);
 

@@ -447,7 +447,7 @@ namespace CA.Main
             {
                 if (result.requestType == CDataStrucMain.RequestType.FROM_SYSTEM)
                 {
-                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
                 }
             }
 
@@ -806,7 +806,7 @@ namespace CA.Main
           
                     CALogin.setCAUserPassword(CDataBuffer.strNewPwd);
 
-                    DialogResult rslt = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PASSWORDCHANGED, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+                    DialogResult rslt = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PASSWORDCHANGED, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
                 }
                 
             }
@@ -892,7 +892,7 @@ namespace CA.Main
             // Any result other than accepted shows the generic failure box.
             if (result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 

@@ -453,7 +453,7 @@ namespace CA.Main
                             }
 
                             Components.CDialog.CMessageBox.GetInstances().showMsg(strMesg + CConstant.GetInstance.MBX_CONTACTDELETESUCCESS,
-                                                                                  Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
+                                                                                  Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
                                                                                   Components.CDialog.CMessageBox.iconType.NoIcon);
                             // Clears the pending operation so a later update for the same
                             // extension is not treated as a delete.
@@ -466,7 +466,7 @@ namespace CA.Main
                             // A delete request that brought no profile back ends with a message,
                             // and the pending operation is cleared.
                             Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLEDELETEUSERPROFILE,
-                                                                                  Components.CDialog.CMessageBox.buttontype.OK,
+                                                                                  Components.CDialog.CMessageBox.buttontype.OKOnly,
                                                                                   CConstant.GetInstance.CA_APPNAME,
                                                                                   Components.CDialog.CMessageBox.iconType.NoIcon);
                             m_CommonContactFunc = CEnum.COMCONTACT_FUN.Null;
@@ -477,7 +477,7 @@ namespace CA.Main
                             // Shown only when no extension and no profile came back while a modify
                             // was pending.
                             Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLESETUSERPROFILE,
-                                                                                  Components.CDialog.CMessageBox.buttontype.OK,
+                                                                                  Components.CDialog.CMessageBox.buttontype.OKOnly,
                                                                                   CConstant.GetInstance.TN_CONTACT,
                                                                                   Components.CDialog.CMessageBox.iconType.Warning);
                             m_CommonContactFunc = CEnum.COMCONTACT_FUN.Null;

@@ -405,7 +405,7 @@ namespace CA.Main
                 if (CMain.bIsload == true)
                 {
                     CMessageBox.GetInstances().showMsg((CConstant.GetInstance.MBX_CONTACTREACHLIMIT1)
-                    + CDB_SETTING.m_MaxLimit + (CConstant.GetInstance.MBX_CONTACTREACHLIMIT2), CMessageBox.buttontype.OK);
+                    + CDB_SETTING.m_MaxLimit + (CConstant.GetInstance.MBX_CONTACTREACHLIMIT2), CMessageBox.buttontype.OKOnly);
                 }
             }
 
@@ -477,14 +477,14 @@ namespace CA.Main
 					//all extension duplicated in local DB
 					CCpyPBXList.GetInstance().m_CopyPBX = false;
 					CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXEXTENSIONDUPLICATE,
-						CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+						CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
 				}
 			}
 			else if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
 			{
 				CCpyPBXList.GetInstance().m_CopyPBX = false;
 				CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR,
-					CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
+					CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
 			}
         }
 

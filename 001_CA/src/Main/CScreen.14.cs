@@ -515,7 +515,7 @@ namespace CA.Main
             }
             rows = null;
             if (bHasError) //Show Warning message
-            {CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.button_ok, "Communication Assistant", CMessageBox.iconType.icon_Error); }            
+            {CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.OKOnly, "Communication Assistant", CMessageBox.iconType.Error); }            
         }
         #endregion
         /// <summary>

@@ -321,7 +321,7 @@ namespace CA.Main
                 // are refused. With 95 stored and 5 dropped, all 5 are accepted.
                 if ((iTotalRow >= GlobalData.CData.MYLISTCONTACTLIMIT) || (!MyListLimitChecking(item.Count, iTotalRow)))
                 {
-                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OK_ONLY);
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OKOnly);
                     item = null;
                     return;
                 }
@@ -439,7 +439,7 @@ namespace CA.Main
                 if ((iTotalRow >= GlobalData.CData.MYLISTCONTACTLIMIT) ||
                     (!MyListLimitChecking(1, iTotalRow)))
                 {
-                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OK_ONLY);
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OKOnly);
                     dr = null;
                     return;
                 }

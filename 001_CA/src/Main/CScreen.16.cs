@@ -629,7 +629,7 @@ namespace CA.Main
                 }
             }
 
-            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONTACTREACHLIMIT1 + iMaximum + CConstant.GetInstance.MBX_CONTACTREACHLIMIT2, CMessageBox.buttontype.OK);
+            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONTACTREACHLIMIT1 + iMaximum + CConstant.GetInstance.MBX_CONTACTREACHLIMIT2, CMessageBox.buttontype.OKOnly);
         }
 
         /// <summary>
@@ -717,7 +717,7 @@ namespace CA.Main
                     return;
             }
 
-            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLELOADUSERPROFILE, CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.error);
+            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLELOADUSERPROFILE, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
         }
 
         private void MyListUserProfile(GetCAServerUserProfile result)

@@ -182,7 +182,7 @@ namespace CA.Main
                     // and the deletion of the other selected rows still goes ahead.
                     if (ContactTypeExistedInSelection(CEnum.CAContactType.Common))
                     {
-                        Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONTACTDELETENOTICE, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Information);
+                        Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CONTACTDELETENOTICE, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Information);
                     }
 
                     ArrayList deleteLst = new ArrayList();

@@ -44,7 +44,7 @@ namespace CA.Main
                     // The next dialog opens at the last chosen file's location.
                     m_openFileDialog.InitialDirectory = m_openFileDialog.FileName;
                     DialogResult ms = DialogResult.Cancel;
-                    ms = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, CMessageBox.buttontype.OKCANCEL, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.INFORM);
+                    ms = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, CMessageBox.buttontype.OKCancel, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Information);
 
                     if (ms == DialogResult.OK)
                     {
@@ -240,7 +240,7 @@ namespace CA.Main
                 LoggerIF.CErrorLog.writeError("[CScreen-ImportToCSVTask] " + ioEx.Message);
 
                 /// IOException error handling
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCPYCANTPROCEED, CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.ERROR);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCPYCANTPROCEED, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
             }
             catch (Exception ex)
             {
@@ -267,7 +267,7 @@ namespace CA.Main
             {
                 strErrorDesc = string.Format("\n{0} content validation checking:\n{1}", documentType == CEnum.DocumentType.CSV ? "CSV" : "XML", strErrorDesc);
             }
-            CMessageBox.GetInstances().showMsg(string.Format("{0}\n{1}", documentType == CEnum.DocumentType.CSV ? CConstant.GetInstance.MBX_CSVIMPORTFAIL : CConstant.GetInstance.MBX_XMLIMPORTFAIL, strErrorDesc), CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.ERROR);
+            CMessageBox.GetInstances().showMsg(string.Format("{0}\n{1}", documentType == CEnum.DocumentType.CSV ? CConstant.GetInstance.MBX_CSVIMPORTFAIL : CConstant.GetInstance.MBX_XMLIMPORTFAIL, strErrorDesc), CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
         }
 
         /// <summary>

@@ -370,8 +370,8 @@ namespace CA.Main
                 if (strDialedNum == currentExt)
                 {
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL,
-    CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-    CMessageBox.iconType.erroricon);
+    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+    CMessageBox.iconType.Error);
 
                     return true;
                 }
@@ -384,8 +384,8 @@ namespace CA.Main
                 if (strDialedNum == CDataBuffer.strExt)
                 {
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDPHONENUM,
-    CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-    CMessageBox.iconType.erroricon);
+    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+    CMessageBox.iconType.Error);
 
                     bIsExtInFocus = true;
                 }
@@ -645,8 +645,8 @@ namespace CA.Main
                             LoggerIF.CErrorLog.writeError("[VMA] Failed to launch VMA app.");
 
                             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILTOLAUNCHVMA,
-                            CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-                            CMessageBox.iconType.erroricon);
+                            CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+                            CMessageBox.iconType.Error);
                         }
                         else
                         {
@@ -661,8 +661,8 @@ namespace CA.Main
                         LoggerIF.CErrorLog.writeError("[VMA] VMA path does not exist.");
 
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILTOLAUNCHVMA,
-                         CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-                         CMessageBox.iconType.erroricon);
+                         CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+                         CMessageBox.iconType.Error);
                     }
                 }
                 else
@@ -932,8 +932,8 @@ namespace CA.Main
             if (telephoneStatus.Equals("Ringing"))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_GroupPaging,
-                    CMessageBox.buttontype.OK, CConstant.GetInstance.ErrMsg_GroupPagingTitle,
-                    CMessageBox.iconType.erroricon);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.ErrMsg_GroupPagingTitle,
+                    CMessageBox.iconType.Error);
             }
             else
             {

@@ -381,7 +381,7 @@ namespace CA.Main
 			LdapCAServerAcqProgBarTimer.Stop();
 
 			LoggerIF.CDebugLog.writeInfo("[CScreen] - Failed to acquire LDAP server data from CA Server!");
-			CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CALDAPFAILACQUISITION, CMessageBox.buttontype.Ok, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+			CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CALDAPFAILACQUISITION, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
 
 			StartSearchAll();
 		}

@@ -238,7 +238,7 @@ namespace CA.Main
                     // nothing is dialled.
                     if (isOutlook == true && !String.IsNullOrEmpty(CDataBuffer.PbxNumber))
                     {
-                        Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CALLNG, Components.CDialog.CMessageBox.buttontype.MsgBoxOK, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Answer);
+                        Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CALLNG, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Question);
                         return;
                     }
                 }

@@ -126,7 +126,7 @@ namespace CA.Main
                         {
                             if (ClientEngine.Controller.CClientEngineClientIF.GetCAServerComContactList() == false)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR, CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
                             }
                             else
                             {
@@ -315,7 +315,7 @@ namespace CA.Main
                             // still started with the full address string.
                             if (sendtoAddr.Length > 256)
                             {
-                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SMSMAXLIMIT, CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
+                                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SMSMAXLIMIT, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
                             }
                             CA.Common.MailerInterface.GetInstance.StartEmailClient(sendtoAddr);
                         }
@@ -372,7 +372,7 @@ namespace CA.Main
 
                         if (errRaised)
                         {
-                            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.OK, "Communication Assistant", CMessageBox.iconType.Warning);
+                            CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.OKOnly, "Communication Assistant", CMessageBox.iconType.Warning);
                         }
                         break;
 

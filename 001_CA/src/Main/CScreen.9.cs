@@ -533,9 +533,9 @@ namespace CA.Main
                     msg.Append(CConstant.GetInstance.CHAT_MBX_LOGINNOW);
                     CMessageBox box = new CMessageBox();
                     box.showMsg(msg.ToString(),
-                                CMessageBox.buttontype.mbOK_Cancel,
+                                CMessageBox.buttontype.OKCancel,
                                 CConstant.GetInstance.CHAT_LBL_CHATCALLBACK,
-                                CMessageBox.iconType.mbInformation);
+                                CMessageBox.iconType.Information);
                     box.Close();
                     box.Dispose(); box = null;
 
@@ -569,9 +569,9 @@ namespace CA.Main
 
                         CMessageBox box = new CMessageBox();
                         box.showMsg(msg,
-                                    CMessageBox.buttontype.mbOK_Cancel,
+                                    CMessageBox.buttontype.OKCancel,
                                     CConstant.GetInstance.CHAT_LBL_CHATCALLBACK,
-                                    CMessageBox.iconType.mbInformation);
+                                    CMessageBox.iconType.Information);
                         box.Close();
                         box.Dispose(); box = null;
 

@@ -497,9 +497,9 @@ namespace CA.Main
                     if (m_contact == null || m_contact.Rows.Count == 0)
                     {
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_NoAvailableContactExport,
-                                                 CMessageBox.buttontype.ONLY_ONE,
+                                                 CMessageBox.buttontype.OKOnly,
                                                  CConstant.GetInstance.TN_CONTACT,
-                                                 CMessageBox.iconType.INFORMATION);
+                                                 CMessageBox.iconType.Information);
                         m_contact = null;
                         return;
                     }
@@ -588,9 +588,9 @@ namespace CA.Main
                     cMessageBox.Owner = this;
                     cMessageBox.StartPosition = FormStartPosition.CenterParent;
                     cMessageBox.showMsg(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS,
-                                                 CMessageBox.buttontype.ONLY_ONE,
+                                                 CMessageBox.buttontype.OKOnly,
                                                  CConstant.GetInstance.TN_CONTACT,
-                                                 CMessageBox.iconType.INFORMATION);
+                                                 CMessageBox.iconType.Information);
                     cMessageBox.Close();
                     cMessageBox.Dispose();
                     cMessageBox = null;
@@ -601,9 +601,9 @@ namespace CA.Main
                     cMessageBox.Owner = this;
                     cMessageBox.StartPosition = FormStartPosition.CenterParent;
                     cMessageBox.showMsg(CConstant.GetInstance.MBX_CSVEXPORTFAIL,
-                                                 CMessageBox.buttontype.ONLY_ONE,
+                                                 CMessageBox.buttontype.OKOnly,
                                                  CConstant.GetInstance.TN_CONTACT,
-                                                 CMessageBox.iconType.ERROR);
+                                                 CMessageBox.iconType.Error);
                     cMessageBox.Close();
                     cMessageBox.Dispose();
                     cMessageBox = null;
@@ -870,9 +870,9 @@ namespace CA.Main
                     else
                     {
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLELOADUSERPROFILE,
-                                              CMessageBox.buttontype.ONLY_ONE,
+                                              CMessageBox.buttontype.OKOnly,
                                               CConstant.GetInstance.TN_CONTACT,
-                                              CMessageBox.iconType.ERROR);
+                                              CMessageBox.iconType.Error);
                     }
                 }
                 else if (CDataBuffer.bIsExporting && m_contact != null && CDataBuffer.iExportCounter != -1) // Export CSV data in MyList of all user
@@ -978,9 +978,9 @@ namespace CA.Main
             }
             UpdateProgressBarDipose();
             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CSVEXPORTFAIL,
-                                          CMessageBox.buttontype.ONLY_ONE,
+                                          CMessageBox.buttontype.OKOnly,
                                           CConstant.GetInstance.TN_CONTACT,
-                                          CMessageBox.iconType.ERROR);
+                                          CMessageBox.iconType.Error);
         }
 
         private string ConvertToUnicode(string strConvert)

@@ -389,7 +389,7 @@ namespace CA.Main
             + "- Wrap up feature number is not assigned in PBX\n\r"
             + "- Paired telephone is not PT\n\r"
             + "PT is not connected with PBX\n\r",
-            CMessageBox.buttontype.OK,
+            CMessageBox.buttontype.OKOnly,
             "Error Change Wrap Up Status",
             CMessageBox.iconType.Warning);
         }
