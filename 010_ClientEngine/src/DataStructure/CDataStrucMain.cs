@@ -164,7 +164,13 @@ namespace ClientEngine.DataStructure
         {
             RequestComplete,
             RequestFail,
-            LinkResult
+            LinkResult,
+            // Outcomes the CA tests for that the engine itself does not report.
+            TIMEOUT,
+            Released,
+            None,
+            NoNotify,
+            APINotSupport
         }
 
         /// <summary>
