@@ -21,7 +21,7 @@ namespace CA.CallControl
     {
         public void ClearConnectionResult(ClientEngine.DataStructure.CDataStructCallControl.ClearConnection result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.CM_NoError)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {                                  
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILHANGUPCALL, CMessageBox.buttontype.OKOnly,
                                                     CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);                

@@ -32,7 +32,7 @@ namespace CA.Login
             if (CAcqInfoFrmPBX.boStopAcqPBXInfo)
                 return false;
 
-            if (acqResult == CDataStrucMain.RequestCommonResult.Success)
+            if (acqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // The result is stored before the next request goes out, so the buffer is filled
                 // by the time a later step or StartMonitor runs.
@@ -52,7 +52,7 @@ namespace CA.Login
                 }
 
             }
-            else if (acqResult == CDataStrucMain.RequestCommonResult.Failure)
+            else if (acqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 iRetValue = false;
             }
@@ -201,7 +201,7 @@ namespace CA.Login
                 case CAServerAcqInfoAPIList.GetCAServerOtherCAServers:
                     // This is the last server step. It hands control back to the PBX acquisition
                     // with StartMonitor as a successful result.
-                    CAcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.Success, null);
+                    CAcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.RequestComplete, null);
                     break;
                 default:
                     // An unknown step ends the chain with false after it is logged.
@@ -314,7 +314,7 @@ namespace CA.Login
             }
             else
             {
-                CAcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.Success, null);
+                CAcqInfoFrmPBX.GetInstance.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.StartMonitor, CDataStrucMain.RequestCommonResult.RequestComplete, null);
                 CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving GetCAServerOtherCAServersInfo");
             }
         }

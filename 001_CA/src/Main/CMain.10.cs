@@ -21,11 +21,11 @@ namespace CA.Main
         // Response Call Back Function
         public void Response_OnGetCallInfo(CDataStructCallControl.GetCallInfo result)
         {
-            #region RequestCommonResult.SUCCESS_WITH_DATA
+            #region RequestCommonResult.RequestComplete
             // Handles the reply to a call-info query. One reply serves three cases: finishing a
             // pending pickup, the first state load in stand-alone basic PBX mode, and later
             // refreshes of the talking window and the single-phone status.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS_WITH_DATA)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // A pickup is pending, so use the first call in the Talking state as the pickup
                 // target. Non-talking calls are ignored.
@@ -176,8 +176,8 @@ namespace CA.Main
                 CDataBuffer.bIsPickUpCall = false;               
             }                       
             #endregion
-            #region RequestCommonResult.FAILED
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            #region RequestCommonResult.RequestFail
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // On failure during a pending pickup, nothing changes, and the pickup flag stays
                 // set.
@@ -206,7 +206,7 @@ namespace CA.Main
         {
             switch (result.reqResult)
             {
-                case CDataStrucMain.RequestCommonResult.SUCCESS:
+                case CDataStrucMain.RequestCommonResult.RequestComplete:
                     {
                         // Mark the held call as held by this client for a transfer. This lets
                         // later hold handling tell it apart from normal and conference holds.
@@ -214,7 +214,7 @@ namespace CA.Main
                         break;
                     }
 
-                case CDataStrucMain.RequestCommonResult.FAILED:
+                case CDataStrucMain.RequestCommonResult.RequestFail:
                     {
                         // Undo the transfer setup so the call mode, the transfer flag and the
                         // unscreened call id do not leave the client stuck in a transfer.
@@ -234,7 +234,7 @@ namespace CA.Main
             // The transfer has finished either way, so the ongoing flag is cleared before the
             // result is checked.
             CDataBuffer.bTrasferOnGoing = false;
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             { 
                 // On failure, hang up the transfer leg so the consultation call does not stay
                 // open.
@@ -246,7 +246,7 @@ namespace CA.Main
         public void Response_HoldCall(CDataStructCallControl.HoldCall result)
         {
             // The hold timer starts only after the server confirms the hold.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CDataBuffer.bIsHold = true;
                 SetUTHoldType(result.CallID, CEnum.UTHoldType.NormalHoldByCA);
@@ -261,14 +261,14 @@ namespace CA.Main
         //Conference API
         public void Response_PrepareConference(CDataStructCallControl.PrepareConference result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Conference setup succeeded: enter the initial-conference mode and mark the held
                 // call as a conference hold by this client.
                 CDataBuffer.iCallMode = CEnum.CallMode.CALLMODE_INTIALCONFERENCE;
                 SetUTHoldType(result.CallID, CEnum.UTHoldType.ConferenceHoldByCA);
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // On failure, restore the call mode. A consultation hold whose previous state was
                 // Conferenced means a conference still exists, so the mode returns to
@@ -298,11 +298,11 @@ namespace CA.Main
 
         public void Response_ConferenceCall(CDataStructCallControl.ConferenceCall result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CClsCallControl.GetCallControlInstance().ConferenceCallResult(result);
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // On conference failure, clear the conference data of every held call. Each clear
                 // is logged only when it succeeds.
@@ -324,7 +324,7 @@ namespace CA.Main
         //ParkCall API
         public void Response_ParkCall(CDataStructCallControl.ParkCall result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Close the manual park window only after the server confirms the park. On failure
                 // the window stays open so the user can retry.
@@ -339,7 +339,7 @@ namespace CA.Main
         //Transfer to voice mail API
         public void Response_TransferToVM(CDataStructCallControl.TransferToVM result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CClsCallControl.GetCallControlInstance().CloseVMTransferWin();               
                  // Keep the id of the call sent to voicemail after its window is closed.
@@ -354,7 +354,7 @@ namespace CA.Main
         //Two Way Rec
         public void Response_TwoWayRec(CDataStructCallControl.TwoWayRec result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
@@ -365,7 +365,7 @@ namespace CA.Main
         {
             // A failure message is shown only for requests of the SendDTMF type. Failures of other
             // request types arriving here stay silent.
-            if ((result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS) && (result.requestType == CDataStrucMain.RequestType.SendDTMF))
+            if ((result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete) && (result.requestType == CDataStrucMain.RequestType.SendDTMF))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
@@ -374,7 +374,7 @@ namespace CA.Main
         //Send Flash
         public void Response_SendFlash(CDataStructCallControl.SendFlash result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
@@ -383,7 +383,7 @@ namespace CA.Main
         //Split Call
         public void Response_SplitCall(CDataStructCallControl.SplitCall result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);               
             }
@@ -401,7 +401,7 @@ namespace CA.Main
             bool isParkSuccess = false;
             // The park-retrieve check runs only on success. The function-key result below is
             // reported in both cases.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 Park_Retrieve.ParkRetrieve_Validation();
                 isParkSuccess = true;
@@ -419,14 +419,14 @@ namespace CA.Main
         //Door Open API
         public void Response_DoorOpen(CDataStructCallControl.DoorOpen result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
             }
         }
 
         public void Response_TollChange(CDataStructCallControl.TollChange result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_TRSChange, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
@@ -435,7 +435,7 @@ namespace CA.Main
         //Set Time Service API
         public void Response_SetTimeService(CDataStrucPBXControl.SetTimeService result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_SD_ILLEGALREQ, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
@@ -467,7 +467,7 @@ namespace CA.Main
 
         public void Response_DeleteMessageWaiting(CDataStructCallControl.DeleteMessageWaiting result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Once the message-waiting entry is deleted, the pending callback and its number
                 // are cleared.
@@ -479,7 +479,7 @@ namespace CA.Main
         //for supervisor
         public void Response_RedirectCall(CDataStructCallControl.RedirectCall result)
         {
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCESS))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
@@ -488,7 +488,7 @@ namespace CA.Main
         //for supervisor
         public void Response_ListenIn(CDataStructCallControl.ListenIn result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Bring the main window to the front before showing the error, so the message box
                 // appears over it.
@@ -501,7 +501,7 @@ namespace CA.Main
         //for supervisor
         public void Response_BusyOverride(CDataStructCallControl.BusyOverride result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 this.Focus();
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
@@ -512,7 +512,7 @@ namespace CA.Main
         //for supervisor
         public void Response_TakeOver(CDataStructCallControl.TakeOver result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Record that a takeover is in progress by setting the takeover call mode.
                 CDataBuffer.IsTakeOver = CEnum.CallMode.CALLMODE_TAKEOVER;
@@ -528,7 +528,7 @@ namespace CA.Main
         //for ICDGroup  add response of ICDGroupLogin start here  
         public void Response_ICDGroupLogin(CDataStrucICDGroup.ICDGroupLogin result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 LoggerIF.CDebugLog.writeInfo("ICDGroupLogin API called.");
 
@@ -544,7 +544,7 @@ namespace CA.Main
         //for ICDGroup
         public void Response_ICDGroupLogout(CDataStrucICDGroup.ICDGroupLogout result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 LoggerIF.CDebugLog.writeInfo("ICDGroupLogout API called.");
                 myCA.ICDGroupLoginLogoutValidation(false);
@@ -570,7 +570,7 @@ namespace CA.Main
 
         public void Response_StartMonitorICDGroup(CDataStrucICDGroup.StartMonitorICDGroup result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Without group monitoring the supervisor cannot work, so the user is logged out
                 // and the client closes.
@@ -589,7 +589,7 @@ namespace CA.Main
             {
                 mySupervisor.ResponseStortMonitor(result);
             }
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // In supervisor mode, clear the load flag before returning to the login screen.
                 if (CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
@@ -611,7 +611,7 @@ namespace CA.Main
 
         public void Response_SetWrapUp(CDataStrucICDGroup.SetWrapUp result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
             }
             else
@@ -622,7 +622,7 @@ namespace CA.Main
 
         public void Response_CancelWrapUp(CDataStrucICDGroup.CancelWrapUp result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
             }
             else
@@ -640,7 +640,7 @@ namespace CA.Main
         public void Response_SetCAServerFunctionList(CDataStrucServerInfor.SetCAServerFunctionList result)
         {
             // The function list was saved on the server. Now commit the local copies.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 //if CA sucessfully set MacExchange mapping. will save to db
                 if (MsExchangeKeywordFunctionList.bSaveExchangeToServer)
@@ -668,7 +668,7 @@ namespace CA.Main
                 // The saved function table becomes the new rollback snapshot.
                 CDataBuffer.currentFunctList = CDataBuffer.dtblFunctionList.Copy();
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.FAILED)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // On failure, restore both tables from the snapshots taken after the last success,
                 // and redraw the views from the restored data.
@@ -706,7 +706,7 @@ namespace CA.Main
         }
         public void Response_SetCAServerUserProfile(CDataStrucServerInfor.SetCAServerUserProfile result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 if (CDataBuffer.SetCommonContact != null)
                 {
@@ -724,7 +724,7 @@ namespace CA.Main
         //Setting CAServerFunctionName from PBX 
         public void Response_SetCAServerFunctionName(CDataStrucServerInfor.SetCAServerFunctionName result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // After a successful set, read the function names back from the server.
                 CClientEngineClientIF.GetCAServerFunctionName(CDataBuffer.strExt);
@@ -746,7 +746,7 @@ namespace CA.Main
             {
                 bool valid = false;
                 valid = CA.Login.CAcqInfoFrmServer.GetInstance.ProcessCAServerAcquisitionCallBack(CA.Login.CAcqInfoFrmServer.CAServerAcqInfoAPIList.GetCAServerUserProfile, result.reqResult, result);
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS_WITH_DATA)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // Speed dial restriction applies only to the profile of our own extension.
                     if (result.phoneOffice == CDataBuffer.strExt)
@@ -783,7 +783,7 @@ namespace CA.Main
             }
             // Outside the acquisition phase too, a reply with data replaces the function list and
             // refreshes the rollback snapshot.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS_WITH_DATA)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 SetCAServerFunctionList(result.serverFunctionList);
                 myCA.updateFunctionList();

@@ -39,7 +39,7 @@ namespace CA.Main
                 }
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 if (result.functionNameList != null)
                 {
@@ -112,7 +112,7 @@ namespace CA.Main
                         CAProgressingBar_acquiredFail();
                     }
                 }
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (CDataBuffer.g_dtServerComContactList != null)
                     {
@@ -201,7 +201,7 @@ namespace CA.Main
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer)
             {
                 CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result);
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // Network department replies are filtered against the temporary network
                     // contact list; local ones use the main contact list.
@@ -220,7 +220,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CDataBuffer.lstServerDepartment = myCA.FilterServerComContactGroup(CDataBuffer.lstServerDepartment, CDataBuffer.g_dtServerComContactList);
                 }
@@ -251,9 +251,9 @@ namespace CA.Main
             // Both success and failure finish the LDAP step and start the search; any other result
             // does nothing. On failure the LDAP list is still replaced, with whatever the reply
             // holds.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.Success || result.reqResult == CDataStrucMain.RequestCommonResult.Fail)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete || result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Fail)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
                     CDebugLog.writeInfo("[CMain] - GetCAServerLdapServerInfo API request failed!");
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CALDAPFAILACQUISITION, CMessageBox.buttontype.OKOnly,
@@ -272,11 +272,11 @@ namespace CA.Main
             // them.
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour, result.minute, result.schedule);
                 }
-                else if (result.reqResult == CDataStrucMain.RequestCommonResult.Fail)
+                else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
                     myCA.AcquisitionFailForExtSetting();
                 }
@@ -286,11 +286,11 @@ namespace CA.Main
         {
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     myCA.ExtSettingUpdateDisplayLock(result.extNumber, result.bLock);
                 }
-                else if (result.reqResult == CDataStrucMain.RequestCommonResult.Fail)
+                else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
                     myCA.AcquisitionFailForExtSetting();
                 }
@@ -300,11 +300,11 @@ namespace CA.Main
         {
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     myCA.ExtSettingUpdateDialLock(result.extNumber, result.bLock);
                 }
-                else if (result.reqResult == CDataStrucMain.RequestCommonResult.Fail)
+                else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
                     myCA.AcquisitionFailForExtSetting();
                 }
@@ -377,7 +377,7 @@ namespace CA.Main
             {
                 bool boResultFlag = false;
                 // The progress step is always reported as Success, even when the result is null.
-                boResultFlag = this.CAProgressingBar.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.GetAllTenantSystemSpeedDial, CDataStrucMain.RequestCommonResult.Success, null);
+                boResultFlag = this.CAProgressingBar.AcquisitionResultHandle(CAcqInfoFrmPBX.CAPBXAcqInfoAPIList.GetAllTenantSystemSpeedDial, CDataStrucMain.RequestCommonResult.RequestComplete, null);
                 if (boResultFlag == false)
                 {
                     CAProgressingBar_acquiredFail();
@@ -394,10 +394,10 @@ namespace CA.Main
             if (result != null)
             {
                 // The null test here adds nothing, as result was already checked above.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success && result != null)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result != null)
                 {
                     CClsCallControl.UpdateMasterExtToSlaveExt(result.SxdpMasterExtNumber, result.ExtNumber);
-                }//End if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success && result != null)
+                }//End if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete && result != null)
             }
         }
         /// <summary>
@@ -408,7 +408,7 @@ namespace CA.Main
         {
             if (result != null)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // Every master extension in the reply is mapped to its own slave extension.
                     foreach (CDataStructGetListMember.GetSxdpMaster masterExt in result.listSxdpMaster)
@@ -447,7 +447,7 @@ namespace CA.Main
 
             // Keyword functions are set up only on success; the acquisition step above is reported
             // either way.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 if (result != null)
                 {
@@ -462,7 +462,7 @@ namespace CA.Main
         {
             // Fail rolls the keyword table back to its backup, while None accepts the edits as the
             // new backup; Success leaves both unchanged.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.Fail) {
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail) {
                 MsExchangeKeywordFunctionList.GetInstance().rollBackDataTable();
             } else if (result.reqResult == CDataStrucMain.RequestCommonResult.None) {
                 MsExchangeKeywordFunctionList.GetInstance().updateBackUpList();

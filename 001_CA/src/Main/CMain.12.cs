@@ -325,14 +325,14 @@ namespace CA.Main
             // timeout fails the settings acquisition, and fail is ignored.
             if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.console || CA.Login.CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.ascId == CDataStrucServerInfor.serverType.ownServer)
                     {
                         myCA.ExtSettingUpdateWakeUpStatus(result.WakeUpList);
                     }
                 }
-                else if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout)
+                else if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT)
                 {
                     myCA.AcquisitionFailForExtSetting();
                 }
@@ -345,14 +345,14 @@ namespace CA.Main
         {
             if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.console || CA.Login.CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.ascId == CDataStrucServerInfor.serverType.ownServer)
                     {
                         myCA.ExtSettingUpdateDisplayLock(result.CallLogLockList);
                     }
                 }
-                else if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout)
+                else if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT)
                 {
                     myCA.AcquisitionFailForExtSetting();
                 }
@@ -365,14 +365,14 @@ namespace CA.Main
         {
             if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.console || CA.Login.CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.ascId == CDataStrucServerInfor.serverType.ownServer)
                     {
                         myCA.ExtSettingUpdateDialLock(result.RemoteLockList);
                     }
                 }
-                else if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout)
+                else if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT)
                 {
                     myCA.AcquisitionFailForExtSetting();
                 }
@@ -389,7 +389,7 @@ namespace CA.Main
 
                 // On a timeout the stored revisions are left as they are, but the result still
                 // goes to the acquisition handler below.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.timeout)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.TIMEOUT)
                 {
                     latestRevSpeedDial = CAcqInfoFrmPBX.GetRevisionsStr(result.revision);
                     CAcqInfoFrmPBX.TempSpeedDialRevision = CAcqInfoFrmPBX.GetRevisionsStr(result.revision).Split(',');
@@ -431,7 +431,7 @@ namespace CA.Main
             {
 
                 // The COS level is stored whenever the request succeeds, even outside acquisition.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.success)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CDataBuffer.OwnExtCOSNo = result.iCOSLevel;
                 }
@@ -509,7 +509,7 @@ namespace CA.Main
         public void Response_StartConfGroupMonitor(PBXEventArgs result)
         {
             // A timeout clears the monitor state. Any other result marks the PBX as monitoring.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT)
             {
                 CDataBuffer.m_ConferenceData.ConferenceMonitorData.ClearMonitor();
             }
@@ -535,7 +535,7 @@ namespace CA.Main
         #region " Event Case 52 "
         public void Response_GetConfGroupCallMode(CDataStructPBXControl.GetConfGroupCallModeResult result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT)
             {
             }
         }
@@ -552,7 +552,7 @@ namespace CA.Main
                 CDataBuffer.m_RequestManagerData.ProcessNextConfGroupRequest();
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.success &&
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete &&
                 result.ConfGroupList != null)
             {
                 // Conference Management - Update Group List
@@ -573,8 +573,8 @@ namespace CA.Main
                 }
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout ||
-                result.reqResult == CDataStrucMain.RequestCommonResult.fail)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT ||
+                result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // After the main server LAN disconnects, a pending role check is released and not
                 // retried, so the waiting call thread does not hang on requests that will fail.
@@ -879,7 +879,7 @@ namespace CA.Main
                 CDataBuffer.m_RequestManagerData.ProcessNextConfGroupMemberRequest();
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.success &&
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete &&
                 result.ConfGroupMemberList != null)
             {
                 // Only handle event while CheckingConfMemberPosition
@@ -914,9 +914,9 @@ namespace CA.Main
 
             // A success with a null list also releases the position wait. Without this,
             // CheckConfGroupListVerification would block for ever.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout ||
-                result.reqResult == CDataStrucMain.RequestCommonResult.fail ||
-                result.reqResult == CDataStrucMain.RequestCommonResult.success && result.ConfGroupMemberList == null)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT ||
+                result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail ||
+                result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.ConfGroupMemberList == null)
             {
                 if (CDataBuffer.m_ConferenceData.IsCheckingConfMemberPosition)
                 {

@@ -24,7 +24,7 @@ namespace CA.Main
         {
             // The window callback takes an error flag, so accepted passes false and every other
             // result passes true.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_ACCEPTED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 OnConfManagementWindowGroupFunctionListResult(false);
             }
@@ -38,7 +38,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     foreach (CDataStructGetListMember.COSSettingList oCosInfo in result.cosSettingList)
                     {
@@ -81,7 +81,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CDataBuffer.lstGetCentralizedVMList = result.centralizedVMList;
                 }
@@ -106,7 +106,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CDataBuffer.PbxNumber = result.pbxNumber;
                 }
@@ -131,7 +131,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // Task #16271 - OI service issue
                     CDataBuffer.IsEnhancedFeatureAvailable = result.enhancedFeatureAvailable;
@@ -232,13 +232,13 @@ namespace CA.Main
             // A REQUEST_CONTINUE reply means more pages follow. Only the final reply, success or
             // not, removes the pending attendee request and starts the next one, so requests are
             // sent one at a time.
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.REQUEST_CONTINUE)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 CDataBuffer.m_RequestManagerData.RemoveConfGroupAttendeeRequest();
                 CDataBuffer.m_RequestManagerData.ProcessNextConfGroupAttendeeRequest();
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK && result.ConfGroupAttendeeList != null)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.ConfGroupAttendeeList != null)
             {
                 if (result.ConfGroupAttendeeList.Count != 0)
                 {
@@ -297,7 +297,7 @@ namespace CA.Main
             {
                 try
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         ownExtLocationID = result.locationID;
 
@@ -328,7 +328,7 @@ namespace CA.Main
             {
                 try
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.REQUEST_OK)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         if (result.listNetworkInterfaceDevice != null)
                         {

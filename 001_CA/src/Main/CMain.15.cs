@@ -626,7 +626,7 @@ namespace CA.Main
 
         public void Response_GetAgentLoginStatus(CDataStrucICDGroup.GetAgentLoginStatus result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.Success)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CDataBuffer.lstAgentLoginStatus = result.listAgentLoginStatus;
             }

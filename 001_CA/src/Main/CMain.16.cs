@@ -212,7 +212,7 @@ namespace CA.Main
                             {
                                 ClientEngine.DataStructure.CDataStructCallControl.CallWaiting cw_res =
                                     new ClientEngine.DataStructure.CDataStructCallControl.CallWaiting();
-                                cw_res.reqResult = ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.BAD_REQUEST;
+                                cw_res.reqResult = ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail;
                                 Response_CallWaiting(cw_res);
                             }
                             CDataBuffer.strCWaitCallID = String.Empty;

@@ -588,7 +588,7 @@ namespace CA.Main
             {
                 switch (result.reqResult)
                 {
-                    case ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success:
+                    case ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete:
                         try
                         {
                             // Update own network number contact common profile cash
@@ -647,7 +647,7 @@ namespace CA.Main
                         myCA.Response_CommonContactInfo(result.reqId, null);
                         myCA.Respond_OptionMyContact(null);
                         break;
-                    case ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Error:
+                    case ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail:
                         // An error reply still counts against the pending export count, so that
                         // counter must not wait forever.
                         CDataBuffer.iExportCounter--;

@@ -247,7 +247,7 @@ namespace CA.Main
 
             // After this point the invite has already been removed. A result that is neither
             // SUCCESS nor FAIL ends the join with no message.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 if (CDataBuffer.m_ConferenceData.IsConferenceManagementOpened)
                 {
@@ -259,7 +259,7 @@ namespace CA.Main
                     }
                 }
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.FAIL)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 if (CDataBuffer.m_ConferenceData.IsConferenceManagementOpened)
                 {

@@ -302,7 +302,7 @@ namespace CA.Main
 
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.NO_ERR)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.listUMGroupList != null)
                     {
@@ -343,13 +343,13 @@ namespace CA.Main
 
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.NO_ERR)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // callBackCount counts only failed responses, so the reset below runs only
                     // when every group's request failed and at least one of them was API_FAIL.
                     callBackCount++;
 
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.API_FAIL)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         boCallBackFail = true;
                         CErrorLog.writeError("[CMain : Response_GetUMGroupMember - API return fail");
@@ -359,7 +359,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.NO_ERR && result.listUMGroupMember != null)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.listUMGroupMember != null)
                 {
                     foreach (var umGroupMember in result.listUMGroupMember)
                     {

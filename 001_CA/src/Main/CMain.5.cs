@@ -49,7 +49,7 @@ namespace CA.Main
                 // The pushed event only wakes the call event thread so it can see the cleared run
                 // flag and return. Without it the Join below could block for good on an empty
                 // queue.
-                m_CallEventQueue.Push(new CallEvent(CallEvent.CSTAType.CallStatusEvent, CDataStrucCallStatusEvent.CallStatusEvent.OriginatedEvent, null));
+                m_CallEventQueue.Push(new CallEvent(CallEvent.CSTAType.CallStatusEvent, CDataStrucCallStatusEvent.CallStatusEvent.Originated, null));
 
                 // Wait for the Call Event Thread to end
                 m_CallEventThread.Join();

@@ -377,7 +377,7 @@ namespace CA.Main
                 // buttons; with one, it drives the progress bar.
                 if (CDataBuffer.boUpdateAbsent != true)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.SUCCESS)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         // The same reply type serves two callers, told apart by oriAPICall: the
                         // general login-state query and the single-party check that comes before a
@@ -429,7 +429,7 @@ namespace CA.Main
                             myCA.Chat_GetLoginState(result.listCALoginState, result.ascId);
                         }
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.FAIL)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         if (result.oriAPICall == ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.GetF03SpecificCALoginState)
                         {
@@ -443,7 +443,7 @@ namespace CA.Main
                 }
                 else if (CDataBuffer.boUpdateAbsent == true)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.SUCCESS)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         if (result.oriAPICall == ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.GetCALoginState)
                         {
@@ -454,7 +454,7 @@ namespace CA.Main
                             myCA.LoginState(result.listCALoginState, result.ascId);
                         }
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.FAIL)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         if (result.oriAPICall == ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.GetCALoginState)
                         {
@@ -489,7 +489,7 @@ namespace CA.Main
             {
                 // A TIMEOUT result matches neither branch, so it neither continues nor fails the
                 // acquisition from here.
-                if (result.reqResult.Equals(ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.SUCCESS))
+                if (result.reqResult.Equals(ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete))
                 {
                     // The version only matters while loading PBX data; a successful reply at any
                     // other time is ignored.
@@ -518,7 +518,7 @@ namespace CA.Main
                         }
                     }
                 }
-                else if (result.reqResult.Equals(ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.FAIL))
+                else if (result.reqResult.Equals(ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail))
                 {
                     LoggerIF.CErrorLog.writeError("[CMain:Response_GetGenericServerVersion - API request Fail] ");
                     CAProgressingBar_acquiredFail();

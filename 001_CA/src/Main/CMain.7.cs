@@ -36,7 +36,7 @@ namespace CA.Main
             try
             {
                 // On a failed request the previous feature list stays in CDataBuffer.
-                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CDataBuffer.lstFeatureList = (result.listFeatureList);
                 }
@@ -67,7 +67,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     latestRevStr = CAcqInfoFrmPBX.GetRevisionsStr(result.revision);
 
@@ -250,7 +250,7 @@ namespace CA.Main
                 {
                     if (boAcquisitionPBXInfo == false)
                     {
-                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                         {
                             // absence message			
                             myCA.ExtSettingUpdateExtInfor(result.extensionNumber, result.FwdDnd, result.AbsentMessage, result.listMessageWaiting);
@@ -266,7 +266,7 @@ namespace CA.Main
                                 UpdateConferenceManagementOperation(ConfManagementStruct3.EVENTTYPE.REFRESH, null);
                             }
                         }
-                        else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+                        else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                         {
                             myCA.AcquisitionFailForExtSetting();
                         }
@@ -276,7 +276,7 @@ namespace CA.Main
                     }
                     else
                     {
-                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                         {
                             bool bosuccess = false;
 
@@ -405,11 +405,11 @@ namespace CA.Main
                             myCA.UpdateProgressBar(true);
                         }
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         myCA.UpdateProgressBar(false);
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         myCA.ForwardSetting(result.FwdDnd, result.ascId);
                         myCA.AbsentMessage(result.extensionNumber, result.AbsentMessage, result.ascId, -1);
@@ -435,7 +435,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // A failed request leaves the previous system ID in place.
                     CDataBuffer.SystemID = result.systemID;
@@ -478,18 +478,18 @@ namespace CA.Main
                 //CAS-41548 Ncal Logging is unable to login with system saving record.
                 if (boAcquisitionPBXInfo == false)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         myCA.ExtSettingGetExtensionGroupListResponse(result.listExtensionGroupList);
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         myCA.AcquisitionFailForExtSetting();
                     }
                 }
                 else
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         // Response CA50081 CA does not get system phonebook CA50254 CA keeps acquiring PBX information.
                         if (result.listExtensionGroupList != null)
@@ -535,7 +535,7 @@ namespace CA.Main
                 //CAS-41548 Ncal Logging is unable to login with system saving record.
                 if (boAcquisitionPBXInfo == false)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         myCA.ExtSettingGetExtensionGroupMemberResponse(result.listExtensionGroupMemberList);
                         //CAS-36087 - WebC: Touch Pad Call Attempt keep dialing contact that not belong to any extension group but CA show related extension as selected
@@ -557,7 +557,7 @@ namespace CA.Main
                             UpdateContactNameFromPBXList();
                         }
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         myCA.AcquisitionFailForExtSetting();
                     }
@@ -566,15 +566,15 @@ namespace CA.Main
                 {
                     // Only an explicit Fail marks the callback as failed. Released and other
                     // results leave boCallBackFail unchanged.
-                    if (result.reqResult != ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult != ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
-                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                         {
                             boCallBackFail = true;
                         }
                     }
 
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         if (result.listExtensionGroupMemberList != null)
                         {
@@ -843,18 +843,18 @@ namespace CA.Main
                 // acquisition, it is stored and reported to the progress bar.
                 if (boAcquisitionPBXInfo == false)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         myCA.OutsideLineGetOutsideLineGroupListResponse(result.listTrunkGroupList);
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Fail)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         myCA.AcquisitionFailForOutsideLine();
                     }
                 }
                 else
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.Success)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         // A null list on success keeps the previously stored trunk group list.
                         if (result.listTrunkGroupList != null)

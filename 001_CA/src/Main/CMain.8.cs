@@ -50,11 +50,11 @@ namespace CA.Main
                     }
                     // Only OK and NG are acted on here; any other result, such as NotExcute,
                     // updates nothing and reports no failure to the outside-line screen.
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         this.myCA.OutsideLineGetOutsideLineGroupMemberResponse(result.listTrunkGroupMember);
                     }
-                    else if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+                    else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         this.myCA.AcquisitionFailForOutsideLine();
                     }
@@ -65,15 +65,15 @@ namespace CA.Main
 
                 // Only NG marks a failure; other non-OK results are passed on to the progress bar
                 // below without being logged.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         this.boCallBackFail = true;
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
                    && result.listTrunkGroupMember != null)
                 {
 
@@ -138,9 +138,9 @@ namespace CA.Main
                     bool nResult = false;
                     CDataStrucMain.RequestCommonResult respondResult = result.reqResult;
                     //  check is registerApi haven't respont
-                    if (respondResult == CDataStrucMain.RequestCommonResult.NotExcute)
+                    if (respondResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
-                        respondResult = CDataStrucMain.RequestCommonResult.OK;
+                        respondResult = CDataStrucMain.RequestCommonResult.RequestComplete;
                     }
 
                     nResult = CAProgressingBar.AcquisitionResultHandle(CAPBXAcqInfoAPIList.GetSystemInformation, respondResult);
@@ -171,9 +171,9 @@ namespace CA.Main
                     bool nResult = false;
                     CDataStrucMain.RequestCommonResult respondResult = result.reqResult;
                     //  check is registerApi haven't respont
-                    if (respondResult == CDataStrucMain.RequestCommonResult.NotExcute)
+                    if (respondResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
-                        respondResult = CDataStrucMain.RequestCommonResult.OK;
+                        respondResult = CDataStrucMain.RequestCommonResult.RequestComplete;
                     }
 
                     nResult = CAProgressingBar.AcquisitionResultHandle(CAPBXAcqInfoAPIList.StartMonitor, respondResult);
@@ -208,7 +208,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {                    
                     if (result.listIncomingGroupList != null)
                     {
@@ -258,10 +258,10 @@ namespace CA.Main
             {
                 // Every non-OK reply is counted in callBackCount; together with boCallBackFail
                 // this lets one summary error be logged once all group replies are in.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     this.callBackCount++;
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         this.boCallBackFail = true;
 
@@ -269,7 +269,7 @@ namespace CA.Main
                     }                    
                 }
                 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
                    && result.listIncomingGroupMember != null)
                 {
                     CAProgressingBar.updateLabel("Retrieving Incoming Group Member");
@@ -342,7 +342,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     
                     if (result.listVMGroupList != null)
@@ -379,10 +379,10 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     this.callBackCount++;
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         this.boCallBackFail = true;
                         LoggerIF.CErrorLog.writeError("[CMain : Response_GetVMGroupMember - API return fail");
@@ -394,7 +394,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
                    && result.listVMGroupMember != null)
                 {
 
@@ -443,7 +443,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.listBroadcastGroupList != null)
                     {
@@ -481,10 +481,10 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     this.callBackCount++;
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         this.boCallBackFail = true;
                         // This message is written for any NG reply to a member request.
@@ -492,7 +492,7 @@ namespace CA.Main
                     }
                 }
                 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
                    && result.listBroadcastGroupMember != null)
                 {
 
@@ -541,7 +541,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.listParkDevice != null)
                     {
@@ -580,7 +580,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.listPagingGroup != null)
                     {
@@ -616,7 +616,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.listPagingGroup != null)
                     {
@@ -665,7 +665,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         if (result.listDoorphoneList != null)
                         {
@@ -707,7 +707,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         if (result.listExternalSensorList != null)
                         {
@@ -751,7 +751,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         if (result.listSVMList != null)
                         {
@@ -765,7 +765,7 @@ namespace CA.Main
                         {
                             if (CDataBuffer.boIsServerMode)
                                 {
-                                    CAcqInfoFrmServer.GetInstance.ProcessCAServerAcquisitionCallBack(CAServerAcqInfoAPIList.FromAcqInforFrmPBX, CDataStrucMain.RequestCommonResult.OK);
+                                    CAcqInfoFrmServer.GetInstance.ProcessCAServerAcquisitionCallBack(CAServerAcqInfoAPIList.FromAcqInforFrmPBX, CDataStrucMain.RequestCommonResult.RequestComplete);
                                 }
                         }
                     }

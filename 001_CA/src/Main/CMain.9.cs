@@ -40,7 +40,7 @@ namespace CA.Main
                 // On failure, REQ_ACCEPTED only means the request was queued. During the initial
                 // PBX acquisition every other non-success result is handed to the progress bar
                 // handler and ends the chain.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (boAcquisitionPBXInfo)
                     {
@@ -58,7 +58,7 @@ namespace CA.Main
                     {
                         // Outside of acquisition, the accepted reply is only logged. The data
                         // arrives later in a SUCCESS reply to this same handler.
-                        if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+                        if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                         {
                             CDebugLog.writeInfo("GetSystemSpeedDial API called.");
                             return;
@@ -74,7 +74,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         
                         // A value of -1 means no page has arrived yet. It is moved to 0 before the
@@ -281,9 +281,9 @@ namespace CA.Main
             {
                 // An accepted reply, not the success reply, drives the next acquisition step. The
                 // success reply only stores the mode.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                         // The label is set explicitly; otherwise the progress window would keep
                         // showing the previous step's text.
@@ -344,7 +344,7 @@ namespace CA.Main
             {
                 // Only an accepted reply carries the group list. Every other result aborts the
                 // acquisition.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CAProgressingBar.updateLabel("Retrieving CA ICD Group List");
                     CDebugLog.writeInfo("GetCAEnabledICDGroupList API called.");
@@ -383,9 +383,9 @@ namespace CA.Main
             {
                 // Accepted and failure replies are ignored. Only a success reply updates the
                 // contact states.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
                     }
                 }
@@ -421,7 +421,7 @@ namespace CA.Main
             {
                 // Only an accepted reply is passed on. The report is dropped when no supervisor
                 // window exists.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (mySupervisor != null)
                     {
@@ -443,7 +443,7 @@ namespace CA.Main
         {
             // The error box appears only for requests the system started. Failures of user
             // requests are reported through the call control result below.
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 if (result.requestType == CDataStrucMain.RequestType.FROM_SYSTEM)
                 {
@@ -455,7 +455,7 @@ namespace CA.Main
 
            
             /*-------------------------------------------------------- CRM -------------------------------------------------------*/
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 if (m_CATspCRM != null)
                 {
@@ -470,7 +470,7 @@ namespace CA.Main
                 }
             }
             /*------------------------------------------------------ CRM End ------------------------------------------------------*/
-            if(result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if(result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CDataBuffer.m_ConferenceData.ResetInitiatorMakeConfCall();
             }
@@ -480,7 +480,7 @@ namespace CA.Main
             
 
             // On failure, LDAP is told with an empty call ID and a false flag.
-            if (result.reqResult.Equals(CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED))
+            if (result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 myCA.UpdateOperationToolStrip(false);
             }
@@ -584,7 +584,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAbsentMessage(CDataStructGetListMember.GetAbsentMessage result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // The cleaned text is shown on the display, but the raw message is what gets
                 // synced to the extension settings.
@@ -609,7 +609,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAllAbsentMessage(CDataStructGetListMember.GetAllAbsentMessage result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // During acquisition, each entry updates the display. Afterwards, a callback
                 // refresh updates only the Work Setting list.
@@ -635,7 +635,7 @@ namespace CA.Main
                 if (CDataBuffer.boUpdateAbsent)
                     myCA.NextAPICall(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetAbsentMessage);
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_FAILURE)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 // A failure outside acquisition rebinds the extension setting list so it does not
                 // keep stale rows.
@@ -664,7 +664,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetFwdDnd(CDataStructGetListMember.GetFwdDnd result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 myCA.ForwardSetting(result, result.ascId);
 
@@ -691,7 +691,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAllFwdDnd(CDataStructGetListMember.GetAllFwdDnd result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // This mirrors Response_GetAllAbsentMessage: during acquisition it updates the
                 // display per extension, and outside acquisition it does a bulk Work Setting sync.
@@ -715,7 +715,7 @@ namespace CA.Main
                 if (CDataBuffer.boUpdateAbsent)
                     myCA.NextAPICall(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetFwdDnd);
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_FAILURE)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 if (!boAcquisitionPBXInfo)
                 {
@@ -749,7 +749,7 @@ namespace CA.Main
         #region //Method Response_GetMessageWaiting(CDataStructGetListMember.GetMessageWaiting result)
         public void Response_GetMessageWaiting(CDataStructGetListMember.GetMessageWaiting result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // listMessageWaiting must not be null on success, or the log line throws. The
                 // buffer takes the reply's list as it is.
@@ -791,7 +791,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_ChangeLoginPassword(CDataStrucPBXControl.ChangeLoginPassword result)
         {//<--Receive caller: API_ChangeLoginPassword
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {//Outcome: Changing password successful
 
                 // The new password is saved only when the appInfo row with ID 1 exists. The login
@@ -810,7 +810,7 @@ namespace CA.Main
                 }
                 
             }
-            else if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_FAILURE)
+            else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {//Outcome: API fail
             }
             
@@ -829,7 +829,7 @@ namespace CA.Main
             // The idle-clear flag is cleared on every reply, accepted or not.
             CDataBuffer.bIsIdleAbsentMessageClear = false;
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {//Outcome: Change Absence Message Successful
                 // An accepted change is replayed as a local absence event for the own server, so
                 // the display updates without waiting for the PBX event. A UMPresenceNo of -1
@@ -861,7 +861,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_SetFwdDnd(CDataStrucPBXControl.SetFwdDnd result)
         {//<--Receive caller: API_SetFwdDnd
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {//Outcome: SetFwdDND successful
             }
             if (CDataBuffer.IsExtSettingFeatureExist)
@@ -890,7 +890,7 @@ namespace CA.Main
         public void Response_CallPickup(CDataStructCallControl.CallPickup result)
         {
             // Any result other than accepted shows the generic failure box.
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.API_RESULT_REQ_ACCEPTED)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }

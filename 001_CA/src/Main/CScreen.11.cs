@@ -866,7 +866,7 @@ namespace CA.Main
             }
 
             // #10227
-            this.dgvContactList.ContactView = CA.Components.CContactList.CCAContactList.View.FavoritesList;
+            this.dgvContactList.ContactView = Components.CContactList.CCAContactList.View.FavoritesList;
         }
 
         //Close Progress Bar when timeout

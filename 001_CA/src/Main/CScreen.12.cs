@@ -75,7 +75,7 @@ namespace CA.Main
             {
                 // Any result other than resultOK is reported to the speed dial object as a
                 // failure.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.resultOK)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     sd.PBXRequestReturn(true);
                 }

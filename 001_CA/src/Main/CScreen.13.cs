@@ -420,7 +420,7 @@ namespace CA.Main
         public void AddContactFromPBXExtensionServerMode(CDataStrucServerInfor.GetCAServerComContactList result)
         {
 			//if reqResult OK
-			if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+			if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
 			{
 				//copy DB DataTable contact
 				DataTable CA_SRV_Table = result.dtTable;
@@ -480,7 +480,7 @@ namespace CA.Main
 						CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
 				}
 			}
-			else if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+			else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
 			{
 				CCpyPBXList.GetInstance().m_CopyPBX = false;
 				CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR,

@@ -590,7 +590,7 @@ namespace CA.Main
 
         public void Chat_GetIPAddressReturn(CDataStrucPBXControl.GetCAIPAddress result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 GetIPAddressSuccess(result);
             }

@@ -75,7 +75,7 @@ namespace CA.Login.AcqStruc
         {
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.CSTA_OK;
 
-            if (rtnResult == CDataStrucMain.RequestCommonResult.ok)
+            if (rtnResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 // Only ok replies are counted; with 3 groups the third ok reply moves the sequence
                 // on.
@@ -91,7 +91,7 @@ namespace CA.Login.AcqStruc
 
             // A Client Engine error overrides the count check and fails the step even if the count
             // has just been reached.
-            if (rtnResult == CDataStrucMain.RequestCommonResult.clientEngineErr)
+            if (rtnResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.CSTA_NG;
             }
