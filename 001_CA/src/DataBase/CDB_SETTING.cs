@@ -175,13 +175,13 @@ namespace CA.DataBase
         }
 
         /// <summary>
-        /// History filters per mode: basic mode has no multi-server network, so calls through
-        /// other servers are not listed.
+        /// History filters per mode: each history row has a Basic and an NBasic flag (0 on new
+        /// rows); a mode lists the rows whose own flag is still 0.
         /// </summary>
         public static class QUERY_CA_MODE
         {
-            public const string BASIC = "(NetworkCall = 0 OR NetworkCall IS NULL)";
-            public const string NONBASIC = "(1 = 1)";
+            public const string BASIC = "Basic = 0";
+            public const string NONBASIC = "NBasic = 0";
         }
 
         #endregion
@@ -255,10 +255,10 @@ namespace CA.DataBase
         /// </summary>
         private static readonly Dictionary<string, string[]> m_UserExtraColumns = new Dictionary<string, string[]>
         {
-            { "cadb_functionlist", new[] { "STATUS TEXT" } },
+            { "cadb_functionlist", new[] { "STATUS TEXT", "UM_Mode BOOLEAN", "UM_Number INT" } },
             { "cadb_option", new[] { "VM_IsOwnVM BOOLEAN" } },
             { "cadb_login", new[] { "CB_ContactGroupIndex INT", "LDAP_X_Location INT", "LDAP_Y_Location INT", "SpeedDialXLocation INT", "SpeedDialYLocation INT", "Tab_Index INT", "Tab_Type INT", "Tab_ServerID TEXT" } },
-            { "cadb_history", new[] { "STATUS TEXT" } },
+            { "cadb_history", new[] { "STATUS TEXT", "Basic INT", "NBasic INT" } },
             { "cadb_SpeedDial", new[] { "STATUS TEXT" } },
             { "cadb_keymapping", new[] { "Keyname TEXT", "AssignedKey TEXT", "KeyID TEXT" } },
             { "cadb_dialmodification", new[] { "LeadNo_Remove TEXT", "No_Added TEXT", "Access_Code TEXT", "Access_Area TEXT", "Server_Name TEXT", "Language TEXT" } },
@@ -270,14 +270,14 @@ namespace CA.DataBase
             { "cadb_functionKey", new[] { "Type INT", "Label TEXT", "Parameter TEXT", "Position INT", "STATUS TEXT" } },
             { "cadb_AbsentMessageIcon", new[] { "ExtNo TEXT", "IconNo INT", "FuncId INT", "ImagePath TEXT", "STATUS TEXT" } },
             { "cadb_AbsentMsgIconLink", new[] { "ExtNo TEXT", "FuncId INT", "IconNo INT", "AbsentMsgName TEXT", "STATUS TEXT" } },
-            { "cadb_DefTransFunctList", new[] { "FN_LANG TEXT", "FN_EN_TXT TEXT", "FN_OTH_TXT TEXT" } },
+            { "cadb_DefTransFunctList", new[] { "FN_LANG TEXT", "FN_EN_TXT TEXT", "FN_OTH_TXT TEXT", "STATUS TEXT" } },
             { "cadb_AccountCodeHistory", new[] { "Phone_No TEXT", "Date DATETIME" } },
             { "cadb_CentralizedVM", new[] { "PID INT", "VMNo TEXT", "VMName TEXT" } },
             { "cadb_keymapping_v2", new[] { "Keyname TEXT", "AssignedKey TEXT", "KeyID TEXT" } },
             { "cadb_keymapping_v2info", new[] { "ID INT", "DBVersion TEXT" } },
             { "cadb_ConferenceGroup", new[] { "ExtNo TEXT", "GroupName TEXT", "PIN TEXT", "AllowJoin INT" } },
             { "cadb_ConferenceGroupMember", new[] { "GroupID INT", "ExtNo TEXT", "OfficePhone TEXT", "MobilePhone TEXT", "HomePhone TEXT", "ExternalPhone TEXT", "ExternalPhoneName TEXT", "SelectedIndex INT", "ExtensionFlag INT", "SERVERTYPE INT", "CAContactType INT", "ContactIndex INT", "PBXCode TEXT", "ServerID TEXT" } },
-            { "cadb_myListContact", new[] { "Tab_Group INT", "PBXAssocId INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "ContactListGroup INT" } },
+            { "cadb_myListContact", new[] { "Tab_Group INT", "PBXAssocId INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "Ext_Flag INT", "ContactListGroup INT" } },
             { "cadb_MyListTab", new[] { "Group_Name TEXT", "Sequence INT" } },
             { "cadb_NetworkConnection", new[] { "IP_Address TEXT", "PortNo INT", "PbxName TEXT", "BIsConnected BOOLEAN", "Tab_Group INT", "ContactListGroup INT" } },
             { "cadb_MYListContactGroup", new[] { "Group_Name TEXT", "Sequence INT", "ContactListGroup INT" } },
