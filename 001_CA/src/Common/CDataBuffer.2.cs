@@ -96,6 +96,23 @@ namespace CA.Main
         }
 
         /// <summary>
+        /// Points every buffer of a database's tables at the tables just loaded.
+        /// </summary>
+        public static void RefreshDataBuffer(CEnum.DB_INTEGER databaseNo)
+        {
+            if (databaseNo == CEnum.DB_INTEGER.DB_APPINFO)
+            {
+                UpdateDataBuffer(CEnum.DBTBL_INTEGER.db_appInfo, CDB_SETTING.GetTableName(CEnum.DBTBL_INTEGER.db_appInfo));
+                return;
+            }
+            for (int i = 0; i <= (int)CEnum.DBTBL_INTEGER.db_MyUsingPhone; i++)
+            {
+                CEnum.DBTBL_INTEGER tableNo = (CEnum.DBTBL_INTEGER)i;
+                UpdateDataBuffer(tableNo, CDB_SETTING.GetTableName(tableNo));
+            }
+        }
+
+        /// <summary>
         /// Makes sure the contact grid's table of that name exists and has its Location column.
         /// </summary>
         public static void AddLocation(string strTableName)

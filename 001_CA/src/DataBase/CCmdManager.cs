@@ -214,6 +214,8 @@ namespace CA.DataBase
                     LoggerIF.CDebugLog.writeInfo("[CCMdManager - Database] - Not able to open database connection.");
                     return false;
                 }
+                // The screens read the loaded tables through the CDataBuffer buffers.
+                CDataBuffer.RefreshDataBuffer(strDatabaseNo);
                 LoggerIF.CDebugLog.writeInfo("[CCMdManager - Database] - Successful Loaded Database ");
             }
             catch (Exception ex)
