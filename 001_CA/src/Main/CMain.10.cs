@@ -740,6 +740,11 @@ namespace CA.Main
         //GetCAServerUserProfile API
         public void Response_GetCAServerUserProfile(CDataStrucServerInfor.GetCAServerUserProfile result)
         {
+            // The own profile asked for at login settles the licence mode of that login.
+            if (CALogin != null && CALogin.LoginProfileResult(result))
+            {
+                return;
+            }
             // While information is being acquired at login, the reply goes to the acquisition
             // step. Outside that phase it is treated as a common contact profile.
             if (boAcquisitionPBXInfo)
