@@ -1,6 +1,7 @@
 using System;
 using LoggerIF;
 using ClientEngine.DataStructure;
+using ClientEngine.Controller;
 using Components.CDialog;
 using Components.CCustomItems;
 using CA.DataStructure;
@@ -381,7 +382,7 @@ namespace CA.Main
         #endregion
 
         #region " Event Case 38 "
-        public void Response_GetAllTenantSpeedDialRevision(CDataStructPBXControl.GetAllTenantSpeedDialRevisionResult result)
+        public void Response_GetAllTenantSpeedDialRevision(CDataStrucPBXControl.GetAllTenantSpeedDialRevisionResult result)
         {
             if (boAcquisitionPBXInfo == true)
             {
@@ -425,7 +426,7 @@ namespace CA.Main
 
         #region " Event Case 40 "
 
-        public void Response_GetSystemDataInfoCOS(CDataStructPBXControl.GetSystemDataInfoCOSResult result)
+        public void Response_GetSystemDataInfoCOS(CDataStrucPBXControl.GetSystemDataInfoCOSResult result)
         {
             try
             {
@@ -533,7 +534,7 @@ namespace CA.Main
         #endregion
 
         #region " Event Case 52 "
-        public void Response_GetConfGroupCallMode(CDataStructPBXControl.GetConfGroupCallModeResult result)
+        public void Response_GetConfGroupCallMode(CDataStrucPBXControl.GetConfGroupCallModeResult result)
         {
             if (result.reqResult == CDataStrucMain.RequestCommonResult.timeout)
             {

@@ -12,7 +12,7 @@ using static ClientEngine.DataStructure.CDataStrucPBXEvent.MessageWaitingEvent;
 
 namespace CA.Main
 {
-    public partial class CMain : CABaseForm
+    public partial class CMain : Components.CForm.CABaseForm
     {
         #region "*** Private Variable ***"
         /// <summary>

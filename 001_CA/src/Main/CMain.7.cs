@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ClientEngine.DataStructure;
 
 using System.Windows.Forms;
 using System.Net.Sockets;
@@ -20,7 +21,7 @@ namespace CA.Main
     //==================================================================================== 
     //mainForm
     //====================================================================================
-    public partial class CMain : CABaseForm
+    public partial class CMain : Components.CForm.CABaseForm
     {
         #region Contact MSW
 
