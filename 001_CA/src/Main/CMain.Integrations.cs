@@ -6,7 +6,7 @@ namespace CA.Main
     /// </summary>
     public partial class CMain
     {
-        internal CAOIServiceHost.CAOIFacade outlookAddin = null;
-        internal CA.CRM.CCATspCRM m_CATspCRM = null;
+        internal CAOIServiceHost.CAOIFacade.OutlookAddinFacade outlookAddin = null;
+        internal CATspCRM.CCATspCRM m_CATspCRM = null;
     }
 }

@@ -208,7 +208,7 @@ namespace CA.Main
             }
 
             StartConferenceAckService();
-            ConnectOutlookEvents();
+            StartOutlookAddin();
             StartThirdPartyCRM();
 
             SetupDisplayResizeEnable(true);
@@ -245,6 +245,24 @@ namespace CA.Main
             {
                 CErrorLog.writeError("[ACQ] saving the acquired lists: " + ex.Message);
             }
+        }
+
+        /// <summary>The mail-client add-in's service and its events to the main screen.</summary>
+        private void StartOutlookAddin()
+        {
+            if (outlookAddin == null)
+            {
+                try
+                {
+                    outlookAddin = new CAOIServiceHost.CAOIFacade.OutlookAddinFacade();
+                }
+                catch (Exception ex)
+                {
+                    CErrorLog.writeError("[CMain] the mail-client add-in service did not start: " + ex.Message);
+                    return;
+                }
+            }
+            ConnectOutlookEvents();
         }
 
         /// <summary>The iLink CRM link, when the option is on.</summary>
