@@ -10,6 +10,7 @@ using CA.DataBase;
 using Components.CCustomItems;
 using Components.CDialog;
 using CA.Login;
+using CA.Network;
 using CA.CallControl;
 using CA.CRM;
 using ClientEngine;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using ClientEngine.Controller;
+using Components.CDialog;
 using ClientEngine.DataStructure;
 
 using System.Windows.Forms;
