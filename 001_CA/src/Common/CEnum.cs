@@ -364,7 +364,7 @@ namespace CA.Main
 
         public enum RQ_CALL { HoldCall, ParkCall, PrepareTransfer, PrepareConference, TwoWayRec }
 
-        public enum ToolBar_ButtonID { BTN_ALLCALLS = 0, BTN_INCOMINGRECEIVED, BTN_MISSEDCALLS, BTN_OUTGOINGANSWERED, BTN_OUTGOINGUNANSWERED }
+        public enum ToolBar_ButtonID { BTN_ALLCALLS = 0, BTN_MISSEDCALLS, BTN_INCOMINGRECEIVED, BTN_OUTGOINGUNANSWERED, BTN_OUTGOINGANSWERED }
 
         /// <summary>
         /// Contact menu items; the numbers are those of CScreen.ExecuteOperation.
