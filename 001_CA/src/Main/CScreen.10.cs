@@ -1,3 +1,4 @@
+using static ClientEngine.DataStructure.CDataStrucServerInfor;
 using System;
 using System.Collections.Generic;
 using System.Data;

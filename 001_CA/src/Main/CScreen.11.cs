@@ -1,3 +1,5 @@
+using Components.CForm;
+using Components.CCustomItems;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -16,8 +18,6 @@ using System.Reflection.Emit;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 
-using ConstantResourceLang = CA.Resources.Lang.Constant.Constant;
-using ImportantMessageResourceLang = CA.Resources.Lang.ImportantMessage.ImportantMessage;
 
 using ClientEngine;
 using ClientEngine.DataStructure;
@@ -29,9 +29,7 @@ using CA.DataBase;
 using System.Net.NetworkInformation;
 using CA.ICDGroup;
 using CA.Login;
-using System.Windows.Interop;
 
-using SlideTabs = CA.Main.UC.AdvanceTab;
 
 using GlobalData;
 using CEnum = CA.Main.CEnum;
@@ -40,10 +38,7 @@ using CDataStructure = GlobalData.DataStructure;
 using LdapCommunicationsHelper;
 
 using CLdap = LdapCommunicationsHelper.Ldap;
-using CMainCommunication = CA.Communication.CMainCommunication;
 
-using DropShadow = CSft.DropShadow;
-using CustomButton = CA.Components.CButton.CustomButton;
 
 using Exception = System.Exception;
 using static CA.Main.SpeedDial.DialComboBox;

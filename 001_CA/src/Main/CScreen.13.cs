@@ -1,3 +1,4 @@
+using Components.CForm;
 using System;
 using System.Collections;
 using System.Collections.Generic;

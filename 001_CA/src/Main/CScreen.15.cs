@@ -25,18 +25,14 @@ using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using System.ServiceProcess;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using AxWMPLib;
 using System.Collections;
-using static CA.Components.CToast.CCustomToastNotification;
 using System.Linq;
 using System.Web.Security;
 
-using NetMsgType = CommonDefinition.ConstantMsgType;
 
 namespace CA.Main
 {

@@ -1026,7 +1026,7 @@ namespace CA.Main
 
         public void FunctionKeyParkRetrieveResult(bool bParkRetrieveSuccess)
         {
-            CA.Function_Key.FunctionKey.ParkRetrieveResult(bParkRetrieveSuccess);
+            CA.Function_Key.CFunctionKeyActions.ParkRetrieveResult(bParkRetrieveSuccess);
 
         }
 

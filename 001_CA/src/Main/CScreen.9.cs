@@ -1,3 +1,4 @@
+using ClientEngine.DataStructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using static ClientEngine.DataStructure.CDataStrucServerInfor;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -381,7 +382,7 @@ namespace CA.Main
         /// Static, so subscribers see presence changes from any CScreen instance and stay attached
         /// until they unsubscribe.
         /// </summary>
-        internal static event EventHandler<CCustomItems.EventArgs<string, Image>> OwnPresenceStatusChanged;
+        internal static event EventHandler<Components.CCustomItems.EventArgs<string, Image>> OwnPresenceStatusChanged;
 
         /// <summary>
         /// Updates the own absent messge icon.

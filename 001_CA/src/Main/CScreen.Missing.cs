@@ -693,15 +693,16 @@ namespace CA.Main
         /// </summary>
         private void functionkey_buttonClicked_Event(object sender, EventArgs<string, string> e)
         {
-            object window = e.Value2 == "Incoming" ? CMain.htIncomingCalls[e.Value1] : CMain.htActiveCalls[e.Value1];
-            CCallControl callControl = window as CCallControl;
-            if (callControl != null)
+            if (e.Value2 == "Incoming")
             {
-                callControl.CallFunction_Click(sender, EventArgs.Empty);
+                if (CMain.htIncomingCalls.ContainsKey(e.Value1))
+                {
+                    (CMain.htIncomingCalls[e.Value1] as CCallControl_IncomingCall).tsArrCallFunction_Click(sender, EventArgs.Empty);
+                }
             }
-            else
+            else if (CMain.htActiveCalls.ContainsKey(e.Value1))
             {
-                CDebugLog.writeInfo("[CScreen-functionkey_buttonClicked_Event] no call window for " + e.Value1);
+                (CMain.htActiveCalls[e.Value1] as CCallControl).CallFunction_Click(sender, EventArgs.Empty);
             }
         }
 
@@ -871,11 +872,11 @@ namespace CA.Main
             UpdateOperationButton();
         }
 
-        /// <summary>Opens the user's own database after login.</summary>
+        /// <summary>Opens the user's own database after login and loads its tables into the buffers.</summary>
         internal bool LoadUserDatabase(string strExt)
         {
             if (string.IsNullOrEmpty(strExt)) return false;
-            bool bOk = CCmdManager.Database("cadb_" + strExt + ".db", CEnum.DB_INTEGER.DB_USER);
+            bool bOk = CWrapManager.UserInfo();
             if (!bOk) CErrorLog.writeError("[CScreen-LoadUserDatabase] cannot open the database of " + strExt);
             return bOk;
         }
@@ -962,9 +963,9 @@ namespace CA.Main
         /// The add-in asks which call and chat items its contact menu shows; the answer comes
         /// through GetContactMenuPropertyResponse with the contact's id.
         /// </summary>
-        public void ContactController_GetContactMenuProperty(object sender, EventArgs<Contact> e)
+        public void ContactController_GetContactMenuProperty(object sender, EventArgs<Lorvolin.CA.OutlookIntegrationDataContracts.Contact> e)
         {
-            Contact contact = e.Value1;
+            Lorvolin.CA.OutlookIntegrationDataContracts.Contact contact = e.Value1;
             Dictionary<ContextMenuPropertyType, ItemProperty> properties = new Dictionary<ContextMenuPropertyType, ItemProperty>();
             DataRow dr = string.IsNullOrEmpty(contact.PhoneOffice) ? null : SelectOwnOrNetworkComContact(contact.PhoneOffice, contact.AsscId);
             bool bConnected = bIsLANConnected;
