@@ -744,8 +744,11 @@ namespace CA.Main
                     string strLast = string.Empty;
                     DataTable dtHistory = CDB_SETTING.CA_DTBL.DTBL_FOLLOWME;
                     if (dtHistory != null && dtHistory.Rows.Count > 0) strLast = dtHistory.Rows[0]["Phone_No"].ToString();
-                    strNumber = CFollowMeNumberDialog.Ask(this, strLast);
-                    if (strNumber == null) return;
+                    using (CInputBox input = new CInputBox("Follow me", "Phone number:", strLast))
+                    {
+                        if (input.ShowDialog(this) != DialogResult.OK) return;
+                        strNumber = input.Value.Trim();
+                    }
                     break;
             }
             if (followMeType != CEnum.FollowMeType.Office && string.IsNullOrEmpty(strNumber)) return;
