@@ -114,6 +114,8 @@ namespace CA.CallControl
         public event EventHandler<EventArgs<string>> IncomingCallNotificationEvent;
         /// <summary>A call was answered; the value is the other party's number.</summary>
         public event EventHandler<EventArgs<string>> ConnectedCallNotificationEvent;
+        /// <summary>A call was written to the call history.</summary>
+        public event EventHandler UpdateHistory;
         #endregion
 
         #region Call status events not handled in the other pieces
@@ -793,6 +795,30 @@ namespace CA.CallControl
             if (!string.IsNullOrEmpty(strName))
                 return new List<string> { strNumber, strName, "SVM" };
             return null;
+        }
+
+        /// <summary>The newest history row with a memo for a caller's number; null when there is none.</summary>
+        public static DataRow GetLatestMemo(string strCallExt)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(strCallExt) || CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_HISTORY == null)
+                    return null;
+                DataRow drLatest = null;
+                foreach (DataRow dr in CA.DataBase.CDB_SETTING.CA_DTBL.DTBL_HISTORY.Rows)
+                {
+                    if (dr.RowState == DataRowState.Deleted || dr["Phone_No"].ToString() != strCallExt || string.IsNullOrEmpty(dr["Memo"].ToString()))
+                        continue;
+                    if (drLatest == null || Convert.ToDateTime(dr["Start_Time"]) > Convert.ToDateTime(drLatest["Start_Time"]))
+                        drLatest = dr;
+                }
+                return drLatest;
+            }
+            catch (Exception ex)
+            {
+                CErrorLog.writeError("[CClsCallControl - GetLatestMemo] " + ex.Message);
+                return null;
+            }
         }
 
         /// <summary>{ number, name } of a door phone of another server of the network.</summary>
