@@ -264,6 +264,9 @@ namespace PhoneSystem
                     }
                 case "CallWaiting":
                 case "DNDOverride":
+                    // The busy (call waiting) or do-not-disturb (override) extension rings after all.
+                    Done(s, req, Calls.Ring(a.S(0), CallOf(a.S(1), a.S(0), null)));
+                    break;
                 case "CallBackInvoke":
                 case "SendFlash":
                 case "DoorOpen":

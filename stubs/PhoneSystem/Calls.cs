@@ -56,6 +56,8 @@ namespace PhoneSystem
         public HashSet<string> Notify = new HashSet<string>();
         /// <summary>The state of each party's connection when the change happened (absent: not in the call).</summary>
         public Dictionary<string, ConnState> States = new Dictionary<string, ConnState>();
+        /// <summary>Transfer: the old call each party was in.</summary>
+        public Dictionary<string, string> OldCallOf = new Dictionary<string, string>();
     }
 
     class CallModel
@@ -64,6 +66,8 @@ namespace PhoneSystem
         int m_LastId;
         /// <summary>Told of each change, in order.</summary>
         public Action<CallEvent> Changed = e => { };
+        /// <summary>Why a device cannot ring now ("Busy", "DND"), or null when it can.</summary>
+        public Func<string, string> Refuses = d => null;
 
         public IEnumerable<Call> All { get { return m_Calls.Values; } }
 
@@ -102,7 +106,7 @@ namespace PhoneSystem
                 e.Notify.Add(d);
             e.Notify.Add(device);
             // The called party is told once it is in the call (Delivered), not of the origination.
-            if (other != null && kind != "Originated")
+            if (other != null && kind != "Originated" && kind != "Failed")
                 e.Notify.Add(other);
             Changed(e);
             return e;
@@ -121,9 +125,27 @@ namespace PhoneSystem
                     Report("ServiceInitiated", call, origin);
                 Report("Originated", call, origin, dest);
             }
+            // A busy or do-not-disturb extension does not ring: the caller hears busy (a failed call it
+            // can hang up, or turn into a call back, a call-waiting tone or a DND override).
+            string refusal = Refuses(dest);
+            if (refusal != null)
+            {
+                Report("Failed", call, origin, dest, refusal);
+                return call;
+            }
             call.Conns.Add(new Conn { Device = dest, State = ConnState.Alerting });
             Report("Delivered", call, dest, dest);
             return call;
+        }
+
+        /// <summary>The called party of a failed call rings after all (call-waiting tone, DND override).</summary>
+        public string Ring(string origin, Call call)
+        {
+            if (call == null || call.Of(origin) == null || call.Of(call.Called) != null)
+                return "no failed call at " + origin;
+            call.Conns.Add(new Conn { Device = call.Called, State = ConnState.Alerting });
+            Report("Delivered", call, call.Called, call.Called);
+            return null;
         }
 
         /// <summary>origin dials a feature of the phone system itself (a conference group): it is connected at once,
@@ -213,8 +235,13 @@ namespace PhoneSystem
             if (held == null || active == null || held == active || held.Of(device) == null || active.Of(device) == null)
                 return "transfer needs a held and an active call at " + device;
             string to = active.Others(device).FirstOrDefault();
+            var oldCallOf = new Dictionary<string, string>();
+            foreach (Conn c in held.Conns)
+                oldCallOf[c.Device] = held.Id;
+            foreach (Conn c in active.Conns)
+                oldCallOf[c.Device] = active.Id;
             joined = Join(device, held, active, false);
-            var e = new CallEvent { Kind = "Transferred", CallId = joined.Id, Device = device, Other = to, Calling = joined.Calling, Called = joined.Called, PrimaryOldCallId = held.Id, SecondaryOldCallId = active.Id, Cause = "Transfer" };
+            var e = new CallEvent { Kind = "Transferred", CallId = joined.Id, Device = device, Other = to, Calling = joined.Calling, Called = joined.Called, PrimaryOldCallId = held.Id, SecondaryOldCallId = active.Id, Cause = "Transfer", OldCallOf = oldCallOf };
             e.Parties.AddRange(joined.Conns.Select(c => c.Device));
             foreach (Conn c in joined.Conns)
                 e.States[c.Device] = c.State;

@@ -14,8 +14,9 @@ namespace PhoneSystem
         const int Wired1 = 17891328;
         // ClientEngine's values carried as ints (CDataStrucMain.LocalConnectionState, CDataStrucCallStatusEvent.CallStatus).
         const int LocalIdle = 0, LocalHold = 1, LocalBusy = 2, LocalTalking = 3, LocalReceive = 4, LocalCleared = 6;
-        const int StatusNull = 0, StatusTalking = 2, StatusConferenced = 10, StatusCleared = 11;
-        static readonly string[] Causes = { "EC_ResourceAvailable", "NewCall", "NoAnswer", "EC_CALL_PICKUP", "EC_DIVERTED", "EC_OPMONITOR", "EC_OTHER" };
+        const int StatusNull = 0, StatusIdle = 1, StatusTalking = 2, StatusBusy = 3, StatusConferenced = 10, StatusCleared = 11,
+            StatusRinging = 12, StatusHold = 13, StatusOffHook = 14, StatusDND = 15;
+        static readonly string[] Causes = { "EC_ResourceAvailable", "NewCall", "NoAnswer", "EC_CALL_PICKUP", "EC_DIVERTED", "EC_OPMONITOR", "EC_OTHER", "EC_OVERFLOW", "ECBUSY" };
 
         readonly List<CallEvent> m_Pending = new List<CallEvent>();
         byte[] m_LineStatus;
@@ -101,6 +102,20 @@ namespace PhoneSystem
             return int.TryParse(id, out no) ? no : 0;
         }
 
+        /// <summary>Device number a call event gives for a party known by number (door phone, sensor); 0 for others.</summary>
+        int NumberOf(string device)
+        {
+            var row = Data.Find("DoorphoneList", "deviceNumber", device) ?? Data.Find("ExternalSensorList", "deviceNumber", device);
+            int no;
+            return row != null && int.TryParse(device, out no) ? no : 0;
+        }
+
+        /// <summary>The trunk a far number is reached through (its device id); 0 for an extension.</summary>
+        int TrunkOf(string device)
+        {
+            return string.IsNullOrEmpty(device) || IsExtension(device) || Data.Find("ParkDevice", "parkDevID", device) != null ? 0 : DevNo(device);
+        }
+
         /// <summary>The device standing for park area (or park device id) area.</summary>
         string ParkDevice(int area)
         {
@@ -141,14 +156,14 @@ namespace PhoneSystem
                     data = new ServiceInitiatedEvent { initiatedConnectCallID = e.CallId, initiatedDevice = device, confGroupNo = e.ConfGroupNo };
                     break;
                 case "Originated":
-                    data = new OriginatedEvent { originConCallID = e.CallId, callingDevice = calling, calledDevice = called, associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
+                    data = new OriginatedEvent { originConCallID = e.CallId, callingDevice = calling, calledDevice = called, associatedCalledDevice = TrunkOf(called), confGroupNo = e.ConfGroupNo };
                     break;
                 case "Delivered":
-                    data = new DeliveredEvent { connectionCallID = e.CallId, alertingDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, lastRedirectionDevice = e.Cause == "NewCall" ? "" : called, associatedCallingDevice = DevNo(calling), associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
+                    data = new DeliveredEvent { connectionCallID = e.CallId, alertingDevice = device, callingDevice = calling, callingDeviceNumber = NumberOf(calling), calledDevice = called, lastRedirectionDevice = e.Cause == "NewCall" ? "" : called, associatedCallingDevice = TrunkOf(calling), associatedCalledDevice = TrunkOf(called), confGroupNo = e.ConfGroupNo };
                     break;
                 case "Established":
                     {
-                        var established = new EstablishedEvent { establishConnectCallID = e.CallId, establishConnectDeviceNo = DevNo(device), answeringDevice = device, callingDevice = calling, callingDeviceNumber = DevNo(calling), calledDevice = called, calledDeviceNumber = DevNo(called), associatedCallingDevice = DevNo(calling), associatedCalledDevice = DevNo(called), confGroupNo = e.ConfGroupNo };
+                        var established = new EstablishedEvent { establishConnectCallID = e.CallId, establishConnectDeviceNo = DevNo(device), answeringDevice = device, callingDevice = calling, callingDeviceNumber = NumberOf(calling), calledDevice = called, calledDeviceNumber = NumberOf(called), associatedCallingDevice = TrunkOf(calling), associatedCalledDevice = TrunkOf(called), confGroupNo = e.ConfGroupNo };
                         // A far party is a number reached through a trunk.
                         if (!IsExtension(calling))
                         {
@@ -163,6 +178,9 @@ namespace PhoneSystem
                         data = established;
                         break;
                     }
+                case "Failed":
+                    data = new FailedEvent { failedConnectCallID = e.CallId, failedConnectDevNo = DevNo(other), failedConnectDiallingNumber = other, faillingDevice = other, callingDeive = calling, calledDevice = called, calledDeviceNumber = NumberOf(called), associatedCalledDevice = TrunkOf(called) };
+                    break;
                 case "Held":
                     {
                         int holdType = e.Cause == "Consultation" ? 1 : 0;
@@ -180,7 +198,11 @@ namespace PhoneSystem
                     break;
                 case "Transferred":
                     {
-                        var transferred = new TransferredEvent { primaryOldCallID = e.PrimaryOldCallId, secondaryOldCallID = e.SecondaryOldCallId, transferingDevice = device, transferToDevice = other, transferringDeviceNumber = DevNo(device) };
+                        // Each party is told of the old call it was in as the primary one.
+                        string oldCall;
+                        bool swap = viewer != device && e.OldCallOf.TryGetValue(viewer, out oldCall) && oldCall == e.SecondaryOldCallId;
+                        var transferred = new TransferredEvent { primaryOldCallID = swap ? e.SecondaryOldCallId : e.PrimaryOldCallId, secondaryOldCallID = swap ? e.PrimaryOldCallId : e.SecondaryOldCallId,
+                            transferingDevice = device, transferToDevice = other, transferringDeviceNumber = DevNo(device) };
                         transferred.transferConnections.newConnectCallID1 = e.CallId;
                         transferred.transferConnections.newConnectCallID2 = e.CallId;
                         data = transferred;
@@ -203,8 +225,38 @@ namespace PhoneSystem
             int cause = Array.IndexOf(Causes, e.Cause);
             data.eventCause = cause < 0 ? Array.IndexOf(Causes, "EC_OTHER") : cause;
             data.localConnectionInfo = local;
-            data.callStatus = e.Kind == "ConnectionCleared" ? StatusCleared : e.Kind == "Conferenced" ? StatusConferenced : local == LocalTalking ? StatusTalking : StatusNull;
+            data.callStatus = CallStatusOf(e, viewer);
             return data;
+        }
+
+        /// <summary>State of the viewer's call after change e, as ClientEngine's CallStatus.</summary>
+        static int CallStatusOf(CallEvent e, string viewer)
+        {
+            switch (e.Kind)
+            {
+                case "ServiceInitiated":
+                case "Originated":
+                    return StatusOffHook;
+                case "Delivered":
+                    return StatusRinging;
+                case "Established":
+                case "Retrieved":
+                    return StatusTalking;
+                case "Failed":
+                    return e.Cause == "DND" ? StatusDND : StatusBusy;
+                case "Held":
+                    return StatusHold;
+                case "ConnectionCleared":
+                    return e.Device == viewer ? StatusIdle : StatusNull;
+                case "Diverted":
+                    return e.Device == viewer ? StatusIdle : e.States.Values.Any(st => st == ConnState.Alerting) ? StatusRinging : StatusTalking;
+                case "Transferred":
+                    return e.Device == viewer ? StatusNull : StatusTalking;
+                case "Conferenced":
+                    return StatusConferenced;
+                default:
+                    return StatusNull;
+            }
         }
     }
 }

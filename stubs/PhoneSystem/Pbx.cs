@@ -26,6 +26,18 @@ namespace PhoneSystem
         {
             Data = data;
             Calls.Changed = OnCallChanged;
+            Calls.Refuses = Refuses;
+        }
+
+        /// <summary>An extension set to do-not-disturb, or already in a call, does not ring.</summary>
+        string Refuses(string dest)
+        {
+            if (!IsExtension(dest))
+                return null;
+            KXCstaAPI.GetFwdDndResult fwdDnd = FwdDndOf(dest);
+            if (fwdDnd.intFwdStatus && fwdDnd.intType == KXCstaAPI.CDataStrucMain.IntFwdDNDType.DNDAll)
+                return "DND";
+            return Calls.StateOf(dest) != null ? "Busy" : null;
         }
 
         public static void Log(string text)

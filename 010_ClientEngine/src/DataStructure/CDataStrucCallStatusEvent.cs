@@ -22,7 +22,13 @@ namespace ClientEngine.DataStructure
             DataNotComp,
             NotValid,
             Conferenced,
-            CONNECTION_CLEARED
+            CONNECTION_CLEARED,
+            // States of the extension's own call that 001_CA keeps in its call tables.
+            Ringing,
+            Hold,
+            OffHook,
+            DND,
+            Disconnected
         }
 
         /// <summary>
