@@ -3,11 +3,13 @@
 // System.Media.SoundPlayer on a worker thread and reports what the real player reports: Transitioning and Playing
 // when play() starts, MediaEnded then Stopped when the sound has played to its end, Stopped on stop(). A file that
 // is missing or is not a WAV file raises MediaError (the real player's "cannot play this file"); a failing sound
-// device raises Error. Events come on the thread that called play() when it has a synchronization context (the UI
-// thread of a form), as the real control's events do.
+// device raises Error, as does a play that does not end within the sound's length (no device takes the sound).
+// Events come on the thread that called play() when it has a synchronization context (the UI thread of a form),
+// as the real control's events do.
 using System;
 using System.IO;
 using System.Media;
+using System.Text;
 using System.Threading;
 
 namespace WMPLib
@@ -120,9 +122,10 @@ namespace WMPLib
         private void Run(string media, int gen)
         {
             SoundPlayer player;
+            TimeSpan length;
             try
             {
-                player = Open(media);
+                player = Open(media, out length);
             }
             catch (Exception)
             {
@@ -140,50 +143,82 @@ namespace WMPLib
                 current = player;
             }
             SetState(WMPPlayState.wmppsPlaying, gen);
-            try
+
+            // The sound plays on its own thread so that a sound device that never takes the samples (none
+            // present) is noticed: the play must end within the sound's length and a grace time.
+            Exception failure = null;
+            Thread output = new Thread(() =>
             {
-                player.PlaySync();
-            }
-            catch (Exception)
+                try { player.PlaySync(); }
+                catch (Exception ex) { failure = ex; }
+            });
+            output.IsBackground = true;
+            output.Start();
+            bool ended = output.Join(length + TimeSpan.FromSeconds(3));
+            if (!ended)
             {
-                if (IsCurrent(gen))
-                {
-                    lock (sync) { current = null; }
-                    Raise(() => { if (Error != null) Error(); }, gen);
-                    SetState(WMPPlayState.wmppsStopped, gen);
-                }
-                return;
+                try { player.Stop(); } catch (Exception) { }
             }
+
             if (IsCurrent(gen))
             {
                 lock (sync) { current = null; }
-                SetState(WMPPlayState.wmppsMediaEnded, gen);
-                SetState(WMPPlayState.wmppsStopped, gen);
+                if (!ended || failure != null)
+                {
+                    Raise(() => { if (Error != null) Error(); }, gen);
+                    SetState(WMPPlayState.wmppsStopped, gen);
+                }
+                else
+                {
+                    SetState(WMPPlayState.wmppsMediaEnded, gen);
+                    SetState(WMPPlayState.wmppsStopped, gen);
+                }
             }
         }
 
-        /// <summary>Loads the sound; throws when the file is missing or is not a RIFF/WAVE file.</summary>
-        private static SoundPlayer Open(string media)
+        /// <summary>
+        /// Loads the sound and tells its length; throws when the file is missing or is not a RIFF/WAVE file. An
+        /// address on the web is loaded by SoundPlayer itself and given a length of five minutes at most.
+        /// </summary>
+        private static SoundPlayer Open(string media, out TimeSpan length)
         {
             string location = media;
+            length = TimeSpan.FromMinutes(5);
             Uri uri;
             if (Uri.TryCreate(media, UriKind.Absolute, out uri) && uri.IsFile) location = uri.LocalPath;
             if (!(uri != null && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)))
             {
-                byte[] head = new byte[12];
-                using (FileStream fs = File.OpenRead(location))
-                {
-                    if (fs.Read(head, 0, 12) != 12
-                        || head[0] != 'R' || head[1] != 'I' || head[2] != 'F' || head[3] != 'F'
-                        || head[8] != 'W' || head[9] != 'A' || head[10] != 'V' || head[11] != 'E')
-                    {
-                        throw new InvalidDataException("not a WAV file: " + media);
-                    }
-                }
+                length = WaveLength(File.ReadAllBytes(location), media);
             }
             SoundPlayer player = new SoundPlayer(location);
             player.Load();
             return player;
+        }
+
+        /// <summary>Playing time of a RIFF/WAVE file: the size of its data chunk over the byte rate of its format chunk.</summary>
+        private static TimeSpan WaveLength(byte[] wave, string media)
+        {
+            if (wave.Length < 12 || Encoding.ASCII.GetString(wave, 0, 4) != "RIFF" || Encoding.ASCII.GetString(wave, 8, 4) != "WAVE")
+            {
+                throw new InvalidDataException("not a WAV file: " + media);
+            }
+            int byteRate = 0;
+            long dataSize = -1;
+            int pos = 12;
+            while (pos + 8 <= wave.Length)
+            {
+                string id = Encoding.ASCII.GetString(wave, pos, 4);
+                int size = BitConverter.ToInt32(wave, pos + 4);
+                if (id == "fmt " && pos + 20 <= wave.Length) byteRate = BitConverter.ToInt32(wave, pos + 16);
+                if (id == "data") dataSize = Math.Min(size, wave.Length - pos - 8);
+                if (size < 0) break;
+                pos += 8 + size + (size & 1);
+            }
+            if (byteRate <= 0 || dataSize < 0)
+            {
+                throw new InvalidDataException("WAV file without format or data: " + media);
+            }
+            return TimeSpan.FromSeconds((double)dataSize / byteRate);
         }
 
         private bool IsCurrent(int gen)
