@@ -584,7 +584,7 @@ namespace CA.Contact
                 {
                     lbl_txtStatus += CConstant.GetInstance.FS_DONOTDISTURB;
                 }
-                else if (SelectedPhoneStatus == LineStatus.Talking)
+                else if (SelectedPhoneStatus == LineStatus.Busy)
                 {
                     lbl_txtStatus += CConstant.GetInstance.CL_ONTHEPHONE;
                 }
@@ -607,7 +607,7 @@ namespace CA.Contact
                     }
                     lbl_txtStatus += funcList;
                 }
-                else if (status != CDataStrucMain.ExtensionStatus.Logout)
+                else if (status != CDataStrucMain.ExtensionStatus.logout)
                 {
                     lbl_txtStatus += CConstant.GetInstance.PP_LOGIN;
                 }
@@ -661,7 +661,7 @@ namespace CA.Contact
                     case LineStatus.Ringing:
                         ExtStatus += (int)ExtensionStatus.phoneRinging;
                         break;
-                    case LineStatus.Talking:
+                    case LineStatus.Busy:
                         ExtStatus += (int)ExtensionStatus.phoneBusy;
                         break;
                     case LineStatus.Idle:
@@ -672,8 +672,8 @@ namespace CA.Contact
 
                 switch (status)
                 {
-                    case CDataStrucMain.ExtensionStatus.Login:
-                    case CDataStrucMain.ExtensionStatus.Available:
+                    case CDataStrucMain.ExtensionStatus.login:
+                    case CDataStrucMain.ExtensionStatus.available:
                     case CDataStrucMain.ExtensionStatus.Busy:
                     case CDataStrucMain.ExtensionStatus.Meeting:
                     case CDataStrucMain.ExtensionStatus.Break:
@@ -683,7 +683,7 @@ namespace CA.Contact
                     case CDataStrucMain.ExtensionStatus.NotReady:
                         ExtStatus = ExtStatus;
                         break;
-                    case CDataStrucMain.ExtensionStatus.Logout:
+                    case CDataStrucMain.ExtensionStatus.logout:
                     default:
                         ExtStatus += 2;
                         break;
@@ -695,7 +695,7 @@ namespace CA.Contact
                     // The wrap-up marker is an absent message exactly 16 characters long that ends
                     // in "*". It counts only while the presence status is not Logout, which keeps
                     // the +2 and +4 offsets from stacking.
-                    if (status != CDataStrucMain.ExtensionStatus.Logout)
+                    if (status != CDataStrucMain.ExtensionStatus.logout)
                     {
                         ExtStatus += 4;
                     }
@@ -754,7 +754,7 @@ namespace CA.Contact
                         CClientEngineClientIF.GetCAServerUserProfile(currentExt, CDataStrucServerInfor.extAreaType.presence, iNodeNumber);
                     }
                 }
-                else if (!(LineStatus.Talking.Equals((object)SelectedPhoneStatus)))
+                else if (!(LineStatus.Busy.Equals((object)SelectedPhoneStatus)))
                 {
                     boIsGetDuration = false;
                     tableLayoutPanel3.Visible = false;
@@ -1136,7 +1136,7 @@ namespace CA.Contact
                         // reply.
                         CA.Common.NetworkStatus networkData = clsContactListOperation.m_singleton.GetAllContactStatus(this.PopupPBXAscId, currentExt);
 
-                        if (networkData.Phonestatus == LineStatus.Talking)
+                        if (networkData.Phonestatus == LineStatus.Busy)
                         {
                             this.blinkDurationTimer.Enabled = true;
 

@@ -606,7 +606,7 @@ namespace CA.Contact_List
                     }
                     else
                     {
-                        if (CData.ThemeSetting == CData.Theme.BlackAndWhite)
+                        if (CData.ThemeSetting == CData.Theme.Black)
                         {
                             pic_PopupImage.Image = Resources.Contact_user_white;
                         }
@@ -647,7 +647,7 @@ namespace CA.Contact_List
 
                         if (bIsload)
                         {
-                            if (CData.ThemeSetting == CData.Theme.BlackAndWhite)
+                            if (CData.ThemeSetting == CData.Theme.Black)
                             {
                                 pic_SummaryImage.Image = Resources.Contact_user_white;
                             }
@@ -663,7 +663,7 @@ namespace CA.Contact_List
                 {
                     isPictureBoxImageLoadError = true;
                     //when load image error, pic_PopupImage.Image = Resources.Contact_user_Black;
-                    if (CData.ThemeSetting == CData.Theme.BlackAndWhite)
+                    if (CData.ThemeSetting == CData.Theme.Black)
                     {
                         pic_PopupImage.Image = Resources.Contact_user_white;
                         if (bIsload)
@@ -691,7 +691,7 @@ namespace CA.Contact_List
                         //when pic_SummaryImage.Image is null, pic_SummaryImage.Image = Resources.Contact_user_Black;
                         if (pic_SummaryImage.Image == null)
                         {
-                            if (CData.ThemeSetting == CData.Theme.BlackAndWhite)
+                            if (CData.ThemeSetting == CData.Theme.Black)
                             {
                                 pic_PopupImage.Image = Resources.Contact_user_white;
                                 if (bIsload)
@@ -722,7 +722,7 @@ namespace CA.Contact_List
                         //Show Loader image
                         Chkbox_Image.Checked = true;
                         m_strImagePath = strImage;
-                        if (CData.ThemeSetting == CData.Theme.BlackAndWhite)
+                        if (CData.ThemeSetting == CData.Theme.Black)
                         {
                             pic_PopupImage.Image = Resources.loader_white;
                             if (bIsload)
@@ -747,7 +747,7 @@ namespace CA.Contact_List
                 catch (Exception ex)
                 {
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_IMAGEFILENOTVALID);
-                    if (CData.ThemeSetting == CData.Theme.BlackAndWhite)
+                    if (CData.ThemeSetting == CData.Theme.Black)
                     {
                         pic_PopupImage.Image = Resources.Contact_user_white;
                         if (bIsload)

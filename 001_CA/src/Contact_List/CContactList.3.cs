@@ -269,7 +269,7 @@ namespace CA.Contact_List
                 Image_URL.Enabled = false;
                 Image_URL.Text = String.Empty;
 
-                if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Light)
+                if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black)
                 {
                     // The default picture follows the theme: the white image for the Light theme
                     // and the black image for any other.
@@ -451,7 +451,7 @@ namespace CA.Contact_List
                         , CMessageBox.buttontype.OKOnly
                         , CConstant.GetInstance.TN_CONTACT
                         , CMessageBox.iconType.Warning);
-                    if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Light)
+                    if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black)
                     {
                         pic_PopupImage.Image = Properties.Resources.Contact_user_white;
                     }

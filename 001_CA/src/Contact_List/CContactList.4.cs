@@ -582,7 +582,7 @@ namespace CA.Contact_List
             }
 
             LoggerIF.CErrorLog.writeError("[CContactList - LoadImage_BackGroudWorker] " + (e.Error != null ? e.Error.Message : "no image"));
-            Image user = (CData.ThemeSetting == CData.Theme.BlackAndWhite) ? Properties.Resources.Contact_user_white : Properties.Resources.Contact_user_Black;
+            Image user = (CData.ThemeSetting == CData.Theme.Black) ? Properties.Resources.Contact_user_white : Properties.Resources.Contact_user_Black;
             pic_PopupImage.Image = user;
             if (TempbIsload)
             {

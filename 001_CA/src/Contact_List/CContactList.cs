@@ -174,7 +174,7 @@ namespace CA.Contact_List
         public CContactList(int intKeys, ContactListMode _mode, int _myListTabIndex)
         {
             InitializeComponent();
-            if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Dark)
+            if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black)
             {
                 this.pic_SummaryImage.Image = CA.Properties.Resources.Contact_user_white;
                 this.pic_PopupImage.Image = CA.Properties.Resources.Contact_user_white;
