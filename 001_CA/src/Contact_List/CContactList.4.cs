@@ -339,50 +339,93 @@ namespace CA.Contact_List
 
         /// <summary>
         /// With bIsSent false, copies the edited fields into the profile to be sent (CDataBuffer.SetCommonContact)
-        /// and tells whether the server lets the user change the profile. With bIsSent true, after the send,
-        /// the sent values become the profile the program keeps (CDataBuffer.g_CaServerUserProfile).
+        /// and tells whether any of them differs from the profile the program keeps for the server
+        /// (CDataBuffer.g_CaServerUserProfile), that is whether there is something to send. With bIsSent true,
+        /// after the send, the sent values become the kept profile.
         /// </summary>
-        private bool ParseToSetCAServerUserProfileContactList(bool bIsSent)
+        public bool ParseToSetCAServerUserProfileContactList(bool bIsSent)
         {
             CDataStrucServerInfor.GetCAServerUserProfile profile = CDataBuffer.SetCommonContact;
-            if (profile == null)
-            {
-                return false;
-            }
-            CDataStrucServerInfor.GetCAServerUserProfile target = bIsSent ? CDataBuffer.g_CaServerUserProfile : profile;
-            if (target == null)
-            {
-                return false;
-            }
-            if (!bIsSent && !profile.blchangeProfile)
+            CDataStrucServerInfor.GetCAServerUserProfile kept = CDataBuffer.g_CaServerUserProfile;
+            if (profile == null || kept == null)
             {
                 return false;
             }
 
-            target.contactName = bIsSent ? profile.contactName : Contact_Name.Text;
-            target.firstName = bIsSent ? profile.firstName : First_Name.Text;
-            target.lastName = bIsSent ? profile.lastName : Last_Name.Text;
-            target.emailAddress = bIsSent ? profile.emailAddress : Email.Text;
-            target.EmailToSMS = bIsSent ? profile.EmailToSMS : Email_To_SMS.Text;
-            target.phoneMobile = bIsSent ? profile.phoneMobile : Phone_Mobile.Text;
-            target.phoneHome = bIsSent ? profile.phoneHome : Phone_Home.Text;
-            target.phoneSecretary = bIsSent ? profile.phoneSecretary : Phone_Scrty.Text;
-            target.companyName = bIsSent ? profile.companyName : Company_Name.Text;
-            target.department = bIsSent ? profile.department : Department.Text;
-            target.section = bIsSent ? profile.section : Section.Text;
-            target.address = bIsSent ? profile.address : Address.Text;
-            target.postalCode = bIsSent ? profile.postalCode : PostCode.Text;
-            target.fax = bIsSent ? profile.fax : FAX.Text;
-            target.memo = bIsSent ? profile.memo : Memo.Text;
-            target.url1st = bIsSent ? profile.url1st : st_URL.Text;
-            target.url2nd = bIsSent ? profile.url2nd : nd_URL.Text;
-            target.url3rd = bIsSent ? profile.url3rd : th_URL.Text;
-            target.imageFileUseFlag = bIsSent ? profile.imageFileUseFlag : Chkbox_Image.Checked;
-            target.imageFileName = bIsSent ? profile.imageFileName : Image_URL.Text;
-            target.ringFileUseFlag = bIsSent ? profile.ringFileUseFlag : ChkBox_Ring.Checked;
-            target.ringFileName = bIsSent ? profile.ringFileName : Ring_URL.Text;
-            target.vmNo = profile.vmNo;
-            return true;
+            if (bIsSent)
+            {
+                CopyProfileFields(profile, kept);
+                return true;
+            }
+
+            profile.contactName = Contact_Name.Text;
+            profile.firstName = First_Name.Text;
+            profile.lastName = Last_Name.Text;
+            profile.emailAddress = Email.Text;
+            profile.EmailToSMS = Email_To_SMS.Text;
+            profile.phoneMobile = Phone_Mobile.Text;
+            profile.phoneHome = Phone_Home.Text;
+            profile.phoneSecretary = Phone_Scrty.Text;
+            profile.companyName = Company_Name.Text;
+            profile.department = Department.Text;
+            profile.section = Section.Text;
+            profile.address = Address.Text;
+            profile.postalCode = PostCode.Text;
+            profile.fax = FAX.Text;
+            profile.memo = Memo.Text;
+            profile.url1st = st_URL.Text;
+            profile.url2nd = nd_URL.Text;
+            profile.url3rd = th_URL.Text;
+            profile.imageFileUseFlag = Chkbox_Image.Checked;
+            profile.imageFileName = Image_URL.Text;
+            profile.ringFileUseFlag = ChkBox_Ring.Checked;
+            profile.ringFileName = Ring_URL.Text;
+
+            return !SameProfileFields(profile, kept);
+        }
+
+        /// <summary>
+        /// The profile values the editor shows.
+        /// </summary>
+        private static void CopyProfileFields(CDataStrucServerInfor.GetCAServerUserProfile from, CDataStrucServerInfor.GetCAServerUserProfile to)
+        {
+            to.contactName = from.contactName;
+            to.firstName = from.firstName;
+            to.lastName = from.lastName;
+            to.emailAddress = from.emailAddress;
+            to.EmailToSMS = from.EmailToSMS;
+            to.phoneMobile = from.phoneMobile;
+            to.phoneHome = from.phoneHome;
+            to.phoneSecretary = from.phoneSecretary;
+            to.companyName = from.companyName;
+            to.department = from.department;
+            to.section = from.section;
+            to.address = from.address;
+            to.postalCode = from.postalCode;
+            to.fax = from.fax;
+            to.memo = from.memo;
+            to.url1st = from.url1st;
+            to.url2nd = from.url2nd;
+            to.url3rd = from.url3rd;
+            to.imageFileUseFlag = from.imageFileUseFlag;
+            to.imageFileName = from.imageFileName;
+            to.ringFileUseFlag = from.ringFileUseFlag;
+            to.ringFileName = from.ringFileName;
+        }
+
+        private static bool SameProfileFields(CDataStrucServerInfor.GetCAServerUserProfile a, CDataStrucServerInfor.GetCAServerUserProfile b)
+        {
+            return (a.contactName ?? "") == (b.contactName ?? "") && (a.firstName ?? "") == (b.firstName ?? "")
+                && (a.lastName ?? "") == (b.lastName ?? "") && (a.emailAddress ?? "") == (b.emailAddress ?? "")
+                && (a.EmailToSMS ?? "") == (b.EmailToSMS ?? "") && (a.phoneMobile ?? "") == (b.phoneMobile ?? "")
+                && (a.phoneHome ?? "") == (b.phoneHome ?? "") && (a.phoneSecretary ?? "") == (b.phoneSecretary ?? "")
+                && (a.companyName ?? "") == (b.companyName ?? "") && (a.department ?? "") == (b.department ?? "")
+                && (a.section ?? "") == (b.section ?? "") && (a.address ?? "") == (b.address ?? "")
+                && (a.postalCode ?? "") == (b.postalCode ?? "") && (a.fax ?? "") == (b.fax ?? "")
+                && (a.memo ?? "") == (b.memo ?? "") && (a.url1st ?? "") == (b.url1st ?? "")
+                && (a.url2nd ?? "") == (b.url2nd ?? "") && (a.url3rd ?? "") == (b.url3rd ?? "")
+                && a.imageFileUseFlag == b.imageFileUseFlag && (a.imageFileName ?? "") == (b.imageFileName ?? "")
+                && a.ringFileUseFlag == b.ringFileUseFlag && (a.ringFileName ?? "") == (b.ringFileName ?? "");
         }
 
         #endregion
