@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+using CA.Main;
+using ClientEngine.Controller;
+using ClientEngine.DataStructure;
+using Components.CForm;
+using LanguageController;
+
+namespace CA.CSupervisor
+{
+    /// <summary>
+    /// Supervisor window (supervisor mode): for the chosen ICD group, how many agents of the
+    /// contact list are logged in, in wrap-up (not ready), talking or logged out, and the
+    /// group's monitor (waiting calls, longest wait) and report (calls, lost calls, average
+    /// answer time) as the phone system reports them. It opens with the first agent counts and
+    /// asks the phone system for the report of the chosen group.
+    /// </summary>
+    public partial class CSPMain : CABaseForm
+    {
+        private readonly Dictionary<string, CDataStrucPBXEvent.ICDGroupMonitorEvent> m_Monitor = new Dictionary<string, CDataStrucPBXEvent.ICDGroupMonitorEvent>();
+        private readonly Dictionary<string, CDataStrucPBXEvent.ICDGroupReportEvent> m_Report = new Dictionary<string, CDataStrucPBXEvent.ICDGroupReportEvent>();
+        private DataTable m_dtblLastCounter = null;
+        private bool m_bLANConnected = true;
+
+        public CSPMain()
+        {
+            InitializeComponent();
+            InitLanguage();
+            foreach (string strGroup in CDataBuffer.lstICDGroupEnabledList ?? new List<string>())
+            {
+                cboGroup.Items.Add(strGroup);
+            }
+            if (cboGroup.Items.Count > 0)
+            {
+                cboGroup.SelectedIndex = 0;
+            }
+        }
+
+        public override void InitLanguage()
+        {
+            base.InitLanguage();
+            LanguageControllerMain lang = LanguageControllerMain.GetInstance;
+            this.CTitleText = lang.GetText("Supervisor");
+            this.Text = this.CTitleText;
+            lblGroup.Text = lang.GetText("ICD Group");
+            lblLoginCaption.Text = lang.GetText("Logged in");
+            lblNotReadyCaption.Text = lang.GetText("Wrap-up");
+            lblTalkingCaption.Text = lang.GetText("Talking");
+            lblLogoutCaption.Text = lang.GetText("Logged out");
+            lblWaitingCaption.Text = lang.GetText("Waiting calls");
+            lblLongestCaption.Text = lang.GetText("Longest wait (s)");
+            lblTotalCaption.Text = lang.GetText("Total calls");
+            lblLostCaption.Text = lang.GetText("Lost calls");
+            lblAverageCaption.Text = lang.GetText("Average answer time (s)");
+            btnReport.Text = lang.GetText("Refresh Report");
+        }
+
+        private string SelectedGroup
+        {
+            get { return cboGroup.SelectedItem as string; }
+        }
+
+        /// <summary>
+        /// Counts the agents of the contact table (rows of ICD group members) by their state and
+        /// shows the window the first time.
+        /// </summary>
+        public void ContactStatusCounter(DataTable dtblContact)
+        {
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<DataTable>(ContactStatusCounter), dtblContact);
+                return;
+            }
+            m_dtblLastCounter = dtblContact;
+            int iLogin = 0, iNotReady = 0, iTalking = 0, iLogout = 0;
+            if (dtblContact != null && dtblContact.Columns.Contains("ICDStatus"))
+            {
+                foreach (DataRow row in dtblContact.Rows)
+                {
+                    if (row.RowState == DataRowState.Deleted || row["ICDStatus"] == DBNull.Value)
+                    {
+                        continue;
+                    }
+                    CDataStrucMain.AgentLoginStatus status;
+                    if (row["ICDStatus"] is CDataStrucMain.AgentLoginStatus)
+                    {
+                        status = (CDataStrucMain.AgentLoginStatus)row["ICDStatus"];
+                    }
+                    else if (!Enum.TryParse(row["ICDStatus"].ToString(), true, out status))
+                    {
+                        continue;
+                    }
+                    switch (status)
+                    {
+                        case CDataStrucMain.AgentLoginStatus.Login: iLogin++; break;
+                        case CDataStrucMain.AgentLoginStatus.NotReady: iNotReady++; break;
+                        case CDataStrucMain.AgentLoginStatus.Talking: iTalking++; break;
+                        case CDataStrucMain.AgentLoginStatus.Logout: iLogout++; break;
+                    }
+                }
+            }
+            lblLogin.Text = iLogin.ToString();
+            lblNotReady.Text = iNotReady.ToString();
+            lblTalking.Text = iTalking.ToString();
+            lblLogout.Text = iLogout.ToString();
+            if (!this.Visible && m_bLANConnected)
+            {
+                this.Show();
+            }
+        }
+
+        public void UpdateGroupCallMonitor(CDataStrucPBXEvent.ICDGroupMonitorEvent result)
+        {
+            if (this.IsDisposed || result == null)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<CDataStrucPBXEvent.ICDGroupMonitorEvent>(UpdateGroupCallMonitor), result);
+                return;
+            }
+            m_Monitor[result.icdGroupDialNumber ?? string.Empty] = result;
+            ShowGroupValues();
+        }
+
+        public void UpdateGroupCallReport(CDataStrucPBXEvent.ICDGroupReportEvent result)
+        {
+            if (this.IsDisposed || result == null)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<CDataStrucPBXEvent.ICDGroupReportEvent>(UpdateGroupCallReport), result);
+                return;
+            }
+            m_Report[result.icdGroupDialNumber ?? string.Empty] = result;
+            ShowGroupValues();
+        }
+
+        /// <summary>
+        /// The phone system accepted the report request; the report itself follows as a report
+        /// event.
+        /// </summary>
+        public void UpdateSupervisorReport(CDataStrucPBXControl.GetSupervisorReport result)
+        {
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<CDataStrucPBXControl.GetSupervisorReport>(UpdateSupervisorReport), result);
+                return;
+            }
+            btnReport.Enabled = m_bLANConnected;
+        }
+
+        /// <summary>
+        /// Monitoring of the groups stopped (logout): the window closes.
+        /// </summary>
+        public void ResponseStortMonitor(CDataStrucICDGroup.StopMonitorICDGroup result)
+        {
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<CDataStrucICDGroup.StopMonitorICDGroup>(ResponseStortMonitor), result);
+                return;
+            }
+            this.Hide();
+        }
+
+        /// <summary>
+        /// The connection to the phone system dropped: nothing can be requested.
+        /// </summary>
+        public void LANDisconnectedEvent()
+        {
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(LANDisconnectedEvent));
+                return;
+            }
+            m_bLANConnected = false;
+            btnReport.Enabled = false;
+            cboGroup.Enabled = false;
+        }
+
+        private void ShowGroupValues()
+        {
+            string strGroup = SelectedGroup ?? string.Empty;
+            CDataStrucPBXEvent.ICDGroupMonitorEvent monitor;
+            CDataStrucPBXEvent.ICDGroupReportEvent report;
+            bool bMonitor = m_Monitor.TryGetValue(strGroup, out monitor);
+            bool bReport = m_Report.TryGetValue(strGroup, out report);
+            lblWaiting.Text = bMonitor ? monitor.waitingCalls.ToString() : "-";
+            lblLongest.Text = bMonitor ? monitor.longestWaitTime.ToString() : "-";
+            lblTotal.Text = bReport ? report.totalCall.ToString() : "-";
+            lblLost.Text = bReport ? report.totalLostCalls.ToString() : "-";
+            lblAverage.Text = bReport ? report.averageAnswerTime.ToString() : "-";
+        }
+
+        private void cboGroup_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ShowGroupValues();
+            RequestReport();
+        }
+
+        private void btnReport_Click(object sender, EventArgs e)
+        {
+            RequestReport();
+        }
+
+        private void RequestReport()
+        {
+            string strGroup = SelectedGroup;
+            if (!string.IsNullOrEmpty(strGroup) && m_bLANConnected)
+            {
+                btnReport.Enabled = !CClientEngineClientIF.GetSupervisorReport(strGroup);
+            }
+        }
+
+        private void CSPMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The window belongs to the supervisor login: the user's close only hides it.
+            if (e.CloseReason == CloseReason.UserClosing && !CMain.bIsShuttingDown)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
+        }
+    }
+}
