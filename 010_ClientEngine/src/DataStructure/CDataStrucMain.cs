@@ -331,7 +331,11 @@ namespace ClientEngine.DataStructure
             LINE_CALLEND,
             LINE_ERROR,
             Mydn_Busy,
-            None
+            None,
+            /// <summary>
+            /// An outside line in use (the outside-line group screen tells it from Waiting, Hold and Down).
+            /// </summary>
+            Active
         }
 
         /// <summary>
