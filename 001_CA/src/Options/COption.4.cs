@@ -133,6 +133,7 @@ namespace CA.Options
         private bool isTabKeySend = false;
         private bool m_isOptionScreenShown = false;
         private bool m_bLANConnected = true;
+        private bool m_bMyContactPageShown = false;
         private string m_imageInvalidErrorMsg = "";
         private string strSoundFileName = "";
         private int rowIndex = 0;
@@ -262,6 +263,7 @@ namespace CA.Options
             m_Pages[iPage].Visible = true;
             m_Pages[iPage].BringToFront();
             v_temp.iLastPrevPage = iPage;
+            m_bMyContactPageShown |= (iPage == 8);
             if (tvOptions.SelectedNode != m_PageNodes[iPage])
             {
                 tvOptions.SelectedNode = m_PageNodes[iPage];
@@ -371,7 +373,7 @@ namespace CA.Options
             cboPreLanguage.DisplayMember = "DESC";
             for (int i = 0; i < cboPreLanguage.Items.Count; i++)
             {
-                LangComboBox item = cboPreLanguage.Items[i] as LangComboBox;
+                CEnum.LangComboBox item = cboPreLanguage.Items[i] as CEnum.LangComboBox;
                 if (item != null && item.ID == s.strPreLang)
                 {
                     cboPreLanguage.SelectedIndex = i;
@@ -573,7 +575,7 @@ namespace CA.Options
         {
             OptionSetting s = v_temp;
             s.iSelectedLang = rdoAddLanguage.Checked ? 1 : 0;
-            LangComboBox lang = cboPreLanguage.SelectedItem as LangComboBox;
+            CEnum.LangComboBox lang = cboPreLanguage.SelectedItem as CEnum.LangComboBox;
             s.strPreLang = lang != null ? lang.ID : s.strPreLang;
             s.strAddLang = txtAddLanguage.Text;
             s.bWhiteTheme = optWhite.Checked;
@@ -665,9 +667,9 @@ namespace CA.Options
             {
                 return false;
             }
-            // The My Contact page reads its fields into CDataBuffer.SetCommonContact and reports
-            // whether they differ from the profile.
-            bool bChanged = myContact != null && myContact.ParseToSetCAServerUserProfileContactList(false);
+            // The My Contact page can only have changed the profile when the profile may be
+            // changed and the page was opened.
+            bool bChanged = myContact != null && CAserverUserprofile.blchangeProfile && m_bMyContactPageShown;
             if (CDataBuffer.CurrentCAMode != CEnum.CAMode.tcaclient)
             {
                 bChanged |= chkEnableExchangeIntegration.Checked != CAserverUserprofile.blUserEnableExchangeScheduleIntegration;
