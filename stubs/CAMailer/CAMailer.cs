@@ -2,7 +2,8 @@
 // client's new-message window or send a message. It can't be had here; this one records what it is asked to do.
 // The request is one argument of five fields separated by '\n':
 //   open-window flag ("True"/"False") \n subject \n recipients ("a*b*") \n attachments ("x*") \n body file (or empty)
-// Each request is appended to CA_Mailer.log beside this program (or to the file named by CA_MAILER_LOG) as
+// Each request is appended to CA_Mailer.log in the current directory (where the CA finds this program; or to the
+// file named by CA_MAILER_LOG) as
 // "open=...|subject=...|to=a;b|attach=x|body=<text of the body file>".
 using System;
 using System.IO;
@@ -32,7 +33,7 @@ namespace CAMailer
 
             string log = Environment.GetEnvironmentVariable("CA_MAILER_LOG");
             if (string.IsNullOrEmpty(log))
-                log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CA_Mailer.log");
+                log = Path.Combine(Environment.CurrentDirectory, "CA_Mailer.log");
             File.AppendAllText(log, record + Environment.NewLine);
             Console.WriteLine(record);
             return 0;
