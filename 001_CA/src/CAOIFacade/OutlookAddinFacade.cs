@@ -471,7 +471,7 @@ namespace CAOIServiceHost.CAOIFacade
         }
 
         /// <summary>
-        /// The CA's presence statuses (its function list: ID and name, in sequence order) are sent
+        /// The CA's presence statuses (its function list: sequence as the id, and name) are sent
         /// to the add-in again.
         /// </summary>
         public void InvokePresenceStatusListUpdatedEvent()
@@ -482,7 +482,7 @@ namespace CAOIServiceHost.CAOIFacade
                 foreach (DataRow row in CDataBuffer.dtblFunctionList.Select(string.Empty, "Sequence ASC"))
                 {
                     int id;
-                    if (int.TryParse(row["ID"].ToString(), out id))
+                    if (int.TryParse(row["Sequence"].ToString(), out id))
                     {
                         PresenceStatus status = new PresenceStatus();
                         status.Id = id;
