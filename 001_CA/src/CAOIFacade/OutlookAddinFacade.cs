@@ -529,7 +529,7 @@ namespace CAOIServiceHost.CAOIFacade
                 {
                     data.PresenceText = change.presenceStatus.AbsentMessage;
                     data.PhoneStatus = change.presenceStatus.Phonestatus == ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle ? PhoneStatus.Idle : PhoneStatus.Busy;
-                    data.PCStatus = change.presenceStatus.CALoginStatus == ClientEngine.DataStructure.CDataStrucMain.ExtensionStatus.Logout ? PCStatus.Offline : PCStatus.Online;
+                    data.PCStatus = change.presenceStatus.CALoginStatus == ClientEngine.DataStructure.CDataStrucMain.ExtensionStatus.logout ? PCStatus.Offline : PCStatus.Online;
                 }
                 list.Add(data);
             }

@@ -23,7 +23,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Connecting Network Server " + serverInfo.CAServerName);
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Connecting Network Server " + serverInfo.CAServerName);
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkCAServerLogin called - {0}:{1}, AssocId:{2}", serverInfo.CAServerIPAddress, serverInfo.CAServerPortNo, assocId));
         }
 
@@ -35,7 +35,7 @@ namespace CA.IBaseNetworkAcqAPI
         protected override bool APIRequest()
         {
             return CClientEngineClientIF.CAServerLogin(serverInfo.CAServerLoginPassword, CDataStrucMain.AppTitle.CA_Network,
-                serverInfo.CAServerIPAddress, serverInfo.CAServerPortNo, CDataBuffer.strVersion, assocId, reqId);
+                serverInfo.CAServerIPAddress, serverInfo.CAServerPortNo, System.Windows.Forms.Application.ProductVersion, assocId, reqId);
         }
 
         public override ResultType PBXDataReply(object rtnData)
@@ -59,7 +59,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Server ID");
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Server ID");
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkServerID called - AssocId:{0}", assocId));
         }
 
@@ -97,7 +97,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Common Contact List");
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Common Contact List");
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkComContactList called - AssocId:{0}", assocId));
         }
 
@@ -134,7 +134,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Department List");
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Department List");
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkDepartmentList called - AssocId:{0}", assocId));
         }
 
@@ -171,7 +171,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network VM Info");
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network VM Info");
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkVMInfo called - AssocId:{0}", assocId));
         }
 
@@ -208,7 +208,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Feature List");
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network Feature List");
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkFeatureList called - AssocId:{0}", assocId));
         }
 

@@ -288,7 +288,7 @@ namespace CA.Network
             {
                 return;
             }
-            CA.Login.AcqInfoFrmPBX.GetInstance.NotifyAcqProgress();
+            CA.Login.CAcqInfoFrmPBX.GetInstance.NotifyAcqProgress();
             Connect();
         }
 

@@ -17,7 +17,7 @@ namespace CA.IBaseNetworkAcqAPI
 
         protected override void UpdateLabel()
         {
-            CA.Login.AcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network License Info");
+            CA.Login.CAcqInfoFrmPBX.GetInstance.updateLabel("Retrieving Network License Info");
             CDebugLog.writeInfo(String.Format("[MulPBXAcq] NetworkLicenseInfo called - serverType: Network Server, AssocId:{0}", assocId));
         }
 
