@@ -12,6 +12,7 @@ using Components.CDialog;
 using CA.Login;
 using CA.CallControl;
 using CA.CRM;
+using CA.Network;
 using ClientEngine;
 using CA.Contact_List;
 using ClientEngine.DataStructure;
