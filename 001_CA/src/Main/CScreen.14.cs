@@ -12,6 +12,7 @@ using CA.DataAccess;
 using CA.DataBase;
 using CA.DataStructure;
 using CA.NetworkDataStorage;
+using CA.Network_Reconnection;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
