@@ -46,6 +46,16 @@ namespace CA.CAConsole
         private readonly Dictionary<string, ConsoleCallMarks> m_CallMarks = new Dictionary<string, ConsoleCallMarks>();
         private readonly SortedDictionary<int, ListViewItem> m_ParkAreas = new SortedDictionary<int, ListViewItem>();
 
+        /// <summary>
+        /// Whether the main window's left part (the contacts) is hidden; the Contacts button shows
+        /// it.
+        /// </summary>
+        public bool m_bIsHideLeftWindow
+        {
+            get { return tsHideLeftWindow.Checked; }
+            set { tsHideLeftWindow.Checked = value; }
+        }
+
         public CConsoleMain()
         {
             InitializeComponent();
