@@ -35,7 +35,7 @@ namespace CA.IBaseNetworkAcqAPI
         protected override bool APIRequest()
         {
             return CClientEngineClientIF.CAServerLogin(serverInfo.CAServerLoginPassword, CDataStrucMain.AppTitle.CA_Network,
-                serverInfo.CAServerIPAddress, serverInfo.CAServerPortNo, CDataBuffer.strVersion, assocId, reqId);
+                serverInfo.CAServerIPAddress, serverInfo.CAServerPortNo, System.Windows.Forms.Application.ProductVersion, assocId, reqId);
         }
 
         public override ResultType PBXDataReply(object rtnData)

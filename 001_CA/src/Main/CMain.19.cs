@@ -13,6 +13,7 @@ using CA.Login;
 using CA.Network;
 using CA.CallControl;
 using CA.CRM;
+using CA.Network;
 using ClientEngine;
 using CA.Contact_List;
 using ClientEngine.DataStructure;

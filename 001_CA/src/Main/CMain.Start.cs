@@ -210,6 +210,7 @@ namespace CA.Main
             StartConferenceAckService();
             StartOutlookAddin();
             StartThirdPartyCRM();
+            StartTspCRM();
 
             SetupDisplayResizeEnable(true);
             myCA.SetEnableForToolStripMenuItem("dialToolStripMenuItem", true);
