@@ -234,6 +234,7 @@ namespace CA.Login
                     CDataBuffer.g_lstCAServerLDAPInfor = ((CDataStrucServerInfor.LdapInfoListResult)loginResult).ldapInfoList;
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerScheduleList:
+                    CA.Functionlist.CScheduleDisplay.ScheduleList = ((CDataStrucServerInfor.GetCAServerScheduleList)loginResult).ScheduleList;
                     break;
                 case CAServerAcqInfoAPIList.GetCAServerMissedCall:
                     CDataBuffer.g_lstCAServerMissedCallList = ((CDataStrucServerInfor.GetCAServerMissedCall)loginResult).listMissedCall;
