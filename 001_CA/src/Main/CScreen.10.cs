@@ -1,3 +1,5 @@
+using CA.History;
+using CA.Function_Key;
 using static ClientEngine.DataStructure.CDataStrucServerInfor;
 using System;
 using System.Collections.Generic;

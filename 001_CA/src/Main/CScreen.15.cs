@@ -1,3 +1,4 @@
+using CA.Function_Key;
 using ClientEngine;
 using ClientEngine.DataStructure;
 using CA.NetworkDataStorage;

@@ -1,3 +1,4 @@
+using CA.History;
 using CA.Common;
 using CA.Contact;
 using CA.Contact_List;

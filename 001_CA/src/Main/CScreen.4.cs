@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using System;
 using System.Data;
 using System.Threading;

@@ -1,3 +1,6 @@
+using CA.SpeedDial;
+using CA.History;
+using CA.Function_Key;
 using System;
 using System.Data;
 using System.Text;

@@ -1,3 +1,5 @@
+using CA.Functionlist;
+using CA.SpeedDial;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

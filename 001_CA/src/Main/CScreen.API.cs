@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using static ClientEngine.DataStructure.CDataStrucServerInfor;
 using System;
 using System.Collections.Generic;

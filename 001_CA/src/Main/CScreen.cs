@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using CA.CallControl;
 using CA.Common;
 using CA.DataBase;
