@@ -12,8 +12,8 @@ using System.Data.Common;
 using System.Windows.Forms;
 using CA.Main;
 using static CA.Main.CEnum;
+using GlobalData.DataAccess;
 
-using static LoggerIF.CIpcEvent;
 using System.Xml.XPath;
 using System.Linq;
 #endregion

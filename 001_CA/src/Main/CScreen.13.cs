@@ -406,7 +406,7 @@ namespace CA.Main
                 if (CMain.bIsload == true)
                 {
                     CMessageBox.GetInstances().showMsg((CConstant.GetInstance.MBX_CONTACTREACHLIMIT1)
-                    + CDB_SETTING.m_MaxLimit + (CConstant.GetInstance.MBX_CONTACTREACHLIMIT2), CMessageBox.buttontype.OK);
+                    + CDB_SETTING.m_MaxLimit + (CConstant.GetInstance.MBX_CONTACTREACHLIMIT2), CMessageBox.buttontype.OKOnly);
                 }
             }
 
@@ -421,7 +421,7 @@ namespace CA.Main
         public void AddContactFromPBXExtensionServerMode(CDataStrucServerInfor.GetCAServerComContactList result)
         {
 			//if reqResult OK
-			if (result.reqResult == CDataStrucMain.RequestCommonResult.OK)
+			if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
 			{
 				//copy DB DataTable contact
 				DataTable CA_SRV_Table = result.dtTable;
@@ -478,14 +478,14 @@ namespace CA.Main
 					//all extension duplicated in local DB
 					CCpyPBXList.GetInstance().m_CopyPBX = false;
 					CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXEXTENSIONDUPLICATE,
-						CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
+						CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Information);
 				}
 			}
-			else if (result.reqResult == CDataStrucMain.RequestCommonResult.NG)
+			else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
 			{
 				CCpyPBXList.GetInstance().m_CopyPBX = false;
 				CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_PBXCOPYERR,
-					CMessageBox.buttontype.OK, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
+					CMessageBox.buttontype.OKOnly, CConstant.GetInstance.TN_CONTACT, CMessageBox.iconType.Error);
 			}
         }
 

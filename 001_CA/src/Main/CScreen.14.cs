@@ -12,6 +12,7 @@ using CA.DataAccess;
 using CA.DataBase;
 using CA.DataStructure;
 using CA.NetworkDataStorage;
+using CA.Network_Reconnection;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
@@ -515,7 +516,7 @@ namespace CA.Main
             }
             rows = null;
             if (bHasError) //Show Warning message
-            {CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.button_ok, "Communication Assistant", CMessageBox.iconType.icon_Error); }            
+            {CMessageBox.GetInstances().showMsg(CConstant.GetInstance.CONF_MBX_ADDMEMBERGENERALERROR, CMessageBox.buttontype.OKOnly, "Communication Assistant", CMessageBox.iconType.Error); }            
         }
         #endregion
         /// <summary>

@@ -536,9 +536,9 @@ namespace CA.Main
                     msg.Append(CConstant.GetInstance.CHAT_MBX_LOGINNOW);
                     CMessageBox box = new CMessageBox();
                     box.showMsg(msg.ToString(),
-                                CMessageBox.buttontype.mbOK_Cancel,
+                                CMessageBox.buttontype.OKCancel,
                                 CConstant.GetInstance.CHAT_LBL_CHATCALLBACK,
-                                CMessageBox.iconType.mbInformation);
+                                CMessageBox.iconType.Information);
                     box.Close();
                     box.Dispose(); box = null;
 
@@ -572,9 +572,9 @@ namespace CA.Main
 
                         CMessageBox box = new CMessageBox();
                         box.showMsg(msg,
-                                    CMessageBox.buttontype.mbOK_Cancel,
+                                    CMessageBox.buttontype.OKCancel,
                                     CConstant.GetInstance.CHAT_LBL_CHATCALLBACK,
-                                    CMessageBox.iconType.mbInformation);
+                                    CMessageBox.iconType.Information);
                         box.Close();
                         box.Dispose(); box = null;
 
@@ -593,7 +593,7 @@ namespace CA.Main
 
         public void Chat_GetIPAddressReturn(CDataStrucPBXControl.GetCAIPAddress result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 GetIPAddressSuccess(result);
             }
