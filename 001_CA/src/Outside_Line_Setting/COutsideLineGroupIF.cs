@@ -1,3 +1,4 @@
+using CA.Function_Key;
 
 using Components.CCustomItems;
 using Components.CDialog;
