@@ -495,7 +495,7 @@ namespace CA.Main
                 {
                     //・他社サーバーの場合、共通連絡先一覧を更新する                    
 
-                    DataRow dr = this.SelectOwnOrNetworkComContact(strExt, ComContactList.ascId);
+                    DataRow dr = SelectOwnOrNetworkComContact(strExt, ComContactList.ascId);
 
                     //他社サーバーの共通連絡先が変更される場合
                     if (dr != null && ComContactList != null

@@ -1,3 +1,4 @@
+using Components.CContactList;
 using Components.CForm;
 using Components.CCustomItems;
 using System;
@@ -937,7 +938,7 @@ namespace CA.Main
                 {
                     validationSuccess = false;
                 }
-                else if (dgvRowDisplay["ExtStatus"] != DBNull.Value && (CDataStrucMain.LineStatus)dgvRowDisplay["ExtStatus"] == CDataStrucMain.LineStatus.Ring)
+                else if (dgvRowDisplay["ExtStatus"] != DBNull.Value && (CDataStrucMain.LineStatus)dgvRowDisplay["ExtStatus"] == CDataStrucMain.LineStatus.Ringing)
                 {
                     validationSuccess = false;
                 }
@@ -991,7 +992,7 @@ namespace CA.Main
                     resultText.Append(" - ");
                     resultText.Append(CConstant.GetInstance.CL_ONTHEPHONE);
                 }
-                else if (dgvRowDisplay["ExtStatus"] != DBNull.Value && (CDataStrucMain.LineStatus)dgvRowDisplay["ExtStatus"] == CDataStrucMain.LineStatus.Ring)
+                else if (dgvRowDisplay["ExtStatus"] != DBNull.Value && (CDataStrucMain.LineStatus)dgvRowDisplay["ExtStatus"] == CDataStrucMain.LineStatus.Ringing)
                 {
                     resultText.Append(" - ");
                     resultText.Append(CConstant.GetInstance.CL_RINGING);

@@ -353,7 +353,7 @@ namespace CA.Main
                             drNewRow["PhoneOffice"] = ssd.registeredDigits;
                             // Speed dials start with unknown line and login status. ExtFlag 1
                             // keeps them out of the Ext_Flag 0 status lookups used for contacts.
-                            drNewRow["ExtStatus"] = CDataStrucMain.LineStatus.LineCommonUnknown;
+                            drNewRow["ExtStatus"] = CDataStrucMain.LineStatus.Unknown;
                             drNewRow["CAStatus"] = CDataStrucMain.ExtensionStatus.ExtensionCommonUnknown;
                             drNewRow["ExtFlag"] = 1;
                             drNewRow["FwdDND"] = string.Empty;

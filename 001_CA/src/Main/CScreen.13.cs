@@ -1,3 +1,6 @@
+using GlobalData;
+using Components.CDialog;
+using Components.CContactList;
 using Components.CForm;
 using System;
 using System.Collections;
@@ -630,7 +633,7 @@ namespace CA.Main
                         //current status is 
                         if ((CDataStrucMain.LineStatus)currentContact["ExtStatus"]
                              == 
-                             CDataStrucMain.LineStatus.RINGING)
+                             CDataStrucMain.LineStatus.Ringing)
                         {
                             // An extension on a networked exchange (association id above the own
                             // one) only gets pick-up when that exchange has the enhanced network
@@ -816,7 +819,7 @@ namespace CA.Main
         /// </summary>
         public void ICDWrapUpLogoutValidation(string strICDGroupExt, string strExt,CDataStrucMain.AgentLoginStatus status, bool bIsUpdateContact)
         {
-            if (status == CDataStrucMain.AgentLoginStatus.login)
+            if (status == CDataStrucMain.AgentLoginStatus.Login)
             {
                 return;
             }

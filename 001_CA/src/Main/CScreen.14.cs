@@ -36,7 +36,7 @@ namespace CA.Main
             switch (keyData)
             {
                 case Keys.Tab:
-                    if (m_bIsHideLeftWindow && (GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.console || GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
+                    if (m_bIsHideLeftWindow && (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
                     {
                         // The argument is in SendKeys notation: "{TAB}" is Tab and "+{TAB}" is
                         // Shift+Tab. The receiver replays it as a real keystroke.
@@ -47,7 +47,7 @@ namespace CA.Main
                 // Shift+Tab is redirected only while msFunctionList has focus. From anywhere else
                 // it keeps the normal backward focus order.
                 case Keys.Shift | Keys.Tab:
-                    if (m_bIsHideLeftWindow && this.msFunctionList.Focused && (GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.console || GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
+                    if (m_bIsHideLeftWindow && this.msFunctionList.Focused && (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
                     {
                         OnFocusEventMain(null, new EventArgs<string>("+{TAB}"));
                         return true;
@@ -117,7 +117,7 @@ namespace CA.Main
                     // and that its ExtStatus holds a LineStatus value.
                     if ((CDataBuffer.strCallState == "Idle") && (CDataStrucMain.LineStatus)this.currentContact[CSchema.ExtStatus] == CDataStrucMain.LineStatus.Ringing)
                     {
-                        this.ExecuteOperation((uint)CConstInfo.CONTEXTMENU.PICKUP); retVal = true;
+                        this.ExecuteOperation((int)CConstInfo.CONTEXTMENU.PICKUP); retVal = true;
                     }
                     break;
                 case "Start Chat":
@@ -128,7 +128,7 @@ namespace CA.Main
                     bool isSupervisorStartChatEnable = (this.startChatToolStripMenuItem.Enabled && CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor);
                     if (isChatEnable || isSupervisorStartChatEnable)
                     {
-                        this.ExecuteOperation((uint)CConstInfo.CONTEXTMENU.CHAT); retVal = true;
+                        this.ExecuteOperation((int)CConstInfo.CONTEXTMENU.CHAT); retVal = true;
                     }
                     break;
                 case "Forward/Do Not Disturb":
@@ -145,7 +145,7 @@ namespace CA.Main
                     CA.Function_Key.CFunctionKeyActions.AccountCode(); retVal = true;
                     break;
                 case "Group Conference":
-                    this.ExecuteOperation((uint)CConstInfo.CONTEXTMENU.ADDTOCONFERENCE); retVal = true;
+                    this.ExecuteOperation((int)CConstInfo.CONTEXTMENU.ADDTOCONFERENCE); retVal = true;
                     break;
             }
             return retVal;
@@ -678,7 +678,7 @@ namespace CA.Main
             { this.BeginInvoke(new NetworkEventHandler(m_singleton_NetworkSuccess), new object[] { sender, e }); }
             else
             {
-                clsNetworkOperationData.m_singleton.UpdateNetworkStatus(e.Value1, CDataStrucServerInfor.NetworkStatus.CONNECTED);
+                clsNetworkOperationData.m_singleton.UpdateNetworkStatus(e.Value1, CDataStrucServerInfor.NetworkStatus.Connected);
                 // Tabs and MyList rows are updated only when bIsAcq is false, which matches the
                 // guards in InitMyListTab and UpdateColumnWidth.
                 if (!bIsAcq)
@@ -791,7 +791,7 @@ namespace CA.Main
                     if (detail.AscId == CDataBuffer.OwnServerAscId || !detail.bIsShow) { continue; }
                     else
                     {
-                        bool bIsCurrentTabDisable = (detail.Status == CDataStrucServerInfor.NetworkStatus.CONNECTED ? true : false);
+                        bool bIsCurrentTabDisable = (detail.Status == CDataStrucServerInfor.NetworkStatus.Connected ? true : false);
                         this.tab_MyList.AddTab(detail.CAServerName, detail.AscId, Components.CCustomTabControl.TabCategorize.NetworkPBX, bIsCurrentTabDisable);
                     }
                 }

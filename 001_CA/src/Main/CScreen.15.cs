@@ -658,7 +658,7 @@ namespace CA.Main
                             caStatus = (CDataStrucMain.ExtensionStatus)dr["CAStatus"];
                         }
 
-                        CDataStrucMain.LineStatus extStatus = CDataStrucMain.LineStatus.LNSTATUS_UNKNOWN;
+                        CDataStrucMain.LineStatus extStatus = CDataStrucMain.LineStatus.Unknown;
                         if (!(dr["ExtStatus"] is System.DBNull))
                         {
                             extStatus = (CDataStrucMain.LineStatus)dr["ExtStatus"];

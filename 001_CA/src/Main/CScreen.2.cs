@@ -147,7 +147,7 @@ namespace CA.Main
                                     cContactListPopup.PopupExt == strExt &&
                                     cContactListPopup.PopupPBXAscId == pbxAssocId &&
                                     presenceStatus == CEnum.PresenceStatus.PhoneStatus &&
-                                    clsContactListOperation.m_singleton.GetAllContactStatus(pbxAssocId, strExt).Phonestatus == CDataStrucMain.LineStatus.available)
+                                    clsContactListOperation.m_singleton.GetAllContactStatus(pbxAssocId, strExt).Phonestatus == CDataStrucMain.LineStatus.Available)
                                 {
                                     // operation on change hotline button
                                     cContactListPopup.UpdateScreenServerMode(chkbox_ICDDisplay.Checked, cContactListPopup.PopupExt, cContactListPopup.PopupPBXAscId);
@@ -700,7 +700,7 @@ namespace CA.Main
                                 dgvContactList.Rows[iNumberOfRow].Cells["PhoneOffice"].Value = rRow.registeredDigits;
                                 // Speed dials have no live state, so they are shown as idle and
                                 // logged in, with flag 1 so status updates skip them.
-                                dgvContactList.Rows[iNumberOfRow].Cells["ExtStatus"].Value = CDataStrucMain.LineStatus.idle;
+                                dgvContactList.Rows[iNumberOfRow].Cells["ExtStatus"].Value = CDataStrucMain.LineStatus.Idle;
                                 dgvContactList.Rows[iNumberOfRow].Cells["CAStatus"].Value = CDataStrucMain.ExtensionStatus.login;
                                 dgvContactList.Rows[iNumberOfRow].Cells["ExtFlag"].Value = 1;
                                 dgvContactList.Rows[iNumberOfRow].Cells["FwdDND"].Value = "";

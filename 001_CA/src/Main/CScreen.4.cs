@@ -1,3 +1,4 @@
+using GlobalData.DataStructure;
 using CA.Functionlist;
 using System;
 using System.Data;
@@ -806,27 +807,27 @@ namespace CA.Main
 
                     switch (currentFwdDNDInfo.intType)
                     {
-                        case CDataStrucMain.IntFwdDNDType.ToBusy:
+                        case CDataStrucMain.IntFwdDNDType.FwdBusy:
 
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSY;
                             internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
                             break;
-                        case CDataStrucMain.IntFwdDNDType.ToNone:
+                        case CDataStrucMain.IntFwdDNDType.FwdAll:
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDALL;
                             internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
                             break;
-                        case CDataStrucMain.IntFwdDNDType.ToNoAnswer:
+                        case CDataStrucMain.IntFwdDNDType.FwdNoAns:
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDNOANSWER;
                             internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
                             break;
-                        case CDataStrucMain.IntFwdDNDType.ToNoSet:
+                        case CDataStrucMain.IntFwdDNDType.None:
                             internalFwdDNDDial = CConstant.GetInstance.FS_NOFWDDND;
                             break;
                         case CDataStrucMain.IntFwdDNDType.ToBusyAndNoAnswer:
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSYNOANSWER;
                             internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
                             break;
-                        case CDataStrucMain.IntFwdDNDType.DND:
+                        case CDataStrucMain.IntFwdDNDType.DNDAll:
                             internalFwdDNDDial = CConstant.GetInstance.FS_DONOTDISTURB;
                             break;
                         default:
@@ -843,23 +844,23 @@ namespace CA.Main
 
                     switch (currentFwdDNDInfo.extType)
                     {
-                        case CDataStrucMain.ExtFwdDNDType.ToBusy:
+                        case CDataStrucMain.ExtFwdDNDType.FwdBusy:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSY;
                             externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
                             break;
-                        case CDataStrucMain.ExtFwdDNDType.ToNone:
+                        case CDataStrucMain.ExtFwdDNDType.FwdExternalAll:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDALL;
                             externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
 
                             break;
-                        case CDataStrucMain.ExtFwdDNDType.ToNoAnswer:
+                        case CDataStrucMain.ExtFwdDNDType.FwdNoAns:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDNOANSWER;
                             externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
                             break;
-                        case CDataStrucMain.ExtFwdDNDType.ToNoSet:
+                        case CDataStrucMain.ExtFwdDNDType.None:
                             externalFwdDNDDial = CConstant.GetInstance.FS_NOFWDDND;
                             break;
                         case CDataStrucMain.ExtFwdDNDType.ToBusyAndNoAnswer:
@@ -868,7 +869,7 @@ namespace CA.Main
                             externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
 
                             break;
-                        case CDataStrucMain.ExtFwdDNDType.DND:
+                        case CDataStrucMain.ExtFwdDNDType.DNDExternalAll:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_DONOTDISTURB;
                             break;

@@ -921,7 +921,7 @@ namespace CA.Main
             {
                 // Only the unknown extension state counts as logged out or idle. A null row, or a
                 // CAStatus that cannot be cast, is logged and reported as false.
-                if (((CDataStrucMain.ExtensionStatus)drSelectedContact["CAStatus"]) == CDataStrucMain.ExtensionStatus.AST_EXT_STATE_UNKNOWN)
+                if (((CDataStrucMain.ExtensionStatus)drSelectedContact["CAStatus"]) == CDataStrucMain.ExtensionStatus.ExtensionCommonUnknown)
                 {
                     isLogoutOrIdle = true;
                 }

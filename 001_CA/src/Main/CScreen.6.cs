@@ -81,7 +81,7 @@ namespace CA.Main
                 // Both columns are unboxed directly, so a DBNull or a value of another type
                 // throws. The catch then only logs, and items already set earlier in this method
                 // keep their new state.
-                if ((bool)this.currentContact["IsICDGroup"] == true && (CDataStrucMain.AgentLoginStatus)this.currentContact["IsICDLogin"] == CDataStrucMain.AgentLoginStatus.LOGOUT && bDisableAll == false && chkbox_ICDDisplay.Checked && bIsLANConnected == true)
+                if ((bool)this.currentContact["IsICDGroup"] == true && (CDataStrucMain.AgentLoginStatus)this.currentContact["IsICDLogin"] == CDataStrucMain.AgentLoginStatus.Logout && bDisableAll == false && chkbox_ICDDisplay.Checked && bIsLANConnected == true)
                 {
                     this.btnPhoneHomeToolStripMenuItem.Enabled = true;
                     this.loginToolStripMenuItem.Enabled = true;
@@ -94,7 +94,7 @@ namespace CA.Main
 
                 // This mirrors the login rule. Voice message and logout are offered only to an ICD
                 // group contact whose agent is currently logged in.
-                if ((bool)this.currentContact["IsICDGroup"] == true && (CDataStrucMain.AgentLoginStatus)this.currentContact["IsICDLogin"] == CDataStrucMain.AgentLoginStatus.LOGIN && bDisableAll == false && chkbox_ICDDisplay.Checked && bIsLANConnected == true)
+                if ((bool)this.currentContact["IsICDGroup"] == true && (CDataStrucMain.AgentLoginStatus)this.currentContact["IsICDLogin"] == CDataStrucMain.AgentLoginStatus.Login && bDisableAll == false && chkbox_ICDDisplay.Checked && bIsLANConnected == true)
                 {
                     this.btnVoiceMsgToolStripMenuItem.Enabled = true;
                     this.logoutToolStripMenuItem.Enabled = true;
@@ -109,7 +109,7 @@ namespace CA.Main
                 // line is BUSY and is not the own extension. The own state must not be Talking,
                 // Conferenced or Ringing, with no ongoing conference, the network tab not active,
                 // and a port that is neither BOSS nor SECRETARY.
-                if (GetContactStatus(this.currentContact["Phone_Office"].ToString()) == CDataStrucMain.LineStatus.BUSY && this.currentContact["Phone_Office"].ToString() != CDataBuffer.strExt &&
+                if (GetContactStatus(this.currentContact["Phone_Office"].ToString()) == CDataStrucMain.LineStatus.Busy && this.currentContact["Phone_Office"].ToString() != CDataBuffer.strExt &&
                     CDataBuffer.strCallState != "Talking" && CDataBuffer.strCallState != "Conferenced"
                     && CDataBuffer.strCallState != "Ringing" && chkbox_ICDDisplay.Checked && bIsNetworkTab == false
                     && bIsLANConnected == true && CA.CallControl.CClsCallControl.GetCallControlInstance().IsOnGoingConference() == false

@@ -1,3 +1,4 @@
+using ClientEngine.Controller;
 using CA.Functionlist;
 using CA.Function_Key;
 using ClientEngine.DataStructure;

@@ -109,12 +109,12 @@ namespace CA.Main
                             // The urgent-only entry is drawn red, with a lighter red on non-blue
                             // themes; other entries use black on the blue theme and white
                             // otherwise.
-                            dmFunctionList.DropDownItems[itemArray].ForeColor = ((GlobalData.CData.ThemeSetting == (GlobalData.CData.Theme.Blue)) ? Color.FromArgb(255, 0, 0) : Color.FromArgb(255, 50, 50));
+                            dmFunctionList.DropDownItems[itemArray].ForeColor = ((GlobalData.CData.ThemeSetting == (GlobalData.CData.Theme.White)) ? Color.FromArgb(255, 0, 0) : Color.FromArgb(255, 50, 50));
                         }
                         else
                         {
                             dmFunctionList.DropDownItems[itemArray].Text = s;
-                            dmFunctionList.DropDownItems[itemArray].ForeColor = ((GlobalData.CData.ThemeSetting == (GlobalData.CData.Theme.Blue)) ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255));
+                            dmFunctionList.DropDownItems[itemArray].ForeColor = ((GlobalData.CData.ThemeSetting == (GlobalData.CData.Theme.White)) ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255));
                         }
                         dmFunctionList.DropDownItems[itemArray].Tag = CDataBuffer.dtblFunctionList.Rows[i]["ID"].ToString();
                         dmFunctionList.DropDownItems[itemArray].Visible = true;

@@ -331,7 +331,7 @@ namespace CA.Main
         /// Writes the server's data of a common contact into the My List row that points at it
         /// (the index row) and its stored copy.
         /// </summary>
-        private void AssignMyListInfo(DataRow drMyList, DataRow drIndex, CDataStrucServerInfor.GetCAServerComContactList ComContactList)
+        private void AssignMyListInfo(DataRow drMyList, DataRow drIndex, CDataStrucServerInfor.GetCAServerUserProfile ComContactList)
         {
             if (drIndex == null || ComContactList == null) return;
             string strName = ComContactList.contactName;
@@ -402,7 +402,7 @@ namespace CA.Main
         /// </summary>
         private int ContactGroupIndex(CA.Contact.Mode mode, int index, bool bToID)
         {
-            DataTable dtGroup = (mode == CA.Contact.Mode.MyListContactGroup || mode == CA.Contact.Mode.MyListTab) ? CDataBuffer.dtblMyListContactGroup : CDataBuffer.dtblContactGroup;
+            DataTable dtGroup = (mode == CA.Contact.Mode.MyListContactGroup || mode == CA.Contact.Mode.MyListTab) ? CDataBuffer.dtblMyListContactGroup : CDataBuffer.dtblContactGroupList;
             if (dtGroup == null) return -1;
             if (bToID)
             {

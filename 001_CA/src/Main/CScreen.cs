@@ -1,3 +1,4 @@
+using GlobalData.DataStructure;
 using CA.Functionlist;
 using CA.CallControl;
 using CA.Common;

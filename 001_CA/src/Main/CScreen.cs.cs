@@ -55,7 +55,7 @@ namespace CA.Main
             }
             else
             {
-                linestatus = CDataStrucMain.LineStatus.idle;
+                linestatus = CDataStrucMain.LineStatus.Idle;
                 if (drContactInfo["ExtStatus"] != DBNull.Value)
                 {
                     linestatus = (CDataStrucMain.LineStatus)drContactInfo["ExtStatus"];
@@ -69,7 +69,7 @@ namespace CA.Main
                 absentMessage = drContactInfo["AbsentMsg"].ToString();
                 // A supervisor sees the wrap-up icon for an unKnown line only while ICD display is
                 // checked. Otherwise the usual index is computed.
-                if ((CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor) && linestatus.Equals(CDataStrucMain.LineStatus.unKnown))
+                if ((CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor) && linestatus.Equals(CDataStrucMain.LineStatus.Unknown))
                 {
                     if (chkbox_ICDDisplay.Checked)
                     {
@@ -88,10 +88,10 @@ namespace CA.Main
                     // 10.
                     switch (linestatus)
                     {
-                        case CDataStrucMain.LineStatus.busy:
+                        case CDataStrucMain.LineStatus.Busy:
                             NumValue += 6;
                             break;
-                        case CDataStrucMain.LineStatus.ring:
+                        case CDataStrucMain.LineStatus.Ringing:
                             NumValue += 12;
                             break;
                         default:
@@ -185,7 +185,7 @@ namespace CA.Main
                     }
                 }
 
-                if ((CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor) && lineStatus.Equals(CDataStrucMain.LineStatus.unKnown))
+                if ((CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor) && lineStatus.Equals(CDataStrucMain.LineStatus.Unknown))
                 {
                     return Properties.Resources.imgSp_WrapUpSmall;
                 }
@@ -195,10 +195,10 @@ namespace CA.Main
                     int NumValue = 0;
                     switch (lineStatus)
                     {
-                        case CDataStrucMain.LineStatus.busy:
+                        case CDataStrucMain.LineStatus.Busy:
                             NumValue += 6;
                             break;
-                        case CDataStrucMain.LineStatus.ring:
+                        case CDataStrucMain.LineStatus.Ringing:
                             NumValue += 12;
                             break;
                         default:
@@ -309,11 +309,11 @@ namespace CA.Main
 
             CDataStrucMain.AgentLoginStatus iStatus = (CDataStrucMain.AgentLoginStatus)drContactInfo["ICDStatus"];
 
-            if (iStatus == CDataStrucMain.AgentLoginStatus.LOGIN)
+            if (iStatus == CDataStrucMain.AgentLoginStatus.Login)
                 return (ThemeSettingIsWhite) ? Properties.Resources.login_white1 : Properties.Resources.login_Black1;
-            else if (iStatus == CDataStrucMain.AgentLoginStatus.LOGOUT)
+            else if (iStatus == CDataStrucMain.AgentLoginStatus.Logout)
                 return (ThemeSettingIsWhite) ? Properties.Resources.logout_white1 : Properties.Resources.logout_Black1;
-            else if (iStatus == CDataStrucMain.AgentLoginStatus.unknown && !bIsLANConnected)
+            else if (iStatus == CDataStrucMain.AgentLoginStatus.Unknown && !bIsLANConnected)
                 return ((ThemeSettingIsWhite) ? Properties.Resources.logout_white1 : Properties.Resources.logout_Black1);
             else
                 return null;
@@ -763,7 +763,7 @@ namespace CA.Main
                     {
                         drNew["AbsentMsg"] = string.Empty;
                         drNew["CAStatus"] = CDataStrucMain.ExtensionStatus.uninit;
-                        drNew["ExtStatus"] = CDataStrucMain.LineStatus.idle;
+                        drNew["ExtStatus"] = CDataStrucMain.LineStatus.Idle;
                         drNew["FwdDND"] = string.Empty;
                         // AcceptChanges keeps the reset from showing up as a pending edit on the
                         // cached network rows.
@@ -780,7 +780,7 @@ namespace CA.Main
                     iniNetStatus.AbsentMessage = string.Empty;
                     iniNetStatus.CALoginStatus = CDataStrucMain.ExtensionStatus.uninit;
                     iniNetStatus.FwdDND = string.Empty;
-                    iniNetStatus.Phonestatus = CDataStrucMain.LineStatus.idle;
+                    iniNetStatus.Phonestatus = CDataStrucMain.LineStatus.Idle;
 
                     foreach (DataRow dr in arrLst)
                     {
@@ -789,9 +789,9 @@ namespace CA.Main
                         // status check below.
                         if ((int)dr["ExtFlag"] == 0)
                         {
-                            dr["ExtStatus"] = CDataStrucMain.LineStatus.idle;
+                            dr["ExtStatus"] = CDataStrucMain.LineStatus.Idle;
                             dr["FwdDND"] = string.Empty;
-                            dr["ICDStatus"] = CDataStrucMain.AgentLoginStatus.LOGOUT;
+                            dr["ICDStatus"] = CDataStrucMain.AgentLoginStatus.Logout;
                             dr["CAStatus"] = CDataStrucMain.ExtensionStatus.uninit;
                             dr["AbsentMsg"] = string.Empty;
                             dr.AcceptChanges();

@@ -684,7 +684,7 @@ namespace CA.Main
                 switch (state)
                 {
                     case CDataStrucMain.LocalConnectionState.Busy:
-                    case CDataStrucMain.LocalConnectionState.Held:
+                    case CDataStrucMain.LocalConnectionState.Hold:
                     case CDataStrucMain.LocalConnectionState.Hold:
                     case CDataStrucMain.LocalConnectionState.WaitingInQueue:
                         status = CDataStrucMain.LineStatus.Mydn_Busy;

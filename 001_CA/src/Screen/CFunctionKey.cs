@@ -372,7 +372,7 @@ namespace CA.Function_Key
         {
             if (!bSuccess)
             {
-                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Error);
+                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Error);
             }
         }
 

@@ -130,7 +130,7 @@ namespace CA.SpeedDial
             }
             else
             {
-                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, Components.CDialog.CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Error);
+                Components.CDialog.CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, Components.CDialog.CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, Components.CDialog.CMessageBox.iconType.Error);
             }
             m_PendingEntry = null;
         }

@@ -1,3 +1,4 @@
+using GlobalData;
 using System;
 using System.Collections.Generic;
 using System.Data;
