@@ -1,3 +1,6 @@
+using CA.SpeedDial;
+using CA.History;
+using CA.Function_Key;
 using System;
 using System.Data;
 using System.Text;
@@ -918,7 +921,7 @@ namespace CA.Main
             {
                 // Only the unknown extension state counts as logged out or idle. A null row, or a
                 // CAStatus that cannot be cast, is logged and reported as false.
-                if (((CDataStrucMain.ExtensionStatus)drSelectedContact["CAStatus"]) == CDataStrucMain.ExtensionStatus.AST_EXT_STATE_UNKNOWN)
+                if (((CDataStrucMain.ExtensionStatus)drSelectedContact["CAStatus"]) == CDataStrucMain.ExtensionStatus.ExtensionCommonUnknown)
                 {
                     isLogoutOrIdle = true;
                 }

@@ -1,3 +1,6 @@
+using ClientEngine.Controller;
+using CA.Functionlist;
+using CA.Function_Key;
 using ClientEngine.DataStructure;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,5 @@
+using GlobalData.DataStructure;
+using CA.Functionlist;
 using CA.CallControl;
 using CA.Common;
 using CA.DataBase;
