@@ -584,9 +584,9 @@ namespace CA.CallControl
                             if (!bConfDCMDownLoading && !CClientEngineClientIF.TwoWayRec(CDataBuffer.strExt, strCallID, this.GetVMGroupNumber))
                             {
                                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                                    CMessageBox.buttontype.OK,
+                                    CMessageBox.buttontype.OKOnly,
                                     CConstant.GetInstance.CA_APPNAME,
-                                    CMessageBox.iconType.ERROR);
+                                    CMessageBox.iconType.Error);
                             }
                             break;
                         }

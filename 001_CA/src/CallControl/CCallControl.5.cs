@@ -90,13 +90,13 @@ namespace CA.CallControl
                     break;
                 }
 
-                case CDataStrucMain.ConfFlowStatus.Active:
+                case CDataStrucMain.ConfFlowStatus.NORMAL_CFSTUS:
                 {
                     this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black ? Properties.Resources.voice2_white : Properties.Resources.voice2_Black);
                     break;
                 }
 
-                case CDataStrucMain.ConfFlowStatus.OnHold:
+                case CDataStrucMain.ConfFlowStatus.HOLD_CFSTUS:
                 {
                     this.pbCallStatus.Image = (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black ? Properties.Resources.ico_onHold_white : Properties.Resources.ico_onHold_Black);
                     break;

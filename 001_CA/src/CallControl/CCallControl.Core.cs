@@ -71,7 +71,7 @@ namespace CA.CallControl
         public string VMGroupNumber = string.Empty;
         /// <summary>Conference group of the call (0: none) and its flow state.</summary>
         public int m_ConfGroupID = 0;
-        public CDataStrucMain.ConfFlowStatus m_FlowStatus = CDataStrucMain.ConfFlowStatus.Active;
+        public CDataStrucMain.ConfFlowStatus m_FlowStatus = CDataStrucMain.ConfFlowStatus.NORMAL_CFSTUS;
         /// <summary>The phone system monitors conference groups (MPR 4.1 or later).</summary>
         public bool m_IsSupportMPR4_1 = false;
         /// <summary>The main window, owner of the dialogs this window opens.</summary>

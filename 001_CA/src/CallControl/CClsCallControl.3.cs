@@ -841,7 +841,7 @@ namespace CA.CallControl
                                         // Centralized voicemail members are skipped here.
                                         // GetCallForInfo handles them through
                                         // GetCentralizedVMSetting.
-                                        if (vmGroup.VmType != VoiceMailType.CentralizedVM)
+                                        if (vmGroup.Type != VoiceMailController.VoiceMailType.CentralizeVM)
                                         {
                                             strExtInf = vmGroup.MemberName;
                                         }
@@ -1138,10 +1138,10 @@ namespace CA.CallControl
         {
             // Any result other than SUCCEED shows the generic failure dialog, and no memo is
             // written.
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
             else
             {
@@ -1168,10 +1168,10 @@ namespace CA.CallControl
         /// <param name="result">after callback, response message</param>
         public void CallBackResult(CDataStructCallControl.CallBack result)
         {
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 DialogResult tmpRes = CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
 
         }
@@ -1182,10 +1182,10 @@ namespace CA.CallControl
         /// <param name="result">after Call Waiting, response message</param>
         public void CallWaitingResult(CDataStructCallControl.CallWaiting result)
         {
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -1195,10 +1195,10 @@ namespace CA.CallControl
         /// <param name="result">after DNDOverride, response message</param>
         public void DNDOverrideResult(CDataStructCallControl.DNDOverride result)
         {
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -1209,10 +1209,10 @@ namespace CA.CallControl
         public void MakeCallResult(CDataStructCallControl.MakeCall result)
         {
             // Make-call failures use their own message, unlike the other handlers.
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
 
@@ -1222,10 +1222,10 @@ namespace CA.CallControl
         /// <param name="result">after AnswerCall, response message to UI</param>
         public void AnswerCallResult(CDataStructCallControl.AnswerCall result)
         {
-            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.SUCCEED))
+            if (!result.reqResult.Equals(CDataStrucMain.RequestCommonResult.RequestComplete))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed,
-                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.ERROR);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Error);
             }
         }
     }

@@ -21,10 +21,10 @@ namespace CA.CallControl
     {
         public void ClearConnectionResult(ClientEngine.DataStructure.CDataStructCallControl.ClearConnection result)
         {
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.CM_NoError)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {                                  
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILHANGUPCALL, CMessageBox.buttontype.OK,
-                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Alert);                
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILHANGUPCALL, CMessageBox.buttontype.OKOnly,
+                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);                
                 // When the hang-up fails, call info is refreshed so the display matches the
                 // switch. This is skipped for a consultation-held call.
                 if (!IsConsultationHold(result.CallID))
@@ -83,8 +83,8 @@ namespace CA.CallControl
                 (strDialNum == CDataBuffer.strExt) && (string.IsNullOrEmpty(CDataBuffer.strDialRemain)))
             {
                 CClientEngineClientIF.ClearConnection(CDataBuffer.strExt, 0, strInitID);
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDPHONENUM, CMessageBox.buttontype.OK,
-                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Alert);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDPHONENUM, CMessageBox.buttontype.OKOnly,
+                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
             }
             else
             {
@@ -186,8 +186,8 @@ namespace CA.CallControl
             // Dialling your own extension is always rejected here, whatever the port type.
             if (strDialNum == CDataBuffer.strExt)
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDPHONENUM, CMessageBox.buttontype.OK,
-                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Alert);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDPHONENUM, CMessageBox.buttontype.OKOnly,
+                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
                 return -1;
             }
 
@@ -309,8 +309,8 @@ namespace CA.CallControl
             }
             else
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL, CMessageBox.buttontype.OK, 
-                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Alert);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL, CMessageBox.buttontype.OKOnly, 
+                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
                 iResult = -1;
             }
             return iResult;
@@ -1087,8 +1087,8 @@ namespace CA.CallControl
             string strCallState = GetCallControlInstance().FindSelectedCallState(strCallID);
             if (!CClientEngineClientIF.DNDOverride(CDataBuffer.strExt, strCallID))
             {
-                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OK,
-                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Alert);
+                CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_OperationFailed, CMessageBox.buttontype.OKOnly,
+                                                    CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
             }
 		}		
     }

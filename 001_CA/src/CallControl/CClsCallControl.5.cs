@@ -113,7 +113,7 @@ namespace CA.CallControl
             {
                 if (bShowMsg)
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL,
-                    CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME, CMessageBox.iconType.Warning);
                 return false;
             }
 

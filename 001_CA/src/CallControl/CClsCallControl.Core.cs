@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Web.UI;
 using CA.Main;
 using CA.Common;
+using CA.TextMemo;
 using GlobalData;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
