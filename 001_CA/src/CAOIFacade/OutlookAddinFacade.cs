@@ -471,7 +471,7 @@ namespace CAOIServiceHost.CAOIFacade
         }
 
         /// <summary>
-        /// The CA's presence statuses (its function list: ID and name, in sequence order) are sent
+        /// The CA's presence statuses (its function list: sequence as the id, and name) are sent
         /// to the add-in again.
         /// </summary>
         public void InvokePresenceStatusListUpdatedEvent()
@@ -482,7 +482,7 @@ namespace CAOIServiceHost.CAOIFacade
                 foreach (DataRow row in CDataBuffer.dtblFunctionList.Select(string.Empty, "Sequence ASC"))
                 {
                     int id;
-                    if (int.TryParse(row["ID"].ToString(), out id))
+                    if (int.TryParse(row["Sequence"].ToString(), out id))
                     {
                         PresenceStatus status = new PresenceStatus();
                         status.Id = id;
@@ -529,7 +529,7 @@ namespace CAOIServiceHost.CAOIFacade
                 {
                     data.PresenceText = change.presenceStatus.AbsentMessage;
                     data.PhoneStatus = change.presenceStatus.Phonestatus == ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle ? PhoneStatus.Idle : PhoneStatus.Busy;
-                    data.PCStatus = change.presenceStatus.CALoginStatus == ClientEngine.DataStructure.CDataStrucMain.ExtensionStatus.Logout ? PCStatus.Offline : PCStatus.Online;
+                    data.PCStatus = change.presenceStatus.CALoginStatus == ClientEngine.DataStructure.CDataStrucMain.ExtensionStatus.logout ? PCStatus.Offline : PCStatus.Online;
                 }
                 list.Add(data);
             }

@@ -447,17 +447,17 @@ namespace CA.Conference
 
                 // An Invalid result is ignored and the chain stays waiting. Any other non-OK
                 // result, or an empty group list, resets the chain.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Invalid)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
                     return;
                 }
 
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.OK ||
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete ||
                     result.ConfGroupList == null ||
                     result.ConfGroupList.Count == 0)
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
-                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_SERVERBUSY, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_SERVERBUSY, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                     return;
                 }
 
@@ -481,7 +481,7 @@ namespace CA.Conference
                     m_SelectedConfSetting.Members.Count > 7)
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
-                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_EXCEEDMEMBER, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(CConstant.GetInstance.CONF_CMW_EXCEEDMEMBER, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                     return;
                 }
 
@@ -662,7 +662,7 @@ namespace CA.Conference
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
                     String ErrMsg = CConstant.GetInstance.CONF_CMW_ADMINSETTINGUPDATE + CConstant.GetInstance.CONF_CMW_CONTACTADMIN;
-                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                 }
             }
         }
@@ -683,7 +683,7 @@ namespace CA.Conference
                 m_IsMakeCallFromConfManagement = true;
                 // Only an Invalid result moves the chain on to waiting for the call event. Every
                 // other value resets the chain and shows the server-busy message.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.Invalid)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
                     CDataBuffer.m_ConferenceData.ConferenceRoomData.SetSelectedConfSetting(m_SelectedConfSetting);
                     SetCurrentProcedure(StartConfProcedure.ConfCallEventResult);
@@ -692,7 +692,7 @@ namespace CA.Conference
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
                     String ErrMsg = CConstant.GetInstance.CONF_CMW_SERVERBUSY;
-                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                 }
             }
         }
@@ -755,7 +755,7 @@ namespace CA.Conference
                 {
                     SetCurrentProcedure(StartConfProcedure.Reset);
                     String ErrMsg = CConstant.GetInstance.CONF_CMW_SERVERBUSY;
-                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.Single, CMessageBox.iconType.Info);
+                    ShowMessageBox(ErrMsg, CMessageBox.buttontype.OKOnly, CMessageBox.iconType.Information);
                 }
             }
         }

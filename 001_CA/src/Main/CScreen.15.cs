@@ -25,18 +25,14 @@ using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using System.ServiceProcess;
 using System.Text;
 using System.Web;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using AxWMPLib;
 using System.Collections;
-using static CA.Components.CToast.CCustomToastNotification;
 using System.Linq;
 using System.Web.Security;
 
-using NetMsgType = CommonDefinition.ConstantMsgType;
 
 namespace CA.Main
 {
@@ -321,7 +317,7 @@ namespace CA.Main
                 // are refused. With 95 stored and 5 dropped, all 5 are accepted.
                 if ((iTotalRow >= GlobalData.CData.MYLISTCONTACTLIMIT) || (!MyListLimitChecking(item.Count, iTotalRow)))
                 {
-                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OK_ONLY);
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OKOnly);
                     item = null;
                     return;
                 }
@@ -439,7 +435,7 @@ namespace CA.Main
                 if ((iTotalRow >= GlobalData.CData.MYLISTCONTACTLIMIT) ||
                     (!MyListLimitChecking(1, iTotalRow)))
                 {
-                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OK_ONLY);
+                    CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_DRAGINCONTACTEXCEEDLIMIT, CMessageBox.buttontype.OKOnly);
                     dr = null;
                     return;
                 }

@@ -1,3 +1,4 @@
+using static ClientEngine.DataStructure.CDataStrucServerInfor;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -381,7 +382,7 @@ namespace CA.Main
         /// Static, so subscribers see presence changes from any CScreen instance and stay attached
         /// until they unsubscribe.
         /// </summary>
-        internal static event EventHandler<CCustomItems.EventArgs<string, Image>> OwnPresenceStatusChanged;
+        internal static event EventHandler<Components.CCustomItems.EventArgs<string, Image>> OwnPresenceStatusChanged;
 
         /// <summary>
         /// Updates the own absent messge icon.
@@ -497,9 +498,9 @@ namespace CA.Main
                     if (m_contact == null || m_contact.Rows.Count == 0)
                     {
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_NoAvailableContactExport,
-                                                 CMessageBox.buttontype.ONLY_ONE,
+                                                 CMessageBox.buttontype.OKOnly,
                                                  CConstant.GetInstance.TN_CONTACT,
-                                                 CMessageBox.iconType.INFORMATION);
+                                                 CMessageBox.iconType.Information);
                         m_contact = null;
                         return;
                     }
@@ -588,9 +589,9 @@ namespace CA.Main
                     cMessageBox.Owner = this;
                     cMessageBox.StartPosition = FormStartPosition.CenterParent;
                     cMessageBox.showMsg(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS,
-                                                 CMessageBox.buttontype.ONLY_ONE,
+                                                 CMessageBox.buttontype.OKOnly,
                                                  CConstant.GetInstance.TN_CONTACT,
-                                                 CMessageBox.iconType.INFORMATION);
+                                                 CMessageBox.iconType.Information);
                     cMessageBox.Close();
                     cMessageBox.Dispose();
                     cMessageBox = null;
@@ -601,9 +602,9 @@ namespace CA.Main
                     cMessageBox.Owner = this;
                     cMessageBox.StartPosition = FormStartPosition.CenterParent;
                     cMessageBox.showMsg(CConstant.GetInstance.MBX_CSVEXPORTFAIL,
-                                                 CMessageBox.buttontype.ONLY_ONE,
+                                                 CMessageBox.buttontype.OKOnly,
                                                  CConstant.GetInstance.TN_CONTACT,
-                                                 CMessageBox.iconType.ERROR);
+                                                 CMessageBox.iconType.Error);
                     cMessageBox.Close();
                     cMessageBox.Dispose();
                     cMessageBox = null;
@@ -870,9 +871,9 @@ namespace CA.Main
                     else
                     {
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_UNABLELOADUSERPROFILE,
-                                              CMessageBox.buttontype.ONLY_ONE,
+                                              CMessageBox.buttontype.OKOnly,
                                               CConstant.GetInstance.TN_CONTACT,
-                                              CMessageBox.iconType.ERROR);
+                                              CMessageBox.iconType.Error);
                     }
                 }
                 else if (CDataBuffer.bIsExporting && m_contact != null && CDataBuffer.iExportCounter != -1) // Export CSV data in MyList of all user
@@ -978,9 +979,9 @@ namespace CA.Main
             }
             UpdateProgressBarDipose();
             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_CSVEXPORTFAIL,
-                                          CMessageBox.buttontype.ONLY_ONE,
+                                          CMessageBox.buttontype.OKOnly,
                                           CConstant.GetInstance.TN_CONTACT,
-                                          CMessageBox.iconType.ERROR);
+                                          CMessageBox.iconType.Error);
         }
 
         private string ConvertToUnicode(string strConvert)
