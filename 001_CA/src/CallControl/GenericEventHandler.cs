@@ -1,7 +1,0 @@
-namespace CA.Main
-{
-    /// <summary>
-    /// A method with no arguments, posted to a window's thread with BeginInvoke.
-    /// </summary>
-    public delegate void GenericEventHandler();
-}
