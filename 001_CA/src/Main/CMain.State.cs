@@ -45,6 +45,6 @@ namespace CA.Main
         private List<int> checkLocationID = null;
 
         /// <summary>The last text memo reminder opened (kept in htTxtMemoReminder by caller).</summary>
-        private CTextMemoReminder txtMemoReminder = null;
+        private CA.TextMemo.CTextMemoReminder txtMemoReminder = null;
     }
 }
