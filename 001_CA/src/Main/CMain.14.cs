@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AxWMPLib;
 
 using CA.CallControl;
+using CA.TextMemo;
 using ClientEngine.Controller;
 using ClientEngine.DataStructure;
 using Components;

@@ -10,6 +10,7 @@ using CA.Login;
 using CA.Logout;
 using CA.Main;
 using CA.CallControl;
+using CA.TextMemo;
 using CA.DataBase;
 using CA.Contact;
 using CA.Conference;
