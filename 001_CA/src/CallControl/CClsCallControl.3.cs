@@ -841,7 +841,7 @@ namespace CA.CallControl
                                         // Centralized voicemail members are skipped here.
                                         // GetCallForInfo handles them through
                                         // GetCentralizedVMSetting.
-                                        if (vmGroup.VmType != VoiceMailType.CentralizedVM)
+                                        if (vmGroup.Type != VoiceMailController.VoiceMailType.CentralizeVM)
                                         {
                                             strExtInf = vmGroup.MemberName;
                                         }
