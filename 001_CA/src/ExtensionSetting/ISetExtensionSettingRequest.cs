@@ -5,8 +5,8 @@ namespace CA
 {
     /// <summary>
     /// Verdict on a reply from the phone system. The Extension Setting request queue uses OK, NG
-    /// and Mismatch (the reply belongs to another invoke id); the network acquisition steps use
-    /// CSTA_OK and CSTA_NG.
+    /// and Mismatch (the reply belongs to another invoke id); the network server acquisition
+    /// steps use CSTA_OK, CSTA_NG and CSTA_WAIT (more replies of the step still to come).
     /// </summary>
     public enum ResultType
     {
@@ -14,7 +14,8 @@ namespace CA
         NG,
         Mismatch,
         CSTA_OK,
-        CSTA_NG
+        CSTA_NG,
+        CSTA_WAIT
     }
 }
 
