@@ -5,17 +5,6 @@ using LoggerIF;
 namespace CA.IBaseNetworkAcqAPI
 {
     /// <summary>
-    /// What a network server acquisition step makes of a reply: done (CSTA_OK), failed
-    /// (CSTA_NG), or more replies of the step still to come (CSTA_WAIT).
-    /// </summary>
-    public enum ResultType
-    {
-        CSTA_OK,
-        CSTA_NG,
-        CSTA_WAIT
-    }
-
-    /// <summary>
     /// Why a network server is (re)connected: the first connection after login, a reconnection
     /// after its link came back, or a retry after its acquisition failed.
     /// </summary>
