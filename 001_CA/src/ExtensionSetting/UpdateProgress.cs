@@ -62,6 +62,14 @@ namespace CA.Main
         }
 
         /// <summary>
+        /// Replaces the message above the bar.
+        /// </summary>
+        public void UpdateLabel(string strMessage)
+        {
+            lblMessage.Text = strMessage;
+        }
+
+        /// <summary>
         /// Moves the bar one step; may be called from any thread.
         /// </summary>
         public void UpdateProgressBarStep()
