@@ -16,6 +16,7 @@ using static CA.Main.CEnum;
 using static LoggerIF.CIpcEvent;
 using System.Xml.XPath;
 using System.Linq;
+using GlobalData.DataAccess;
 #endregion
 
 namespace CA.DataBase
