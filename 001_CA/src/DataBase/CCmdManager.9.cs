@@ -7,6 +7,8 @@ using CA.Main;
 using CA.DataStructure;
 
 using CA.DataAccess;
+using GlobalData.DataStructure;
+using GlobalData.DataAccess;
 
 namespace CA.DataBase
 {
