@@ -18,6 +18,7 @@ using System.Diagnostics;
 using System.Timers;
 using System.Windows.Forms;
 using System.Collections.Concurrent;
+using GlobalData.DataStructure;
 
 namespace CA.Main
 {
