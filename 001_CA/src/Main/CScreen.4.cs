@@ -16,6 +16,7 @@ using Components.CCustomItems;
 
 
 using Microsoft.Win32;
+using GlobalData.DataStructure;
 
 namespace CA.Main
 {
