@@ -67,7 +67,7 @@ namespace CA.Main
         private MSWManager newMSWManager = null;
         private COneLookSearch OneLookSearchDlg = null;
         private CContactListGroup Fm_ContactGroupCustomize = null;
-        private CA.CallControl.CSupervisor.CRedirect Fm_DirectDialog = null;
+        private CA.CSupervisor.CRedirect Fm_DirectDialog = null;
         private Process procVMA = null;
         private Process appCCView = null;
 
