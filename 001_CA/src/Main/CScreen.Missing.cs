@@ -877,6 +877,7 @@ namespace CA.Main
             if (string.IsNullOrEmpty(strExt)) return false;
             bool bOk = CCmdManager.Database("cadb_" + strExt + ".db", CEnum.DB_INTEGER.DB_USER);
             if (!bOk) CErrorLog.writeError("[CScreen-LoadUserDatabase] cannot open the database of " + strExt);
+            else CA.Options.COption.LoadKeyMappingData();
             return bOk;
         }
 
