@@ -655,7 +655,8 @@ namespace CA.Options
                 || a.bPBXAlarm != b.bPBXAlarm || a.strPBXEmail != b.strPBXEmail || a.strPBXMailTitle != b.strPBXMailTitle
                 || a.strKeyMapping != b.strKeyMapping
                 || a.bMacroEnable != b.bMacroEnable || a.iMacroFormat != b.iMacroFormat || a.strMacroPath != b.strMacroPath
-                || a.iOutlookPresenceWidth != b.iOutlookPresenceWidth;
+                || a.iOutlookPresenceWidth != b.iOutlookPresenceWidth
+                || a.bWhiteTheme != b.bWhiteTheme;
         }
 
         /// <summary>
