@@ -7,8 +7,8 @@ using CA.Main;
 using CA.DataStructure;
 
 using CA.DataAccess;
-using GlobalData.DataStructure;
 using GlobalData.DataAccess;
+using GlobalData.DataStructure;
 
 namespace CA.DataBase
 {

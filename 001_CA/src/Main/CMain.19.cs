@@ -10,8 +10,10 @@ using CA.DataBase;
 using Components.CCustomItems;
 using Components.CDialog;
 using CA.Login;
+using CA.Network;
 using CA.CallControl;
 using CA.CRM;
+using CA.Network;
 using ClientEngine;
 using CA.Contact_List;
 using ClientEngine.DataStructure;
@@ -119,9 +121,9 @@ namespace CA.Main
             else
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MXBMSG_CONFLICTSERVER,
-                                                CMessageBox.buttontype.OK,
+                                                CMessageBox.buttontype.OKOnly,
                                                 Login.CLogin.GetCAErrorTitle(),
-                                                CMessageBox.iconType.error);
+                                                CMessageBox.iconType.Error);
             }
         }
 
@@ -302,7 +304,7 @@ namespace CA.Main
 
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.NO_ERR)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     if (result.listUMGroupList != null)
                     {
@@ -343,13 +345,13 @@ namespace CA.Main
 
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.NO_ERR)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     // callBackCount counts only failed responses, so the reset below runs only
                     // when every group's request failed and at least one of them was API_FAIL.
                     callBackCount++;
 
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.API_FAIL)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
                         boCallBackFail = true;
                         CErrorLog.writeError("[CMain : Response_GetUMGroupMember - API return fail");
@@ -359,7 +361,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.NO_ERR && result.listUMGroupMember != null)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.listUMGroupMember != null)
                 {
                     foreach (var umGroupMember in result.listUMGroupMember)
                     {

@@ -371,8 +371,8 @@ namespace CA.Main
                 if (strDialedNum == currentExt)
                 {
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILMAKECALL,
-    CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-    CMessageBox.iconType.erroricon);
+    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+    CMessageBox.iconType.Error);
 
                     return true;
                 }
@@ -385,8 +385,8 @@ namespace CA.Main
                 if (strDialedNum == CDataBuffer.strExt)
                 {
                     CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_INVALIDPHONENUM,
-    CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-    CMessageBox.iconType.erroricon);
+    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+    CMessageBox.iconType.Error);
 
                     bIsExtInFocus = true;
                 }
@@ -646,8 +646,8 @@ namespace CA.Main
                             LoggerIF.CErrorLog.writeError("[VMA] Failed to launch VMA app.");
 
                             CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILTOLAUNCHVMA,
-                            CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-                            CMessageBox.iconType.erroricon);
+                            CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+                            CMessageBox.iconType.Error);
                         }
                         else
                         {
@@ -662,8 +662,8 @@ namespace CA.Main
                         LoggerIF.CErrorLog.writeError("[VMA] VMA path does not exist.");
 
                         CMessageBox.GetInstances().showMsg(CConstant.GetInstance.MBX_FAILTOLAUNCHVMA,
-                         CMessageBox.buttontype.OK, CConstant.GetInstance.CA_APPNAME,
-                         CMessageBox.iconType.erroricon);
+                         CMessageBox.buttontype.OKOnly, CConstant.GetInstance.CA_APPNAME,
+                         CMessageBox.iconType.Error);
                     }
                 }
                 else
@@ -933,8 +933,8 @@ namespace CA.Main
             if (telephoneStatus.Equals("Ringing"))
             {
                 CMessageBox.GetInstances().showMsg(CConstant.GetInstance.ErrMsg_GroupPaging,
-                    CMessageBox.buttontype.OK, CConstant.GetInstance.ErrMsg_GroupPagingTitle,
-                    CMessageBox.iconType.erroricon);
+                    CMessageBox.buttontype.OKOnly, CConstant.GetInstance.ErrMsg_GroupPagingTitle,
+                    CMessageBox.iconType.Error);
             }
             else
             {
@@ -1027,7 +1027,7 @@ namespace CA.Main
 
         public void FunctionKeyParkRetrieveResult(bool bParkRetrieveSuccess)
         {
-            CA.Function_Key.FunctionKey.ParkRetrieveResult(bParkRetrieveSuccess);
+            CA.Function_Key.CFunctionKeyActions.ParkRetrieveResult(bParkRetrieveSuccess);
 
         }
 
