@@ -16,6 +16,7 @@ using GlobalData.DataAccess;
 
 using System.Xml.XPath;
 using System.Linq;
+using GlobalData.DataAccess;
 #endregion
 
 namespace CA.DataBase

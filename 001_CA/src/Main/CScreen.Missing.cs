@@ -881,6 +881,7 @@ namespace CA.Main
             if (string.IsNullOrEmpty(strExt)) return false;
             bool bOk = CWrapManager.UserInfo();
             if (!bOk) CErrorLog.writeError("[CScreen-LoadUserDatabase] cannot open the database of " + strExt);
+            else CA.Options.COption.LoadKeyMappingData();
             return bOk;
         }
 
