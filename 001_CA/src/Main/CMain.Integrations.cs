@@ -13,39 +13,9 @@ namespace CA.Main
         internal CAOIServiceHost.CAOIFacade.OutlookAddinFacade outlookAddin = null;
         internal CATspCRM.CCATspCRM m_CATspCRM = null;
 
-        /// <summary>
-        /// Starts, once logged in, what the CA offers other programs: the CRM link when the
-        /// iLink option is on, the mail-client add-in service with its events joined, and the
-        /// TSP CRM link on the TSP socket.
-        /// </summary>
-        internal void StartIntegrations()
+        /// <summary>The TSP CRM link on the TSP socket, once logged in.</summary>
+        internal void StartTspCRM()
         {
-            if (thirdPartyCRM == null && CWrapManager.Find(1, CEnum.DBTBL_INTEGER.db_option))
-            {
-                bool bILink = false;
-                bool.TryParse(CWrapManager.Get("iLink").ToString(), out bILink);
-                if (bILink)
-                {
-                    m_DelThirdPartyCRM_Dispose = ThirdPartyCRM_Dispose;
-                    m_DelThirdPartyCRM_MakeCall = ThirdPartyCRM_MakeCall;
-                    thirdPartyCRM = new CA.CRM.CThirdPartyCRM(this, System.Windows.Forms.Application.ProductVersion);
-                }
-            }
-
-            if (outlookAddin == null)
-            {
-                try
-                {
-                    outlookAddin = new CAOIServiceHost.CAOIFacade.OutlookAddinFacade();
-                    ConnectOutlookEvents();
-                }
-                catch (Exception ex)
-                {
-                    CErrorLog.writeError("[CMain - StartIntegrations] mail-client add-in service: " + ex.Message);
-                    outlookAddin = null;
-                }
-            }
-
             if (m_CATspCRM == null)
             {
                 try
@@ -57,7 +27,7 @@ namespace CA.Main
                 }
                 catch (Exception ex)
                 {
-                    CErrorLog.writeError("[CMain - StartIntegrations] TSP CRM link: " + ex.Message);
+                    CErrorLog.writeError("[CMain - StartTspCRM] TSP CRM link: " + ex.Message);
                     m_CATspCRM = null;
                 }
             }

@@ -1,3 +1,4 @@
+using ClientEngine.DataStructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -533,9 +534,9 @@ namespace CA.Main
                     msg.Append(CConstant.GetInstance.CHAT_MBX_LOGINNOW);
                     CMessageBox box = new CMessageBox();
                     box.showMsg(msg.ToString(),
-                                CMessageBox.buttontype.mbOK_Cancel,
+                                CMessageBox.buttontype.OKCancel,
                                 CConstant.GetInstance.CHAT_LBL_CHATCALLBACK,
-                                CMessageBox.iconType.mbInformation);
+                                CMessageBox.iconType.Information);
                     box.Close();
                     box.Dispose(); box = null;
 
@@ -569,9 +570,9 @@ namespace CA.Main
 
                         CMessageBox box = new CMessageBox();
                         box.showMsg(msg,
-                                    CMessageBox.buttontype.mbOK_Cancel,
+                                    CMessageBox.buttontype.OKCancel,
                                     CConstant.GetInstance.CHAT_LBL_CHATCALLBACK,
-                                    CMessageBox.iconType.mbInformation);
+                                    CMessageBox.iconType.Information);
                         box.Close();
                         box.Dispose(); box = null;
 
@@ -590,7 +591,7 @@ namespace CA.Main
 
         public void Chat_GetIPAddressReturn(CDataStrucPBXControl.GetCAIPAddress result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.SUCCESS)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 GetIPAddressSuccess(result);
             }

@@ -164,7 +164,13 @@ namespace ClientEngine.DataStructure
         {
             RequestComplete,
             RequestFail,
-            LinkResult
+            LinkResult,
+            // Outcomes the CA tests for that the engine itself does not report.
+            TIMEOUT,
+            Released,
+            None,
+            NoNotify,
+            APINotSupport
         }
 
         /// <summary>
@@ -331,7 +337,11 @@ namespace ClientEngine.DataStructure
             LINE_CALLEND,
             LINE_ERROR,
             Mydn_Busy,
-            None
+            None,
+            /// <summary>
+            /// An outside line in use (the outside-line group screen tells it from Waiting, Hold and Down).
+            /// </summary>
+            Active
         }
 
         /// <summary>
