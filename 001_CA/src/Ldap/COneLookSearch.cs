@@ -13,10 +13,10 @@ namespace CA.Main
     /// <summary>
     /// The one-look search (Dial menu "LDAP"): one search over the personal contacts and the
     /// directory (LDAP) entries, the directory being the first server of the LDAP server list
-    /// (or the directory client's own). Call dials the chosen number (MakeCallEvent); Add copies a
-    /// directory entry into the personal contacts through the contact editor (UpdateToContactList
-    /// afterwards); Directory opens the directory client itself, whose calls also go through
-    /// MakeCallEvent.
+    /// (or the directory client's own). Call dials the chosen number (MakeCallEvent); Add, or a
+    /// result dragged onto the contact list (AddContact), copies it into the contacts through the
+    /// contact editor (UpdateToContactList afterwards); Directory opens the directory client
+    /// itself, whose calls also go through MakeCallEvent.
     /// </summary>
     internal class COneLookSearch : Components.CForm.CABaseForm
     {
@@ -28,11 +28,11 @@ namespace CA.Main
 
         private System.ComponentModel.IContainer components = null;
         private TextBox txtSearch;
-        private ListView lvResult;
-        private ColumnHeader colSource;
-        private ColumnHeader colName;
-        private ColumnHeader colPhone;
-        private ColumnHeader colEmail;
+        private DataGridView dgvResult;
+        private DataGridViewTextBoxColumn colSource;
+        private DataGridViewTextBoxColumn colName;
+        private DataGridViewTextBoxColumn colPhone;
+        private DataGridViewTextBoxColumn colEmail;
         private FlowLayoutPanel pnlButtons;
         private Components.CCustomButton.CustomButton btnCall;
         private Components.CCustomButton.CustomButton btnAdd;
@@ -62,16 +62,17 @@ namespace CA.Main
         private void InitializeComponent()
         {
             this.txtSearch = new System.Windows.Forms.TextBox();
-            this.lvResult = new System.Windows.Forms.ListView();
-            this.colSource = new System.Windows.Forms.ColumnHeader();
-            this.colName = new System.Windows.Forms.ColumnHeader();
-            this.colPhone = new System.Windows.Forms.ColumnHeader();
-            this.colEmail = new System.Windows.Forms.ColumnHeader();
+            this.dgvResult = new System.Windows.Forms.DataGridView();
+            this.colSource = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colPhone = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colEmail = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.pnlButtons = new System.Windows.Forms.FlowLayoutPanel();
             this.btnCall = new Components.CCustomButton.CustomButton();
             this.btnAdd = new Components.CCustomButton.CustomButton();
             this.btnDirectory = new Components.CCustomButton.CustomButton();
             this.pnlButtons.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvResult)).BeginInit();
             this.SuspendLayout();
             // 
             // txtSearch
@@ -84,43 +85,51 @@ namespace CA.Main
             this.txtSearch.TabIndex = 0;
             this.txtSearch.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
             // 
-            // lvResult
+            // dgvResult
             // 
-            this.lvResult.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            this.dgvResult.AllowUserToAddRows = false;
+            this.dgvResult.AllowUserToDeleteRows = false;
+            this.dgvResult.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.lvResult.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.dgvResult.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colSource,
             this.colName,
             this.colPhone,
             this.colEmail});
-            this.lvResult.FullRowSelect = true;
-            this.lvResult.Location = new System.Drawing.Point(8, 66);
-            this.lvResult.MultiSelect = false;
-            this.lvResult.Name = "lvResult";
-            this.lvResult.Size = new System.Drawing.Size(424, 220);
-            this.lvResult.TabIndex = 1;
-            this.lvResult.View = System.Windows.Forms.View.Details;
-            this.lvResult.DoubleClick += new System.EventHandler(this.btnCall_Click);
+            this.dgvResult.Location = new System.Drawing.Point(8, 66);
+            this.dgvResult.MultiSelect = false;
+            this.dgvResult.Name = "dgvResult";
+            this.dgvResult.ReadOnly = true;
+            this.dgvResult.RowHeadersVisible = false;
+            this.dgvResult.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvResult.Size = new System.Drawing.Size(424, 220);
+            this.dgvResult.TabIndex = 1;
+            this.dgvResult.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvResult_CellDoubleClick);
+            this.dgvResult.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dgvResult_MouseMove);
             // 
             // colSource
             // 
-            this.colSource.Text = "Source";
+            this.colSource.HeaderText = "Source";
+            this.colSource.Name = "colSource";
             this.colSource.Width = 70;
             // 
             // colName
             // 
-            this.colName.Text = "Name";
+            this.colName.HeaderText = "Name";
+            this.colName.Name = "colName";
             this.colName.Width = 140;
             // 
             // colPhone
             // 
-            this.colPhone.Text = "Phone";
+            this.colPhone.HeaderText = "Phone";
+            this.colPhone.Name = "colPhone";
             this.colPhone.Width = 90;
             // 
             // colEmail
             // 
-            this.colEmail.Text = "E-mail";
+            this.colEmail.HeaderText = "E-mail";
+            this.colEmail.Name = "colEmail";
             this.colEmail.Width = 120;
             // 
             // pnlButtons
@@ -165,12 +174,13 @@ namespace CA.Main
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(440, 328);
             this.Controls.Add(this.txtSearch);
-            this.Controls.Add(this.lvResult);
+            this.Controls.Add(this.dgvResult);
             this.Controls.Add(this.pnlButtons);
             this.Name = "COneLookSearch";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Search";
             this.pnlButtons.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvResult)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -205,7 +215,15 @@ namespace CA.Main
 
         public int ResultCount
         {
-            get { return lvResult.Items.Count; }
+            get { return dgvResult.Rows.Count; }
+        }
+
+        /// <summary>
+        /// Shown and not closed.
+        /// </summary>
+        public bool IsWindowOpen
+        {
+            get { return !IsDisposed && Visible; }
         }
 
         /// <summary>
@@ -218,8 +236,7 @@ namespace CA.Main
                 txtSearch.Text = text;
             }
             text = (text ?? string.Empty).Trim();
-            lvResult.BeginUpdate();
-            lvResult.Items.Clear();
+            dgvResult.Rows.Clear();
             if (CDataBuffer.dtblContactList != null)
             {
                 foreach (DataRow dr in CDataBuffer.dtblContactList.Rows)
@@ -230,15 +247,20 @@ namespace CA.Main
                     string email = dr["Email"].ToString();
                     if (Matches(text, name, phone, email))
                     {
-                        lvResult.Items.Add(new ListViewItem(new string[] { LanguageControllerMain.GetInstance.GetText(SOURCE_CONTACT), name, phone, email }) { Tag = SOURCE_CONTACT });
+                        AddResult(SOURCE_CONTACT, name, phone, email);
                     }
                 }
             }
             foreach (LdapEntry entry in LdapCommunicationsHelper.Ldap.Search(m_Directory, text))
             {
-                lvResult.Items.Add(new ListViewItem(new string[] { LanguageControllerMain.GetInstance.GetText(SOURCE_DIRECTORY), entry.Name, entry.Phone, entry.Email }) { Tag = SOURCE_DIRECTORY });
+                AddResult(SOURCE_DIRECTORY, entry.Name, entry.Phone, entry.Email);
             }
-            lvResult.EndUpdate();
+        }
+
+        private void AddResult(string source, string name, string phone, string email)
+        {
+            int index = dgvResult.Rows.Add(LanguageControllerMain.GetInstance.GetText(source), name, phone, email);
+            dgvResult.Rows[index].Tag = source;
         }
 
         private static bool Matches(string text, string name, string phone, string email)
@@ -259,7 +281,7 @@ namespace CA.Main
         /// </summary>
         public void CallResult(int index)
         {
-            string phone = lvResult.Items[index].SubItems[colPhone.Index].Text;
+            string phone = dgvResult.Rows[index].Cells[colPhone.Index].Value as string;
             if (!string.IsNullOrEmpty(phone) && MakeCallEvent != null)
             {
                 MakeCallEvent(this, new EventArgs<string>(phone));
@@ -268,30 +290,57 @@ namespace CA.Main
 
         private void btnCall_Click(object sender, EventArgs e)
         {
-            if (lvResult.SelectedItems.Count > 0)
+            if (dgvResult.SelectedRows.Count > 0)
             {
-                CallResult(lvResult.SelectedItems[0].Index);
+                CallResult(dgvResult.SelectedRows[0].Index);
+            }
+        }
+
+        private void dgvResult_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                CallResult(e.RowIndex);
             }
         }
 
         /// <summary>
-        /// A directory entry is opened in the contact editor as a new personal contact; the
-        /// contact list follows once it is saved.
+        /// A result row dragged onto the contact list is added there (AddContact).
         /// </summary>
-        private void btnAdd_Click(object sender, EventArgs e)
+        private void dgvResult_MouseMove(object sender, MouseEventArgs e)
         {
-            if (lvResult.SelectedItems.Count == 0 || !SOURCE_DIRECTORY.Equals(lvResult.SelectedItems[0].Tag))
+            if (e.Button == MouseButtons.Left && dgvResult.SelectedRows.Count > 0)
+            {
+                dgvResult.DoDragDrop(dgvResult.SelectedRows[0], DragDropEffects.Copy);
+            }
+        }
+
+        /// <summary>
+        /// A result is opened in the contact editor as a new contact: of the personal contacts, or
+        /// of the My List tab myListTabIndex (0 and up); the contact list follows once it is saved.
+        /// </summary>
+        public void AddContact(DataGridViewRow row, int myListTabIndex)
+        {
+            if (row == null || row.DataGridView != dgvResult)
             {
                 return;
             }
-            ListViewItem item = lvResult.SelectedItems[0];
-            using (CContactList editor = new CContactList(item.SubItems[colName.Index].Text, item.SubItems[colPhone.Index].Text,
-                item.SubItems[colEmail.Index].Text, ContactListMode.PersonalContact, 0))
+            ContactListMode mode = myListTabIndex >= 0 ? ContactListMode.MyList : ContactListMode.PersonalContact;
+            using (CContactList editor = new CContactList(row.Cells[colName.Index].Value as string, row.Cells[colPhone.Index].Value as string,
+                row.Cells[colEmail.Index].Value as string, mode, myListTabIndex))
             {
                 if (editor.ShowDialog(this) == DialogResult.OK && UpdateToContactList != null)
                 {
-                    UpdateToContactList(this, new EventArgs<ContactListMode, int>(ContactListMode.PersonalContact, 0));
+                    UpdateToContactList(this, new EventArgs<ContactListMode, int>(mode, myListTabIndex));
                 }
+            }
+        }
+
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            if (dgvResult.SelectedRows.Count > 0)
+            {
+                AddContact(dgvResult.SelectedRows[0], -1);
             }
         }
 
