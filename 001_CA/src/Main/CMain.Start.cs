@@ -211,6 +211,7 @@ namespace CA.Main
             StartOutlookAddin();
             StartThirdPartyCRM();
             StartTspCRM();
+            myCA.StartChatEngine();
 
             SetupDisplayResizeEnable(true);
             myCA.SetEnableForToolStripMenuItem("dialToolStripMenuItem", true);
