@@ -54,15 +54,10 @@ namespace CA.Login
             CDataStrucMain.CommonReturn reply = objReturnDataStruct as CDataStrucMain.CommonReturn;
             if (reply == null)
             {
-                CErrorLog.writeError("[CAcqInfoFrmNetwork][ProcessCANetworkAcquisitionCallBack] No reply data: " + currAPI.ToString());
                 return false;
             }
-            bool bTaken = NetworkAcqCtrl.m_singleton.PBXDataReply(reply.reqId, acqResult, objReturnDataStruct);
-            if (!bTaken)
-            {
-                CDebugLog.writeInfo(String.Format("[CAcqInfoFrmNetwork] {0} reply {1} is not awaited.", currAPI, reply.reqId));
-            }
-            return bTaken;
+            // False for a reply no network step asked for (the own server's).
+            return NetworkAcqCtrl.m_singleton.PBXDataReply(reply.reqId, acqResult, objReturnDataStruct);
         }
 
         public void AcquisitionFail()
