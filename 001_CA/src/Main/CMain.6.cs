@@ -306,6 +306,7 @@ namespace CA.Main
         /// </summary>
         public void Response_CALogin(ClientEngine.DataStructure.CDataStrucPBXControl.CALogin result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.CAServerLogin, result.reqResult, result)) return; // a network server's step
             // During a LAN or network reconnection, a login reply with an ascId above 1 is dropped
             // here, so it is neither logged nor validated and the menu panel stays as it is.
             if ((bIsLANReconnectionStarted || CDataBuffer.NetworkReconnection) && result.ascId > 1)
