@@ -129,6 +129,7 @@ namespace CA.Main
 
         public void Response_GetCAServerLicenseInfo(CDataStrucServerInfor.GetCAServerLicenseInfo result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerLicenseInfo, result.reqResult, result)) return; // a network server's step
             try
             {
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
