@@ -166,6 +166,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetCAServerVMInfo(CDataStrucServerInfor.GetCAServerVMInfo result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerVMInfo, result.reqResult, result)) return; // a network server's step
             if (boAcquisitionPBXInfo == true)
             {
                 bool boResultFlag = false;
