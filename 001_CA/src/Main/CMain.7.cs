@@ -36,6 +36,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetFeatureList(ClientEngine.DataStructure.CDataStructGetListMember.GetFeatureList result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetFeatureList, result.reqResult, result)) return; // a network server's step
             try
             {
                 // On a failed request the previous feature list stays in CDataBuffer.
