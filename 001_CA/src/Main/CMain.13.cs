@@ -281,6 +281,7 @@ namespace CA.Main
 
         public void Response_GetGenericNetworkServerID(ClientEngine.DataStructure.CDataStrucServerInfor.GetCAServerIDResult result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerID, result.reqResult, result)) return; // a network server's step
             if (boAcquisitionPBXInfo)
             {
                 bool boResult = false;
