@@ -95,6 +95,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetCAServerComContactList(CDataStrucServerInfor.GetCAServerComContactList result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerComContactList, result.reqResult, result)) return; // a network server's step
             // Network-server replies go to the network acquisition only when the client is not in
             // basic mode; in basic mode they are handled like local server replies.
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer && !(CDataBuffer.CurrentCAMode.Equals(CEnum.CAMode.basic)))
