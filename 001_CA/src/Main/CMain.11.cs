@@ -200,6 +200,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetCAServerNetworkDepartment(CDataStrucServerInfor.GetCAServerNetworkDepartment result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result)) return; // a network server's step
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer)
             {
                 CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result);
