@@ -95,6 +95,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetCAServerComContactList(CDataStrucServerInfor.GetCAServerComContactList result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerComContactList, result.reqResult, result)) return; // a network server's step
             // Network-server replies go to the network acquisition only when the client is not in
             // basic mode; in basic mode they are handled like local server replies.
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer && !(CDataBuffer.CurrentCAMode.Equals(CEnum.CAMode.basic)))
@@ -166,6 +167,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetCAServerVMInfo(CDataStrucServerInfor.GetCAServerVMInfo result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerVMInfo, result.reqResult, result)) return; // a network server's step
             if (boAcquisitionPBXInfo == true)
             {
                 bool boResultFlag = false;
@@ -198,6 +200,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetCAServerNetworkDepartment(CDataStrucServerInfor.GetCAServerNetworkDepartment result)
         {
+            if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result)) return; // a network server's step
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer)
             {
                 CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result);
