@@ -91,14 +91,6 @@ namespace CA.Main
             }
         }
 
-        /// <summary>
-        /// Replaces the message (the main screen's wait for the LDAP server data).
-        /// </summary>
-        public void UpdateLabel(string strText)
-        {
-            lblMessage.Text = strText;
-        }
-
         private void btnCancel_Click(object sender, EventArgs e)
         {
             btnCancel.Enabled = false;

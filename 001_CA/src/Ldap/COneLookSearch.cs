@@ -18,7 +18,7 @@ namespace CA.Main
     /// contact editor (UpdateToContactList afterwards); Directory opens the directory client
     /// itself, whose calls also go through MakeCallEvent.
     /// </summary>
-    internal class COneLookSearch : Components.CForm.CABaseForm
+    public class COneLookSearch : Components.CForm.CABaseForm
     {
         public event EventHandler<EventArgs<ContactListMode, int>> UpdateToContactList;
         public event EventHandler<EventArgs<string>> MakeCallEvent;
