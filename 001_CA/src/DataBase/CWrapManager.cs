@@ -21,6 +21,8 @@ namespace CA.DataBase
     {
         /// <summary>The database file of the application data (login, window, PBX lists).</summary>
         public const string APP_DATABASE = "DatabaseApp";
+        /// <summary>The database file of the user's data (contacts, history, function list).</summary>
+        public const string USER_DATABASE = "DatabaseUser";
 
         private static DataRow m_CurrentRow = null;
         private static readonly object m_Lock = new object();
@@ -56,6 +58,22 @@ namespace CA.DataBase
                     return true;
                 }
                 return CCmdManager.Database(APP_DATABASE, CEnum.DB_INTEGER.DB_APPINFO);
+            }
+        }
+
+        /// <summary>
+        /// Opens the user database (contacts, history, function list...), creating and seeding it
+        /// on first run, and loads its tables. Called after login.
+        /// </summary>
+        public static bool UserInfo()
+        {
+            lock (m_Lock)
+            {
+                if (IsConnectionOn(CDB_SETTING.USER_SQCONN))
+                {
+                    return true;
+                }
+                return CCmdManager.Database(USER_DATABASE, CEnum.DB_INTEGER.DB_USER);
             }
         }
 
