@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -277,7 +278,7 @@ namespace CA.Main
             {
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
-                    myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour, result.minute, result.schedule);
+                    myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour.ToString("00"), result.minute.ToString("00"), result.schedule);
                 }
                 else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {

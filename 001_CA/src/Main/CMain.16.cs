@@ -1,3 +1,4 @@
+using MultipleWindowPrompt;
 using System;
 using System.Drawing;
 using ClientEngine;
@@ -564,6 +565,20 @@ namespace CA.Main
                 myCA.SetDoorphoneButton();
                 CDataBuffer.strDoorphoneCallID = strCallID;
             }
+        }
+
+        /// <summary>
+        /// The main window's own position: while the window is in the Normal state its location is
+        /// taken as the restore position that logout and exit save (X_Location, Y_Location).
+        /// </summary>
+        public Point GetWindowPosition()
+        {
+            if (this.WindowState == System.Windows.Forms.FormWindowState.Normal)
+            {
+                m_windowTopLoc = this.Location.Y;
+                m_windowLeftLoc = this.Location.X;
+            }
+            return new Point(m_windowLeftLoc, m_windowTopLoc);
         }
 
         public Point GetWindowPosition(bool bGetConnected)

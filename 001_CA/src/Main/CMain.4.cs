@@ -1,3 +1,4 @@
+using CA.Function_Key;
 using System;
 using System.Collections;
 using System.Data;

@@ -1,3 +1,4 @@
+using CA.Softphone;
 using System;
 using System.Data;
 using System.Windows.Forms;

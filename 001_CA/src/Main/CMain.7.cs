@@ -592,7 +592,7 @@ namespace CA.Main
                                 GlobalData.CAcqInfo.ExtensionGroupMemberDictionary[result.listExtensionGroupMemberList[i].deviceNumber] = result.listExtensionGroupMemberList[i];
                                 // The SXDP master data is requested only for members that carry a
                                 // psNo. The member is stored in the dictionary either way.
-                                if (!string.IsNullOrEmpty(result.listExtensionGroupMemberList[i].psNo))
+                                if (result.listExtensionGroupMemberList[i].psNo != 0)
                                 {
                                     CClientEngineClientIF.GetSystemDataInfoSxdpMaster(result.listExtensionGroupMemberList[i].deviceNumber);
                                 }

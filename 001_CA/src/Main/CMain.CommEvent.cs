@@ -555,7 +555,7 @@ namespace CA.Main
 
                                 if (myConsole != null)
                                 {
-                                    string callerName = CClsCallControl.GetCallerName(sxdpMasterNum, "Phone");
+                                    string callerName = CClsCallControl.GetCallerName(sxdpMasterNum, "Phone", result.connectCallID);
                                     // Falls back to the outside caller name from the active call
                                     // row when there is no phone book name.
                                     if (string.IsNullOrEmpty(callerName))
@@ -660,7 +660,7 @@ namespace CA.Main
 
                 // Events whose calling number is the system ID skip call state, window and
                 // conference handling. Voicemail key tones below still apply.
-                if (result.callingDeviceNumber != CDataBuffer.SystemID)
+                if (result.callingDeviceNumber.ToString() != CDataBuffer.SystemID)
                 {
                     CDataBuffer.strCallState = result.callStatus.ToString();
 

@@ -1,3 +1,5 @@
+using CA.Functionlist;
+using CA.History;
 using System;
 using System.Collections.Generic;
 using System.IO;
