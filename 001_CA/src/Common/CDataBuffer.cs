@@ -245,6 +245,8 @@ namespace CA.Main
         public static string strCallBackNumber = string.Empty;
         public static string strLeaveVMExt = string.Empty;
         public static string strVMPassword = string.Empty;
+        /// <summary>Account code put in front of the next number dialled.</summary>
+        public static string strAccountCode = string.Empty;
         public static string SelectedPickupContact = string.Empty;
         public static int SelectedPickupAsscID = 0;
         public static int iCallBackID = -1;

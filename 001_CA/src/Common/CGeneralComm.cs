@@ -14,6 +14,7 @@ using CA.Main;
 using static ClientEngine.Controller.CClientEngineClientIF;
 using static CA.Main.CEnum;
 using GlobalData;
+using Components.CForm;
 
 namespace CA.Common
 {

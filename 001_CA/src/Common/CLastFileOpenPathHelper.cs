@@ -110,7 +110,7 @@ namespace CA.Common
                     case eOpenFileBrowser.OptionBrowseRingOutsideFile:
                     case eOpenFileBrowser.OptionBrowseRingIntercomFile:
                     case eOpenFileBrowser.OptionBrowseRingSensorFile:
-                        strReturn = Languages.CLanguageHandler.GetAppStartUpPath() + @"\sound";
+                        strReturn = CLanguageHandler.GetAppStartUpPath() + @"\sound";
                         break;
                     case eOpenFileBrowser.ImportExportBrowseXMLCSVFile:
                         strReturn = Environment.GetFolderPath(Environment.SpecialFolder.Personal);

@@ -21,6 +21,8 @@ namespace CA.DataBase
     {
         /// <summary>The database file of the application data (login, window, PBX lists).</summary>
         public const string APP_DATABASE = "DatabaseApp";
+        /// <summary>The database file of the user data (options, contacts, history...).</summary>
+        public const string USER_DATABASE = "DatabaseUser";
 
         private static DataRow m_CurrentRow = null;
         private static readonly object m_Lock = new object();
@@ -56,6 +58,18 @@ namespace CA.DataBase
                     return true;
                 }
                 return CCmdManager.Database(APP_DATABASE, CEnum.DB_INTEGER.DB_APPINFO);
+            }
+        }
+
+        /// <summary>
+        /// Opens the user database, creating and seeding it on first run, and loads its tables
+        /// into the buffers.
+        /// </summary>
+        public static bool UserInfo()
+        {
+            lock (m_Lock)
+            {
+                return CCmdManager.Database(USER_DATABASE, CEnum.DB_INTEGER.DB_USER);
             }
         }
 

@@ -36,7 +36,7 @@ namespace CA.Main
             switch (keyData)
             {
                 case Keys.Tab:
-                    if (m_bIsHideLeftWindow && (GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.console || GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
+                    if (m_bIsHideLeftWindow && (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
                     {
                         // The argument is in SendKeys notation: "{TAB}" is Tab and "+{TAB}" is
                         // Shift+Tab. The receiver replays it as a real keystroke.
@@ -47,7 +47,7 @@ namespace CA.Main
                 // Shift+Tab is redirected only while msFunctionList has focus. From anywhere else
                 // it keeps the normal backward focus order.
                 case Keys.Shift | Keys.Tab:
-                    if (m_bIsHideLeftWindow && this.msFunctionList.Focused && (GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.console || GlobalData.CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
+                    if (m_bIsHideLeftWindow && this.msFunctionList.Focused && (CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
                     {
                         OnFocusEventMain(null, new EventArgs<string>("+{TAB}"));
                         return true;
