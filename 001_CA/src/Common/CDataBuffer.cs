@@ -130,7 +130,7 @@ namespace CA.Main
         public static List<CDataStrucServerInfor.ServerVMInfo> lstServerVMInforList = null;
         public static string strCAContactListGroup = string.Empty;
         public static int lastNwkDeptNo = 0;
-        public static string OptionVMIndex = string.Empty;
+        public static int OptionVMIndex = 0;
         public static int UMPresenceNo = 0;
 
         #endregion

@@ -434,7 +434,7 @@ namespace ClientEngine.APICallBack
                 CEngineLog.writeInfo("[APIResponse][getCAServerUserProfileResult] url3rd: " + result.url3rd);
                 resultInfo.userAdministrator = result.userAdministrator;
                 CEngineLog.writeInfo("[APIResponse][getCAServerUserProfileResult] section: " + result.userAdministrator);
-                resultInfo.vmNo = result.vmNo;
+                int.TryParse(result.vmNo, out resultInfo.vmNo);
                 CEngineLog.writeInfo("[APIResponse][getCAServerUserProfileResult] vmNo: " + result.vmNo);
 
                 resultInfo.blimageFileUseFlag = result.blimageFileUseFlag;
@@ -1328,7 +1328,7 @@ namespace ClientEngine.APICallBack
                 CEngineLog.writeInfo("[APIResponse][SystemDataChangedEvent] url3rd: " + result.userProfile.url3rd);
                 resultInfo.userProfile.userAdministrator = result.userProfile.userAdministrator;
                 CEngineLog.writeInfo("[APIResponse][SystemDataChangedEvent] section: " + result.userProfile.userAdministrator);
-                resultInfo.userProfile.vmNo = result.userProfile.vmNo;
+                int.TryParse(result.userProfile.vmNo, out resultInfo.userProfile.vmNo);
                 CEngineLog.writeInfo("[APIResponse][SystemDataChangedEvent] vmNo: " + result.userProfile.vmNo);
                 // The association id is stored inside userProfile, not on the event object itself.
                 resultInfo.userProfile.ascId = result.asscID;

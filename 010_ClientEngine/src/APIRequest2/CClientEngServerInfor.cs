@@ -345,7 +345,7 @@ namespace ClientEngine.APIRequest2
             resultData.url2nd = userProfile.url2nd;
             resultData.url3rd = userProfile.url3rd;
             resultData.userAdministrator = userProfile.userAdministrator;
-            resultData.vmNo = userProfile.vmNo;
+            resultData.vmNo = userProfile.vmNo.ToString();
             resultData.blimageFileUseFlag = userProfile.blimageFileUseFlag;
             resultData.imageFileUseFlag = userProfile.imageFileUseFlag;
             resultData.blimageFileName = userProfile.blimageFileName;

@@ -304,7 +304,7 @@ namespace ClientEngine.DataStructure
             public string url2nd;
             public string url3rd;
             public bool userAdministrator;
-            public string vmNo;
+            public int vmNo;
             public bool blimageFileUseFlag;
             public bool imageFileUseFlag;
             public bool blimageFileName;
