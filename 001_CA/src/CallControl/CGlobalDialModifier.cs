@@ -52,6 +52,12 @@ namespace GlobalData
             return GetFeatureNum((int)type);
         }
 
+        /// <summary>Numbers shorter than this are dialled without dial modification (0 without rules).</summary>
+        public int DMMinLength()
+        {
+            return CDataBuffer.g_ServerDialModification == null ? 0 : CDataBuffer.g_ServerDialModification.minimumDigits;
+        }
+
         /// <summary>The leading digits a dial modification rule removes from the number; empty when no rule applies.</summary>
         public string GetPrefixNumber(string strPhoneNum)
         {
