@@ -869,7 +869,7 @@ namespace CA.Main
                 if ((int)dr["ExtFlag"] == 0)
                 {
 
-                    NetworkStatus netStatus = clsContactListOperation.m_singleton.GetAllContactStatus(intPbxId, strExt);
+                    CA.Common.NetworkStatus netStatus = clsContactListOperation.m_singleton.GetAllContactStatus(intPbxId, strExt);
                     if (netStatus != null)
                     {
                         switch (CDataBuffer.CurrentCAMode)

@@ -373,7 +373,7 @@ namespace CA.Main
                     // Listeners always get a text: the passed message, or the menu text when none
                     // was passed.
                     oldAbsentMsg = (oldAbsentMsg == null) ? strAbsentMsg : oldAbsentMsg;
-                    OwnPresenceStatusChanged(this, new CCustomItems.EventArgs<string, Image>(oldAbsentMsg, absentmsgicon));
+                    OwnPresenceStatusChanged(this, new Components.CCustomItems.EventArgs<string, Image>(oldAbsentMsg, absentmsgicon));
                 }
                 absentmsgicon = null;
             }
@@ -894,7 +894,7 @@ namespace CA.Main
                             DataRow firstRow = m_contact.Rows.Find(lst_TempArray[0]);
                             //when vxd is searching and update DatabaseUserProfile, check condition that give user info is request chat server or not
                             string expressionString = string.Format("{0} = '{1}' AND {2} = {3} AND {4} = '{5}'", "Phone_Office",
-                                result.phoneOffice, "PBXAssocId", ((BasePBX)result).ascId, "BIsReqRequired", true);
+                                result.phoneOffice, "PBXAssocId", ((CDataStrucMain.CommonReturn)result).ascId, "BIsReqRequired", true);
                             DataRow[] foundRows = m_contact.Select(expressionString);
                             if (foundRows != null)
                             {
@@ -920,7 +920,7 @@ namespace CA.Main
                                     // vmNo is 1-based on the server; indexes 8 and 9 (vmNo 9 and
                                     // 10) mark centralized voice mail.
                                     int vmIDIndex = result.vmNo - 1;
-                                    ServerVMInfo vmInfo = clsContactListOperation.m_singleton.GetNetworkServerVMInfo(((BasePBX)result).ascId, vmIDIndex);
+                                    ServerVMInfo vmInfo = clsContactListOperation.m_singleton.GetNetworkServerVMInfo(((CDataStrucMain.CommonReturn)result).ascId, vmIDIndex);
                                     if (vmInfo != null)
                                     {
                                         row["Voice_Mail"] = string.Format("{0} : {1}", vmInfo.vmNumber.Trim(), vmInfo.vmName);

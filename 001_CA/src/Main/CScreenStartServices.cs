@@ -685,7 +685,6 @@ namespace CA.Main
                 {
                     case CDataStrucMain.LocalConnectionState.Busy:
                     case CDataStrucMain.LocalConnectionState.Hold:
-                    case CDataStrucMain.LocalConnectionState.Hold:
                     case CDataStrucMain.LocalConnectionState.WaitingInQueue:
                         status = CDataStrucMain.LineStatus.Mydn_Busy;
                         break;

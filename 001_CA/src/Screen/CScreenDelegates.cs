@@ -17,6 +17,7 @@ namespace CA.Main
     internal delegate void NetworkEventHandler(object sender, EventArgs<int> e);
     internal delegate void AbsentMessgeIconUpdateEventHandler(Image image, string absentMessage);
     internal delegate void Delegate_AbsentMessage(string strExtNum, string strAbsentMsg, int ascId, int umPresenceNo);
+    internal delegate void ShowOpenFileDialog(CEnum.DocumentType documentType);
     internal delegate void Delegate_UpdateICDGroupStatus(CDataStrucPBXEvent.AllAgentLoginStatusEvent result);
 
     /// <summary>Contact menu actions by their ExecuteOperation number (CEnum.ToolStripItem).</summary>
