@@ -21,7 +21,7 @@ namespace CA.DataBase
     {
         /// <summary>The database file of the application data (login, window, PBX lists).</summary>
         public const string APP_DATABASE = "DatabaseApp";
-        /// <summary>The database file of the user's data (contacts, history, function list).</summary>
+        /// <summary>The database file of the user data (options, contacts, history...).</summary>
         public const string USER_DATABASE = "DatabaseUser";
 
         private static DataRow m_CurrentRow = null;
@@ -62,17 +62,13 @@ namespace CA.DataBase
         }
 
         /// <summary>
-        /// Opens the user database (contacts, history, function list...), creating and seeding it
-        /// on first run, and loads its tables. Called after login.
+        /// Opens the user database, creating and seeding it on first run, and loads its tables
+        /// into the buffers.
         /// </summary>
         public static bool UserInfo()
         {
             lock (m_Lock)
             {
-                if (IsConnectionOn(CDB_SETTING.USER_SQCONN))
-                {
-                    return true;
-                }
                 return CCmdManager.Database(USER_DATABASE, CEnum.DB_INTEGER.DB_USER);
             }
         }
