@@ -727,7 +727,11 @@ namespace CA.Main
             myCA.SetAutoMinimizeEvent += new EventHandler<EventArgs<int, bool, int>>(myCA_SetAutoMinimizeEvent);
             myCA.CAActivate += new EventHandler(myCA_CAActivate);
             myCA.OnFocusEventMain += new EventHandler<EventArgs<string>>(CAOnFocusEvent);
-
+            // The dial, go-to and history menus of the screen are handled here.
+            myCA.dialToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(DropDownItemClicked);
+            myCA.dialToolStripMenuItem.DropDownOpening += new EventHandler(dialToolStripMenuItem_DropDownOpening);
+            myCA.goToToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(DropDownItemClicked);
+            myCA.historyToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(HistoryItemClicked);
             
             myCA.SetFunctionKeyToolStripMenuItem(myCA.GetFunctionKeysToolStripMenuItem);
             myCA.OnConferencePortResult += new EventHandler<EventArgs<string, int>>(JoinConferenceRoom_GetCAConferenePortResult);
