@@ -1,3 +1,5 @@
+using CA.Functionlist;
+using CA.Function_Key;
 using System;
 using System.Collections.Generic;
 using System.Data;

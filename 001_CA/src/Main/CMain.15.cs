@@ -1,3 +1,4 @@
+using CA.Function_Key;
 using CA.CallControl;
 using CA.DataStructure;
 using CA.ICDGroup;

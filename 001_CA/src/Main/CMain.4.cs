@@ -1,3 +1,5 @@
+using CA.Function_Key;
+using CA.History;
 using System;
 using System.Collections;
 using System.Data;

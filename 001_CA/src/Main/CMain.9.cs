@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;

@@ -1,3 +1,5 @@
+using CA.History;
+using CA.Functionlist;
 using System;
 using System.Collections.Generic;
 using System.IO;
