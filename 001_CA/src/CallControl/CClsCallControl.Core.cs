@@ -822,6 +822,12 @@ namespace CA.CallControl
             }
         }
 
+        /// <summary>Caller name of a number when no call id is known (as the three-argument form with none).</summary>
+        public static string GetCallerName(string strCallingNum, string strCallType)
+        {
+            return GetCallerName(strCallingNum, strCallType, null);
+        }
+
         /// <summary>{ number, name } of a door phone of another server of the network.</summary>
         public List<string> GetNetworkDoorphoneName(string strDoorNo, int ascId)
         {

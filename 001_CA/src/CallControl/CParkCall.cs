@@ -1,13 +1,15 @@
 using System;
+using System.Windows.Forms;
 using CA.Main;
+using Components.CForm;
 
 namespace CA.CallControl
 {
     /// <summary>
-    /// A call this extension parked: the park device and area it waits in and since when.
-    /// CMain keeps one per parked call in htParkedCall.
+    /// Tells the user in which park area the call waits (to be taken back from there), after a
+    /// call was parked. CMain shows it as a dialog and keeps one per parked call in htParkedCall.
     /// </summary>
-    public class CParkCall
+    public partial class CParkCall : CABaseForm
     {
         /// <summary>Device id of the park area.</summary>
         public int ParkDeviceNo;
@@ -18,9 +20,17 @@ namespace CA.CallControl
 
         public CParkCall(int iParkDeviceNo)
         {
+            InitializeComponent();
             this.ParkDeviceNo = iParkDeviceNo;
             this.ParkAreaNo = CClsCallControl.GetParkAreaNum(iParkDeviceNo);
             this.ParkTime = DateTime.Now;
+            this.lblParkArea.Text = "Park Area: " + (this.ParkAreaNo == -1 ? iParkDeviceNo.ToString() : this.ParkAreaNo.ToString());
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            this.Close();
         }
     }
 }
