@@ -226,6 +226,10 @@ namespace PhoneSystem
             data.eventCause = cause < 0 ? Array.IndexOf(Causes, "EC_OTHER") : cause;
             data.localConnectionInfo = local;
             data.callStatus = CallStatusOf(e, viewer);
+            // As the library gives them, texts the change has no value for are empty, not missing.
+            foreach (var field in data.GetType().GetFields())
+                if (field.FieldType == typeof(string) && field.GetValue(data) == null)
+                    field.SetValue(data, "");
             return data;
         }
 

@@ -145,7 +145,7 @@ namespace CA.CallControl
         {
             try
             {
-                string strCalled = result.calledDevice;
+                string strCalled = result.calledDevice ?? string.Empty;
                 string strAssociated = result.associatedCalledDevice.ToString();
                 string strCallType = string.IsNullOrEmpty(strCalled) ? "Phone" : GetCallType(strCalled);
                 string strVMCallInfo = (IsFromVM(strCalled) || IsFromVMG(strCalled)) ? strCalled : string.Empty;
@@ -174,7 +174,7 @@ namespace CA.CallControl
                 if (result.alertingDevice == CDataBuffer.strExt && dtblActiveCall.Rows.Find(result.connectionCallID) == null)
                 {
                     // Door phones and sensors are known by their device number.
-                    string strCaller = result.callingDevice;
+                    string strCaller = result.callingDevice ?? string.Empty;
                     string strCallType = "Phone";
                     if (IsDoorPhone(result.callingDeviceNumber) != null)
                     {
@@ -194,7 +194,7 @@ namespace CA.CallControl
                     {
                         strCallType = "DISA";
                     }
-                    strCaller = GetSxdpMasterExtension(FilterVMCallerID(strCaller));
+                    strCaller = GetSxdpMasterExtension(FilterVMCallerID(strCaller)) ?? string.Empty;
                     string strAssociated = result.associatedCallingDevice.ToString();
                     string strNow = DateTimeFormatConvertor.ConvertDateTimeToString(DateTime.Now);
 
@@ -219,12 +219,12 @@ namespace CA.CallControl
                     dr["dcCallTrunkUsed"] = GetTrunkUsed(strAssociated);
                     dr["dcAssociatedDevice"] = strAssociated;
                     dr["dcPrevCallState"] = "Ringing";
-                    dr["dcCallfor"] = GetCallForInfo(result.lastRedirectionDevice, result.connectionCallID, "IN");
-                    dr["dcLastRedirectDev"] = result.lastRedirectionDevice;
-                    dr["dcOutsideCallerName"] = result.networkCallingName;
+                    dr["dcCallfor"] = GetCallForInfo(result.lastRedirectionDevice, result.connectionCallID, "IN") ?? string.Empty;
+                    dr["dcLastRedirectDev"] = result.lastRedirectionDevice ?? string.Empty;
+                    dr["dcOutsideCallerName"] = result.networkCallingName ?? string.Empty;
                     dr["dcDDIName"] = string.Empty;
                     dr["dcDDINumber"] = string.Empty;
-                    dr["dcTrunkGroupNo"] = GetCOLineInfo(strAssociated, false);
+                    dr["dcTrunkGroupNo"] = GetCOLineInfo(strAssociated, false) ?? string.Empty;
                     dr["dcCallType"] = strCallType;
                     dr["dcICDGroupCall"] = (bICDIncomingCall == result.connectionCallID).ToString();
                     dr["dcConfGroupNo"] = confGroupNo.ToString();
@@ -246,10 +246,10 @@ namespace CA.CallControl
                 else
                 {
                     // The far party rings: the called number or, after a redirection, the alerting one.
-                    string strCalled = string.IsNullOrEmpty(result.alertingDevice) || result.alertingDevice == CDataBuffer.strExt ? result.calledDevice : result.alertingDevice;
+                    string strCalled = (string.IsNullOrEmpty(result.alertingDevice) || result.alertingDevice == CDataBuffer.strExt ? result.calledDevice : result.alertingDevice) ?? string.Empty;
                     string strCallType = string.IsNullOrEmpty(strCalled) ? "Phone" : GetCallType(strCalled);
                     string strVMCallInfo = (IsFromVM(strCalled) || IsFromVMG(strCalled)) ? strCalled : string.Empty;
-                    string strCallFor = result.lastRedirectionDevice == strCalled ? string.Empty : GetCallForInfo(result.lastRedirectionDevice, result.connectionCallID, "OUT");
+                    string strCallFor = (result.lastRedirectionDevice == strCalled ? string.Empty : GetCallForInfo(result.lastRedirectionDevice, result.connectionCallID, "OUT")) ?? string.Empty;
                     UpdateCallList(result.connectionCallID, result.callStatus.ToString(), strCalled, "OUT", result.associatedCalledDevice.ToString(), "", "", strCallType,
                         strCallFor, confGroupNo == 0 || CDataBuffer.m_ConferenceData.ConferenceRoomData.CurrentConfGroupNo != confGroupNo, false, "", "",
                         confGroupNo, string.Empty, result.featureNumber, strVMCallInfo, result.eventCause.ToString());
