@@ -319,6 +319,9 @@ namespace CA.Conference
                 case ConfRoomStruct2.EVENTTYPE.EXECUTETIMER:
                     CheckRingingMembers();
                     RefreshMembers();
+                    // A member came on: the phone system's flow state (normal, hold, mute) of the
+                    // room's calls is asked for, which enables the member controls.
+                    CDataBuffer.m_RequestManagerData.AddConfGroupAttendeeRequest(m_GroupNo);
                     break;
             }
         }

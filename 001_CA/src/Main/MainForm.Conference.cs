@@ -305,7 +305,7 @@ namespace CA.Main
                     {
                         return;
                     }
-                    user.ExtensionStatus = CDataStrucMain.LineStatus.LINE_TALKING;
+                    user.ExtensionStatus = CDataStrucMain.LineStatus.Busy;
 
                     // If our extension answered, the remote party is the caller and the call was
                     // initiated toward us, which later marks the member's flow type as INCOMING.
@@ -495,7 +495,7 @@ namespace CA.Main
 
                     // Ringing timer removal, view refresh and the caller-name lookup run only when
                     // the status actually changed to talking.
-                    if (CDataBuffer.m_ConferenceData.ConferenceRoomData.UpdateCurrentConfGroupMemberCallStatus(clsConferenceUser.OPERATION.CALLID, user, CDataStrucMain.LineStatus.LINE_TALKING))
+                    if (CDataBuffer.m_ConferenceData.ConferenceRoomData.UpdateCurrentConfGroupMemberCallStatus(clsConferenceUser.OPERATION.CALLID, user, CDataStrucMain.LineStatus.Busy))
                     {
                         RemoveConferenceRoomRingingTimer(user);
                         UpdateConferenceRoomMemberStatus(user);
@@ -555,7 +555,7 @@ namespace CA.Main
                     switch (result.eventCause)
                     {
                         case CDataStrucCallStatusEvent.EventCause.ECBUSY:
-                        case CDataStrucCallStatusEvent.EventCause.ECNOANSWER:
+                        case CDataStrucCallStatusEvent.EventCause.NoAnswer:
                         case CDataStrucCallStatusEvent.EventCause.ECUNREACHABLE:
                             if (!string.IsNullOrEmpty(result.failedConnectCallID.Trim()))
                             {
@@ -600,7 +600,7 @@ namespace CA.Main
 
                                 // A no-answer failure with no called device is remembered so that
                                 // call can be hung up later as having no answering member.
-                                if (string.IsNullOrEmpty(result.calledDevice.Trim()) && result.eventCause == CDataStrucCallStatusEvent.EventCause.ECNOANSWER)
+                                if (string.IsNullOrEmpty(result.calledDevice.Trim()) && result.eventCause == CDataStrucCallStatusEvent.EventCause.NoAnswer)
                                 {
                                     CDataBuffer.m_ConferenceData.ConferenceCallData.HangupCallIDWithNoMemberAnswer = result.failedConnectCallID;
                                 }
