@@ -14,7 +14,7 @@ namespace CA.Main
     /// holds (own PBX, My List and the networked servers shown) at once. A result can be called,
     /// or dragged onto the contact list to be added there.
     /// </summary>
-    public class COneLookSearch : CABaseForm
+    public partial class COneLookSearch : CABaseForm
     {
         /// <summary>A contact was added from the search (list kind, My List tab or -1).</summary>
         public event EventHandler<EventArgs<ContactListMode, int>> UpdateToContactList;
@@ -63,6 +63,7 @@ namespace CA.Main
                     }
                 }
             }
+            SearchDirectory(strKey);
             CDebugLog.writeInfo("[COneLookSearch] '" + strKey + "' found " + m_Result.Rows.Count);
         }
 
