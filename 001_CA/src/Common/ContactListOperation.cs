@@ -263,7 +263,7 @@ namespace CA.Common
         /// </summary>
         public CDataStrucMain.ExtensionStatus GetNetworkCAStatus(int pbxAscId, string strExt)
         {
-            CDataStrucMain.ExtensionStatus caStatus = CDataStrucMain.ExtensionStatus.Logout;
+            CDataStrucMain.ExtensionStatus caStatus = CDataStrucMain.ExtensionStatus.logout;
             if (pbxAscId == CDataBuffer.OwnServerAscId) return caStatus;
             //get network data
             DataTable dt = (DataTable)CBaseNetworkDataInfo.m_Singleton.Get(pbxAscId, CstaAPICallType.CommonContactList);
@@ -576,7 +576,7 @@ namespace CA.Common
     //useful to server extension status, phone status, absent message status
     public class NetworkStatus
     {
-        public CDataStrucMain.ExtensionStatus CALoginStatus = CDataStrucMain.ExtensionStatus.Logout;
+        public CDataStrucMain.ExtensionStatus CALoginStatus = CDataStrucMain.ExtensionStatus.logout;
 
         public CDataStrucMain.LineStatus Phonestatus = default(CDataStrucMain.LineStatus);
 

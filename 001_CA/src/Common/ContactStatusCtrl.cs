@@ -230,7 +230,7 @@ namespace CA.Common
                 }
             }
             // Extensions with no entry are treated as logged out.
-            return CDataStrucMain.ExtensionStatus.Logout;
+            return CDataStrucMain.ExtensionStatus.logout;
         }
 
         private readonly Dictionary<string, string> _forwardDND = new Dictionary<string, string>();
@@ -286,11 +286,11 @@ namespace CA.Common
             {
                 strReceivedFwdDND = "";
             }
-            else if (fd.intType == CDataStrucMain.IntFwdDNDType.DND)
+            else if (fd.intType == CDataStrucMain.IntFwdDNDType.DNDAll)
             {
                 strReceivedFwdDND = "Do Not Disturb";
             }
-            else if (fd.intType == CDataStrucMain.IntFwdDNDType.Forward)
+            else if (fd.intType == CDataStrucMain.IntFwdDNDType.FwdAll)
             {
                 strReceivedFwdDND = "Forward";
 
@@ -375,7 +375,7 @@ namespace CA.Common
             {
                 foreach (CDataStructGetListMember.ICDGroupLoginLogoutState cgls in list_loginLogout)
                 {
-                    bool boStat = cgls.loginState;
+                    bool boStat = cgls.loginState != 0;
 
                     if (!boStat)
                         _agentLoginState[cgls.extNumber] = CDataStrucMain.AgentLoginStatus.Logout;
@@ -472,7 +472,7 @@ namespace CA.Common
 
             string absentMessage = GetAbsentMessage(extensionNumber);
 
-            if (GetCALoginStatus(extensionNumber) == CDataStrucMain.ExtensionStatus.Logout)
+            if (GetCALoginStatus(extensionNumber) == CDataStrucMain.ExtensionStatus.logout)
             {
                 logoutOrIdle = true;
             }

@@ -194,8 +194,8 @@ namespace CA.Common
                 // the feature number 8 and the group 8123, the input 123 matches.
                 if (member.Type == VoiceMailType.CentralizeVM)
                 {
-                    string strCentralizeVMNo = CA.CallControl.CDialModifier.GetInstance().
-                                                GetFeatureNum(CA.CallControl.CDialModifier.MojiType.MAIL_CENTER_ACCESS);
+                    string strCentralizeVMNo = GlobalData.CGlobalDialModifier.GetInstance().
+                                                GetFeatureNum(GlobalData.CGlobalDialModifier.MojiType.MAIL_CENTER_ACCESS);
                     if (!string.IsNullOrEmpty(strCentralizeVMNo) && member.DialingNumber.Equals(strCentralizeVMNo + extensionNumber))
                     {//#12295 Stop partially meets the conditions must be strictly controlled and returns directly 
                         vmGroup = member;

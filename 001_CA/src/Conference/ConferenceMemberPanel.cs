@@ -256,7 +256,7 @@ namespace CA.Conference
                 // listed here therefore leaves the picture box empty.
                 switch (m_User.ExtensionStatus)
                 {
-                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.LINE_IDLE:
+                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle:
                         picBPhoneStatus.Image = isThemeWhite ? Properties.Resources.left_02_white : Properties.Resources.left_02_Black;
                         
                         // While idle, disconnect and all member controls are off.
@@ -320,7 +320,7 @@ namespace CA.Conference
                 // empty picture box is left empty whatever the status.
                 switch (m_User.ExtensionStatus)
                 {
-                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.LINE_IDLE:
+                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle:
                         if (picBPhoneStatus.Image != null)
                         {
                             picBPhoneStatus.Image.Dispose();
@@ -462,7 +462,7 @@ namespace CA.Conference
                 switch (m_User.FlowStatus)
                 {
                     case ClientEngine.DataStructure.CDataStrucMain.ConfFlowStatus.NORMAL_CFSTUS:
-                        if (CData.ThemeSetting == CData.Theme.WHITE)
+                        if (CData.ThemeSetting == CData.Theme.White)
                         {
                             picBPhoneStatus.Image = Properties.Resources.left_03_white;
                         }
@@ -474,7 +474,7 @@ namespace CA.Conference
                         EnableDisableNormalStateMemberButtonOnClicked();
                         break;
                     case ClientEngine.DataStructure.CDataStrucMain.ConfFlowStatus.HOLD_CFSTUS:
-                        if (CData.ThemeSetting == CData.Theme.WHITE)
+                        if (CData.ThemeSetting == CData.Theme.White)
                         {
                             picBPhoneStatus.Image = Properties.Resources.ico_onHold_white;
                         }
@@ -486,7 +486,7 @@ namespace CA.Conference
                         EnableDisableHoldStateMemberButtonOnClicked();
                         break;
                     case ClientEngine.DataStructure.CDataStrucMain.ConfFlowStatus.MUTE_CFSTUS:
-                        if (CData.ThemeSetting == CData.Theme.WHITE)
+                        if (CData.ThemeSetting == CData.Theme.White)
                         {
                             picBPhoneStatus.Image = Properties.Resources.voice2_white;
                         }
@@ -498,7 +498,7 @@ namespace CA.Conference
                         break;
 
                     default:
-                        if (CData.ThemeSetting == CData.Theme.WHITE)
+                        if (CData.ThemeSetting == CData.Theme.White)
                         {
                             picBPhoneStatus.Image = Properties.Resources.left_03_white;
                         }
@@ -913,7 +913,7 @@ namespace CA.Conference
         /// The theme is read on every access, so a refresh after a theme change picks up the new
         /// icons.
         /// </summary>
-        bool isThemeWhite { get { return CData.ThemeSetting == CData.Theme.WHITE ? true : false;} }
+        bool isThemeWhite { get { return CData.ThemeSetting == CData.Theme.White ? true : false;} }
 
         /// <summary>
         /// Toolstrip and button icons, and the toolstrip's disabled colour, follow the theme at
@@ -921,7 +921,7 @@ namespace CA.Conference
         /// </summary>
         private void ConferenceMemberPanel_Load(object sender, EventArgs e)
         {
-            if (CData.ThemeSetting == CData.Theme.WHITE)
+            if (CData.ThemeSetting == CData.Theme.White)
             {
                 tsbNormal.Image = Properties.Resources.contact_white;
                 tsbHold.Image = Properties.Resources.ring_white;

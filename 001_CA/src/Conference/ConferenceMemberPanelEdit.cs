@@ -166,7 +166,7 @@ namespace CA.Conference
 
         private void ConferenceMemberPanelEdit_Load(object sender, EventArgs e)
         {
-            if (CData.ThemeSetting == CData.Theme.WHITE)
+            if (CData.ThemeSetting == CData.Theme.White)
             {
                 picContact.Image = Properties.Resources.contact_white;
                 btnClose.Image = Properties.Resources.close_white;

@@ -462,7 +462,7 @@ namespace CA.Conference
                 btnDelete.Image = null;
             }
 
-            btnDelete.Image = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Dark ? CA.Properties.Resources.delete_white : CA.Properties.Resources.delete_black_black;
+            btnDelete.Image = GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black ? CA.Properties.Resources.delete_white : CA.Properties.Resources.delete_black_black;
 
             btnAddNewMember.Enabled = (users.Count >= 31) ? false : true;
         }
@@ -865,7 +865,7 @@ namespace CA.Conference
                 cr.Top += 35;
             }
 
-           if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Dark)
+           if (GlobalData.CData.ThemeSetting == GlobalData.CData.Theme.Black)
            {
                 btnSave.Image = CA.Properties.Resources.save_white;
                 btnDelete.Image = CA.Properties.Resources.delete_white;

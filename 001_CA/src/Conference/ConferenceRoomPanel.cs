@@ -137,7 +137,7 @@ namespace CA.Conference
                 name = CConstant.GetInstance.CONF_DEFAULT_ROOM + " " + m_GroupNo.ToString();
             lblRoomName.Text = name;
 
-            bool bIsWhite = CData.ThemeSetting == CData.Theme.WHITE;
+            bool bIsWhite = CData.ThemeSetting == CData.Theme.White;
             if (picStatus.Image != null)
             {
                 picStatus.Image.Dispose();

@@ -357,7 +357,7 @@ namespace CA.DataAccess
                                     // Any other call status leaves FlowStatus as it was.
                                     info.ExtensionStatus = CallStatus;
                                     // 将通话状态和连接中状态分开管理
-                                    if (CallStatus == CDataStrucMain.LineStatus.Connected) info.FlowStatus = CDataStrucMain.ConfFlowStatus.connectedMember;
+                                    if (CallStatus == CDataStrucMain.LineStatus.LINE_TALKING) info.FlowStatus = CDataStrucMain.ConfFlowStatus.connectedMember;
                                     User.Copy(info);
                                     bIsFind = true;
                                 }
@@ -366,7 +366,7 @@ namespace CA.DataAccess
                                     // 获取状态满足的user对象
                                     UserInfo.Copy(info);
                                     UserInfo.ExtensionStatus = CallStatus;
-                                    if (CallStatus == CDataStrucMain.LineStatus.Connected) UserInfo.FlowStatus = CDataStrucMain.ConfFlowStatus.connectedMember;
+                                    if (CallStatus == CDataStrucMain.LineStatus.LINE_TALKING) UserInfo.FlowStatus = CDataStrucMain.ConfFlowStatus.connectedMember;
                                     bIsUpdate = true;
                                 }
                             }
@@ -379,7 +379,7 @@ namespace CA.DataAccess
                             {
                                 info.ExtensionStatus = CallStatus;
                                 // 将通话状态和连接中状态分开管理
-                                if (CallStatus == CDataStrucMain.LineStatus.Connected) info.FlowStatus = CDataStrucMain.ConfFlowStatus.connectedMember;
+                                if (CallStatus == CDataStrucMain.LineStatus.LINE_TALKING) info.FlowStatus = CDataStrucMain.ConfFlowStatus.connectedMember;
                                 User.Copy(info);
                                 bIsFind = true;
                             }
@@ -972,7 +972,7 @@ namespace CA.DataAccess
                     }
                     else
                     {
-                        if (info.ExtensionStatus == CDataStrucMain.LineStatus.Connected
+                        if (info.ExtensionStatus == CDataStrucMain.LineStatus.LINE_TALKING
                             || info.ExtensionStatus == CDataStrucMain.LineStatus.Idle)
                         {
                             bIsActive = false;

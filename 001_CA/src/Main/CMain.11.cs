@@ -277,7 +277,7 @@ namespace CA.Main
             {
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
-                    myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour, result.minute, result.schedule);
+                    myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour.ToString("00"), result.minute.ToString("00"), result.schedule);
                 }
                 else if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {

@@ -499,7 +499,7 @@ namespace CA.Main
 
             // When a group goes idle, member requests still waiting for a reply are dropped,
             // because no reply will be useful.
-            if (result.Status.Equals(CDataStrucMain.ConfGroupStatus.idle))
+            if (result.Status.Equals(CDataStrucMain.ConfGroupStatus.Idle))
             {
                 m_ConfAckController.CancelMemberRequestWithoutReply(result.GroupNo);
             }
@@ -633,7 +633,7 @@ namespace CA.Main
                     return true;
 
                 // Retry if empty
-                if (result.ConfGroupList[0].Status == CDataStrucMain.ConfGroupStatus.idle)
+                if (result.ConfGroupList[0].Status == CDataStrucMain.ConfGroupStatus.Idle)
                 {
                     // m_ConfCount counts idle replies for the group being checked. The group is
                     // re-requested up to five times with a one second sleep between tries, so the
@@ -731,7 +731,7 @@ namespace CA.Main
                             itemConfGroup.GroupMode = confGroup.GroupMode;
 
                             // Get origin group
-                            if (confGroup.Originator == true)
+                            if (confGroup.Originator == 1)
                             {
                                 itemConfGroup.Initiator.OfficePhone = confGroup.DialingNumber.Trim();
                                 itemConfGroup.Initiator.CallFlowType = CA.DataStructure.clsConferenceUser.CALLFLOWTYPE.OUTGOING;
@@ -750,7 +750,7 @@ namespace CA.Main
                             itemConfGroup.GroupMode = confGroup.GroupMode;
 
                             // Get origin group
-                            if (confGroup.Originator == true)
+                            if (confGroup.Originator == 1)
                             {
                                 itemConfGroup.Initiator.OfficePhone = confGroup.DialingNumber.Trim();
                                 itemConfGroup.Initiator.CallFlowType = CA.DataStructure.clsConferenceUser.CALLFLOWTYPE.OUTGOING;
@@ -780,7 +780,7 @@ namespace CA.Main
                     itemConference.GroupMode = confGroup.GroupMode;
 
                     // Get origin group
-                    if (confGroup.Originator == true)
+                    if (confGroup.Originator == 1)
                     {
                         itemConference.Initiator.OfficePhone = confGroup.DialingNumber.Trim();
                         itemConference.Initiator.CallFlowType = CA.DataStructure.clsConferenceUser.CALLFLOWTYPE.OUTGOING;
@@ -796,7 +796,7 @@ namespace CA.Main
                     itemConference.GroupMode = confGroup.GroupMode;
 
                     // Get origin group
-                    if (confGroup.Originator == true)
+                    if (confGroup.Originator == 1)
                     {
                         itemConference.Initiator.OfficePhone = confGroup.DialingNumber.Trim();
                         itemConference.Initiator.CallFlowType = CA.DataStructure.clsConferenceUser.CALLFLOWTYPE.OUTGOING;
@@ -898,7 +898,7 @@ namespace CA.Main
                         // Initialize data for the conference member
                         CA.DataStructure.clsConferenceUser itemConferenceUser = new CA.DataStructure.clsConferenceUser();
                         itemConferenceUser.OfficePhone = confMember.DialingNumber;
-                        itemConferenceUser.ExtensionStatus = CDataStrucMain.LineStatus.idle;
+                        itemConferenceUser.ExtensionStatus = CDataStrucMain.LineStatus.Idle;
 
                         // Verify the member doesn't exist currently
                         if (!CDataBuffer.m_ConferenceData.ConferenceRoomData.IsCurrentConfGroupMemberExist(itemConferenceUser.GetSelectedExt(false)))

@@ -353,7 +353,7 @@ namespace CA.Main
                                 newLine.extNumber = nwDevice.coNo;
                                 // Line status follows the device's boolean status: true is in
                                 // service, false is out of service.
-                                newLine.lineStatusInfo = nwDevice.status ? CDataStrucMain.LineStatus.LINESTATUS_INSERVICE : CDataStrucMain.LineStatus.LINESTATUS_OUTOFSERVICE;
+                                newLine.lineStatusInfo = nwDevice.status != 0 ? CDataStrucMain.LineStatus.LINESTATUS_INSERVICE : CDataStrucMain.LineStatus.LINESTATUS_OUTOFSERVICE;
                                 arrNwIF.Add(newLine);
                             }
                             // The whole list is sent to the console in one call, not line by line.

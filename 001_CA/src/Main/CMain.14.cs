@@ -444,7 +444,7 @@ namespace CA.Main
                 bool bCheckPopSecond = true;
 
                 // the condition has to put here, because all internal case, will also have delivered event
-                if (result.callingDeviceNumber != CDataBuffer.SystemID)
+                if (result.callingDeviceNumber.ToString() != CDataBuffer.SystemID)
                 {
                     // True is taken as an incoming call; the else branch handles a call this
                     // extension placed.

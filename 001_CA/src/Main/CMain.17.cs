@@ -385,7 +385,7 @@ namespace CA.Main
                 {
                     function.blforwardingTypeExt = false;
                     function.forwardDnExt = "";
-                    function.forwardingTypeExt = (int)ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.NoDisable;
+                    function.forwardingTypeExt = (int)ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.None;
 
                 }
                 else
@@ -400,7 +400,7 @@ namespace CA.Main
                 {
                     function.blforwardingTypeInt = false;
                     function.forwardDnInt = "";
-                    function.forwardingTypeInt = (int)ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.NoDisable;
+                    function.forwardingTypeInt = (int)ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.None;
                 }
                 else
                 {
@@ -417,12 +417,12 @@ namespace CA.Main
                 // external and internal types form a matching pair, and both target numbers are
                 // the same. For example, ExtFwdBusy with IntFwdBusy and both numbers 200 sets
                 // forBothCalls to true.
-                if ((function.changeForward && ((Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.ExtFwdAll && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.IntFwdAll) ||
-                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.ExtFwdCond && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.InFwdCondInternal) ||
-                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.ExtFwdNoAns && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.IntFwdNoAns) ||
-                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.ExtFwdBusy && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.IntFwdBusy) ||
-                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.ExtDndAll && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.IntDndAll) ||
-                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.NoDisable && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.NoDisable)) &&
+                if ((function.changeForward && ((Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.FwdExternalAll && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.FwdAll) ||
+                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.ToBusyAndNoAnswer && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.ToBusyAndNoAnswer) ||
+                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.FwdNoAns && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.FwdNoAns) ||
+                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.FwdBusy && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.FwdBusy) ||
+                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.DNDExternalAll && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.DNDAll) ||
+                    (Exttype == ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.None && Inttype == ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.None)) &&
                     dr["Internal_Number"].ToString() == dr["External_Number"].ToString()))
                 {
                     function.forBothCalls = true;

@@ -146,7 +146,7 @@ namespace CA.Main
 
             if (result.listCALoginState != null &&
                 result.listCALoginState.Count >= 1 &&
-                result.listCALoginState[0].kmeCaType != CDataStrucMain.ExtensionStatus.logoutExtension)
+                result.listCALoginState[0].kmeCaType != CDataStrucMain.ExtensionStatus.logout)
             {
                 if (CDataBuffer.m_ConferenceData.IsConferenceManagementOpened)
                 {

@@ -292,7 +292,7 @@ namespace CA.Main
                             lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.ResideOnHybrid2DSS);
                             lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.OPX);
                             lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.SIP);
-                            lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.Virtual);
+                            lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.VIRTUAL);
                             lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.UCS);
                             lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.IC_SLT);
                             lstPortType.Add(ClientEngine.DataStructure.CDataStrucMain.PortType.Unknown);

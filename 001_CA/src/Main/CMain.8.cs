@@ -285,12 +285,12 @@ namespace CA.Main
                                 // A group already seen gets the new device appended, so one
                                 // group's members may arrive across several replies; the same
                                 // device sent twice is stored twice.
-                                GlobalData.CAcqInfo.IncomingGroupMemberDictionary[item.extNumber].Add(item.groupDeviceNumber);
+                                GlobalData.CAcqInfo.IncomingGroupMemberDictionary[item.extNumber].Add(item.groupDeviceNumber.ToString());
                             }
                             else
                             {
                                 List<string> list = new List<string>();
-                                list.Add(item.groupDeviceNumber);
+                                list.Add(item.groupDeviceNumber.ToString());
                                 GlobalData.CAcqInfo.IncomingGroupMemberDictionary.Add(item.extNumber, list);
                                 list = null;
                             }

@@ -509,7 +509,7 @@ namespace CA.Main
 
                     // The call window is refreshed unless this is a new-call or idle event. An
                     // overflow event is always refreshed.
-                    if (!(result.eventCause == CDataStrucCallStatusEvent.EventCause.EC_NEW_CALL
+                    if (!(result.eventCause == CDataStrucCallStatusEvent.EventCause.NewCall
                         || result.callStatus == CDataStrucCallStatusEvent.CallStatus.Idle)
                         || result.eventCause == CDataStrucCallStatusEvent.EventCause.EC_OVERFLOW)
                     {
@@ -660,7 +660,7 @@ namespace CA.Main
 
                 // Events whose calling number is the system ID skip call state, window and
                 // conference handling. Voicemail key tones below still apply.
-                if (result.callingDeviceNumber != CDataBuffer.SystemID)
+                if (result.callingDeviceNumber.ToString() != CDataBuffer.SystemID)
                 {
                     CDataBuffer.strCallState = result.callStatus.ToString();
 

@@ -113,7 +113,7 @@ namespace CA.Main
                                         m_Temp.Rows[iRow]["Voice_Mail"] = strTmpRingUrl;
                                         // The voicemail counts as centralized when the number
                                         // starts with the centralized-VM feature number.
-                                        m_Temp.Rows[iRow]["IsCentralizedVM"] = clsContactListOperation.m_singleton.IsLeadingFeatureNo(strTmpRingUrl, GlobalData.CGlobalDialModifier.GetInstance().GetFeatureNum(GlobalData.CGlobalDialModifier.DialModcdType.CentralizeVM));
+                                        m_Temp.Rows[iRow]["IsCentralizedVM"] = clsContactListOperation.m_singleton.IsLeadingFeatureNo(strTmpRingUrl, GlobalData.CGlobalDialModifier.GetInstance().GetFeatureNum(GlobalData.CGlobalDialModifier.MojiType.MAIL_CENTER_ACCESS));
                                     }
                                     else
                                     {

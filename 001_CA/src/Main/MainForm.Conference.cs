@@ -555,7 +555,7 @@ namespace CA.Main
                     switch (result.eventCause)
                     {
                         case CDataStrucCallStatusEvent.EventCause.ECBUSY:
-                        case CDataStrucCallStatusEvent.EventCause.ECNOANSWER:
+                        case CDataStrucCallStatusEvent.EventCause.NoAnswer:
                         case CDataStrucCallStatusEvent.EventCause.ECUNREACHABLE:
                             if (!string.IsNullOrEmpty(result.failedConnectCallID.Trim()))
                             {
@@ -600,7 +600,7 @@ namespace CA.Main
 
                                 // A no-answer failure with no called device is remembered so that
                                 // call can be hung up later as having no answering member.
-                                if (string.IsNullOrEmpty(result.calledDevice.Trim()) && result.eventCause == CDataStrucCallStatusEvent.EventCause.ECNOANSWER)
+                                if (string.IsNullOrEmpty(result.calledDevice.Trim()) && result.eventCause == CDataStrucCallStatusEvent.EventCause.NoAnswer)
                                 {
                                     CDataBuffer.m_ConferenceData.ConferenceCallData.HangupCallIDWithNoMemberAnswer = result.failedConnectCallID;
                                 }

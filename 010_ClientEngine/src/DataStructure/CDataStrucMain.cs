@@ -341,7 +341,11 @@ namespace ClientEngine.DataStructure
             /// <summary>
             /// An outside line in use (the outside-line group screen tells it from Waiting, Hold and Down).
             /// </summary>
-            Active
+            Active,
+            /// <summary>
+            /// A conference member in the call (the conference screens' state after LINE_CALLING).
+            /// </summary>
+            LINE_TALKING
         }
 
         /// <summary>
