@@ -130,7 +130,7 @@ namespace CA.Main
         public static List<CDataStrucServerInfor.ServerVMInfo> lstServerVMInforList = null;
         public static string strCAContactListGroup = string.Empty;
         public static int lastNwkDeptNo = 0;
-        public static string OptionVMIndex = string.Empty;
+        public static int OptionVMIndex = 0;
         public static int UMPresenceNo = 0;
 
         #endregion
@@ -245,6 +245,8 @@ namespace CA.Main
         public static string strCallBackNumber = string.Empty;
         public static string strLeaveVMExt = string.Empty;
         public static string strVMPassword = string.Empty;
+        /// <summary>Account code put in front of the next number dialled.</summary>
+        public static string strAccountCode = string.Empty;
         public static string SelectedPickupContact = string.Empty;
         public static int SelectedPickupAsscID = 0;
         public static int iCallBackID = -1;
