@@ -452,7 +452,7 @@ namespace CA.Conference
                     return;
                 }
 
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete ||
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult ||
                     result.ConfGroupList == null ||
                     result.ConfGroupList.Count == 0)
                 {

@@ -32,7 +32,7 @@ namespace CA.Login
             if (CAcqInfoFrmPBX.boStopAcqPBXInfo)
                 return false;
 
-            if (acqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (acqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // The result is stored before the next request goes out, so the buffer is filled
                 // by the time a later step or StartMonitor runs.
@@ -40,7 +40,7 @@ namespace CA.Login
 
                 iRetValue = NextServerAcqInforAPICall(currAPI);
             }
-            else if (acqResult == CDataStrucMain.RequestCommonResult.NoNotify)
+            else if (acqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 //If the COSManager API gives no notify, ignore it and proceed to the other APIs
                 //instead of disconnecting.

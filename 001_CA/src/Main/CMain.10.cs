@@ -21,11 +21,11 @@ namespace CA.Main
         // Response Call Back Function
         public void Response_OnGetCallInfo(CDataStructCallControl.GetCallInfo result)
         {
-            #region RequestCommonResult.RequestComplete
+            #region RequestCommonResult.LinkResult
             // Handles the reply to a call-info query. One reply serves three cases: finishing a
             // pending pickup, the first state load in stand-alone basic PBX mode, and later
             // refreshes of the talking window and the single-phone status.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // A pickup is pending, so use the first call in the Talking state as the pickup
                 // target. Non-talking calls are ignored.
@@ -751,7 +751,7 @@ namespace CA.Main
             {
                 bool valid = false;
                 valid = CA.Login.CAcqInfoFrmServer.GetInstance.ProcessCAServerAcquisitionCallBack(CA.Login.CAcqInfoFrmServer.CAServerAcqInfoAPIList.GetCAServerUserProfile, result.reqResult, result);
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // Speed dial restriction applies only to the profile of our own extension.
                     if (result.phoneOffice == CDataBuffer.strExt)
@@ -788,7 +788,7 @@ namespace CA.Main
             }
             // Outside the acquisition phase too, a reply with data replaces the function list and
             // refreshes the rollback snapshot.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 SetCAServerFunctionList(result.serverFunctionList);
                 myCA.updateFunctionList();

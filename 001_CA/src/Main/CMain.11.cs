@@ -39,7 +39,7 @@ namespace CA.Main
                 }
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 if (result.functionNameList != null)
                 {
@@ -113,7 +113,7 @@ namespace CA.Main
                         CAProgressingBar_acquiredFail();
                     }
                 }
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (CDataBuffer.g_dtServerComContactList != null)
                     {
@@ -204,7 +204,7 @@ namespace CA.Main
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer)
             {
                 CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result);
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // Network department replies are filtered against the temporary network
                     // contact list; local ones use the main contact list.
@@ -223,7 +223,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     CDataBuffer.lstServerDepartment = myCA.FilterServerComContactGroup(CDataBuffer.lstServerDepartment, CDataBuffer.g_dtServerComContactList);
                 }
@@ -254,7 +254,7 @@ namespace CA.Main
             // Both success and failure finish the LDAP step and start the search; any other result
             // does nothing. On failure the LDAP list is still replaced, with whatever the reply
             // holds.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete || result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult || result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
@@ -275,7 +275,7 @@ namespace CA.Main
             // them.
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour.ToString("00"), result.minute.ToString("00"), result.schedule);
                 }
@@ -289,7 +289,7 @@ namespace CA.Main
         {
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     myCA.ExtSettingUpdateDisplayLock(result.extNumber, result.bLock);
                 }
@@ -303,7 +303,7 @@ namespace CA.Main
         {
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     myCA.ExtSettingUpdateDialLock(result.extNumber, result.bLock);
                 }
@@ -397,10 +397,10 @@ namespace CA.Main
             if (result != null)
             {
                 // The null test here adds nothing, as result was already checked above.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result != null)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult && result != null)
                 {
                     CClsCallControl.UpdateMasterExtToSlaveExt(result.SxdpMasterExtNumber, result.ExtNumber);
-                }//End if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete && result != null)
+                }//End if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult && result != null)
             }
         }
         /// <summary>
@@ -411,7 +411,7 @@ namespace CA.Main
         {
             if (result != null)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // Every master extension in the reply is mapped to its own slave extension.
                     foreach (CDataStructGetListMember.GetSxdpMaster masterExt in result.listSxdpMaster)
@@ -450,7 +450,7 @@ namespace CA.Main
 
             // Keyword functions are set up only on success; the acquisition step above is reported
             // either way.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 if (result != null)
                 {

@@ -326,7 +326,7 @@ namespace CA.Main
             // timeout fails the settings acquisition, and fail is ignored.
             if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.console || CA.Login.CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.ascId == CDataStrucServerInfor.serverType.ownServer)
                     {
@@ -346,7 +346,7 @@ namespace CA.Main
         {
             if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.console || CA.Login.CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.ascId == CDataStrucServerInfor.serverType.ownServer)
                     {
@@ -366,7 +366,7 @@ namespace CA.Main
         {
             if (CA.Login.CLogin.CAUserMode == CEnum.CAMode.console || CA.Login.CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.ascId == CDataStrucServerInfor.serverType.ownServer)
                     {
@@ -432,7 +432,7 @@ namespace CA.Main
             {
 
                 // The COS level is stored whenever the request succeeds, even outside acquisition.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     CDataBuffer.OwnExtCOSNo = result.iCOSLevel;
                 }
@@ -553,7 +553,7 @@ namespace CA.Main
                 CDataBuffer.m_RequestManagerData.ProcessNextConfGroupRequest();
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete &&
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult &&
                 result.ConfGroupList != null)
             {
                 // Conference Management - Update Group List
@@ -880,7 +880,7 @@ namespace CA.Main
                 CDataBuffer.m_RequestManagerData.ProcessNextConfGroupMemberRequest();
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete &&
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult &&
                 result.ConfGroupMemberList != null)
             {
                 // Only handle event while CheckingConfMemberPosition
@@ -917,7 +917,7 @@ namespace CA.Main
             // CheckConfGroupListVerification would block for ever.
             if (result.reqResult == CDataStrucMain.RequestCommonResult.TIMEOUT ||
                 result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail ||
-                result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.ConfGroupMemberList == null)
+                result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult && result.ConfGroupMemberList == null)
             {
                 if (CDataBuffer.m_ConferenceData.IsCheckingConfMemberPosition)
                 {

@@ -38,7 +38,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     foreach (CDataStructGetListMember.COSSettingList oCosInfo in result.cosSettingList)
                     {
@@ -81,7 +81,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     CDataBuffer.lstGetCentralizedVMList = result.centralizedVMList;
                 }
@@ -106,7 +106,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     CDataBuffer.PbxNumber = result.pbxNumber;
                 }
@@ -132,7 +132,7 @@ namespace CA.Main
             if (CA.Login.CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CA.Login.CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerLicenseInfo, result.reqResult, result)) return; // a network server's step
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // Task #16271 - OI service issue
                     CDataBuffer.IsEnhancedFeatureAvailable = result.enhancedFeatureAvailable;
@@ -233,13 +233,13 @@ namespace CA.Main
             // A REQUEST_CONTINUE reply means more pages follow. Only the final reply, success or
             // not, removes the pending attendee request and starts the next one, so requests are
             // sent one at a time.
-            if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
             {
                 CDataBuffer.m_RequestManagerData.RemoveConfGroupAttendeeRequest();
                 CDataBuffer.m_RequestManagerData.ProcessNextConfGroupAttendeeRequest();
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.ConfGroupAttendeeList != null)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult && result.ConfGroupAttendeeList != null)
             {
                 if (result.ConfGroupAttendeeList.Count != 0)
                 {
@@ -299,7 +299,7 @@ namespace CA.Main
             {
                 try
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         ownExtLocationID = result.locationID;
 
@@ -330,7 +330,7 @@ namespace CA.Main
             {
                 try
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.listNetworkInterfaceDevice != null)
                         {

@@ -626,7 +626,7 @@ namespace CA.Main
 
         public void Response_GetAgentLoginStatus(CDataStrucICDGroup.GetAgentLoginStatus result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 CDataBuffer.lstAgentLoginStatus = result.listAgentLoginStatus;
             }

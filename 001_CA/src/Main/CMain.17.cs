@@ -588,7 +588,7 @@ namespace CA.Main
             {
                 switch (result.reqResult)
                 {
-                    case ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete:
+                    case ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult:
                         try
                         {
                             // Update own network number contact common profile cash

@@ -304,7 +304,7 @@ namespace CA.Main
 
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.listUMGroupList != null)
                     {
@@ -345,7 +345,7 @@ namespace CA.Main
 
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // callBackCount counts only failed responses, so the reset below runs only
                     // when every group's request failed and at least one of them was API_FAIL.
@@ -361,7 +361,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result.listUMGroupMember != null)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult && result.listUMGroupMember != null)
                 {
                     foreach (var umGroupMember in result.listUMGroupMember)
                     {

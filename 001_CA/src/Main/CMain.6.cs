@@ -378,7 +378,7 @@ namespace CA.Main
                 // buttons; with one, it drives the progress bar.
                 if (CDataBuffer.boUpdateAbsent != true)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         // The same reply type serves two callers, told apart by oriAPICall: the
                         // general login-state query and the single-party check that comes before a
@@ -444,7 +444,7 @@ namespace CA.Main
                 }
                 else if (CDataBuffer.boUpdateAbsent == true)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.oriAPICall == ClientEngine.DataStructure.CDataStrucMain.APIFunctonList.GetCALoginState)
                         {
@@ -490,7 +490,7 @@ namespace CA.Main
             {
                 // A TIMEOUT result matches neither branch, so it neither continues nor fails the
                 // acquisition from here.
-                if (result.reqResult.Equals(ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete))
+                if (result.reqResult.Equals(ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult))
                 {
                     // The version only matters while loading PBX data; a successful reply at any
                     // other time is ignored.

@@ -40,7 +40,7 @@ namespace CA.Main
             try
             {
                 // On a failed request the previous feature list stays in CDataBuffer.
-                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     CDataBuffer.lstFeatureList = (result.listFeatureList);
                 }
@@ -71,7 +71,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     latestRevStr = CAcqInfoFrmPBX.GetRevisionsStr(result.revision);
 
@@ -254,7 +254,7 @@ namespace CA.Main
                 {
                     if (boAcquisitionPBXInfo == false)
                     {
-                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                         {
                             // absence message			
                             myCA.ExtSettingUpdateExtInfor(result.extensionNumber, result.FwdDnd, result.AbsentMessage, result.listMessageWaiting);
@@ -280,7 +280,7 @@ namespace CA.Main
                     }
                     else
                     {
-                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                        if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                         {
                             bool bosuccess = false;
 
@@ -413,7 +413,7 @@ namespace CA.Main
                     {
                         myCA.UpdateProgressBar(false);
                     }
-                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    else if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         myCA.ForwardSetting(result.FwdDnd, result.ascId);
                         myCA.AbsentMessage(result.extensionNumber, result.AbsentMessage, result.ascId, -1);
@@ -439,7 +439,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // A failed request leaves the previous system ID in place.
                     CDataBuffer.SystemID = result.systemID;
@@ -482,7 +482,7 @@ namespace CA.Main
                 //CAS-41548 Ncal Logging is unable to login with system saving record.
                 if (boAcquisitionPBXInfo == false)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         myCA.ExtSettingGetExtensionGroupListResponse(result.listExtensionGroupList);
                     }
@@ -493,7 +493,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         // Response CA50081 CA does not get system phonebook CA50254 CA keeps acquiring PBX information.
                         if (result.listExtensionGroupList != null)
@@ -539,7 +539,7 @@ namespace CA.Main
                 //CAS-41548 Ncal Logging is unable to login with system saving record.
                 if (boAcquisitionPBXInfo == false)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         myCA.ExtSettingGetExtensionGroupMemberResponse(result.listExtensionGroupMemberList);
                         //CAS-36087 - WebC: Touch Pad Call Attempt keep dialing contact that not belong to any extension group but CA show related extension as selected
@@ -570,7 +570,7 @@ namespace CA.Main
                 {
                     // Only an explicit Fail marks the callback as failed. Released and other
                     // results leave boCallBackFail unchanged.
-                    if (result.reqResult != ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult != ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestFail)
                         {
@@ -578,7 +578,7 @@ namespace CA.Main
                         }
                     }
 
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.listExtensionGroupMemberList != null)
                         {
@@ -847,7 +847,7 @@ namespace CA.Main
                 // acquisition, it is stored and reported to the progress bar.
                 if (boAcquisitionPBXInfo == false)
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         myCA.OutsideLineGetOutsideLineGroupListResponse(result.listTrunkGroupList);
                     }
@@ -858,7 +858,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         // A null list on success keeps the previously stored trunk group list.
                         if (result.listTrunkGroupList != null)

@@ -50,7 +50,7 @@ namespace CA.Main
                     }
                     // Only OK and NG are acted on here; any other result, such as NotExcute,
                     // updates nothing and reports no failure to the outside-line screen.
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         this.myCA.OutsideLineGetOutsideLineGroupMemberResponse(result.listTrunkGroupMember);
                     }
@@ -65,7 +65,7 @@ namespace CA.Main
 
                 // Only NG marks a failure; other non-OK results are passed on to the progress bar
                 // below without being logged.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                     {
@@ -73,7 +73,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult
                    && result.listTrunkGroupMember != null)
                 {
 
@@ -208,7 +208,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {                    
                     if (result.listIncomingGroupList != null)
                     {
@@ -258,7 +258,7 @@ namespace CA.Main
             {
                 // Every non-OK reply is counted in callBackCount; together with boCallBackFail
                 // this lets one summary error be logged once all group replies are in.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     this.callBackCount++;
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
@@ -269,7 +269,7 @@ namespace CA.Main
                     }                    
                 }
                 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult
                    && result.listIncomingGroupMember != null)
                 {
                     CAProgressingBar.updateLabel("Retrieving Incoming Group Member");
@@ -342,7 +342,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     
                     if (result.listVMGroupList != null)
@@ -379,7 +379,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     this.callBackCount++;
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
@@ -394,7 +394,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult
                    && result.listVMGroupMember != null)
                 {
 
@@ -443,7 +443,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.listBroadcastGroupList != null)
                     {
@@ -481,7 +481,7 @@ namespace CA.Main
 		{
             try
             {
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     this.callBackCount++;
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
@@ -492,7 +492,7 @@ namespace CA.Main
                     }
                 }
                 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult
                    && result.listBroadcastGroupMember != null)
                 {
 
@@ -541,7 +541,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.listParkDevice != null)
                     {
@@ -580,7 +580,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.listPagingGroup != null)
                     {
@@ -616,7 +616,7 @@ namespace CA.Main
         {
             try
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.listPagingGroup != null)
                     {
@@ -665,7 +665,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.listDoorphoneList != null)
                         {
@@ -707,7 +707,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.listExternalSensorList != null)
                         {
@@ -751,7 +751,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         if (result.listSVMList != null)
                         {
@@ -765,7 +765,7 @@ namespace CA.Main
                         {
                             if (CDataBuffer.boIsServerMode)
                                 {
-                                    CAcqInfoFrmServer.GetInstance.ProcessCAServerAcquisitionCallBack(CAServerAcqInfoAPIList.FromAcqInforFrmPBX, CDataStrucMain.RequestCommonResult.RequestComplete);
+                                    CAcqInfoFrmServer.GetInstance.ProcessCAServerAcquisitionCallBack(CAServerAcqInfoAPIList.FromAcqInforFrmPBX, CDataStrucMain.RequestCommonResult.LinkResult);
                                 }
                         }
                     }

@@ -40,7 +40,7 @@ namespace CA.Main
                 // On failure, REQ_ACCEPTED only means the request was queued. During the initial
                 // PBX acquisition every other non-success result is handed to the progress bar
                 // handler and ends the chain.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (boAcquisitionPBXInfo)
                     {
@@ -74,7 +74,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         
                         // A value of -1 means no page has arrived yet. It is moved to 0 before the
@@ -281,7 +281,7 @@ namespace CA.Main
             {
                 // An accepted reply, not the success reply, drives the next acquisition step. The
                 // success reply only stores the mode.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
@@ -383,7 +383,7 @@ namespace CA.Main
             {
                 // Accepted and failure replies are ignored. Only a success reply updates the
                 // contact states.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
@@ -584,7 +584,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAbsentMessage(CDataStructGetListMember.GetAbsentMessage result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // The cleaned text is shown on the display, but the raw message is what gets
                 // synced to the extension settings.
@@ -609,7 +609,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAllAbsentMessage(CDataStructGetListMember.GetAllAbsentMessage result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // During acquisition, each entry updates the display. Afterwards, a callback
                 // refresh updates only the Work Setting list.
@@ -664,7 +664,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetFwdDnd(CDataStructGetListMember.GetFwdDnd result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 myCA.ForwardSetting(result, result.ascId);
 
@@ -691,7 +691,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAllFwdDnd(CDataStructGetListMember.GetAllFwdDnd result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // This mirrors Response_GetAllAbsentMessage: during acquisition it updates the
                 // display per extension, and outside acquisition it does a bulk Work Setting sync.
@@ -749,7 +749,7 @@ namespace CA.Main
         #region //Method Response_GetMessageWaiting(CDataStructGetListMember.GetMessageWaiting result)
         public void Response_GetMessageWaiting(CDataStructGetListMember.GetMessageWaiting result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // listMessageWaiting must not be null on success, or the log line throws. The
                 // buffer takes the reply's list as it is.

@@ -424,7 +424,7 @@ namespace CA.Main
         public void AddContactFromPBXExtensionServerMode(CDataStrucServerInfor.GetCAServerComContactList result)
         {
 			//if reqResult OK
-			if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+			if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
 			{
 				//copy DB DataTable contact
 				DataTable CA_SRV_Table = result.dtTable;

@@ -75,7 +75,7 @@ namespace CA.Login.AcqStruc
         {
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption = CAcqInfoFrmPBX.AcqAPIReqCase.CSTA_OK;
 
-            if (rtnResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (rtnResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // Only ok replies are counted; with 3 groups the third ok reply moves the sequence
                 // on.
