@@ -276,7 +276,7 @@ namespace CA.Conference
 
                         btnClose.Enabled = true;
                         break;
-                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.LINE_TALKING:
+                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.Busy:
                         // Talking draws the flow icon (normal, hold or mute) in place of a line
                         // icon. UpdateFlowStatus also sets the toolstrip buttons.
                         UpdateFlowStatus(m_User.FlowStatus);
@@ -348,7 +348,7 @@ namespace CA.Conference
                             btnClose.Enabled = true;
                         }
                         break;
-                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.LINE_TALKING:
+                    case ClientEngine.DataStructure.CDataStrucMain.LineStatus.Busy:
                         // The toolstrip and the disconnect button are enabled only when
                         // RefreshFlowStatus reports a redraw. That happens only when a status
                         // image was already present, so a blank panel stays as it was.

@@ -555,7 +555,7 @@ namespace CA.Main
 
                                 if (myConsole != null)
                                 {
-                                    string callerName = CClsCallControl.GetCallerName(sxdpMasterNum, "Phone");
+                                    string callerName = CClsCallControl.GetCallerName(sxdpMasterNum, "Phone", result.connectCallID);
                                     // Falls back to the outside caller name from the active call
                                     // row when there is no phone book name.
                                     if (string.IsNullOrEmpty(callerName))

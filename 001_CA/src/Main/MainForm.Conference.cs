@@ -305,7 +305,7 @@ namespace CA.Main
                     {
                         return;
                     }
-                    user.ExtensionStatus = CDataStrucMain.LineStatus.LINE_TALKING;
+                    user.ExtensionStatus = CDataStrucMain.LineStatus.Busy;
 
                     // If our extension answered, the remote party is the caller and the call was
                     // initiated toward us, which later marks the member's flow type as INCOMING.
@@ -495,7 +495,7 @@ namespace CA.Main
 
                     // Ringing timer removal, view refresh and the caller-name lookup run only when
                     // the status actually changed to talking.
-                    if (CDataBuffer.m_ConferenceData.ConferenceRoomData.UpdateCurrentConfGroupMemberCallStatus(clsConferenceUser.OPERATION.CALLID, user, CDataStrucMain.LineStatus.LINE_TALKING))
+                    if (CDataBuffer.m_ConferenceData.ConferenceRoomData.UpdateCurrentConfGroupMemberCallStatus(clsConferenceUser.OPERATION.CALLID, user, CDataStrucMain.LineStatus.Busy))
                     {
                         RemoveConferenceRoomRingingTimer(user);
                         UpdateConferenceRoomMemberStatus(user);
