@@ -41,7 +41,7 @@ namespace CA.Main
                 // On failure, REQ_ACCEPTED only means the request was queued. During the initial
                 // PBX acquisition every other non-success result is handed to the progress bar
                 // handler and ends the chain.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (boAcquisitionPBXInfo)
                     {
@@ -75,7 +75,7 @@ namespace CA.Main
                 }
                 else
                 {
-                    if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                    if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                     {
                         
                         // A value of -1 means no page has arrived yet. It is moved to 0 before the
@@ -282,7 +282,7 @@ namespace CA.Main
             {
                 // An accepted reply, not the success reply, drives the next acquisition step. The
                 // success reply only stores the mode.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
@@ -384,7 +384,7 @@ namespace CA.Main
             {
                 // Accepted and failure replies are ignored. Only a success reply updates the
                 // contact states.
-                if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult != CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                     {
@@ -585,7 +585,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAbsentMessage(CDataStructGetListMember.GetAbsentMessage result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // The cleaned text is shown on the display, but the raw message is what gets
                 // synced to the extension settings.
@@ -610,7 +610,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAllAbsentMessage(CDataStructGetListMember.GetAllAbsentMessage result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // During acquisition, each entry updates the display. Afterwards, a callback
                 // refresh updates only the Work Setting list.
@@ -665,7 +665,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetFwdDnd(CDataStructGetListMember.GetFwdDnd result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 myCA.ForwardSetting(result, result.ascId);
 
@@ -692,7 +692,7 @@ namespace CA.Main
         /// <param name="result"></param>
         public void Response_GetAllFwdDnd(CDataStructGetListMember.GetAllFwdDnd result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // This mirrors Response_GetAllAbsentMessage: during acquisition it updates the
                 // display per extension, and outside acquisition it does a bulk Work Setting sync.
@@ -750,7 +750,7 @@ namespace CA.Main
         #region //Method Response_GetMessageWaiting(CDataStructGetListMember.GetMessageWaiting result)
         public void Response_GetMessageWaiting(CDataStructGetListMember.GetMessageWaiting result)
         {
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 // listMessageWaiting must not be null on success, or the log line throws. The
                 // buffer takes the reply's list as it is.
