@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
