@@ -120,7 +120,7 @@ namespace CA.Main
         private bool m_bAddContactListFromPBX = false;
         private bool m_bAutoTransfer = false;
         private bool m_bIsFirstSetUp = true;
-        private bool m_bIsHibernate = false;
+        internal bool m_bIsHibernate = false;
         private bool m_bIsListView = false;
         private bool m_ContactRightMenuOnSpace = false;
         internal bool m_IsFunctionKeyOpen = false;
