@@ -1,5 +1,4 @@
 using CA.Function_Key;
-using CA.History;
 using System;
 using System.Collections;
 using System.Data;
