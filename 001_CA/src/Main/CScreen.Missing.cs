@@ -103,6 +103,13 @@ namespace CA.Main
             }
         }
 
+        /// <summary>With several My List tabs the contact goes to the tab chosen from the sub menu.</summary>
+        private void AddtoMyListMenuItem_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            if (e.ClickedItem.Tag == null) return;
+            AddContactToMyList((int)e.ClickedItem.Tag, GetSelectedCell(), tab_MyList.ActiveTab.TabType);
+        }
+
         private void cb_ContactListGroup_SelectionChangeCommitted(object sender, EventArgs e)
         {
             ContactGroupTimer.Stop();
