@@ -375,7 +375,7 @@ namespace CA.Common
             {
                 foreach (CDataStructGetListMember.ICDGroupLoginLogoutState cgls in list_loginLogout)
                 {
-                    bool boStat = cgls.loginState;
+                    bool boStat = cgls.loginState != 0;
 
                     if (!boStat)
                         _agentLoginState[cgls.extNumber] = CDataStrucMain.AgentLoginStatus.Logout;
