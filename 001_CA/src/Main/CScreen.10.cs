@@ -751,11 +751,11 @@ namespace CA.Main
             }
         }
 
-        public void ExtSettingUpdateWakeUpStatus(string extNumber, bool bTime, int hour, int minute, int schedule)
+        public void ExtSettingUpdateWakeUpStatus(string extNumber, bool bTime, string hour, string minute, int schedule)
         {
             if (m_ExtensionSettingIF != null && CExtensionSettingDataManager.GetInstance.IsExtSettingAcqData)
             {
-                m_ExtensionSettingIF.UpdateWakeUpStatus(extNumber, bTime, hour.ToString("00"), minute.ToString("00"), schedule);
+                m_ExtensionSettingIF.UpdateWakeUpStatus(extNumber, bTime, hour, minute, schedule);
             }
         }
 
