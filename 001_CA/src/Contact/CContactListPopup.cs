@@ -1,3 +1,4 @@
+using CA.Functionlist;
 using System;
 using CA.Functionlist;
 using System.Collections.Generic;
