@@ -358,6 +358,8 @@ namespace PhoneSystem
                     {
                         int mode;
                         m_TimeService.TryGetValue(a.I(0), out mode);
+                        // The request is accepted first (the client's acquisition goes on from the acceptance), then answered.
+                        Ack(s, req);
                         s.Reply(req, ReplyType.replyType_GetTimeService, new GetTimeServiceResult { tenantNo = a.I(0), mode = (KXCstaAPI.CDataStrucMain.TimeServiceMode)mode });
                         break;
                     }
