@@ -509,7 +509,7 @@ namespace CA.Main
 
                     // The call window is refreshed unless this is a new-call or idle event. An
                     // overflow event is always refreshed.
-                    if (!(result.eventCause == CDataStrucCallStatusEvent.EventCause.EC_NEW_CALL
+                    if (!(result.eventCause == CDataStrucCallStatusEvent.EventCause.NewCall
                         || result.callStatus == CDataStrucCallStatusEvent.CallStatus.Idle)
                         || result.eventCause == CDataStrucCallStatusEvent.EventCause.EC_OVERFLOW)
                     {
