@@ -27,6 +27,58 @@ namespace CA.Main
         {
             InitializeComponent();
             _controlForeColor = lblExternalCalls.ForeColor;
+            dgvContactList.GetIconViewImage += new Components.CContactList.CCAContactList.GetIconViewImageEventHandler(dgvContactList_GetIconViewImage);
+            dgvContactList.GetStatusMessage += new Components.CContactList.CCAContactList.GetStatusMessageEventHandler(dgvContactList_GetStatusMessage);
+            dgvContactList.ContactGridView.CellFormatting += new DataGridViewCellFormattingEventHandler(ContactGridView_CellFormatting);
+            dgvContactList.ContactGridView.DataError += (s, e) => { e.ThrowException = false; };
+            try
+            {
+                // The contact card shown over a contact, and the grid bound to the own-PBX list.
+                cContactListPopup = new CA.Contact.CContactListPopup();
+                cContactListPopup.OpBtnClickEvent += new EventHandler<EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
+                CDataBuffer.AddLocation("Main");
+                dgvContactList.DataSource = CDataBuffer.g_dsContactListInfo.Tables["Main"];
+            }
+            catch (Exception ex)
+            {
+                CErrorLog.writeError("[CScreen] " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The status, absent-message and ICD columns show the images of the row's states; the
+        /// message column shows the contact's status text.
+        /// </summary>
+        private void ContactGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= dgvContactList.Rows.Count) return;
+            string strColumn = dgvContactList.Columns[e.ColumnIndex].Name;
+            try
+            {
+                switch (strColumn)
+                {
+                    case "Status":
+                        e.Value = GetPCPhoneStatus(dgvContactList.Rows[e.RowIndex]) ?? Properties.Resources.transparent;
+                        e.FormattingApplied = true;
+                        break;
+                    case "AbsentMsgIcon":
+                        if (e.Value == null) e.Value = GetAbsentMsgIcon(dgvContactList.Rows[e.RowIndex]) ?? Properties.Resources.transparent;
+                        e.FormattingApplied = true;
+                        break;
+                    case "LoginLogoutList":
+                        e.Value = GetICDIcon(dgvContactList.Rows[e.RowIndex]) ?? Properties.Resources.transparent;
+                        e.FormattingApplied = true;
+                        break;
+                    case "MessageName":
+                        e.Value = dgvContactList_GetStatusMessage(e.RowIndex);
+                        e.FormattingApplied = true;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                CErrorLog.writeError("[CScreen-ContactGridView_CellFormatting] " + strColumn + " " + ex.Message);
+            }
         }
 
         #region Menu access by name (CMain)
