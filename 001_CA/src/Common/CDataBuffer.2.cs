@@ -174,6 +174,7 @@ namespace CA.Main
             table.Columns.Add(CSchema.PBXAssocId, typeof(int));
             table.Columns.Add(CSchema.ServerID, typeof(string));
             table.Columns.Add(CSchema.Tab_Group, typeof(int));
+            table.Columns.Add("TabGroupIndex", typeof(int));
             table.Columns.Add(CSchema.Location, typeof(object));
             return table;
         }
