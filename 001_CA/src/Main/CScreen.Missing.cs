@@ -31,13 +31,14 @@ namespace CA.Main
             dgvContactList.GetStatusMessage += new Components.CContactList.CCAContactList.GetStatusMessageEventHandler(dgvContactList_GetStatusMessage);
             dgvContactList.ContactGridView.CellFormatting += new DataGridViewCellFormattingEventHandler(ContactGridView_CellFormatting);
             dgvContactList.ContactGridView.DataError += (s, e) => { e.ThrowException = false; };
+            // The grid shows the own-PBX list until a tab is chosen.
+            CDataBuffer.AddLocation("Main");
+            dgvContactList.DataSource = CDataBuffer.g_dsContactListInfo.Tables["Main"];
             try
             {
-                // The contact card shown over a contact, and the grid bound to the own-PBX list.
+                // The contact card shown over a contact.
                 cContactListPopup = new CA.Contact.CContactListPopup();
                 cContactListPopup.OpBtnClickEvent += new EventHandler<EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
-                CDataBuffer.AddLocation("Main");
-                dgvContactList.DataSource = CDataBuffer.g_dsContactListInfo.Tables["Main"];
             }
             catch (Exception ex)
             {
