@@ -530,7 +530,7 @@ namespace CA.Main
 
             // The Dummy column has a width of 0 and Fill mode, so it takes up the leftover space
             // to the right of the real columns.
-            dgvContactList.Columns["Dummy"].Width = 0;
+            dgvContactList.Columns["Dummy"].Width = dgvContactList.Columns["Dummy"].MinimumWidth; // narrowest width (Mono throws below it)
             dgvContactList.Columns["Dummy"].SortMode = DataGridViewColumnSortMode.NotSortable;
             dgvContactList.Columns["Dummy"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             dgvContactList.Columns["Dummy"].HeaderText = string.Empty;
