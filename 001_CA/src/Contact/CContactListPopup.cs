@@ -1,4 +1,6 @@
+using CA.Functionlist;
 using System;
+using CA.Functionlist;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;

@@ -40,7 +40,7 @@ namespace CA.Main
                 }
             }
 
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 if (result.functionNameList != null)
                 {
@@ -114,7 +114,7 @@ namespace CA.Main
                         CAProgressingBar_acquiredFail();
                     }
                 }
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     if (CDataBuffer.g_dtServerComContactList != null)
                     {
@@ -205,7 +205,7 @@ namespace CA.Main
             if (result.ascId == ClientEngine.DataStructure.CDataStrucServerInfor.serverType.networkServer)
             {
                 CAcqInfoFrmNetwork.GetInstance.ProcessCANetworkAcquisitionCallBack(CAcqInfoFrmNetwork.CANetworkAcqInfoAPIList.GetCAServerNetworkDepartment, result.reqResult, result);
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // Network department replies are filtered against the temporary network
                     // contact list; local ones use the main contact list.
@@ -224,7 +224,7 @@ namespace CA.Main
                     }
                 }
 
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     CDataBuffer.lstServerDepartment = myCA.FilterServerComContactGroup(CDataBuffer.lstServerDepartment, CDataBuffer.g_dtServerComContactList);
                 }
@@ -255,7 +255,7 @@ namespace CA.Main
             // Both success and failure finish the LDAP step and start the search; any other result
             // does nothing. On failure the LDAP list is still replaced, with whatever the reply
             // holds.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete || result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult || result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
             {
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
                 {
@@ -276,7 +276,7 @@ namespace CA.Main
             // them.
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     myCA.ExtSettingUpdateWakeUpStatus(result.extNumber, result.bltime, result.hour.ToString("00"), result.minute.ToString("00"), result.schedule);
                 }
@@ -290,7 +290,7 @@ namespace CA.Main
         {
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     myCA.ExtSettingUpdateDisplayLock(result.extNumber, result.bLock);
                 }
@@ -304,7 +304,7 @@ namespace CA.Main
         {
             if (CLogin.CAUserMode == CEnum.CAMode.console || CLogin.CAUserMode == CEnum.CAMode.consoletrial)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     myCA.ExtSettingUpdateDialLock(result.extNumber, result.bLock);
                 }
@@ -398,10 +398,10 @@ namespace CA.Main
             if (result != null)
             {
                 // The null test here adds nothing, as result was already checked above.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete && result != null)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult && result != null)
                 {
                     CClsCallControl.UpdateMasterExtToSlaveExt(result.SxdpMasterExtNumber, result.ExtNumber);
-                }//End if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete && result != null)
+                }//End if (result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.LinkResult && result != null)
             }
         }
         /// <summary>
@@ -412,7 +412,7 @@ namespace CA.Main
         {
             if (result != null)
             {
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
                 {
                     // Every master extension in the reply is mapped to its own slave extension.
                     foreach (CDataStructGetListMember.GetSxdpMaster masterExt in result.listSxdpMaster)
@@ -451,7 +451,7 @@ namespace CA.Main
 
             // Keyword functions are set up only on success; the acquisition step above is reported
             // either way.
-            if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
+            if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
                 if (result != null)
                 {
