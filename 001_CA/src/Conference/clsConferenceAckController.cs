@@ -315,7 +315,8 @@ namespace CA.Conference
         {
             try
             {
-                string header = HEADER + "|" + CDataBuffer.strExt.Trim() + "|" + Token.TokenIP.Trim() + "|" + Token.TokenPort.ToString() + "|" + Token.RequestInfo.GroupNo.ToString();
+                string own = string.IsNullOrEmpty(Token.OwnExtension) ? CDataBuffer.strExt : Token.OwnExtension;
+                string header = HEADER + "|" + own.Trim() + "|" + Token.TokenIP.Trim() + "|" + Token.TokenPort.ToString() + "|" + Token.RequestInfo.GroupNo.ToString();
                 byte[] data = Encoding.UTF8.GetBytes(header + "\n" + Token.EncodeMessage + "\n");
 
                 using (TcpClient client = new TcpClient())
