@@ -55,6 +55,7 @@ namespace PhoneSystem
 
         public void Event(object type, object data)
         {
+            Assoc(data);
             Send(KindEvent, -1, Convert.ToInt32(type), data);
         }
 
@@ -65,7 +66,16 @@ namespace PhoneSystem
 
         public void Result(int req, object type, object data)
         {
+            Assoc(data);
             Send(KindResult, req, Convert.ToInt32(type), data);
+        }
+
+        /// <summary>A link's events and results carry the association id the client logged in with.</summary>
+        void Assoc(object data)
+        {
+            var assoc = data == null ? null : data.GetType().GetField("asscID");
+            if (assoc != null && assoc.FieldType == typeof(int))
+                assoc.SetValue(data, AscId);
         }
 
         /// <summary>A phone system sends no missing texts: null strings (also in nested data and lists) go out empty.</summary>

@@ -12,12 +12,13 @@ namespace ClientEngine.DataStructure
     {
         /// <summary>
         /// The ascId of the own server and the first network server; the other network servers
-        /// follow in order.
+        /// follow in order. The own server is 1, as the CA-server list numbers it (first, from 1),
+        /// and 0 is "no server" (001 stores own contacts with PBXAssocId 1, network ones above 1).
         /// </summary>
         public static class serverType
         {
-            public const int ownServer = 0;
-            public const int networkServer = 1;
+            public const int ownServer = 1;
+            public const int networkServer = 2;
         }
 
         /// <summary>
