@@ -998,10 +998,17 @@ namespace CA.Main
             }));
         }
 
-        /// <summary>The add-in asks for presence: every contact's status is sent again.</summary>
+        /// <summary>The add-in asks the presence of an extension (the sender): its absent message and icon answer it.</summary>
         public void PresenceController_GetPresenceStatus(object sender, EventArgs e)
         {
-            BeginInvoke(new Action(() => UpdateContactPresenceForOutlook()));
+            string strExt = sender as string ?? string.Empty;
+            BeginInvoke(new Action(() =>
+            {
+                if (GetPresenceStatusResponse == null) return;
+                string strAbsentMsg = ContactStatusCtrl.m_singleton.GetAbsentMessage(strExt);
+                Image img = AbsentMessageIcon.GetInstance.GetAbsentMsgIconContact(strExt, strAbsentMsg, ContactStatusCtrl.m_singleton.GetFwdDNDStatus(strExt));
+                GetPresenceStatusResponse(this, new EventArgs<string, Image>(strAbsentMsg, img));
+            }));
         }
 
         /// <summary>Sends the presence of every extension of the contact list to the add-in.</summary>
