@@ -18,6 +18,10 @@ namespace CA.ClientEngineHandle
         {
             m_Main = main;
 
+            // The engine's own handlers of the phone system's replies and events are set up first;
+            // they feed the delegates registered below.
+            CClientEngineClientIF.initCallBack();
+
             CClientEngineClientIF.AnswerCall_Result(r => Post(m_Main.m_DelAnswerCall, r));
             CClientEngineClientIF.CALogin_Result(r => Post(m_Main.m_DelCALogin, r));
             CClientEngineClientIF.ClearConnection_Result(r => Post(m_Main.m_DelClearConnection, r));
