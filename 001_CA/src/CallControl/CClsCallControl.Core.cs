@@ -984,12 +984,24 @@ namespace CA.CallControl
             }
         }
 
-        /// <summary>Asks the phone system whether the extension is logged in to a CA (to offer chat).</summary>
+        /// <summary>
+        /// The call windows of this extension offer chat when it is logged in to a CA, as the login
+        /// states kept from the phone system's events say. (Asking the phone system here looped: its
+        /// reply comes back through LoginState, which checks this list again.)
+        /// </summary>
         public void CheckCAStatusList(string strExtNum, int ascId)
         {
             if (string.IsNullOrEmpty(strExtNum))
                 return;
-            CClientEngineClientIF.GetCALoginState(strExtNum, ascId);
+            NetworkStatus network = ascId == CDataBuffer.OwnServerAscId ? null : clsContactListOperation.m_singleton.GetAllContactStatus(ascId, strExtNum);
+            CDataStrucMain.ExtensionStatus status = ascId == CDataBuffer.OwnServerAscId ? ContactStatusCtrl.m_singleton.GetCALoginStatus(strExtNum)
+                : network == null ? CDataStrucMain.ExtensionStatus.logout : network.CALoginStatus;
+            foreach (object window in new ArrayList(CMain.htActiveCalls.Values))
+            {
+                CCallControl callWindow = window as CCallControl;
+                if (callWindow != null && callWindow.strCallingNum == strExtNum)
+                    callWindow.UpdateStartChatButton(status != CDataStrucMain.ExtensionStatus.logout);
+            }
         }
         #endregion
 
