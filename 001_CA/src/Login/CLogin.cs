@@ -432,6 +432,11 @@ namespace CA.Login
             }
             m_bWaitProfile = false;
             CEnum.CAMode mode = CEnum.CAMode.basic;
+            if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestFail)
+            {
+                // The own profile (voice-mail slot, speed-dial rights...) is read from here on.
+                CDataBuffer.g_CaServerUserProfile = result;
+            }
             if (result.reqResult != CDataStrucMain.RequestCommonResult.RequestFail && result.blcaMode)
             {
                 switch (result.caMode)

@@ -67,6 +67,19 @@ namespace CA.Main
             }
         }
 
+        /// <summary>
+        /// True when the version text starts with a number (e.g. "4.1", "004.10000") of at least
+        /// the given version.
+        /// </summary>
+        private static bool IsSoftwareVersionAtLeast(string strVersion, double minVersion)
+        {
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(strVersion ?? string.Empty, @"\d+(\.\d+)?");
+            double version;
+            return match.Success
+                && double.TryParse(match.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out version)
+                && version >= minVersion;
+        }
+
         public void Response_GetSystemInformation(ClientEngine.DataStructure.CDataStrucPBXControl.GetSystemInformation result)
         {
             try
@@ -145,6 +158,8 @@ namespace CA.Main
                     CDataBuffer.Region_Code = result.regionCode;
                     CAProgressingBar.updateLabel("PBX Region Code: " + result.regionCode);
                     CDataBuffer.Software_Version = result.softwareVersion;
+                    // M-PR4.1: the PBX's main software at version 4.1 or later (checked below).
+                    CDataBuffer.IsNewMPR4_1 = IsSoftwareVersionAtLeast(result.softwareVersion, 4.1);
                     CAProgressingBar.updateLabel("Software Version:" + result.softwareVersion);
 
                     //Get timer order ExID, 

@@ -28,6 +28,11 @@ namespace CA.Login.AcqStruc
             {
                 CDataBuffer.lstSystemSpeedDial.Clear();
             }
+            else
+            {
+                // The PBX's pages are added to this list as they come (CMain.Response_GetSystemSpeedDial).
+                CDataBuffer.lstSystemSpeedDial = new System.Collections.Generic.List<CDataStructGetListMember.SystemSpeedDial>();
+            }
             CAcqInfoFrmPBX.AcqAPIReqCase iReturnOption;
             bool boStatus;
 
