@@ -342,7 +342,8 @@ namespace CA.DataBase
             {
                 string strTable = m_UserTables[i];
                 List<string> columns = new List<string>();
-                DataTable schema = CDtblSchema.Schema((CEnum.DBTBL_INTEGER)i, true);
+                // My List rows are contacts (the caller-name search filters them by Contact_Type and phone).
+                DataTable schema = CDtblSchema.Schema(i == (int)CEnum.DBTBL_INTEGER.db_myList ? CEnum.DBTBL_INTEGER.db_contactlist : (CEnum.DBTBL_INTEGER)i, true);
                 if (schema != null)
                 {
                     foreach (DataColumn column in schema.Columns)
