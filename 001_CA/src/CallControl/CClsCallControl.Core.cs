@@ -639,13 +639,13 @@ namespace CA.CallControl
                 || !string.IsNullOrEmpty(FindSpecificCallType("Conferenced"));
         }
 
-        /// <summary>True when a consultation call to a conference party is set up (a conference in progress with a consultation hold).</summary>
+        /// <summary>True when the consultation call to the party joining the conference is set up.</summary>
         private bool IsPreConferenceMode()
         {
-            if (dtblConferenceCall.Rows.Count == 0 || !isExistHoldPending())
-                return false;
-            return !string.IsNullOrEmpty(dtblConferenceCall.Rows[0][CEnum.DTBL_CALLCOL.CF_SECONDARYID].ToString())
-                && listConferenceList.Count > 0;
+            // The consultation leg is up: a call is held for consultation and the other one has
+            // been answered (while it still rings the mode stays initial).
+            return isExistHoldPending() && dtblActiveCall.Rows.Count > 1
+                && (FindSpecificCallType("Talking") != "" || FindSpecificCallType("Conferenced") != "");
         }
 
         /// <summary>True when the call is the conference the table keeps.</summary>
