@@ -157,12 +157,13 @@ namespace PhoneSystem
                 case "PrepareConference":
                     {
                         string error = Calls.Hold(a.S(0), CallOf(a.S(1), a.S(0), ConnState.Connected), true);
-                        if (error != null || a.S(2) == "")
+                        if (error != null)
                         {
-                            Done(s, req, error ?? "no number");
+                            Done(s, req, error);
                             break;
                         }
-                        Call consult = Calls.Make(a.S(0), a.S(2), true);
+                        // Without a number the phone is left off-hook with dial tone; the number follows by DialDigits.
+                        Call consult = a.S(2) == "" ? Calls.OffHook(a.S(0)) : Calls.Make(a.S(0), a.S(2), true);
                         s.Result(req, fn == "PrepareTransfer" ? ResultType.resultType_PrepareTransfer : ResultType.resultType_PrepareConference,
                             new CallIDResult { callID = consult.Id, deviceNumber = a.S(2) });
                         break;
@@ -211,6 +212,9 @@ namespace PhoneSystem
                     break;
                 case "RedirectCall":
                     Done(s, req, Calls.Divert(a.S(0), CallOf(a.S(3), a.S(0), ConnState.Alerting), a.S(1), ConnState.Alerting, "EC_DIVERTED"));
+                    break;
+                case "DialDigits" when Calls.DialOut(a.S(0), Calls.Find(a.S(1)), a.S(2)) == null:
+                    Ack(s, req);
                     break;
                 case "DialDigits":
                 case "SendDTMF":

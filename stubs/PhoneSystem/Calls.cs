@@ -138,6 +138,35 @@ namespace PhoneSystem
             return call;
         }
 
+        /// <summary>origin's phone goes off-hook for a consultation without a number (the first step of a transfer or
+        /// conference from the call window): it hears dial tone until it dials (DialOut).</summary>
+        public Call OffHook(string origin)
+        {
+            var call = new Call { Id = (++m_LastId).ToString(), Calling = origin, Called = "" };
+            m_Calls[call.Id] = call;
+            call.Conns.Add(new Conn { Device = origin, State = ConnState.Initiated });
+            Report("ServiceInitiated", call, origin);
+            return call;
+        }
+
+        /// <summary>origin dials dest on its off-hook call; null when the call is not one that waits for digits.</summary>
+        public string DialOut(string origin, Call call, string dest)
+        {
+            if (call == null || call.Conns.Count != 1 || call.Of(origin) == null || call.Of(origin).State != ConnState.Initiated || call.Called != "")
+                return "no off-hook call at " + origin;
+            call.Called = dest;
+            Report("Originated", call, origin, dest);
+            string refusal = Refuses(dest);
+            if (refusal != null)
+            {
+                Report("Failed", call, origin, dest, refusal);
+                return null;
+            }
+            call.Conns.Add(new Conn { Device = dest, State = ConnState.Alerting });
+            Report("Delivered", call, dest, dest);
+            return null;
+        }
+
         /// <summary>The called party of a failed call rings after all (call-waiting tone, DND override).</summary>
         public string Ring(string origin, Call call)
         {
