@@ -560,6 +560,9 @@ namespace CA.Main
                 // rewrites the call tables that Rows.Find reads next. Its return value tells
                 // whether the pair name on the console needs refreshing.
                 bRefreshPair = CClsCallControl.GetCallControlInstance().CallStatusConferencedResult(result, bActiveCallAdded);
+                // The old calls' rows are gone into the conference: their windows close.
+                UpdateCallControlInfo(result.primaryOldCallID, false);
+                UpdateCallControlInfo(result.secondaryOldCallID, false);
 
                 if (((CClsCallControl.dtblConferenceCall != null) && (CClsCallControl.dtblConferenceCall.Rows.Count > 0)) && bActiveCallAdded)
                 {
