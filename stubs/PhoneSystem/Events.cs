@@ -119,7 +119,9 @@ namespace PhoneSystem
         /// <summary>The device standing for park area (or park device id) area.</summary>
         string ParkDevice(int area)
         {
-            var row = Data.Section("ParkDevice").FirstOrDefault(r => r["areaNumber"] == area.ToString() || r["parkDevID"] == area.ToString());
+            // Any other number (the client's automatic park code) takes the first free park area.
+            var row = Data.Section("ParkDevice").FirstOrDefault(r => r["areaNumber"] == area.ToString() || r["parkDevID"] == area.ToString())
+                ?? Data.Section("ParkDevice").FirstOrDefault(r => Calls.FindOf(r["parkDevID"]) == null);
             return row == null ? area.ToString() : row["parkDevID"];
         }
 
