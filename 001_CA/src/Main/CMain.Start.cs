@@ -186,6 +186,10 @@ namespace CA.Main
             }
 
             setCATitle();
+            // The login screens size the window to their content (CALogin_changeSize); the main
+            // screen is sized by its mode (normal or compact) and by the user.
+            this.AutoSize = false;
+            this.AutoSizeMode = AutoSizeMode.GrowOnly;
             myCA.LoadModule(CDataBuffer.CurrentCAMode);
             myCA.IsAcq = false;
             myCA.Show();
