@@ -984,12 +984,36 @@ namespace CA.CallControl
             }
         }
 
-        /// <summary>Asks the phone system whether the extension is logged in to a CA (to offer chat).</summary>
+        /// <summary>Extensions whose CA login state was already asked for (server id and number).</summary>
+        private readonly HashSet<string> m_CAStatusAsked = new HashSet<string>();
+
+        /// <summary>
+        /// Chat is offered to a party logged in to a CA. The phone system is asked once per
+        /// extension; its answer (CMain.Response_GetCALoginState) and the later login-state events
+        /// keep the state in ContactStatusCtrl, from which the open call windows' chat buttons are
+        /// set. Asking again from the answer itself would loop.
+        /// </summary>
         public void CheckCAStatusList(string strExtNum, int ascId)
         {
             if (string.IsNullOrEmpty(strExtNum))
                 return;
-            CClientEngineClientIF.GetCALoginState(strExtNum, ascId);
+            lock (m_CAStatusAsked)
+            {
+                if (m_CAStatusAsked.Add(ascId + ":" + strExtNum))
+                {
+                    CClientEngineClientIF.GetCALoginState(strExtNum, ascId);
+                    return;
+                }
+            }
+            bool bLogin = ContactStatusCtrl.m_singleton.GetCALoginStatus(strExtNum) != CDataStrucMain.ExtensionStatus.logout;
+            foreach (DataRow dr in dtblActiveCall.Select())
+            {
+                string strCallID = dr["id"].ToString();
+                if (dr["dcCallExtension"].ToString() == strExtNum && CMain.htActiveCalls[strCallID] is CCallControl)
+                {
+                    ((CCallControl)CMain.htActiveCalls[strCallID]).UpdateStartChatButton(bLogin);
+                }
+            }
         }
         #endregion
 
