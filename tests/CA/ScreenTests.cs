@@ -1,0 +1,150 @@
+extern alias CAProgram;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// The CA's main screen (CScreen) as CMain joins it: made after the data buffers and the user's
+/// database are loaded, not top-level, set up by LoadModule; its layout, status and menu jobs run
+/// through its own handlers. (The jobs that need the phone system run from the login tests.)
+/// </summary>
+[Collection("GUI")]
+public class ScreenTests : IDisposable
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    static readonly Assembly Ca = typeof(CAProgram::CA.Function_Key.CFunctionKey).Assembly;
+    readonly Form m_Screen;
+    readonly List<string> m_Events = new List<string>();
+
+    static Type T(string name) { return Ca.GetType(name, true); }
+
+    static object Get(object o, string name)
+    {
+        for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return f.GetValue(o is Type ? null : o);
+            PropertyInfo p = t.GetProperty(name, All);
+            if (p != null) return p.GetValue(o is Type ? null : o, null);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    static object Call(object o, string name, params object[] args)
+    {
+        Type t = o as Type ?? o.GetType();
+        MethodInfo m = t.GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length
+            && x.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
+        return m.Invoke(o is Type ? null : o, args);
+    }
+
+    public ScreenTests()
+    {
+        Type buffer = T("CA.Main.CDataBuffer");
+        Assert.True((bool)Call(buffer, "InitDataBuffer"));
+        buffer.GetField("strExt", All).SetValue(null, "101");
+        Assert.True((bool)Call(T("CA.DataBase.CWrapManager"), "ApplicationInfo"));
+        Assert.True((bool)Call(T("CA.DataBase.CWrapManager"), "UserInfo"));
+
+        m_Screen = (Form)Activator.CreateInstance(T("CA.Main.CScreen"), true);
+        m_Screen.TopLevel = true;   // CMain puts it in its panel; here it is its own window
+        foreach (string name in new[] { "NormalModeEvent", "CompactModeEvent", "m_HideLeftWindowEvent" })
+        {
+            EventInfo ev = m_Screen.GetType().GetEvent(name, All);
+            string kind = name;
+            ev.GetAddMethod(true).Invoke(m_Screen, new object[] { (EventHandler<Components.CCustomItems.EventArgs<int>>)((s, e) => m_Events.Add(kind + ":" + e.Value1)) });
+        }
+        EventInfo minimize = m_Screen.GetType().GetEvent("SetAutoMinimizeEvent", All);
+        minimize.GetAddMethod(true).Invoke(m_Screen, new object[] { (EventHandler<Components.CCustomItems.EventArgs<int, bool, int>>)((s, e) => m_Events.Add("minimize")) });
+        m_Screen.Show();
+        Call(m_Screen, "LoadModule", Enum.Parse(T("CA.Main.CEnum+CAMode"), "basic"));
+        Application.DoEvents();
+    }
+
+    public void Dispose()
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != m_Screen && f.GetType().Assembly == Ca).ToList()) f.Close();
+        m_Screen.Close();
+        m_Screen.Dispose();
+    }
+
+    [Fact]
+    public void CompactAndNormalLayouts()
+    {
+        Control grid = (Control)Get(m_Screen, "dgvContactList");
+        Call(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
+        Assert.Contains(m_Events, e => e.StartsWith("CompactModeEvent:"));
+        Assert.False(grid.Visible);
+        Call(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
+        Assert.Contains(m_Events, e => e.StartsWith("NormalModeEvent:"));
+        Assert.True(grid.Visible);
+    }
+
+    [Fact]
+    public void LeftPaneHidesAndComesBack()
+    {
+        // CMain keeps the pane state (m_bIsHideLeftWindow) from the sizes the screen asks for.
+        Call(m_Screen, "btnHideLeftWindow_Click", m_Screen, EventArgs.Empty);
+        m_Screen.GetType().GetProperty("m_bIsHideLeftWindow", All).SetValue(m_Screen, true, null);
+        Call(m_Screen, "btnHideLeftWindow_Click", m_Screen, EventArgs.Empty);
+        int[] sizes = m_Events.Where(e => e.StartsWith("m_HideLeftWindowEvent:")).Select(e => int.Parse(e.Split(':')[1])).ToArray();
+        Assert.Equal(2, sizes.Length);
+        Assert.True(sizes[0] > sizes[1], "the full screen is taller than the hidden-pane one");
+    }
+
+    [Fact]
+    public void MissedCallBadgeCountsAndClears()
+    {
+        Button badge = (Button)Get(m_Screen, "btnMissedCalls");
+        Call(m_Screen, "UpdateMissedCall", 2);
+        Call(m_Screen, "UpdateMissedCall", 1);
+        Assert.Equal("3", badge.Tag);
+        Assert.True(badge.Visible);
+        Call(m_Screen, "UpdateMissedCall", 0);
+        Assert.False(badge.Visible);
+    }
+
+    [Fact]
+    public void DisconnectedDisplay()
+    {
+        Call(m_Screen, "LANDisconnectedEvent", false);
+        Label calls = (Label)Get(m_Screen, "lblExternalCalls");
+        Assert.Equal(Get(Get(T("CA.Main.CConstant"), "GetInstance"), "CA_NOCONNECTION"), calls.Text);
+        Assert.False(((Control)Get(m_Screen, "lblSelfExtension")).Visible);
+    }
+
+    [Fact]
+    public void HistoryWindowShowsTheMissedCalls()
+    {
+        DataTable history = (DataTable)Get(T("CA.DataBase.CDB_SETTING+CA_DTBL"), "DTBL_HISTORY");
+        DataRow missed = history.NewRow();
+        missed["Type"] = 0;
+        missed["Phone_No"] = "0312345678";
+        missed["Start_Time"] = DateTime.Now;
+        history.Rows.Add(missed);
+        Call(m_Screen, "HistoryItemsClicked", "incomingMissedCallsToolStripMenuItem");
+        Form window = (Form)Get(m_Screen, "History");
+        Assert.True(window.Visible);
+        DataGridView rows = (DataGridView)Get(window, "dgvHistory");
+        Assert.Contains(rows.Rows.Cast<DataGridViewRow>(), r => "0312345678".Equals(r.Cells["Phone_No"].Value));
+        Assert.All(rows.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(0, Convert.ToInt32(r.Cells["Type"].Value)));
+        history.Rows.Remove(missed);
+    }
+
+    [Fact]
+    public void SpeedDialAndFunctionKeyWindowsOpenFromTheMenu()
+    {
+        Call(m_Screen, "SetFunctionKeyToolStripMenuItem", Get(m_Screen, "GetFunctionKeysToolStripMenuItem"));
+        Call(m_Screen, "DropDownItemsClicked", "speedDialToolStripMenuItem");
+        Assert.True(((Form)Get(m_Screen, "sd")).Visible);
+        Call(m_Screen, "DropDownItemsClicked", "functionKeysToolStripMenuItem");
+        Form keys = (Form)Get(m_Screen, "m_FunctionKey");
+        Assert.True(keys.Visible);
+        Assert.True((bool)Get(m_Screen, "m_IsFunctionKeyOpen"));
+        Assert.False(((ToolStripItem)Get(m_Screen, "GetFunctionKeysToolStripMenuItem")).Enabled);
+    }
+}
