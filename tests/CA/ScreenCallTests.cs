@@ -1,0 +1,71 @@
+extern alias CAProgram;
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using CAProgram::CA.Main;
+using Xunit;
+
+/// <summary>
+/// The main screen's jobs with the phone system: CA logged in as 101 to the stand-in (the same
+/// CMain start as the conference tests); the far parties are played through its control port.
+/// </summary>
+public class ScreenCallTests : IClassFixture<ConferenceCa>
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    readonly ConferenceCa m_Ca;
+    readonly Form m_Screen;
+
+    public ScreenCallTests(ConferenceCa ca)
+    {
+        m_Ca = ca;
+        m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
+    }
+
+    object Get(string name)
+    {
+        for (Type t = m_Screen.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return f.GetValue(m_Screen);
+            PropertyInfo p = t.GetProperty(name, All);
+            if (p != null) return p.GetValue(m_Screen, null);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    void Call(string name, params object[] args)
+    {
+        m_Ca.Ui(() => { m_Screen.GetType().GetMethod(name, All, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(m_Screen, args); });
+    }
+
+    [Fact]
+    public void DialTypedNumberAndHangUp()
+    {
+        Assert.True(m_Ca.Ui(() => m_Screen.Visible), "the screen shows after login");
+        m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "102"; });
+        m_Ca.Ui(() => m_Screen.GetType().GetMethod("cbDialBox_KeyPress", All).Invoke(m_Screen, new object[] { Get("cbDialBox"), new KeyPressEventArgs('\r') }));
+        m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("102"), 15, "the typed number was not dialled");
+        Call("btnOnHook_Click", m_Screen, EventArgs.Empty);
+        m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call was not hung up");
+    }
+
+    [Fact]
+    public void DoNotDisturbIsSetAndReadBack()
+    {
+        m_Ca.Ui(() => m_Screen.GetType().GetField("bExtLinkClicked", All).SetValue(m_Screen, true));
+        Call("ExecuteFwdDndFunction", 5);
+        string dnd = CConstant.GetInstance.FS_DONOTDISTURB;
+        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text).Contains(dnd), 15, "do not disturb was not read back");
+        m_Ca.Ui(() => m_Screen.GetType().GetField("bExtLinkClicked", All).SetValue(m_Screen, true));
+        Call("ExecuteFwdDndFunction", 0);
+        m_Ca.Wait(() => !m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text).Contains(dnd), 15, "do not disturb was not cleared");
+    }
+
+    [Fact]
+    public void MessageWaitingLampShowsTheVoiceMailButton()
+    {
+        m_Ca.Pbx.Command("mw 101 on 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("btnMSW")).Visible), 15, "the message waiting lamp was not shown");
+        m_Ca.Pbx.Command("mw 101 off 102");
+    }
+}
