@@ -428,6 +428,9 @@ namespace PhoneSystem
                     Data.Put("GetFwdDndResult", "extNumber", a.S(0), null, "intType", a.I(1).ToString(), "intFwdDiallingNo", a.S(2), "intFwdStatus", a.B(3).ToString(),
                         "extType", a.I(4).ToString(), "extFwdDiallingNo", a.S(5), "extFwdStatus", a.B(6).ToString());
                     Ack(s, req);
+                    // The monitoring clients hear that the extension's forward / DND changed (device data 5, ForwardDND) and read it again.
+                    foreach (Session other in Sessions.Where(o => o.Ext != null))
+                        other.Event(EventType.eventType_SystemDataChangedEvent, new SystemDataChangedEvent { changedType = 1, deviceData = 5, dialingNumber = a.S(0), asscID = other.AscId });
                     break;
                 case "GetAllFwdDND":
                     {
