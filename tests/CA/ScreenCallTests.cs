@@ -45,6 +45,8 @@ public class ScreenCallTests : IClassFixture<ConferenceCa>
         m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "102"; });
         m_Ca.Ui(() => m_Screen.GetType().GetMethod("cbDialBox_KeyPress", All).Invoke(m_Screen, new object[] { Get("cbDialBox"), new KeyPressEventArgs('\r') }));
         m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("102"), 15, "the typed number was not dialled");
+        m_Ca.Pbx.Command("answer 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Talking", 15, "the call was not answered");
         Call("btnOnHook_Click", m_Screen, EventArgs.Empty);
         m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call was not hung up");
     }
