@@ -835,6 +835,10 @@ namespace CA.Contact_List
                 if (m_intKeys == -1)
                 {
                     boIsSaved = CWrapManager.ContactList(tabContact, -1, false, false);
+                    // The new contact is the last row of the contact table; the main screen finds it by AddNewID.
+                    DataTable contacts = CDB_SETTING.CA_DTBL.DTBL_CONTACT;
+                    if (boIsSaved && contacts.Rows.Count > 0)
+                        AddNewID = (int)contacts.Rows[contacts.Rows.Count - 1]["ContactID"];
                 }
                 else
                 {
