@@ -569,7 +569,7 @@ namespace CA.Common
                     for (int loop = 0; loop < files.Length; ++loop)
                     {
                         // Get the avail. language
-                        String file = files[loop].Replace(".lang", "").Replace(".LANG", "").Replace(langFolder + "\\", "").Trim();
+                        String file = files[loop].Replace(".lang", "").Replace(".LANG", "").Replace(langFolder + "\\", "").Replace(langFolder + System.IO.Path.DirectorySeparatorChar, "").Trim();
 
                         LangComboBox langCombo = new LangComboBox();
                         // Files that match no known language leave ID null and are dropped below.
