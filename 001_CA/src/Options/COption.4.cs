@@ -184,8 +184,9 @@ namespace CA.Options
             }
 
             LoadFormValues();
-            v_localSetting = v_temp.Copy();
             LoadKeyMapping();
+            v_temp.strKeyMapping = GetKeyMappingText();
+            v_localSetting = v_temp.Copy();
             LoadNetworkServer();
             if (CDataBuffer.g_lstOtherCAServersInfoList != null)
             {
