@@ -156,7 +156,7 @@ namespace CA.Main
         public static List<CDataStructGetListMember.MessageWaiting> lstMessageWaiting = null;
         public static List<CDataStructGetListMember.COSSettingList> lstGetCOSSettingList = null;
         public static List<CDataStructGetListMember.CentralizedVMList> lstGetCentralizedVMList = null;
-        public static List<CDataStructGetListMember.SystemSpeedDial> lstSystemSpeedDial = null;
+        public static List<CDataStructGetListMember.SystemSpeedDial> lstSystemSpeedDial = new List<CDataStructGetListMember.SystemSpeedDial>();
         public static List<CDataStructGetListMember.SystemSpeedDial> lstSpeedDialTenant1 = null;
         public static List<CDataStructGetListMember.SystemSpeedDial> lstSpeedDialTenant2 = null;
         public static List<CDataStructGetListMember.SystemSpeedDial> lstSpeedDialTenant3 = null;
