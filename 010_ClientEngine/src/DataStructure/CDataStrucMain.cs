@@ -153,8 +153,9 @@ namespace ClientEngine.DataStructure
             GetCAServerLicenseInfo,
             GetNetworkServerID,
             GetCAServerVersion,
-            GetF03SpecificCALoginState,
-            NetworkGetCAServerLicenseInfo
+            NetworkGetCAServerLicenseInfo,
+            /// <summary>The chat's single-party login check (F03): the request GetCALoginStateForBasicModeChat registers.</summary>
+            GetF03SpecificCALoginState = GetCALoginStateForBasicModeChat
         }
 
         /// <summary>
