@@ -646,14 +646,14 @@ namespace CA.Main
 
             // An empty or null list simply returns. A party with no CTI login has its state
             // recorded and is reported as not logged on, unless it is a pending callback.
-            if (list == null || list.Count < 1 || list[0].solbetorCaType == CDataStrucMain.ExtensionStatus.NoCTILogIn)
+            if (list == null || list.Count < 1 || list[0].solbetorCaType == CDataStrucMain.ExtensionStatus.logout)
             {
                 if (list == null || list.Count < 1)
                 {
                     return;
                 }
 
-                if (list[0].solbetorCaType == CDataStrucMain.ExtensionStatus.NoCTILogIn)
+                if (list[0].solbetorCaType == CDataStrucMain.ExtensionStatus.logout)
                 {
                     SingleLoginState(list[0].solbetorExtNumber, list[0].solbetorCaType, serverType);
                 }
@@ -691,7 +691,7 @@ namespace CA.Main
                    }
                 }
 
-                if (extensionStatus != CDataStrucMain.ExtensionStatus.NoCTILogIn)
+                if (extensionStatus != CDataStrucMain.ExtensionStatus.logout)
                 {
                     m_ChatController.DisableOrEnableSendButton(strExtNum, bIsOwnServer, strPBXIP, true);
                 }
