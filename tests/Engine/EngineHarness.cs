@@ -23,6 +23,8 @@ public sealed class PhoneSystemProcess : IDisposable
     readonly StreamReader m_ControlReader;
     readonly StreamWriter m_ControlWriter;
     public readonly int Port;
+    /// <summary>The lines the stand-in has written to its console so far (what the far party hears, e.g. tones).</summary>
+    public readonly List<string> Output = new List<string>();
 
     public PhoneSystemProcess()
     {
@@ -37,7 +39,7 @@ public sealed class PhoneSystemProcess : IDisposable
         };
         m_Process = Process.Start(start);
         var ready = new ManualResetEvent(false);
-        m_Process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("phone system on")) ready.Set(); };
+        m_Process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("phone system on")) ready.Set(); if (e.Data != null) lock (Output) Output.Add(e.Data); };
         m_Process.BeginOutputReadLine();
         Assert.True(ready.WaitOne(20000), "the stand-in phone system did not start");
         m_Control = new TcpClient("127.0.0.1", control);
