@@ -1,0 +1,258 @@
+extern alias CAProgram;
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CAProgram::CA.CallControl;
+using CAProgram::CA.Main;
+using Xunit;
+
+/// <summary>
+/// The call jobs of CA (issue 12) through the call engine and the call windows as CMain opens them:
+/// CA logged in as 101 to the stand-in phone system, the far parties (102..104) played through its
+/// control port.
+/// </summary>
+public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    readonly ConferenceCa m_Ca;
+    readonly Form m_Screen;
+
+    public CallsTests(ConferenceCa ca)
+    {
+        m_Ca = ca;
+        m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
+    }
+
+    /// <summary>Every test leaves the phone system and CA without calls.</summary>
+    public void Dispose()
+    {
+        foreach (string ext in new[] { "101", "102", "103", "104" })
+        {
+            while (Pbx("calls").Contains(ext + " "))
+            {
+                try
+                {
+                    m_Ca.Pbx.Command("hangup " + ext);
+                }
+                catch (Exception)
+                {
+                    break;
+                }
+            }
+        }
+        m_Ca.Wait(() => m_Ca.Ui(() => Calls("dtblActiveCall").Rows.Count == 0 && Calls("dtblIncomingCall").Rows.Count == 0), 10, "calls left in CA");
+        m_Ca.Ui(() =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is CCallControl || f is CParkCall || f is CSendDTMF).ToList())
+                f.Close();
+            CMain.htActiveCalls.Clear();
+            CDataBuffer.iCallMode = CEnum.CallMode.CALLMODE_NONE;
+        });
+    }
+
+    string Pbx(string command)
+    {
+        return m_Ca.Pbx.Command(command);
+    }
+
+    /// <summary>The number typed in the dial box and the off-hook button pressed.</summary>
+    void Dial(string number)
+    {
+        m_Ca.Ui(() =>
+        {
+            ((Control)ConferenceCa.Field(m_Screen, "cbDialBox")).Text = number;
+            m_Screen.GetType().GetMethod("btnOffHook_Click", All).Invoke(m_Screen, new object[] { m_Screen, EventArgs.Empty });
+        });
+    }
+
+    /// <summary>The call window showing the call with ext.</summary>
+    CCallControl Window(string ext)
+    {
+        CCallControl win = null;
+        m_Ca.Wait(() => (win = m_Ca.Ui(() => CMain.htActiveCalls.Values.Cast<CCallControl>()
+            .FirstOrDefault(w => !w.IsDisposed && w.Visible && Text(w, "lblCallExtension") == ext))) != null, 15, "no call window for " + ext);
+        return win;
+    }
+
+    static string Text(Control c, string label)
+    {
+        return ((Control)ConferenceCa.Field(c, label)).Text;
+    }
+
+    void Press(Form win, string item)
+    {
+        m_Ca.Ui(() => ((ToolStripItem)ConferenceCa.Field(win, item)).PerformClick());
+    }
+
+    string State(string ext)
+    {
+        return m_Ca.Ui(() => Calls("dtblActiveCall").Rows.Cast<DataRow>()
+            .Where(r => r["dcCallExtension"].ToString() == ext).Select(r => r["dcCallState"].ToString()).FirstOrDefault());
+    }
+
+    /// <summary>Talking to ext: dialled from the dial box and answered there.</summary>
+    CCallControl Talk(string ext)
+    {
+        Dial(ext);
+        m_Ca.Wait(() => Pbx("calls").Contains(ext + " Alerting"), 15, ext + " does not ring");
+        Pbx("answer " + ext);
+        m_Ca.Wait(() => State(ext) == "Talking", 15, "the call to " + ext + " did not connect");
+        return Window(ext);
+    }
+
+    /// <summary>The call engine (CClsCallControl, internal to CA) and its call tables.</summary>
+    static readonly Type CallEngine = typeof(CCallControl).Assembly.GetType("CA.CallControl.CClsCallControl");
+
+    static DataTable Calls(string table)
+    {
+        return (DataTable)CallEngine.GetField(table, All).GetValue(null);
+    }
+
+    static DataTable History()
+    {
+        Type tables = typeof(CMain).Assembly.GetType("CA.DataBase.CDB_SETTING+CA_DTBL");
+        return (DataTable)tables.GetField("DTBL_HISTORY", All).GetValue(null);
+    }
+
+    [Fact]
+    public void DialBoxCallRingsTalksTimesHangsUpAndIsWrittenToHistory()
+    {
+        int before = m_Ca.Ui(() => History().Rows.Count);
+        Dial("102");
+        CCallControl win = Window("102");
+        Assert.Equal("Ringing", State("102"));
+        Assert.Equal("Bob", m_Ca.Ui(() => Text(win, "lblContactName")));
+
+        Pbx("answer 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => Text(win, "lblCallStatus")) == "On the phone", 15, "the window does not show the talk");
+        m_Ca.Wait(() => m_Ca.Ui(() => Text(win, "duration")) != "00:00:00", 5, "the call timer does not run");
+
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => !Pbx("calls").Contains("102"), 15, "the call was not hung up");
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 10, "the window stayed open");
+        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Count) > before, 10, "no history row");
+        DataRow row = m_Ca.Ui(() => History().Rows[History().Rows.Count - 1]);
+        Assert.Equal("102", row["Phone_No"].ToString());
+        Assert.Equal("Bob", row["Name"].ToString());
+    }
+
+    [Fact]
+    public void ContactIsCalledAtItsOfficeNumberAndShownByItsName()
+    {
+        m_Ca.Ui(() =>
+        {
+            // A personal contact as the contact editor stores it, chosen in the list.
+            DataRow contact = CDataBuffer.dtblContactList.NewRow();
+            contact["Contact_Name"] = "Carol Contact";
+            contact["Contact_Type"] = 0;
+            contact["Phone_Office"] = "103";
+            contact["PBXAssocId"] = CDataBuffer.OwnServerAscId;
+            CDataBuffer.dtblContactList.Rows.Add(contact);
+            m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, contact, null);
+            m_Screen.GetType().GetMethod("ExecuteOperation", All, null, new[] { typeof(int), typeof(bool) }, null).Invoke(m_Screen, new object[] { 0, false });
+        });
+        CCallControl win = Window("103");
+        m_Ca.Wait(() => Pbx("calls").Contains("103 Alerting"), 15, "the contact's number does not ring");
+        Assert.Equal("Carol Contact", m_Ca.Ui(() => Text(win, "lblContactName")));
+    }
+
+    [Fact]
+    public void IncomingCallPopsUpItsWindowAndIsAnsweredThere()
+    {
+        // The option "pop the call window up" (Call_PopUp 1).
+        m_Ca.Ui(() => CDataBuffer.dtblOption.Rows[0]["Call_PopUp"] = 1);
+        Pbx("call 102 101");
+        CCallControl_IncomingCall popup = m_Ca.OpenForm<CCallControl_IncomingCall>(15);
+        Assert.Equal("Bob", m_Ca.Ui(() => Text(popup, "lblContactName")));
+
+        Press(popup, "tsArrAnswer");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected"), 15, "the call was not answered");
+        CCallControl win = Window("102");
+        Assert.Equal("Talking", State("102"));
+        m_Ca.Wait(() => m_Ca.Ui(() => popup.IsDisposed || !popup.Visible), 10, "the incoming window stayed");
+
+        // The far party hangs up: the window goes.
+        Pbx("hangup 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 10, "the window stayed after the far party left");
+    }
+
+    [Fact]
+    public void HoldAndRetrieveFromTheWindow()
+    {
+        CCallControl win = Talk("102");
+        Press(win, "tsHoldCall");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Held"), 15, "the call was not held");
+        m_Ca.Wait(() => State("102") == "Hold" && m_Ca.Ui(() => Text(win, "lblCallStatus")) == "On hold", 10, "the window does not show the hold");
+
+        Press(win, "tsRetrieveCall");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected"), 15, "the call was not retrieved");
+        m_Ca.Wait(() => State("102") == "Talking", 10, "the call does not talk again");
+    }
+
+    [Fact]
+    public void TonesAreSentFromTheToneDialog()
+    {
+        CCallControl win = Talk("102");
+        // The tone dialog is modal: its button is pressed from the UI thread's queue.
+        m_Ca.Main.BeginInvoke(new Action(() => ((ToolStripItem)ConferenceCa.Field(win, "tsSendDTMF")).PerformClick()));
+        CSendDTMF dialog = m_Ca.OpenForm<CSendDTMF>(10);
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(dialog, "btnKey5")).PerformClick());
+        m_Ca.Ui(() => ((Control)ConferenceCa.Field(dialog, "txtDigits")).Text = "12#");
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(dialog, "btnSend")).PerformClick());
+        m_Ca.Wait(() => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Any(l => l.StartsWith("dtmf 102") && l.EndsWith(": 12#")); }, 10, "the far party heard no tones");
+        lock (m_Ca.Pbx.Output)
+            Assert.Contains(m_Ca.Pbx.Output, l => l.StartsWith("dtmf 102") && l.EndsWith(": 5"));
+        m_Ca.Ui(() => dialog.Close());
+        m_Ca.Wait(() => m_Ca.Ui(() => dialog.IsDisposed), 10, "the tone dialog stayed");
+    }
+
+    [Fact]
+    public void TransferFromTheWindowToANumberFromTheDialBox()
+    {
+        CCallControl win = Talk("102");
+        Press(win, "tsTransferCall");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Held"), 15, "the call was not held for the transfer");
+        Dial("103");
+        // 102 now rings 103; 101 is out of the call and its windows are closed.
+        m_Ca.Wait(() => Pbx("calls").Contains("102 Connected, 103 Alerting") && !Pbx("calls").Contains("101"), 15, "the call was not transferred");
+        m_Ca.Wait(() => m_Ca.Ui(() => CMain.htActiveCalls.Count == 0 && Calls("dtblActiveCall").Rows.Count == 0), 10, "the transferred call stayed in CA");
+    }
+
+    [Fact]
+    public void ConferenceOfTwoCallsFromTheWindows()
+    {
+        CCallControl first = Talk("102");
+        Press(first, "tsMakeConference");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Held"), 15, "the call was not held for the conference");
+        Dial("103");
+        m_Ca.Wait(() => Pbx("calls").Contains("103 Alerting"), 15, "the third party does not ring");
+        Pbx("answer 103");
+        CCallControl second = Window("103");
+        m_Ca.Wait(() => State("103") == "Talking", 10, "the consultation did not connect");
+
+        Press(second, "tsMakeConference");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 102 Connected, 103 Connected"), 15, "the calls were not joined");
+        m_Ca.Wait(() => m_Ca.Ui(() => Calls("dtblActiveCall").Rows.Count == 1 && (string)Calls("dtblActiveCall").Rows[0]["dcCallState"] == "Conferenced"), 10, "CA does not keep one conference call");
+        m_Ca.Wait(() => m_Ca.Ui(() => CMain.htActiveCalls.Count == 1 && first.IsDisposed && second.IsDisposed), 10, "the old calls' windows stayed");
+    }
+
+    [Fact]
+    public void ParkedCallWaitsInAParkAreaAndIsTakenBack()
+    {
+        CCallControl win = Talk("104");
+        Press(win, "tsParkCallAuto");
+        CParkCall notice = m_Ca.OpenForm<CParkCall>(15);
+        Assert.Equal("Park Area: 1", m_Ca.Ui(() => Text(notice, "lblParkArea")));
+        Assert.Contains("18284544 Held, 104 Connected", Pbx("calls"));
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(notice, "btnOK")).PerformClick());
+
+        // Taken back from area 1, as the park-retrieve key asks the phone system.
+        int device = m_Ca.Ui(() => (int)CallEngine.GetMethod("GetParkDeviceNum").Invoke(null, new object[] { notice.ParkAreaNo }));
+        Assert.True(m_Ca.Ui(() => ClientEngine.Controller.CClientEngineClientIF.ParkRetrieve(device, string.Empty, CDataBuffer.strExt)));
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 104 Connected"), 15, "the parked call was not taken back");
+        m_Ca.Wait(() => State("104") == "Talking", 10, "the call taken back does not talk in CA");
+    }
+}
