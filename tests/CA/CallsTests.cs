@@ -111,6 +111,12 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         return (DataTable)CallEngine.GetField(table, All).GetValue(null);
     }
 
+    /// <summary>CA has the consultation call waiting for its number (off-hook).</summary>
+    void WaitForDialTone()
+    {
+        m_Ca.Wait(() => m_Ca.Ui(() => Calls("dtblActiveCall").Rows.Cast<DataRow>().Any(r => r["dcCallState"].ToString() == "OffHook")), 10, "no consultation call in CA");
+    }
+
     static DataTable History()
     {
         Type tables = typeof(CMain).Assembly.GetType("CA.DataBase.CDB_SETTING+CA_DTBL");
@@ -144,19 +150,22 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
     {
         m_Ca.Ui(() =>
         {
-            // A personal contact as the contact editor stores it, chosen in the list.
-            DataRow contact = CDataBuffer.dtblContactList.NewRow();
-            contact["Contact_Name"] = "Carol Contact";
-            contact["Contact_Type"] = 0;
-            contact["Phone_Office"] = "103";
-            contact["PBXAssocId"] = CDataBuffer.OwnServerAscId;
-            CDataBuffer.dtblContactList.Rows.Add(contact);
-            m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, contact, null);
+            // A personal contact as the contact editor stores it, and as the list shows it when chosen.
+            DataRow stored = CDataBuffer.dtblContactList.NewRow();
+            stored["Contact_Name"] = "Carol Contact";
+            stored["Contact_Type"] = 0;
+            stored["Phone_Office"] = "103";
+            CDataBuffer.dtblContactList.Rows.Add(stored);
+            var shown = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            foreach (DataColumn column in CDataBuffer.dtblContactList.Columns)
+                shown[column.ColumnName] = stored[column];
+            m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, shown, null);
             m_Screen.GetType().GetMethod("ExecuteOperation", All, null, new[] { typeof(int), typeof(bool) }, null).Invoke(m_Screen, new object[] { 0, false });
         });
         CCallControl win = Window("103");
         m_Ca.Wait(() => Pbx("calls").Contains("103 Alerting"), 15, "the contact's number does not ring");
         Assert.Equal("Carol Contact", m_Ca.Ui(() => Text(win, "lblContactName")));
+        m_Ca.Ui(() => CDataBuffer.dtblContactList.Rows.Remove(CDataBuffer.dtblContactList.Rows.Cast<DataRow>().Last()));
     }
 
     [Fact]
@@ -215,6 +224,7 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         CCallControl win = Talk("102");
         Press(win, "tsTransferCall");
         m_Ca.Wait(() => Pbx("calls").Contains("101 Held"), 15, "the call was not held for the transfer");
+        WaitForDialTone();
         Dial("103");
         // 102 now rings 103; 101 is out of the call and its windows are closed.
         m_Ca.Wait(() => Pbx("calls").Contains("102 Connected, 103 Alerting") && !Pbx("calls").Contains("101"), 15, "the call was not transferred");
@@ -227,6 +237,7 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         CCallControl first = Talk("102");
         Press(first, "tsMakeConference");
         m_Ca.Wait(() => Pbx("calls").Contains("101 Held"), 15, "the call was not held for the conference");
+        WaitForDialTone();
         Dial("103");
         m_Ca.Wait(() => Pbx("calls").Contains("103 Alerting"), 15, "the third party does not ring");
         Pbx("answer 103");
