@@ -306,11 +306,15 @@ namespace PhoneSystem
             Conn conn = call == null ? null : call.Of(device);
             if (conn == null)
                 return "no call at " + device;
+            bool wasInCall = conn.State != ConnState.Alerting;
             conn.Device = dest;
             conn.State = state;
             if (call.Called == device)
                 call.Called = dest;
             var e = Report("Diverted", call, device, dest, cause);
+            // A party that was in the call (it parked it, or sent it to voice mail) is cleared from it.
+            if (wasInCall)
+                Report("ConnectionCleared", call, device);
             if (state == ConnState.Alerting)
                 Report("Delivered", call, dest, dest, cause);
             else if (state == ConnState.Connected)
