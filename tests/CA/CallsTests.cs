@@ -46,7 +46,7 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         m_Ca.Wait(() => m_Ca.Ui(() => Calls("dtblActiveCall").Rows.Count == 0 && Calls("dtblIncomingCall").Rows.Count == 0), 10, "calls left in CA");
         m_Ca.Ui(() =>
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is CCallControl || f is CParkCall || f is CSendDTMF).ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is CCallControl || f is CParkCall || f is CSendDTMF || f is VMTransfer).ToList())
                 f.Close();
             CMain.htActiveCalls.Clear();
             CDataBuffer.iCallMode = CEnum.CallMode.CALLMODE_NONE;
@@ -258,6 +258,7 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         CParkCall notice = m_Ca.OpenForm<CParkCall>(15);
         Assert.Equal("Park Area: 1", m_Ca.Ui(() => Text(notice, "lblParkArea")));
         Assert.Contains("18284544 Held, 104 Connected", Pbx("calls"));
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 10, "the parked call's window stayed");
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(notice, "btnOK")).PerformClick());
 
         // Taken back from area 1, as the park-retrieve key asks the phone system.
@@ -265,5 +266,19 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         Assert.True(m_Ca.Ui(() => ClientEngine.Controller.CClientEngineClientIF.ParkRetrieve(device, string.Empty, CDataBuffer.strExt)));
         m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 104 Connected"), 15, "the parked call was not taken back");
         m_Ca.Wait(() => State("104") == "Talking", 10, "the call taken back does not talk in CA");
+    }
+
+    [Fact]
+    public void CallIsSentToAVoiceMailBox()
+    {
+        CCallControl win = Talk("102");
+        // The voice-mail dialog is modal: its button is pressed from the UI thread's queue.
+        m_Ca.Main.BeginInvoke(new Action(() => ((ToolStripItem)ConferenceCa.Field(win, "tsTransferVM")).PerformClick()));
+        VMTransfer dialog = m_Ca.OpenForm<VMTransfer>(10);
+        Assert.Equal("500", m_Ca.Ui(() => ((Control)ConferenceCa.Field(dialog, "txtVMGroup")).Text));
+        m_Ca.Ui(() => ((Control)ConferenceCa.Field(dialog, "txtMailBox")).Text = "102");
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(dialog, "btnTransfer")).PerformClick());
+        m_Ca.Wait(() => Pbx("calls").Contains("500 Connected, 102 Connected"), 15, "the call did not reach voice mail");
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed && dialog.IsDisposed), 10, "the call's window stayed");
     }
 }
