@@ -281,4 +281,16 @@ public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
         m_Ca.Wait(() => Pbx("calls").Contains("500 Connected, 102 Connected"), 15, "the call did not reach voice mail");
         m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed && dialog.IsDisposed), 10, "the call's window stayed");
     }
+
+    [Fact]
+    public void CompactButtonSwitchesTheTalkingWindowsView()
+    {
+        CCallControl win = Talk("102");
+        Func<bool> parkShown = () => m_Ca.Ui(() => ((ToolStripItem)ConferenceCa.Field(win, "tsParkCallAuto")).Available);
+        bool before = parkShown();
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(win, "btnCompact")).PerformClick());
+        Assert.NotEqual(before, parkShown());
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(win, "btnCompact")).PerformClick());
+        Assert.Equal(before, parkShown());
+    }
 }
