@@ -187,6 +187,7 @@ namespace CA.Main
 
             setCATitle();
             myCA.LoadModule(CDataBuffer.CurrentCAMode);
+            myCA.SetupContactListView();
             myCA.IsAcq = false;
             myCA.Show();
             myCA.BringToFront();
