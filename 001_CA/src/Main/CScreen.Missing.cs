@@ -82,6 +82,27 @@ namespace CA.Main
             }
         }
 
+        /// <summary>
+        /// The contact list part of the set-up after login: the tabs (My List groups, the own PBX,
+        /// the networked servers), the group filter of the chosen tab, the tab and group of the
+        /// last session, and the search and dial boxes.
+        /// </summary>
+        internal void SetupContactListView()
+        {
+            try
+            {
+                InitMyListTab();
+                InitContactListComboBox();
+                RestorePrevSelectedTab();
+                setupSearchNDial();
+                m_bIsFirstSetUp = false;
+            }
+            catch (Exception ex)
+            {
+                CErrorLog.writeError("[CScreen-SetupContactListView] " + ex.Message);
+            }
+        }
+
         #region Menu access by name (CMain)
         /// <summary>The item CMain hands back through SetFunctionKeyToolStripMenuItem.</summary>
         internal ToolStripItem GetFunctionKeysToolStripMenuItem
