@@ -1,5 +1,7 @@
 extern alias CAProgram;
 using System;
+using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CAProgram::CA.Main;
@@ -69,5 +71,46 @@ public class ScreenCallTests : IClassFixture<ConferenceCa>
         m_Ca.Pbx.Command("mw 101 on 102");
         m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("btnMSW")).Visible), 15, "the message waiting lamp was not shown");
         m_Ca.Pbx.Command("mw 101 off 102");
+    }
+
+    [Fact]
+    public void AbsentMessageFromTheFunctionListIsReadBack()
+    {
+        DataTable functions = CDataBuffer.dtblFunctionList;
+        DataRow function = m_Ca.Ui(() =>
+        {
+            DataRow row = functions.NewRow();
+            row["FN_Name"] = "In a meeting";
+            row["AM_Mode"] = 0;   // the function's name is the absent message
+            row["AM_Message"] = string.Empty;
+            row["FD_Mode"] = false;
+            row["Sequence"] = 20;
+            row["Active"] = false;
+            functions.Rows.Add(row);
+            return row;
+        });
+        var item = new ToolStripMenuItem("In a meeting") { Tag = function["ID"].ToString() };
+        m_Ca.Ui(() => m_Screen.GetType().GetMethod("dmFunctionList_DropDownItemClicked", All).Invoke(m_Screen, new object[] { Get("dmFunctionList"), new ToolStripItemClickedEventArgs(item) }));
+        m_Ca.Wait(() => "In a meeting".Equals(m_Ca.Ui(() => ((ToolStripItem)Get("dmFunctionList")).Tag)), 15, "the absent message was not read back");
+        m_Ca.Ui(() => functions.Rows.Remove(function));
+    }
+
+    [Fact]
+    public void ContactGridSearchAndAMissedCallCounts()
+    {
+        // Basic mode lists the PBX's door phones and sensors; the search box filters the grid.
+        DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
+        Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
+        m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
+        m_Ca.Ui(() => { ((Control)Get("tbSearchBox")).Text = "door"; });
+        m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");
+        m_Ca.Ui(() => { ((Control)Get("tbSearchBox")).Text = string.Empty; });
+        m_Ca.Wait(() => shown().Length == 2, 10, "clearing the search did not bring the list back");
+
+        int before = int.Parse(m_Ca.Ui(() => ((Control)Get("btnMissedCalls")).Tag.ToString()));
+        m_Ca.Pbx.Command("call 102 101");
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
+        m_Ca.Pbx.Command("hangup 102");
+        m_Ca.Wait(() => int.Parse(m_Ca.Ui(() => ((Control)Get("btnMissedCalls")).Tag.ToString())) > before, 15, "the missed call was not counted");
     }
 }
