@@ -101,10 +101,12 @@ namespace CA.DataBase
                 {
                     return false;
                 }
+                // A table without an ID column (the contact tables) is found by its key (ContactID).
+                string strKey = !table.Columns.Contains("ID") && table.PrimaryKey.Length == 1 ? table.PrimaryKey[0].ColumnName : "ID";
                 foreach (DataRow row in table.Rows)
                 {
-                    if (row.RowState != DataRowState.Deleted && row.Table.Columns.Contains("ID")
-                        && row["ID"] != DBNull.Value && Convert.ToInt32(row["ID"]) == iID)
+                    if (row.RowState != DataRowState.Deleted && row.Table.Columns.Contains(strKey)
+                        && row[strKey] != DBNull.Value && Convert.ToInt32(row[strKey]) == iID)
                     {
                         m_CurrentRow = row;
                         return true;
