@@ -27,6 +27,59 @@ namespace CA.Main
         {
             InitializeComponent();
             _controlForeColor = lblExternalCalls.ForeColor;
+            dgvContactList.GetIconViewImage += new Components.CContactList.CCAContactList.GetIconViewImageEventHandler(dgvContactList_GetIconViewImage);
+            dgvContactList.GetStatusMessage += new Components.CContactList.CCAContactList.GetStatusMessageEventHandler(dgvContactList_GetStatusMessage);
+            dgvContactList.ContactGridView.CellFormatting += new DataGridViewCellFormattingEventHandler(ContactGridView_CellFormatting);
+            dgvContactList.ContactGridView.DataError += (s, e) => { e.ThrowException = false; };
+            // The grid shows the own-PBX list until a tab is chosen.
+            CDataBuffer.AddLocation("Main");
+            dgvContactList.DataSource = CDataBuffer.g_dsContactListInfo.Tables["Main"];
+            try
+            {
+                // The contact card shown over a contact.
+                cContactListPopup = new CA.Contact.CContactListPopup();
+                cContactListPopup.OpBtnClickEvent += new EventHandler<EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
+            }
+            catch (Exception ex)
+            {
+                CErrorLog.writeError("[CScreen] " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The status, absent-message and ICD columns show the images of the row's states; the
+        /// message column shows the contact's status text.
+        /// </summary>
+        private void ContactGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= dgvContactList.Rows.Count) return;
+            string strColumn = dgvContactList.Columns[e.ColumnIndex].Name;
+            try
+            {
+                switch (strColumn)
+                {
+                    case "Status":
+                        e.Value = GetPCPhoneStatus(dgvContactList.Rows[e.RowIndex]) ?? Properties.Resources.transparent;
+                        e.FormattingApplied = true;
+                        break;
+                    case "AbsentMsgIcon":
+                        if (e.Value == null) e.Value = GetAbsentMsgIcon(dgvContactList.Rows[e.RowIndex]) ?? Properties.Resources.transparent;
+                        e.FormattingApplied = true;
+                        break;
+                    case "LoginLogoutList":
+                        e.Value = GetICDIcon(dgvContactList.Rows[e.RowIndex]) ?? Properties.Resources.transparent;
+                        e.FormattingApplied = true;
+                        break;
+                    case "MessageName":
+                        e.Value = dgvContactList_GetStatusMessage(e.RowIndex);
+                        e.FormattingApplied = true;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                CErrorLog.writeError("[CScreen-ContactGridView_CellFormatting] " + strColumn + " " + ex.Message);
+            }
         }
 
         #region Menu access by name (CMain)
@@ -998,10 +1051,17 @@ namespace CA.Main
             }));
         }
 
-        /// <summary>The add-in asks for presence: every contact's status is sent again.</summary>
+        /// <summary>The add-in asks the presence of an extension (the sender): its absent message and icon answer it.</summary>
         public void PresenceController_GetPresenceStatus(object sender, EventArgs e)
         {
-            BeginInvoke(new Action(() => UpdateContactPresenceForOutlook()));
+            string strExt = sender as string ?? string.Empty;
+            BeginInvoke(new Action(() =>
+            {
+                if (GetPresenceStatusResponse == null) return;
+                string strAbsentMsg = ContactStatusCtrl.m_singleton.GetAbsentMessage(strExt);
+                Image img = AbsentMessageIcon.GetInstance.GetAbsentMsgIconContact(strExt, strAbsentMsg, ContactStatusCtrl.m_singleton.GetFwdDNDStatus(strExt));
+                GetPresenceStatusResponse(this, new EventArgs<string, Image>(strAbsentMsg, img));
+            }));
         }
 
         /// <summary>Sends the presence of every extension of the contact list to the add-in.</summary>
