@@ -133,7 +133,7 @@ namespace CA.Main
 							// above skips the request entirely while a previous one is still
 							// pending.
 							isOpRespondFinish = false; // set to false to allow stop processing remaining result
-							CClientEngineClientIF.GetCAServerUserProfile(GlobalData.CData.strExt, CDataStrucServerInfor.extAreaType.CA_PROFILE_ALL);
+							CClientEngineClientIF.GetCAServerUserProfile(CDataBuffer.strExt, CDataStrucServerInfor.extAreaType.CA_PROFILE_ALL);
 						}
 
 						// When the LAN is down, the option screen is opened straight away from
