@@ -118,8 +118,16 @@ namespace CA.Chat
             AppendLine(GetText("The message could not be delivered:") + " " + message);
         }
 
+        /// <summary>
+        /// Both the phone system (CA logout) and the party's chat engine (its session closing)
+        /// report a logout: it is shown once.
+        /// </summary>
         public void ShowPartyLogout()
         {
+            if (!btnSend.Enabled)
+            {
+                return;
+            }
             lblTyping.Text = string.Empty;
             AppendLine(m_strPartyName + " " + GetText("has logged out."));
             EnableSend(false);
