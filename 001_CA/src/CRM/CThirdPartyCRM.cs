@@ -139,7 +139,7 @@ namespace CA.CRM
         /// 33 UTF-16 characters, 2 bytes each. It is read up to the first NUL, so shorter names are
         /// padded with zeros.
         /// </summary>
-        [StructLayout(LayoutKind.Explicit, Size = 66)]
+        [StructLayout(LayoutKind.Explicit, Size = 66, CharSet = CharSet.Unicode)]
         public struct CRMapName
         {
             [FieldOffset(0)] public char CRMapName0;
@@ -231,7 +231,7 @@ namespace CA.CRM
         /// <summary>
         /// 33 UTF-16 characters. Padding NULs end the name when it is decoded.
         /// </summary>
-        [StructLayout(LayoutKind.Explicit, Size = 66)]
+        [StructLayout(LayoutKind.Explicit, Size = 66, CharSet = CharSet.Unicode)]
         public struct IncomingName
         {
             [FieldOffset(0)] public char IncomingName0;
@@ -340,7 +340,7 @@ namespace CA.CRM
             [FieldOffset(32)] public byte OutgoingNumber32;
         }
 
-        [StructLayout(LayoutKind.Explicit, Size = 66)]
+        [StructLayout(LayoutKind.Explicit, Size = 66, CharSet = CharSet.Unicode)]
         public struct OutgoingName
         {
             [FieldOffset(0)] public char OutgoingName0;
