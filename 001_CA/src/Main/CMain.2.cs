@@ -616,6 +616,12 @@ namespace CA.Main
                     myConsole.CParkDock_DropParkEvent += new EventHandler<EventArgs<string, int>>(myConsole_DropPark_Event);
                     myConsole.DoDragDropEvent += new EventHandler<EventArgs<string>>(myConsole_DoDragDrop_Event);
                     myConsole.OnFocusEvent += new EventHandler<EventArgs<string>>(myCA.OnFocusEvent);
+                    // The console is the main window's left window (pnl_ICD), which the screen's
+                    // left-window button shows and hides.
+                    myConsole.TopLevel = false;
+                    myConsole.Dock = DockStyle.Fill;
+                    pnl_ICD.Controls.Add(myConsole);
+                    myConsole.Show();
                 }
 
             }
