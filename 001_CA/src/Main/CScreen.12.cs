@@ -560,9 +560,9 @@ namespace CA.Main
             
             // The 9-point font that was measured above is also the font the cells use, so the
             // minimum widths match the rendered text.
+            // The grid keeps this font for its cells, so it is not disposed here (a disposed
+            // font fails every cell paint under Mono's GDI+).
             dgvContactList.ContactGridView.DefaultCellStyle.Font = stringFont;
-
-            stringFont.Dispose();
             stringFont = null;                   
         }
 
