@@ -1,0 +1,394 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// The CA from its start, as Program.Main joins it (the log folder, then CMain run as the
+/// application's form), against the stand-in phone system: first-run settings, login, the PBX
+/// acquisition, the main screen, a refused password, exit saving the window state. Each CA runs
+/// in its own AppDomain (it keeps its state in statics) with its settings and databases in a
+/// fresh folder; the screens are driven through their own controls.
+/// </summary>
+[Collection("GUI")]
+public class StartTests : IDisposable
+{
+    readonly string m_Config = Path.Combine(Path.GetTempPath(), "ca-start-" + Guid.NewGuid().ToString("N"));
+    readonly string m_OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+    readonly PhoneSystemProcess m_Pbx = new PhoneSystemProcess();
+
+    public StartTests()
+    {
+        // The CA keeps config.xml, the logs and its databases under the user's application data.
+        Directory.CreateDirectory(m_Config);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Config);
+    }
+
+    public void Dispose()
+    {
+        m_Pbx.Dispose();
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
+    }
+
+    /// <summary>Starts a CA whose first-run settings are already saved (server = the stand-in).</summary>
+    CAHandle StartSetUp()
+    {
+        CAHandle ca = CAHandle.Start();
+        Assert.Equal("FirstSetting", ca.Run.Screen());
+        ca.Run.SaveFirstSetting("127.0.0.1", m_Pbx.Port, "101");
+        return ca;
+    }
+
+    [Fact]
+    public void FirstRunSettingsThenLoginScreen()
+    {
+        using (CAHandle h = CAHandle.Start())
+        {
+            CARun ca = h.Run;
+            Assert.Equal("FirstSetting", ca.Screen());
+            ca.SaveFirstSetting("127.0.0.1", m_Pbx.Port, "101");
+            Assert.Equal("Login", ca.Screen());
+            Assert.Equal("101|127.0.0.1|" + m_Pbx.Port, ca.LoginFields());
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+        // The mark of the first run is kept: the next start opens the login screen.
+        using (CAHandle h = CAHandle.Start())
+        {
+            CARun ca = h.Run;
+            Assert.Equal("Login", ca.Screen());
+            Assert.Equal("101|127.0.0.1|" + m_Pbx.Port, ca.LoginFields());
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
+    public void WrongPasswordIsRefused()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "9999");
+            string refusal = ca.AnswerMessageBox(DialogResult.OK, 20000);
+            Assert.False(string.IsNullOrEmpty(refusal), "no refusal shown");
+            Assert.Equal("Login", ca.Screen());
+            Assert.Equal(refusal, ca.LoginMessage());
+            Assert.False(ca.AcquisitionDone());
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
+    public void LoginAcquiresEveryStepAndShowsTheOwnExtension()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("Main", ca.Screen());
+            // The progress window ran its steps in order to the last one.
+            int[] steps = ca.AcquisitionSteps();
+            Assert.True(steps[1] > 30, "steps: " + steps[1]);
+            Assert.Equal(steps[1], steps[0]);
+            Assert.StartsWith("101", ca.SelfExtension());
+            Assert.Contains("Basic-Express", ca.Title());
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
+    public void ExitSavesTheWindowState()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("57,43 57,43 Normal", ca.MoveTo(57, 43));
+            Assert.True(ca.Exit(), "the CA did not end");
+            Console.WriteLine("TRACE: " + ca.DebugTrace);
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            CARun ca = h.Run;
+            // The saved place is where the next start puts the window; the login screen keeps
+            // the last extension and server.
+            Assert.Equal("Login", ca.Screen());
+            Assert.Equal("57,43", ca.SavedLocation());
+            Assert.Equal("101|127.0.0.1|" + m_Pbx.Port, ca.LoginFields());
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+}
+
+/// <summary>The test's side of one CA: its AppDomain, unloaded at the end.</summary>
+public sealed class CAHandle : IDisposable
+{
+    readonly AppDomain m_Domain;
+    public readonly CARun Run;
+
+    CAHandle(AppDomain domain, CARun run)
+    {
+        m_Domain = domain;
+        Run = run;
+    }
+
+    public static CAHandle Start()
+    {
+        string dir = Path.GetDirectoryName(new Uri(typeof(CARun).Assembly.CodeBase).LocalPath);
+        AppDomain domain = AppDomain.CreateDomain("CA " + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = dir });
+        var run = (CARun)domain.CreateInstanceAndUnwrap(typeof(CARun).Assembly.FullName, typeof(CARun).FullName);
+        var handle = new CAHandle(domain, run);
+        string error = run.Start();
+        if (error != null)
+        {
+            handle.Dispose();
+            Assert.True(false, "the CA did not start: " + error);
+        }
+        return handle;
+    }
+
+    /// <summary>
+    /// Ends the CA if it still runs. The domain is not unloaded: Mono aborts on unloading a domain
+    /// whose threads (the engine's reader, the chat listener) are still there.
+    /// </summary>
+    public void Dispose()
+    {
+        Run.Stop();
+    }
+}
+
+/// <summary>One CA in its own AppDomain; the calls run there and act on its forms on their thread.</summary>
+public sealed class CARun : MarshalByRefObject
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    Thread m_Thread;
+    Form m_Main;
+    Exception m_Error;
+    public string DebugTrace = "";
+
+    public override object InitializeLifetimeService()
+    {
+        return null;
+    }
+
+    /// <summary>What Program.Main does after its single-instance check, on an STA thread; null or the failure.</summary>
+    public string Start()
+    {
+        Assembly ca = Assembly.Load("CA");
+        var ready = new ManualResetEvent(false);
+        m_Thread = new Thread(() =>
+        {
+            try
+            {
+                string appFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin"), "Communication Assistant");
+                Directory.CreateDirectory(Path.Combine(appFolder, "LOG"));
+                m_Main = (Form)Activator.CreateInstance(ca.GetType("CA.Main.CMain", true), All, null, new object[] { "Microsoft Sans Serif" }, null);
+                if (!m_Main.IsDisposed)
+                {
+                    m_Main.Shown += (s, e) => ready.Set();
+                    m_Main.LocationChanged += (s, e) => { if (m_Main.Location.X == 132) DebugTrace += m_Main.Location + " " + Environment.StackTrace + "\n"; };
+                    Application.Run(m_Main);
+                }
+            }
+            catch (Exception ex)
+            {
+                m_Error = ex;
+            }
+            finally
+            {
+                ready.Set();
+            }
+        });
+        m_Thread.SetApartmentState(ApartmentState.STA);
+        m_Thread.IsBackground = true;
+        m_Thread.Start();
+        if (!ready.WaitOne(30000)) return "no window in 30 s";
+        if (m_Error != null) return m_Error.ToString();
+        if (m_Main == null || m_Main.IsDisposed) return "the window closed at start";
+        Thread.Sleep(500);
+        return null;
+    }
+
+    static object Get(object o, string name)
+    {
+        for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return f.GetValue(o is Type ? null : o);
+            PropertyInfo p = t.GetProperty(name, All);
+            if (p != null) return p.GetValue(o is Type ? null : o, null);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    T UI<T>(Func<T> f)
+    {
+        return (T)m_Main.Invoke(f);
+    }
+
+    static bool Shown(object form)
+    {
+        return form is Form && !((Form)form).IsDisposed && ((Form)form).Visible;
+    }
+
+    /// <summary>Which of CMain's screens shows: FirstSetting, Login, Progress or Main.</summary>
+    public string Screen()
+    {
+        return UI(() =>
+        {
+            if (Shown(Get(m_Main, "myCA")) && (bool)Get(m_Main, "bIsAcqSuccess")) return "Main";
+            if (Shown(Get(m_Main, "CAProgressingBar"))) return "Progress";
+            if (Shown(Get(m_Main, "CALogin"))) return "Login";
+            if (Shown(Get(m_Main, "CAFirstSetting"))) return "FirstSetting";
+            return "none";
+        });
+    }
+
+    public void SaveFirstSetting(string ip, int port, string ext)
+    {
+        UI(() =>
+        {
+            object fs = Get(m_Main, "CAFirstSetting");
+            ((Control)Get(fs, "txtServer")).Text = ip;
+            ((Control)Get(fs, "txtPort")).Text = port.ToString();
+            ((Control)Get(fs, "txtExtension")).Text = ext;
+            ((Button)Get(fs, "btnSave")).PerformClick();
+            return 0;
+        });
+        Application.DoEvents();
+    }
+
+    public string LoginFields()
+    {
+        return UI(() =>
+        {
+            object login = Get(m_Main, "CALogin");
+            return ((Control)Get(login, "txtExtension")).Text + "|" + ((Control)Get(login, "txtServer")).Text + "|" + ((Control)Get(login, "txtPort")).Text;
+        });
+    }
+
+    public string LoginMessage()
+    {
+        return UI(() => ((Control)Get(Get(m_Main, "CALogin"), "lblMessage")).Text);
+    }
+
+    public void Login(string ext, string password)
+    {
+        UI(() =>
+        {
+            object login = Get(m_Main, "CALogin");
+            ((Control)Get(login, "txtExtension")).Text = ext;
+            ((Control)Get(login, "txtPassword")).Text = password;
+            ((Button)Get(login, "btnLogin")).PerformClick();
+            return 0;
+        });
+    }
+
+    public bool AcquisitionDone()
+    {
+        return UI(() => (bool)Get(m_Main, "bIsAcqSuccess"));
+    }
+
+    public bool WaitMainScreen(int timeout)
+    {
+        DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
+        while (DateTime.UtcNow < end)
+        {
+            if (Screen() == "Main") return true;
+            Thread.Sleep(200);
+        }
+        return false;
+    }
+
+    /// <summary>The progress window's last step reached and its number of steps.</summary>
+    public int[] AcquisitionSteps()
+    {
+        return UI(() =>
+        {
+            object acq = Get(m_Main, "CAProgressingBar");
+            return new[] { (int)Get(acq, "m_CurrentStep"), ((System.Collections.ICollection)Get(acq, "m_Steps")).Count };
+        });
+    }
+
+    public string SelfExtension()
+    {
+        return UI(() => ((Control)Get(Get(m_Main, "myCA"), "lblSelfExtension")).Text);
+    }
+
+    public string Title()
+    {
+        return UI(() => m_Main.Text);
+    }
+
+    /// <summary>Moves the window; gives where it is then.</summary>
+    public string MoveTo(int x, int y)
+    {
+        UI(() => { m_Main.Location = new System.Drawing.Point(x, y); return 0; });
+        Thread.Sleep(500);
+        return UI(() => m_Main.Location.X + "," + m_Main.Location.Y + " " + Get(m_Main, "m_windowLeftLoc") + "," + Get(m_Main, "m_windowTopLoc") + " " + m_Main.WindowState);
+    }
+
+    /// <summary>The window place saved in the application database, as the start reads it.</summary>
+    public string SavedLocation()
+    {
+        return UI(() =>
+        {
+            DataTable app = (DataTable)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblAppInfo");
+            return app.Rows[0]["X_Location"] + "," + app.Rows[0]["Y_Location"];
+        });
+    }
+
+    /// <summary>Waits for one of the CA's message boxes, answers it and gives its text.</summary>
+    public string AnswerMessageBox(DialogResult answer, int timeout)
+    {
+        DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
+        while (DateTime.UtcNow < end && m_Thread.IsAlive)
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CMessageBox" && f.Visible);
+            if (box != null)
+            {
+                return (string)box.Invoke((Func<string>)(() =>
+                {
+                    string text = string.Join(" ", box.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
+                        .OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t)));
+                    box.DialogResult = answer;
+                    return text;
+                }));
+            }
+            Thread.Sleep(100);
+        }
+        return null;
+    }
+
+    /// <summary>Closes the CA as its close button does, confirming its question; false when it does not end.</summary>
+    public bool Exit()
+    {
+        DebugTrace += "before " + UI(() => Get(m_Main, "m_windowLeftLoc") + "," + Get(m_Main, "m_windowTopLoc")) + "\n";
+        m_Main.BeginInvoke((Action)(() => m_Main.Close()));
+        AnswerMessageBox(DialogResult.Yes, 20000);
+        bool ended = m_Thread.Join(30000);
+        DataTable app = (DataTable)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblAppInfo");
+        DebugTrace += "after " + Get(m_Main, "m_windowLeftLoc") + " table " + app.Rows[0]["X_Location"] + "\n";
+        return ended;
+    }
+
+    public void Stop()
+    {
+        if (m_Thread.IsAlive)
+        {
+            try
+            {
+                m_Main.BeginInvoke((Action)(() => { m_Main.Dispose(); Application.ExitThread(); }));
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            m_Thread.Join(10000);
+        }
+    }
+}
