@@ -444,7 +444,8 @@ namespace CA.DataBase
             EventHandler<EventArgs<DataRowAction, DataTable>> handler = ContactChanged;
             if (handler != null && dtbl != null)
             {
-                handler(null, new EventArgs<DataRowAction, DataTable>(action, dtbl));
+                // Only the personal contact table raises it; listeners read the sender as the contact type.
+                handler(Lorvolin.CA.OutlookIntegrationDataContracts.ContactType.MyContacts, new EventArgs<DataRowAction, DataTable>(action, dtbl));
             }
         }
 
