@@ -735,6 +735,8 @@ namespace CA.Main
                 SetupPersonalContactToMasterTable(CDataBuffer.dtblContactList);
                 SetupCommonContactToMasterTable(CDataBuffer.g_dtServerComContactList, "Main");
                 SetupMyListContactToMasterTable();
+                // The contact lookups (clsContactListOperation) find "Main" rows by association id and office number.
+                CDataBuffer.ContactListTableIndexer = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["Main"], CSchema.PBXAssocId, CSchema.PhoneOffice);
                 // Setting the source to null and then back to the table forces the grid to rebind
                 // and rerun its column setup. Sources other than "Main" or "MYList" are left bound
                 // as they are.
