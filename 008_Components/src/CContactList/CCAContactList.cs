@@ -326,7 +326,8 @@ namespace Components.CContactList
         /// </summary>
         public DataGridViewRow ModifyRow
         {
-            get { return m_ModifyRow; }
+            // A row the grid has since rebuilt (Mono rebuilds its rows on a list reset) counts as none.
+            get { return m_ModifyRow.DataGridView == dgvGrid ? m_ModifyRow : new DataGridViewRow(); }
         }
 
         private void lvIcon_SelectedIndexChanged(object sender, EventArgs e)
