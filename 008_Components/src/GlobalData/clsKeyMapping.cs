@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 using GlobalData.DataStructure;
 
@@ -151,7 +152,15 @@ namespace GlobalData.DataAccess
             lock (m_Locker)
             {
                 m_KeyMappingV1 = ReadTable(dtV1);
-                m_KeyMappingV2 = ReadTable(dtV2);
+                m_KeyMappingV2 = new clsKeyMappings();
+                // A function already in the v1 table is taken from there, so it is listed once.
+                foreach (clsKeyMapping m in ReadTable(dtV2))
+                {
+                    if (!m_KeyMappingV1.Any(v1 => v1.KeyName.Trim() == m.KeyName.Trim()))
+                    {
+                        m_KeyMappingV2.Add(m);
+                    }
+                }
             }
         }
 
