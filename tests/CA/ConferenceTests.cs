@@ -33,6 +33,7 @@ public sealed class ConferenceCa : IDisposable
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
         Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin", "Communication Assistant", "LOG"));
 
+        LoggerIF.CDebugLog.bIsDebugLogOn = true;
         Pbx = new PhoneSystemProcess();
         // The join service listens on a free port, apart from any other CA on this machine.
         CDataBuffer.iConfAckPort = FreePort();
@@ -150,11 +151,12 @@ public class ConferenceTests : IClassFixture<ConferenceCa>
 
     ConferenceManagement OpenManagement()
     {
-        // The main screen's menu item, as the user picks it.
+        // The main screen's menu action for its Conference item, as the menu and the conference
+        // button run it.
         m_Ca.Ui(() =>
         {
             object screen = ConferenceCa.Field(m_Ca.Main, "myCA");
-            ((ToolStripMenuItem)ConferenceCa.Field(screen, "conferenceToolStripMenuItem")).PerformClick();
+            screen.GetType().GetMethod("DropDownItemsClicked", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(screen, new object[] { "conferenceToolStripMenuItem" });
         });
         return m_Ca.OpenForm<ConferenceManagement>(20);
     }

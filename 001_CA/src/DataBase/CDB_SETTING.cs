@@ -275,7 +275,7 @@ namespace CA.DataBase
             { "cadb_CentralizedVM", new[] { "PID INT", "VMNo TEXT", "VMName TEXT" } },
             { "cadb_keymapping_v2", new[] { "Keyname TEXT", "AssignedKey TEXT", "KeyID TEXT" } },
             { "cadb_keymapping_v2info", new[] { "ID INT", "DBVersion TEXT" } },
-            { "cadb_ConferenceGroup", new[] { "ExtNo TEXT", "GroupName TEXT", "PIN TEXT", "AllowJoin INT" } },
+            { "cadb_ConferenceGroup", new[] { "ExtNo TEXT", "GroupName TEXT", "PIN TEXT", "AllowJoin BOOLEAN" } },
             { "cadb_ConferenceGroupMember", new[] { "GroupID INT", "ExtNo TEXT", "OfficePhone TEXT", "MobilePhone TEXT", "HomePhone TEXT", "ExternalPhone TEXT", "ExternalPhoneName TEXT", "SelectedIndex INT", "ExtensionFlag INT", "SERVERTYPE INT", "CAContactType INT", "ContactIndex INT", "PBXCode TEXT", "ServerID TEXT" } },
             { "cadb_myListContact", new[] { "Tab_Group INT", "PBXAssocId INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "Ext_Flag INT", "ContactListGroup INT" } },
             { "cadb_MyListTab", new[] { "Group_Name TEXT", "Sequence INT" } },
