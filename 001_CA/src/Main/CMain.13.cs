@@ -22,15 +22,15 @@ namespace CA.Main
     {
         public void Response_SetConfGroupFunctionList(PBXEventArgs result)
         {
-            // The window callback takes an error flag, so accepted passes false and every other
-            // result passes true.
+            // The window's callback takes a success flag (ConferenceManagement dials the room on
+            // true), so a completed request passes true and every other result passes false.
             if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
-                OnConfManagementWindowGroupFunctionListResult(false);
+                OnConfManagementWindowGroupFunctionListResult(true);
             }
             else
             {
-                OnConfManagementWindowGroupFunctionListResult(true);
+                OnConfManagementWindowGroupFunctionListResult(false);
             }
         }
 
