@@ -35,8 +35,6 @@ public sealed class ConferenceCa : IDisposable
 
         LoggerIF.CDebugLog.bIsDebugLogOn = true;
         Pbx = new PhoneSystemProcess();
-        // The join service listens on a free port, apart from any other CA on this machine.
-        CDataBuffer.iConfAckPort = FreePort();
 
         m_UiThread = new Thread(() =>
         {
@@ -48,6 +46,9 @@ public sealed class ConferenceCa : IDisposable
         m_UiThread.IsBackground = true;
         m_UiThread.Start();
         Wait(() => Main != null && Main.IsHandleCreated, 30, "CA did not start");
+        // The join service listens on a free port (CMain's start sets the default), apart from any
+        // other CA on this machine.
+        CDataBuffer.iConfAckPort = FreePort();
 
         Ui(() => ((CAProgram::CA.Login.CLogin)Field(Main, "CALogin")).clickedLogin("127.0.0.1", "101", Pbx.Port, "1234"));
         Wait(() => Ui(() => (bool)Field(Main, "bIsAcqSuccess")), 90, "CA did not log in");

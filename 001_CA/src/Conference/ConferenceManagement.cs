@@ -447,7 +447,7 @@ namespace CA.Conference
 
                 // An Invalid result is ignored and the chain stays waiting. Any other non-OK
                 // result, or an empty group list, resets the chain.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     return;
                 }
@@ -683,7 +683,7 @@ namespace CA.Conference
                 m_IsMakeCallFromConfManagement = true;
                 // Only an Invalid result moves the chain on to waiting for the call event. Every
                 // other value resets the chain and shows the server-busy message.
-                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestFail)
+                if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {
                     CDataBuffer.m_ConferenceData.ConferenceRoomData.SetSelectedConfSetting(m_SelectedConfSetting);
                     SetCurrentProcedure(StartConfProcedure.ConfCallEventResult);
