@@ -186,7 +186,9 @@ namespace CA.ClientEngineHandle
             CClientEngineClientIF.GetConfGroupCallMode_Result(r => Post(m_Main.m_DelGetConfGroupCallMode, r));
             CClientEngineClientIF.ConfGroupStatusEvent_Event(r => Post(m_Main.m_DelConfGroupStatusEvent, r));
             CClientEngineClientIF.GetConfGroupList_Result(r => Post(m_Main.m_DelGetConfGroupList, r));
-            CClientEngineClientIF.GetConfGroupMemberList_Result(r => Post(m_Main.m_DelGetConfGroupMemberList, r));
+            // Not posted: the group-list handler waits on the UI thread for this reply (CMain.12
+            // CheckConfGroupListVerification), so it runs on the engine's thread.
+            CClientEngineClientIF.GetConfGroupMemberList_Result(r => { if (m_Main.m_DelGetConfGroupMemberList != null) m_Main.m_DelGetConfGroupMemberList(r); });
             CClientEngineClientIF.SetConfGroupFunctionList_Result(r => Post(m_Main.m_DelSetConfGroupFunctionList, r));
             CClientEngineClientIF.SetConfGroupFlowStatus_Result(r => Post(m_Main.m_DelSetConfGroupFlowStatus, r));
             CClientEngineClientIF.ConfGroupFlowStatusEvent_Event(r => Post(m_Main.m_DelConfGroupFlowStatusEvent, r));
