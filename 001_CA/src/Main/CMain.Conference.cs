@@ -188,17 +188,14 @@ namespace CA.Main
             CDataBuffer.m_ConferenceData.IsCheckingConfRole = true;
             m_ConfCount = 0;
 
-            if (!CDataBuffer.m_RequestManagerData.AddConfGroupRequest(ConfGroupNo))
-            {
-                // Nothing could be asked: go on without the check.
-                CDataBuffer.m_ConferenceData.IsCheckingConfRole = false;
-                return;
-            }
+            // False also when a request for the group is already queued (a status change asked
+            // for it): its reply does the check as well, so the wait is the same.
+            CDataBuffer.m_RequestManagerData.AddConfGroupRequest(ConfGroupNo);
 
             CDebugLog.writeInfo("[CMain][WaitForConferenceRoleCheck] AutoResetConfIdentification WaitOne - Start");
             // The reply is handled on the UI thread, which sets the handle; the wait is bounded so
             // a lost reply cannot stop the call events for good.
-            if (!m_AutoResetConfIdentification.WaitOne(15000))
+            if (!m_AutoResetConfIdentification.WaitOne(10000))
             {
                 CDataBuffer.m_ConferenceData.IsCheckingConfRole = false;
                 CErrorLog.writeError("[CMain][WaitForConferenceRoleCheck] - no group reply for " + ConfGroupNo.ToString());
