@@ -157,12 +157,13 @@ namespace PhoneSystem
                 case "PrepareConference":
                     {
                         string error = Calls.Hold(a.S(0), CallOf(a.S(1), a.S(0), ConnState.Connected), true);
-                        if (error != null || a.S(2) == "")
+                        if (error != null)
                         {
-                            Done(s, req, error ?? "no number");
+                            Done(s, req, error);
                             break;
                         }
-                        Call consult = Calls.Make(a.S(0), a.S(2), true);
+                        // Without a number the phone is left off-hook with dial tone; the number follows by DialDigits.
+                        Call consult = a.S(2) == "" ? Calls.OffHook(a.S(0)) : Calls.Make(a.S(0), a.S(2), true);
                         s.Result(req, fn == "PrepareTransfer" ? ResultType.resultType_PrepareTransfer : ResultType.resultType_PrepareConference,
                             new CallIDResult { callID = consult.Id, deviceNumber = a.S(2) });
                         break;
@@ -211,6 +212,9 @@ namespace PhoneSystem
                     break;
                 case "RedirectCall":
                     Done(s, req, Calls.Divert(a.S(0), CallOf(a.S(3), a.S(0), ConnState.Alerting), a.S(1), ConnState.Alerting, "EC_DIVERTED"));
+                    break;
+                case "DialDigits" when Calls.DialOut(a.S(0), Calls.Find(a.S(1)), a.S(2)) == null:
+                    Ack(s, req);
                     break;
                 case "DialDigits":
                 case "SendDTMF":
@@ -428,6 +432,9 @@ namespace PhoneSystem
                     Data.Put("GetFwdDndResult", "extNumber", a.S(0), null, "intType", a.I(1).ToString(), "intFwdDiallingNo", a.S(2), "intFwdStatus", a.B(3).ToString(),
                         "extType", a.I(4).ToString(), "extFwdDiallingNo", a.S(5), "extFwdStatus", a.B(6).ToString());
                     Ack(s, req);
+                    // The monitoring clients hear that the extension's forward / DND changed (device data 5, ForwardDND) and read it again.
+                    foreach (Session other in Sessions.Where(o => o.Ext != null))
+                        other.Event(EventType.eventType_SystemDataChangedEvent, new SystemDataChangedEvent { changedType = 1, deviceData = 5, dialingNumber = a.S(0), asscID = other.AscId });
                     break;
                 case "GetAllFwdDND":
                     {

@@ -138,6 +138,35 @@ namespace PhoneSystem
             return call;
         }
 
+        /// <summary>origin's phone goes off-hook for a consultation without a number (the first step of a transfer or
+        /// conference from the call window): it hears dial tone until it dials (DialOut).</summary>
+        public Call OffHook(string origin)
+        {
+            var call = new Call { Id = (++m_LastId).ToString(), Calling = origin, Called = "" };
+            m_Calls[call.Id] = call;
+            call.Conns.Add(new Conn { Device = origin, State = ConnState.Initiated });
+            Report("ServiceInitiated", call, origin);
+            return call;
+        }
+
+        /// <summary>origin dials dest on its off-hook call; null when the call is not one that waits for digits.</summary>
+        public string DialOut(string origin, Call call, string dest)
+        {
+            if (call == null || call.Conns.Count != 1 || call.Of(origin) == null || call.Of(origin).State != ConnState.Initiated || call.Called != "")
+                return "no off-hook call at " + origin;
+            call.Called = dest;
+            Report("Originated", call, origin, dest);
+            string refusal = Refuses(dest);
+            if (refusal != null)
+            {
+                Report("Failed", call, origin, dest, refusal);
+                return null;
+            }
+            call.Conns.Add(new Conn { Device = dest, State = ConnState.Alerting });
+            Report("Delivered", call, dest, dest);
+            return null;
+        }
+
         /// <summary>The called party of a failed call rings after all (call-waiting tone, DND override).</summary>
         public string Ring(string origin, Call call)
         {
@@ -277,11 +306,15 @@ namespace PhoneSystem
             Conn conn = call == null ? null : call.Of(device);
             if (conn == null)
                 return "no call at " + device;
+            bool wasInCall = conn.State != ConnState.Alerting;
             conn.Device = dest;
             conn.State = state;
             if (call.Called == device)
                 call.Called = dest;
             var e = Report("Diverted", call, device, dest, cause);
+            // A party that was in the call (it parked it, or sent it to voice mail) is cleared from it.
+            if (wasInCall)
+                Report("ConnectionCleared", call, device);
             if (state == ConnState.Alerting)
                 Report("Delivered", call, dest, dest, cause);
             else if (state == ConnState.Connected)
