@@ -66,14 +66,27 @@ namespace MailClientAddIn
 
         private void Answer(string name, object[] args)
         {
+            // The assistant asks for names as soon as it is connected, which can be before the
+            // connection's channel is kept (Connect returns): the answer waits for it, or is
+            // dropped when the connection ends.
+            Lorvolin.CA.OutlookIntegrationServiceContracts.ICAOIService service = Controller.Service;
+            for (int i = 0; service == null && i < 50; i++)
+            {
+                Thread.Sleep(100);
+                service = Controller.Service;
+            }
+            if (service == null)
+            {
+                return;
+            }
             if (name == "GetOutlookContactName")
             {
                 string number = (string)args[0];
-                Controller.Service.GetOutlookContactNameResponse(number, NameOf(number));
+                service.GetOutlookContactNameResponse(number, NameOf(number));
             }
             else if (name == "GetOutlookContactNameList")
             {
-                Controller.Service.GetOutlookContactNameListResponse(((List<string>)args[0]).Distinct().ToDictionary(n => n, NameOf));
+                service.GetOutlookContactNameListResponse(((List<string>)args[0]).Distinct().ToDictionary(n => n, NameOf));
             }
         }
 
