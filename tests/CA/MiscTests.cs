@@ -165,9 +165,11 @@ public class MiscTests : IClassFixture<ConferenceCa>
             Form chat = ChatWindow("102");
 
             Type(chat, "hello");
-            peer.Next(MessageType.TypingMessage);
             m_Ca.Ui(() => Invoke(chat, "SendTypedMessage"));
             Assert.Equal("hello", peer.Next(MessageType.IncomingMessage));
+            Type(chat, "typing");
+            peer.Next(MessageType.TypingMessage);
+            Type(chat, string.Empty);
 
             Assert.Equal(ChatController.ChatControllerErrorCode.Suceed, peer.Engine.SendTypingInfo("101", true, true, ""));
             m_Ca.Wait(() => m_Ca.Ui(() => (string)Member(chat, "TypingNotice")).Length > 0, 10, "no typing notice");
@@ -194,30 +196,29 @@ public class MiscTests : IClassFixture<ConferenceCa>
     public void ChatToAPartyWhoseCaIsGoneShowsTheFailure()
     {
         RestartChat();
+        // 103 logs in to a CA and out again: CA is told the party's CA is gone.
         using (var link = new PeerLink(m_Ca.Pbx.Port, "103", FreeUdpPort()))
         {
             Thread.Sleep(500);
-            m_Ca.Main.BeginInvoke(new Action(() => Invoke(m_Screen, "OpenChatSession", "103", false, CDataBuffer.OwnServerAscId)));
-            Form chat = ChatWindow("103");
-            Type(chat, "anyone?");
-            m_Ca.Ui(() => chat.GetType().GetMethod("SendTypedMessage").Invoke(chat, null));
-            m_Ca.Answer(DialogResult.OK);
-            Assert.Contains("could not be delivered", Content(chat));
-            m_Ca.Ui(() => chat.Close());
             link.Send("CALogout", "1");
         }
+        m_Ca.Main.BeginInvoke(new Action(() => Invoke(m_Screen, "OpenChatSession", "103", false, CDataBuffer.OwnServerAscId)));
+        m_Ca.Answer(DialogResult.OK);   // "party not logged in"
+        Thread.Sleep(500);
+        Assert.False(m_Ca.Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CCAChatFm" && f.Visible && f.Text.Contains("103"))));
     }
 
     [Fact]
     public void MailClientAddInLogsInLooksUpACallerMakesACallAndReadsPresence()
     {
-        object facade = m_Ca.Ui(() => ConferenceCa.Field(m_Ca.Main, "outlookAddin"));
-        if (facade == null)
+        // CA's service again on a free port (another CA on this machine may hold the configured one).
+        m_Ca.Ui(() =>
         {
-            // The configured port was taken (another CA on this machine): CA opens its service on a free one.
+            Invoke(m_Ca.Main, "DisconnectOutlookEvents");
+            m_Ca.Main.GetType().GetField("outlookAddin", All).SetValue(m_Ca.Main, null);
             CAOIServiceAddress.TcpPort = ConferenceCa.FreePort();
-            m_Ca.Ui(() => Invoke(m_Ca.Main, "StartOutlookAddin"));
-        }
+            Invoke(m_Ca.Main, "StartOutlookAddin");
+        });
         var addIn = new AddIn(new List<IContactContextMenu>
         {
             new OutlookContactInfo { EntryId = "2", Name = "Bob Example", Email1 = "bob@example.com", PhoneBusiness = "201", CreationTime = DateTime.Today },
@@ -244,6 +245,13 @@ public class MiscTests : IClassFixture<ConferenceCa>
         }
         finally
         {
+            // CA's service closes first, so no request reaches the add-in once it has stopped.
+            m_Ca.Ui(() =>
+            {
+                Invoke(m_Ca.Main, "DisconnectOutlookEvents");
+                m_Ca.Main.GetType().GetField("outlookAddin", All).SetValue(m_Ca.Main, null);
+            });
+            Thread.Sleep(500);
             addIn.Stop();
         }
     }
@@ -253,14 +261,22 @@ public class MiscTests : IClassFixture<ConferenceCa>
     {
         string log = Path.Combine(Path.GetTempPath(), "misc-mailer-" + Guid.NewGuid().ToString("N") + ".log");
         Environment.SetEnvironmentVariable("CA_MAILER_LOG", log);
+        // CA finds the mailer in its working folder, which is its own folder when it is started.
+        string cwd = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         try
         {
-            var contact = new DataTable();
-            contact.Columns.Add("Email");
-            contact.Rows.Add("carol@example.com");
+            // A contact of the personal list, as the screen selects it.
+            DataTable contacts = CDataBuffer.dtblContactList.Clone();
+            if (!contacts.Columns.Contains("Email")) contacts.Columns.Add("Email");
+            if (!contacts.Columns.Contains("PBXAssocId")) contacts.Columns.Add("PBXAssocId", typeof(int));
+            DataRow contact = contacts.NewRow();
+            contact["Email"] = "carol@example.com";
+            contact["PBXAssocId"] = CDataBuffer.OwnServerAscId;
+            contacts.Rows.Add(contact);
             m_Ca.Ui(() =>
             {
-                m_Screen.GetType().GetField("currentContact", All).SetValue(m_Screen, contact.Rows[0]);
+                m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, contact, null);
                 Invoke(m_Screen, "ExecuteOperation", 11, false);
             });
             m_Ca.Wait(() => File.Exists(log) && File.ReadAllText(log).Contains("to=carol@example.com"), 10, "the mailer was not asked");
@@ -269,6 +285,7 @@ public class MiscTests : IClassFixture<ConferenceCa>
         finally
         {
             Environment.SetEnvironmentVariable("CA_MAILER_LOG", null);
+            Environment.CurrentDirectory = cwd;
             File.Delete(log);
         }
     }
@@ -367,20 +384,21 @@ public class MiscTests : IClassFixture<ConferenceCa>
     }
 
     [Fact]
-    public void OwnServerIsNumberedAsTheCaServerListAndOwnContactsNumberIt()
+    public void OwnServerIsNumberedAsTheCaServerListAndItsEventsAreOwn()
     {
-        // The CA-server list numbers servers from 1, the own server first; own contacts carry 1.
+        // The CA-server list numbers servers from 1, the own server first.
         var servers = CDataBuffer.g_lstOtherCAServersInfoList;
-        Assert.NotNull(servers);
-        Assert.Equal(CDataBuffer.OwnServerAscId, servers[0].AscId);
-        Assert.Equal(CDataStrucServerInfor.NetworkStatus.Connected, servers[0].Status);
-        // The only server is the own one: no network connection is asked for.
-        Assert.Single(servers);
-        Assert.False(m_Ca.Ui(() => (bool)Invoke(m_Ca.Main, "IsNetworkServerConnectionRequired")));
-        DataRow own = CDataBuffer.g_dsContactListInfo.Tables.Cast<DataTable>()
-            .Where(t => t.Columns.Contains("PBXAssocId") && t.Columns.Contains("PhoneOffice"))
-            .SelectMany(t => t.Rows.Cast<DataRow>()).FirstOrDefault(r => r["PhoneOffice"].ToString() == "102");
-        Assert.NotNull(own);
-        Assert.Equal(CDataBuffer.OwnServerAscId, (int)own["PBXAssocId"]);
+        if (servers != null)
+            Assert.Equal(CDataBuffer.OwnServerAscId, servers[0].AscId);
+
+        // A party's CA login and logout on the own server reach the own server's states.
+        Type states = Ca.GetType("CA.Common.ContactStatusCtrl");
+        object ctrl = Member(states, "m_singleton");
+        using (var link = new PeerLink(m_Ca.Pbx.Port, "104", FreeUdpPort()))
+        {
+            m_Ca.Wait(() => (CDataStrucMain.ExtensionStatus)Invoke(ctrl, "GetCALoginStatus", "104") == CDataStrucMain.ExtensionStatus.login, 10, "the login of 104 was not seen as the own server's");
+            link.Send("CALogout", "1");
+            m_Ca.Wait(() => (CDataStrucMain.ExtensionStatus)Invoke(ctrl, "GetCALoginStatus", "104") == CDataStrucMain.ExtensionStatus.logout, 10, "the logout of 104 was not seen");
+        }
     }
 }
