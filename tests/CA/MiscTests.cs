@@ -245,14 +245,12 @@ public class MiscTests : IClassFixture<ConferenceCa>
         }
         finally
         {
-            // CA's service closes first, so no request reaches the add-in once it has stopped.
+            addIn.Stop();
             m_Ca.Ui(() =>
             {
                 Invoke(m_Ca.Main, "DisconnectOutlookEvents");
                 m_Ca.Main.GetType().GetField("outlookAddin", All).SetValue(m_Ca.Main, null);
             });
-            Thread.Sleep(500);
-            addIn.Stop();
         }
     }
 
