@@ -20,13 +20,18 @@ using Xunit;
 /// The Communication Assistant (CMain, as Program.Main makes it) on its own UI thread, logged in as
 /// extension 101 to the stand-in phone system, for the conference tests.
 /// </summary>
-public sealed class ConferenceCa : IDisposable
+public class ConferenceCa : IDisposable
 {
     public readonly PhoneSystemProcess Pbx;
     public Form Main;
     readonly Thread m_UiThread;
 
-    public ConferenceCa()
+    public ConferenceCa() : this(null)
+    {
+    }
+
+    /// <summary>grant: a control command to the stand-in before the login (e.g. "mode 101 console").</summary>
+    protected ConferenceCa(string grant)
     {
         // CA keeps its databases and logs under the user's application data: a fresh folder per run.
         string home = Path.Combine(Path.GetTempPath(), "conf-test-" + Guid.NewGuid().ToString("N"));
@@ -34,6 +39,8 @@ public sealed class ConferenceCa : IDisposable
         Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin", "Communication Assistant", "LOG"));
 
         Pbx = new PhoneSystemProcess();
+        if (grant != null)
+            Pbx.Command(grant);
         // The join service listens on a free port, apart from any other CA on this machine.
         CDataBuffer.iConfAckPort = FreePort();
 
