@@ -72,10 +72,9 @@ public class StartTests : IDisposable
         {
             CARun ca = h.Run;
             ca.Login("101", "9999");
-            string refusal = ca.AnswerMessageBox(DialogResult.OK, 20000);
-            Assert.False(string.IsNullOrEmpty(refusal), "no refusal shown");
+            Assert.NotNull(ca.AnswerMessageBox(DialogResult.OK, 20000));
             Assert.Equal("Login", ca.Screen());
-            Assert.Equal(refusal, ca.LoginMessage());
+            Assert.Equal("The password is wrong.", ca.LoginMessage());
             Assert.False(ca.AcquisitionDone());
             Assert.True(ca.Exit(), "the CA did not end");
         }
@@ -90,10 +89,9 @@ public class StartTests : IDisposable
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             Assert.Equal("Main", ca.Screen());
-            // The progress window ran its steps in order to the last one.
-            int[] steps = ca.AcquisitionSteps();
-            Assert.True(steps[1] > 30, "steps: " + steps[1]);
-            Assert.Equal(steps[1], steps[0]);
+            // The progress window ran its steps in order up to the time service, whose answer
+            // ends the acquisition through CMain.
+            Assert.Equal("GetTimeService", ca.AcquisitionStep());
             Assert.StartsWith("101", ca.SelfExtension());
             Assert.Contains("Basic-Express", ca.Title());
             Assert.True(ca.Exit(), "the CA did not end");
@@ -110,7 +108,6 @@ public class StartTests : IDisposable
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             Assert.Equal("57,43 57,43 Normal", ca.MoveTo(57, 43));
             Assert.True(ca.Exit(), "the CA did not end");
-            Console.WriteLine("TRACE: " + ca.DebugTrace);
         }
         using (CAHandle h = CAHandle.Start())
         {
@@ -169,7 +166,6 @@ public sealed class CARun : MarshalByRefObject
     Thread m_Thread;
     Form m_Main;
     Exception m_Error;
-    public string DebugTrace = "";
 
     public override object InitializeLifetimeService()
     {
@@ -191,7 +187,6 @@ public sealed class CARun : MarshalByRefObject
                 if (!m_Main.IsDisposed)
                 {
                     m_Main.Shown += (s, e) => ready.Set();
-                    m_Main.LocationChanged += (s, e) => { if (m_Main.Location.X == 132) DebugTrace += m_Main.Location + " " + Environment.StackTrace + "\n"; };
                     Application.Run(m_Main);
                 }
             }
@@ -305,13 +300,14 @@ public sealed class CARun : MarshalByRefObject
         return false;
     }
 
-    /// <summary>The progress window's last step reached and its number of steps.</summary>
-    public int[] AcquisitionSteps()
+    /// <summary>The last step the progress window ran.</summary>
+    public string AcquisitionStep()
     {
         return UI(() =>
         {
             object acq = Get(m_Main, "CAProgressingBar");
-            return new[] { (int)Get(acq, "m_CurrentStep"), ((System.Collections.ICollection)Get(acq, "m_Steps")).Count };
+            int step = (int)Get(acq, "m_CurrentStep");
+            return ((System.Collections.IList)Get(acq, "m_Steps"))[step].GetType().Name;
         });
     }
 
@@ -368,13 +364,9 @@ public sealed class CARun : MarshalByRefObject
     /// <summary>Closes the CA as its close button does, confirming its question; false when it does not end.</summary>
     public bool Exit()
     {
-        DebugTrace += "before " + UI(() => Get(m_Main, "m_windowLeftLoc") + "," + Get(m_Main, "m_windowTopLoc")) + "\n";
         m_Main.BeginInvoke((Action)(() => m_Main.Close()));
         AnswerMessageBox(DialogResult.Yes, 20000);
-        bool ended = m_Thread.Join(30000);
-        DataTable app = (DataTable)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblAppInfo");
-        DebugTrace += "after " + Get(m_Main, "m_windowLeftLoc") + " table " + app.Rows[0]["X_Location"] + "\n";
-        return ended;
+        return m_Thread.Join(30000);
     }
 
     public void Stop()
