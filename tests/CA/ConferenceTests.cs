@@ -33,9 +33,8 @@ public sealed class ConferenceCa : IDisposable
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
         Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin", "Communication Assistant", "LOG"));
 
+        LoggerIF.CDebugLog.bIsDebugLogOn = true;
         Pbx = new PhoneSystemProcess();
-        // The join service listens on a free port, apart from any other CA on this machine.
-        CDataBuffer.iConfAckPort = FreePort();
 
         m_UiThread = new Thread(() =>
         {
@@ -47,6 +46,9 @@ public sealed class ConferenceCa : IDisposable
         m_UiThread.IsBackground = true;
         m_UiThread.Start();
         Wait(() => Main != null && Main.IsHandleCreated, 30, "CA did not start");
+        // The join service listens on a free port (CMain's start sets the default), apart from any
+        // other CA on this machine.
+        CDataBuffer.iConfAckPort = FreePort();
 
         Ui(() => ((CAProgram::CA.Login.CLogin)Field(Main, "CALogin")).clickedLogin("127.0.0.1", "101", Pbx.Port, "1234"));
         Wait(() => Ui(() => (bool)Field(Main, "bIsAcqSuccess")), 90, "CA did not log in");
@@ -150,11 +152,12 @@ public class ConferenceTests : IClassFixture<ConferenceCa>
 
     ConferenceManagement OpenManagement()
     {
-        // The main screen's menu item, as the user picks it.
+        // The main screen's menu action for its Conference item, as the menu and the conference
+        // button run it.
         m_Ca.Ui(() =>
         {
             object screen = ConferenceCa.Field(m_Ca.Main, "myCA");
-            ((ToolStripMenuItem)ConferenceCa.Field(screen, "conferenceToolStripMenuItem")).PerformClick();
+            screen.GetType().GetMethod("DropDownItemsClicked", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(screen, new object[] { "conferenceToolStripMenuItem" });
         });
         return m_Ca.OpenForm<ConferenceManagement>(20);
     }

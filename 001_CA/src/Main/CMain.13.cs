@@ -22,15 +22,15 @@ namespace CA.Main
     {
         public void Response_SetConfGroupFunctionList(PBXEventArgs result)
         {
-            // The window callback takes an error flag, so accepted passes false and every other
-            // result passes true.
+            // The window's callback takes a success flag (ConferenceManagement dials the room on
+            // true), so a completed request passes true and every other result passes false.
             if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
             {
-                OnConfManagementWindowGroupFunctionListResult(false);
+                OnConfManagementWindowGroupFunctionListResult(true);
             }
             else
             {
-                OnConfManagementWindowGroupFunctionListResult(true);
+                OnConfManagementWindowGroupFunctionListResult(false);
             }
         }
 
@@ -560,6 +560,9 @@ namespace CA.Main
                 // rewrites the call tables that Rows.Find reads next. Its return value tells
                 // whether the pair name on the console needs refreshing.
                 bRefreshPair = CClsCallControl.GetCallControlInstance().CallStatusConferencedResult(result, bActiveCallAdded);
+                // The old calls' rows are gone into the conference: their windows close.
+                UpdateCallControlInfo(result.primaryOldCallID, false);
+                UpdateCallControlInfo(result.secondaryOldCallID, false);
 
                 if (((CClsCallControl.dtblConferenceCall != null) && (CClsCallControl.dtblConferenceCall.Rows.Count > 0)) && bActiveCallAdded)
                 {

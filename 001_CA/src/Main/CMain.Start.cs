@@ -191,6 +191,7 @@ namespace CA.Main
             this.AutoSize = false;
             this.AutoSizeMode = AutoSizeMode.GrowOnly;
             myCA.LoadModule(CDataBuffer.CurrentCAMode);
+            myCA.SetupContactListView();
             myCA.IsAcq = false;
             myCA.Show();
             myCA.BringToFront();
