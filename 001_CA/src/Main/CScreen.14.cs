@@ -334,6 +334,8 @@ namespace CA.Main
                     if (mouseUpRowIndex == -1 && mouseDownRowIndex == -1 && mouseUpColumnIndex >= dgvContactList.Columns[CSchema.Contact].Index)
                     { HeaderRightMenu.Show(Control.MousePosition); }
                 }
+                else if (e.Button == MouseButtons.Left && mouseDownRowIndex >= 0 && mouseUpRowIndex == mouseDownRowIndex && mTotalSelectCells == 1)
+                { ShowContactPopup(); }
             }
             catch (Exception ex)
             { CErrorLog.writeError("[CScreen - dgvContactList_MouseUp]" + ex.Message); }

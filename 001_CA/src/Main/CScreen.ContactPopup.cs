@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using CA.Contact;
+
+namespace CA.Main
+{
+    /// <summary>
+    /// The contact chosen in the list: it becomes the current contact of the menus and of delete
+    /// (selectedRow), and a left click on it shows its popup card (cContactListPopup), whose
+    /// buttons and More menu work on CurrentContactPopupData.
+    /// </summary>
+    internal partial class CScreen
+    {
+        private void dgvContactList_ContactSelectionChanged(object sender, Components.CCustomItems.EventArgs<DataGridViewRow> e)
+        {
+            DataGridViewRow row = e.Value1;
+            selectedRow = row == null ? -1 : row.Index;
+            currentContact = row == null ? null : RetrieveCurrentContact(row, null);
+        }
+
+        /// <summary>Shows the popup card of the selected contact.</summary>
+        internal void ShowContactPopup()
+        {
+            if (currentContact == null || selectedRow < 0)
+            {
+                return;
+            }
+            if (cContactListPopup == null || cContactListPopup.IsDisposed)
+            {
+                cContactListPopup = new CContactListPopup();
+                cContactListPopup.OpBtnClickEvent += new EventHandler<Components.CCustomItems.EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
+                cContactListPopup.OpMenuStripClickEvent += (s, e) => setAddtoMyListItems(e.Value3, cContactListPopup);
+                cContactListPopup.OpMenuCloseEvent += (s, e) => { };
+                cContactListPopup.OpAddtoMyListEvent += (s, e) => AddContactToMyList(e.Value1, CurrentContactPopupData);
+            }
+            CurrentContactPopupData = currentContact.Table.NewRow();
+            CurrentContactPopupData.ItemArray = currentContact.ItemArray;
+            strCurrentPopUp = CurrentContactPopupData["Phone_Office"].ToString();
+            iCurrentSelectedPopup = selectedRow;
+            cContactListPopup.PopupExt = strCurrentPopUp;
+            cContactListPopup.PopupPBXAscId = (int)CurrentContactPopupData["PBXAssocId"];
+            cContactListPopup.UpdateScreen(chkbox_ICDDisplay.Checked, CurrentContactPopupData);
+            cContactListPopup.StartPosition = FormStartPosition.Manual;
+            cContactListPopup.Location = Control.MousePosition;
+            cContactListPopup.Show(this);
+            cContactListPopup.BIsShown = true;
+        }
+    }
+}
