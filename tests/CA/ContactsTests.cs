@@ -1,0 +1,190 @@
+extern alias CAProgram;
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CAProgram::CA.Main;
+using CAProgram::CA.Contact;
+using CAProgram::CA.Contact_List;
+using Components.CDialog;
+using Xunit;
+
+/// <summary>
+/// The contact jobs of CA (issue 13) on its main screen, CA logged in as 101 to the stand-in (the
+/// CMain start of the conference tests): the contact editor opened by the screen's add and modify,
+/// delete, the popup card, the My List group customising. Dialogs are posted and answered through their own controls, so none stays open.
+/// </summary>
+public class ContactsTests : IClassFixture<ConferenceCa>
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    readonly ConferenceCa m_Ca;
+    readonly Form m_Screen;
+
+    public ContactsTests(ConferenceCa ca)
+    {
+        m_Ca = ca;
+        m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
+    }
+
+    static object Get(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return f.GetValue(o);
+            PropertyInfo p = t.GetProperty(name, All);
+            if (p != null) return p.GetValue(o, null);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+    }
+
+    /// <summary>Posts a screen call that opens a modal dialog, so the test thread goes on.</summary>
+    void Post(string name, params object[] args)
+    {
+        m_Screen.BeginInvoke(new Action(() => Call(m_Screen, name, args)));
+    }
+
+    void Text(Form f, string box, string text)
+    {
+        m_Ca.Ui(() => ((Control)Get(f, box)).Text = text);
+    }
+
+    void Press(Form f, string handler)
+    {
+        f.BeginInvoke(new Action(() => Call(f, handler, null, EventArgs.Empty)));
+    }
+
+    static readonly Type WrapManager = typeof(CDataBuffer).Assembly.GetType("CA.DataBase.CWrapManager", true);
+
+    static DataTable Contacts { get { return CDataBuffer.dtblContactList; } }
+
+    DataRow[] Named(string name)
+    {
+        return m_Ca.Ui(() => Contacts.Select("Contact_Name = '" + name + "'"));
+    }
+
+    int AddContact(string name, string phone)
+    {
+        Post("AddNewContactOperation");
+        CContactList editor = m_Ca.OpenForm<CContactList>(10);
+        Text(editor, "Contact_Name", name);
+        Text(editor, "Phone_Office", phone);
+        Press(editor, "ButtonOK_Clicked");
+        m_Ca.Wait(() => m_Ca.Ui(() => editor.IsDisposed || !editor.Visible), 10, "editor did not close");
+        return CContactList.AddNewID;
+    }
+
+    /// <summary>Selects the contact's row in the main list, as a click does; its current contact row.</summary>
+    DataRow Select(int id)
+    {
+        m_Ca.Wait(() => m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+            .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id))), 10, "contact not in the list");
+        return m_Ca.Ui(() =>
+        {
+            DataGridView grid = (DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid");
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
+                && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal);
+            grid.ClearSelection();
+            grid.CurrentCell = row.Cells["Contact"];
+            row.Selected = true;
+            return (DataRow)Get(m_Screen, "currentContact");
+        });
+    }
+
+    [Fact]
+    public void AddModifyAndDeletePersonalContact()
+    {
+        int id = AddContact("Carol Test", "0301112");
+        DataRow saved = Named("Carol Test").Single();
+        Assert.Equal(id, (int)saved["ContactID"]);
+        Assert.Equal("0301112", saved["Phone_Office"]);
+
+        DataRow current = Select(id);
+        Assert.Equal("Carol Test", current["Contact_Name"]);
+        Post("ModifyContactOperation", current);
+        CContactList editor = m_Ca.OpenForm<CContactList>(10);
+        // The editor shows the stored contact.
+        Assert.Equal("0301112", m_Ca.Ui(() => ((Control)Get(editor, "Phone_Office")).Text));
+        Text(editor, "Contact_Name", "Carol Changed");
+        Press(editor, "ButtonOK_Clicked");
+        m_Ca.Wait(() => Named("Carol Changed").Length == 1, 10, "modify not saved");
+        Assert.Equal("0301112", Named("Carol Changed")[0]["Phone_Office"]);
+
+        Post("DeleteContactOperation", Select(id), false);
+        m_Ca.Answer(DialogResult.Yes);
+        m_Ca.Wait(() => Named("Carol Changed").Length == 0, 10, "contact not deleted");
+        Assert.False(CWrapManagerFind(id));
+    }
+
+    bool CWrapManagerFind(int id)
+    {
+        return m_Ca.Ui(() => (bool)WrapManager.GetMethod("Find", new[] { typeof(int), typeof(CEnum.DBTBL_INTEGER) }).Invoke(null, new object[] { id, CEnum.DBTBL_INTEGER.db_contactlist }));
+    }
+
+    [Fact]
+    public void EmptyNameIsRefused()
+    {
+        int before = m_Ca.Ui(() => Contacts.Rows.Count);
+        Post("AddNewContactOperation");
+        CContactList editor = m_Ca.OpenForm<CContactList>(10);
+        Text(editor, "Phone_Office", "0309999");
+        Press(editor, "ButtonOK_Clicked");
+        m_Ca.Answer(DialogResult.OK);
+        Assert.True(m_Ca.Ui(() => !editor.IsDisposed && editor.Visible));
+        Press(editor, "ButtonCancel_Clicked");
+        m_Ca.Wait(() => m_Ca.Ui(() => editor.IsDisposed || !editor.Visible), 10, "editor did not close");
+        Assert.Equal(before, m_Ca.Ui(() => Contacts.Rows.Count));
+    }
+
+    [Fact]
+    public void PopupCardShowsTheSelectedContact()
+    {
+        int id = AddContact("Dave Popup", "0302223");
+        Select(id);
+        m_Ca.Ui(() => Call(m_Screen, "ShowContactPopup"));
+        CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
+        Assert.Equal("Dave Popup", m_Ca.Ui(() => ((Control)Get(popup, "lblName")).Text));
+        Assert.Equal("0302223", m_Ca.Ui(() => ((Control)Get(popup, "lblPhone")).Text));
+        m_Ca.Ui(() => popup.Hide());
+    }
+
+    [Fact]
+    public void MyListGroupsAreCustomised()
+    {
+        m_Screen.BeginInvoke(new Action(() => Call(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
+        CContactListGroup groups = m_Ca.OpenForm<CContactListGroup>(10);
+        NewGroup(groups, "btn_new", "Team T");
+        Assert.Contains(GroupNames(), n => n == "Team T");
+        m_Ca.Ui(() => { DataGridView g = (DataGridView)Get(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells["Group_Name"]; });
+        NewGroup(groups, "btn_Edit", "Team R");
+        Assert.Contains(GroupNames(), n => n == "Team R");
+        m_Ca.Ui(() => { DataGridView g = (DataGridView)Get(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells["Group_Name"]; });
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty)));
+        m_Ca.Answer(DialogResult.Yes);
+        m_Ca.Wait(() => !GroupNames().Contains("Team R"), 10, "group not deleted");
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+        m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
+    }
+
+    string[] GroupNames()
+    {
+        return m_Ca.Ui(() => CDataBuffer.dtblMYListTab.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => r["Group_Name"].ToString()).ToArray());
+    }
+
+    void NewGroup(Form groups, string button, string name)
+    {
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, button), EventArgs.Empty)));
+        Form ask = m_Ca.OpenForm<CContact_List_AddNew>(10);
+        Text(ask, "txt_GroupName", name);
+        m_Ca.Ui(() => ((Button)Get(ask, "btn_OK")).PerformClick());
+        m_Ca.Wait(() => GroupNames().Contains(name) || m_Ca.Ui(() => ask.IsDisposed), 10, "name dialog did not close");
+    }
+}
