@@ -1,0 +1,234 @@
+extern alias CAProgram;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CAProgram::CA.Main;
+using CAProgram::CA.Options;
+using Components.CDialog;
+using GlobalData;
+using GlobalData.DataStructure;
+using Xunit;
+
+/// <summary>
+/// The Options dialog (issue 14) as the main screen opens it from its menu (the options item asks
+/// the own profile from the phone system and shows the dialog with ShowDialog; the test acts on
+/// it through the UI thread's queue and closes it), with CA logged in as 101 to the stand-in.
+/// </summary>
+public class OptionsTests : IClassFixture<ConferenceCa>
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    readonly ConferenceCa m_Ca;
+    readonly Form m_Screen;
+
+    public OptionsTests(ConferenceCa ca)
+    {
+        m_Ca = ca;
+        m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
+    }
+
+    static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+    }
+
+    static T Control<T>(COption op, string name)
+    {
+        return (T)ConferenceCa.Field(op, name);
+    }
+
+    /// <summary>The options item of the main screen's menu; the dialog it shows.</summary>
+    COption Open()
+    {
+        m_Ca.Main.BeginInvoke(new Action(() => Call(m_Screen, "DropDownItemsClicked", "tsmOptions")));
+        return m_Ca.OpenForm<COption>(20);
+    }
+
+    /// <summary>Clicks a button of the dialog (on its page) and answers the message box it shows; its text.</summary>
+    string ClickAndAnswer(Form form, string button, DialogResult answer)
+    {
+        m_Ca.Click(m_Ca.Ui(() => (Control)ConferenceCa.Field(form, button)));
+        string text = null;
+        m_Ca.Wait(() => m_Ca.Ui(() =>
+        {
+            CMessageBox box = Application.OpenForms.OfType<CMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+            if (box == null)
+                return false;
+            text = ((Label)ConferenceCa.Field(box, "lblMessage")).Text;
+            box.DialogResult = answer;
+            return true;
+        }), 10, "no message box after " + button);
+        return text;
+    }
+
+    void Close(COption op, bool save)
+    {
+        m_Ca.Click(m_Ca.Ui(() => (Control)ConferenceCa.Field(op, save ? "btnOptionsOK" : "btnOptionsCancel")));
+        m_Ca.Wait(() => m_Ca.Ui(() => !op.Visible), 10, "Options did not close");
+        Thread.Sleep(300);
+    }
+
+    [Fact]
+    public void OpensFromTheMenuAndCancelAsksNothingWhenNothingChanged()
+    {
+        COption op = Open();
+        m_Ca.Ui(() =>
+        {
+            TreeView pages = Control<TreeView>(op, "tvOptions");
+            Assert.Contains("Key Mapping", pages.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            foreach (TreeNode node in pages.Nodes)
+                pages.SelectedNode = node;
+        });
+        Close(op, false);
+        Assert.Empty(m_Ca.Ui(() => Application.OpenForms.OfType<CMessageBox>().Where(f => f.Visible).ToList()));
+    }
+
+    [Fact]
+    public void SettingsOfThePagesAreKeptWhenTheDatabaseIsReadAgain()
+    {
+        COption op = Open();
+        bool white = m_Ca.Ui(() => Control<RadioButton>(op, "optWhite").Checked);
+        m_Ca.Ui(() =>
+        {
+            Control<RadioButton>(op, white ? "optBlack" : "optWhite").Checked = true;
+            Control<CheckBox>(op, "chkAutoTransfer").Checked = false;
+            Control<CheckBox>(op, "chkSoundsOutside").Checked = true;
+            Control<TextBox>(op, "txtSoundsOutside").Text = "/tmp/ring.wav";
+            Control<NumericUpDown>(op, "nudMinDigit").Value = 9;
+            Control<CheckBox>(op, "chkPBXSysAlarm").Checked = true;
+            Control<TextBox>(op, "txtEmailAdd").Text = "alarm@example.com";
+            Control<TextBox>(op, "txtPresenceWidth").Text = "350";
+        });
+        Close(op, true);
+        Assert.Equal(white ? CData.Theme.Black : CData.Theme.White, CData.ThemeSetting);
+
+        // The next login reads the user's database file again.
+        Assert.True(m_Ca.Ui(() => (bool)Call(m_Screen, "LoadUserDatabase", CDataBuffer.strExt)));
+        op = Open();
+        m_Ca.Ui(() =>
+        {
+            Assert.Equal(!white, Control<RadioButton>(op, "optWhite").Checked);
+            Assert.False(Control<CheckBox>(op, "chkAutoTransfer").Checked);
+            Assert.True(Control<CheckBox>(op, "chkSoundsOutside").Checked);
+            Assert.Equal("/tmp/ring.wav", Control<TextBox>(op, "txtSoundsOutside").Text);
+            Assert.Equal(9, Control<NumericUpDown>(op, "nudMinDigit").Value);
+            Assert.Equal("alarm@example.com", Control<TextBox>(op, "txtEmailAdd").Text);
+            Assert.Equal("350", Control<TextBox>(op, "txtPresenceWidth").Text);
+        });
+        Close(op, false);
+    }
+
+    [Fact]
+    public void AChosenSoundWithoutItsFileIsRefused()
+    {
+        COption op = Open();
+        m_Ca.Ui(() =>
+        {
+            Control<CheckBox>(op, "chkSoundsIntercom").Checked = true;
+            Control<TextBox>(op, "txtSoundsIntercom").Text = "";
+        });
+        string message = ClickAndAnswer(op, "btnOptionsOK", DialogResult.OK);
+        Assert.Equal(CConstant.GetInstance.MBX_ENTERASETTING, message);
+        m_Ca.Ui(() =>
+        {
+            // The dialog stays open on the page of the refused value, the value marked.
+            Assert.True(op.Visible);
+            Assert.Equal("Sounds", Control<TreeView>(op, "tvOptions").SelectedNode.Text);
+            Assert.Equal(CConstant.GetInstance.MBX_ENTERASETTING, Control<ErrorProvider>(op, "epOptions").GetError(Control<TextBox>(op, "txtSoundsIntercom")));
+        });
+        m_Ca.Click(m_Ca.Ui(() => Control<Control>(op, "btnOptionsCancel")));
+        ClickAndAnswerOpen(DialogResult.No);
+        m_Ca.Wait(() => m_Ca.Ui(() => !op.Visible), 10, "Options did not close");
+    }
+
+    void ClickAndAnswerOpen(DialogResult answer)
+    {
+        m_Ca.Answer(answer);
+    }
+
+    [Fact]
+    public void TheLoginPasswordIsChangedAtThePhoneSystemAndAWrongOldOneIsRefused()
+    {
+        COption op = Open();
+        m_Ca.Ui(() => Call(op, "ShowPage", 4));
+        Action<string, string> enter = (old, pwd) => m_Ca.Ui(() =>
+        {
+            Control<TextBox>(op, "txtCurrentPassword").Text = old;
+            Control<TextBox>(op, "txtNewPassword").Text = pwd;
+            Control<TextBox>(op, "txtVerifyPassword").Text = pwd;
+        });
+        enter("9999", "5829");
+        Assert.Equal(CConstant.GetInstance.MBX_PASSWORDFAILED, ClickAndAnswer(op, "btnChangePassword", DialogResult.OK));
+        enter("1234", "5829");
+        Assert.Equal(CConstant.GetInstance.MBX_PASSWORDCHANGED, ClickAndAnswer(op, "btnChangePassword", DialogResult.OK));
+        Close(op, false);
+        // The phone system keeps the new one: changing it back needs it as the old password.
+        op = Open();
+        m_Ca.Ui(() => Call(op, "ShowPage", 4));
+        enter("5829", "2580");
+        Assert.Equal(CConstant.GetInstance.MBX_PASSWORDCHANGED, ClickAndAnswer(op, "btnChangePassword", DialogResult.OK));
+        Close(op, false);
+    }
+
+    [Fact]
+    public void AShortcutKeyIsAssignedKeptAndOpensItsFunction()
+    {
+        COption op = Open();
+        m_Ca.Ui(() => Call(op, "ShowPage", 5));
+        int row = m_Ca.Ui(() =>
+        {
+            DataGridView grid = Control<DataGridView>(op, "dgvKeyMappings");
+            var all = CData.KeyMappingData.GetKeyMappings().ToList();
+            Assert.Equal(all.Count, all.Select(m => m.KeyName).Distinct().Count());
+            grid.ClearSelection();
+            DataGridViewRow speedDial = grid.Rows.Cast<DataGridViewRow>().First(r => all[Convert.ToInt32(r.Cells[0].Value)].KeyName.Trim() == "Speed Dial");
+            speedDial.Selected = true;
+            return speedDial.Index;
+        });
+        m_Ca.Click(m_Ca.Ui(() => Control<Control>(op, "btnKeyAssign")));
+        CKeyAssign assign = m_Ca.OpenForm<CKeyAssign>(10);
+        m_Ca.Ui(() =>
+        {
+            Call(ConferenceCa.Field(assign, "txtKey"), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F8));
+            Assert.Equal("Ctrl + F8", ((TextBox)ConferenceCa.Field(assign, "txtKey")).Text);
+        });
+        m_Ca.Click(m_Ca.Ui(() => (Control)ConferenceCa.Field(assign, "btnOK")));
+        m_Ca.Wait(() => m_Ca.Ui(() => !assign.Visible), 10, "Key Assign did not close");
+        Assert.Equal("Ctrl + F8", m_Ca.Ui(() => Convert.ToString(Control<DataGridView>(op, "dgvKeyMappings").Rows[row].Cells[2].Value)));
+        Close(op, true);
+
+        // Kept in the user's database, and the key opens the speed dial window.
+        Assert.True(m_Ca.Ui(() => (bool)Call(m_Screen, "LoadUserDatabase", CDataBuffer.strExt)));
+        var mapping = new clsKeyMapping();
+        Assert.True(CData.KeyMappingData.GetKeyMappingByKeyName("Speed Dial", mapping));
+        Assert.Equal("F8, Control", mapping.KeyID);
+        m_Ca.Ui(() => Call(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F8)));
+        Form speedDial = null;
+        m_Ca.Wait(() => (speedDial = m_Ca.Ui(() => (Form)ConferenceCa.Field(m_Screen, "sd"))) != null && m_Ca.Ui(() => speedDial.Visible), 10, "the key did not open the speed dial");
+        m_Ca.Ui(() => speedDial.Close());
+    }
+
+    [Fact]
+    public void AnAddedLanguageTranslatesTheOpenWindows()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "options-lang-" + Guid.NewGuid().ToString("N") + ".lang");
+        File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Language>\n"
+            + "  <Item Category=\"Menu\"><Text>Optionen</Text><English>Options</English></Item>\n"
+            + "  <Item Category=\"Menu\"><Text>Tastenbelegung</Text><English>Key Mapping</English></Item>\n</Language>\n");
+        COption op = Open();
+        m_Ca.Ui(() =>
+        {
+            Control<RadioButton>(op, "rdoAddLanguage").Checked = true;
+            Control<TextBox>(op, "txtAddLanguage").Text = file;
+        });
+        Close(op, true);
+        op = Open();
+        Assert.Contains("Tastenbelegung", m_Ca.Ui(() => Control<TreeView>(op, "tvOptions").Nodes.Cast<TreeNode>().Select(n => n.Text).ToList()));
+        Assert.Equal("Optionen", m_Ca.Ui(() => op.Text));
+        // Back to the preset language.
+        m_Ca.Ui(() => Control<RadioButton>(op, "rdoPreLanguage").Checked = true);
+        Close(op, true);
+    }
+}
