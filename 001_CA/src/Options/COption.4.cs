@@ -370,7 +370,12 @@ namespace CA.Options
 
             // Display
             cboPreLanguage.Items.Clear();
-            cboPreLanguage.Items.AddRange(CLanguageHandler.GetAvailableLanguage());
+            // No language file in the language folder gives no list.
+            object[] languages = CLanguageHandler.GetAvailableLanguage();
+            if (languages != null)
+            {
+                cboPreLanguage.Items.AddRange(languages);
+            }
             cboPreLanguage.DisplayMember = "DESC";
             for (int i = 0; i < cboPreLanguage.Items.Count; i++)
             {
