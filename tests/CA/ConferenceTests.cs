@@ -112,9 +112,15 @@ public sealed class ConferenceCa : IDisposable
     /// <summary>Answers the next message box with result.</summary>
     public void Answer(DialogResult result)
     {
+        Answer(null, result);
+    }
+
+    /// <summary>Answers the message box showing message (any, when null) with result.</summary>
+    public void Answer(string message, DialogResult result)
+    {
         Wait(() => Ui(() =>
         {
-            CMessageBox box = Application.OpenForms.OfType<CMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+            CMessageBox box = Application.OpenForms.OfType<CMessageBox>().FirstOrDefault(f => f.Visible && f.Modal && (message == null || ((Label)Field(f, "lblMessage")).Text == message));
             if (box == null)
                 return false;
             box.DialogResult = result;
@@ -126,8 +132,20 @@ public sealed class ConferenceCa : IDisposable
     {
         try
         {
-            Main.BeginInvoke(new Action(() => Application.ExitThread()));
-            m_UiThread.Join(5000);
+            // The program's own exit without its prompt (logout, event thread, services), then
+            // the end of the message loop.
+            Main.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    typeof(CMain).GetMethod("CAClose", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { true });
+                }
+                finally
+                {
+                    Application.ExitThread();
+                }
+            }));
+            m_UiThread.Join(10000);
         }
         catch (Exception)
         {
@@ -255,7 +273,7 @@ public class ConferenceTests : IClassFixture<ConferenceCa>
         ConferenceRoomEdit edit = m_Ca.OpenForm<ConferenceRoomEdit>(10);
         m_Ca.Ui(() => ((ComboBox)ConferenceCa.Field(edit, "cbGroup")).Text = "Weekly");
         m_Ca.Click((Control)ConferenceCa.Field(edit, "btnDelete"));
-        m_Ca.Answer(DialogResult.Yes);
+        m_Ca.Answer(CConstant.GetInstance.CONF_MBX_DELCONFIRM, DialogResult.Yes);
         m_Ca.Wait(() => m_Ca.Ui(() => SavedSetting("Weekly") == null), 10, "setting not deleted");
         m_Ca.Ui(() => edit.Close());
         m_Ca.Ui(() => management.Close());
