@@ -122,6 +122,10 @@ public class ContactsTests : IClassFixture<ConferenceCa>
         m_Ca.Answer(DialogResult.Yes);
         m_Ca.Wait(() => Named("Carol Changed").Length == 0, 10, "contact not deleted");
         Assert.False(CWrapManagerFind(id));
+        // The main list drops the contact's row too.
+        Assert.False(m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+            .Any(r => r.DataBoundItem != null && ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
+                && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)));
     }
 
     bool CWrapManagerFind(int id)

@@ -221,7 +221,7 @@ namespace CA.Main
                     // list, so every row in the list is still attached when it is handed over.
                     foreach (DataGridViewRow dr in deleteLst)
                     {
-                        dgvContactList.Rows.Remove(dr);
+                        ((DataRowView)dr.DataBoundItem).Delete();
                     }
                     deleteLst = null;
                 }

@@ -284,7 +284,8 @@ namespace CA.Main
                             // Removing the grid row also removes the bound table row.
                             // AcceptChanges then drops it for good so it does not stay as a
                             // deleted row.
-                            dgvContactList.Rows.RemoveAt(_index);
+                            // (Mono's grid removes only its own row: the bound row is deleted, as .NET's RemoveAt does.)
+                            ((DataRowView)dgvContactList.Rows[_index].DataBoundItem).Delete();
                             (dgvContactList.DataSource as DataTable).AcceptChanges();
                         }
                         break;
