@@ -178,6 +178,50 @@ public class ContactsTests : IClassFixture<ConferenceCa>
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
     }
 
+    static object CopyPbxList { get { return typeof(CDataBuffer).Assembly.GetType("CA.Contact.CCpyPBXList", true).GetMethod("GetInstance", All).Invoke(null, null); } }
+
+    static void CopyPbx(bool copying)
+    {
+        CopyPbxList.GetType().GetField("m_CopyPBX", All).SetValue(CopyPbxList, copying);
+    }
+
+    [Fact]
+    public void PbxCopyInServerModeReplacesTheCommonContacts()
+    {
+        // The end of a server-mode PBX copy (the load's progress reaching its end): the Common rows in the list are replaced by the server's common list.
+        DataTable main = CDataBuffer.g_dsContactListInfo.Tables["Main"];
+        bool serverMode = CDataBuffer.boIsServerMode;
+        int counter = CDataBuffer.CounterLoginState;
+        try
+        {
+            m_Ca.Ui(() =>
+            {
+                DataRow stale = main.NewRow();
+                stale["contactID"] = 990;
+                stale["ContactType"] = CEnum.CAContactType.Common;
+                stale["PhoneOffice"] = "990";
+                main.Rows.Add(stale);
+                CDataBuffer.boIsServerMode = true;
+                CDataBuffer.boUpdateAbsent = true;
+                CDataBuffer.CounterLoginState = 0;
+                CopyPbx(true);
+                Call(m_Screen, "UpdateProgressBar", true);
+            });
+            Assert.Empty(m_Ca.Ui(() => main.Select("PhoneOffice = '990'")));
+            Assert.False((bool)Get(CopyPbxList, "m_CopyPBX"));
+        }
+        finally
+        {
+            m_Ca.Ui(() =>
+            {
+                CDataBuffer.boIsServerMode = serverMode;
+                CDataBuffer.CounterLoginState = counter;
+                CDataBuffer.boUpdateAbsent = false;
+                CopyPbx(false);
+            });
+        }
+    }
+
     string[] GroupNames()
     {
         return m_Ca.Ui(() => CDataBuffer.dtblMYListTab.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => r["Group_Name"].ToString()).ToArray());

@@ -153,9 +153,9 @@ namespace CA.Main
                         {
                             if (CDataBuffer.g_dsContactListInfo.Tables["Main"] != null)
                             {
-                                // The filter is built by joining strings, so the enum's ToString
-                                // text must match the stored ContactType values exactly.
-                                DataRow[] DelRows = CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("ContactType = '" + CEnum.CAContactType.Common + "'");
+                                // The filter is built by joining strings; ContactType holds the
+                                // enum's number (as the other ContactType filters compare it).
+                                DataRow[] DelRows = CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("ContactType = '" + (int)CEnum.CAContactType.Common + "'");
                                 foreach (DataRow row in DelRows)
                                     CDataBuffer.g_dsContactListInfo.Tables["Main"].Rows.Remove(row);
                             }
