@@ -480,6 +480,8 @@ namespace CA.Login
                     case CEnum.CAMode.consoletrial: userMode = 5; break;
                 }
                 CWrapManager.Set("UserMode", userMode);
+                // The user database's load (CCmdManager.GetSystemMode) takes the mode of this login's record: mode and extension.
+                CWrapManager.Set("L_Login_Ext", m_strExt);
                 CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo);
             }
             CDebugLog.writeInfo("[Login] Mode " + mode);
