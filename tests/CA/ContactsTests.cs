@@ -178,6 +178,34 @@ public class ContactsTests : IClassFixture<ConferenceCa>
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
     }
 
+    [Fact]
+    public void BasicModeKeepsTenPersonalContacts()
+    {
+        // The fixture's CA logged in straight to the phone system: Basic-Express, whose personal list holds 10.
+        Assert.Equal(CEnum.CAMode.basic, CDataBuffer.CurrentCAMode);
+        var added = new System.Collections.Generic.List<int>();
+        try
+        {
+            while (m_Ca.Ui(() => Contacts.Rows.Count) < 10)
+                added.Add(AddContact("Basic " + added.Count, "03044" + added.Count));
+            Post("AddNewContactOperation");
+            m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTREACHLIMIT1 + 10 + CConstant.GetInstance.MBX_CONTACTREACHLIMIT2, DialogResult.OK);
+            Assert.Equal(10, m_Ca.Ui(() => Contacts.Rows.Count));
+            Assert.False(m_Ca.Ui(() => Application.OpenForms.OfType<CContactList>().Any(f => f.Visible)));
+        }
+        finally
+        {
+            foreach (CContactList editor in m_Ca.Ui(() => Application.OpenForms.OfType<CContactList>().Where(f => f.Visible).ToArray()))
+                Press(editor, "ButtonCancel_Clicked");
+            foreach (int id in added)
+            {
+                Post("DeleteContactOperation", Select(id), false);
+                m_Ca.Answer(DialogResult.Yes);
+                m_Ca.Wait(() => !CWrapManagerFind(id), 10, "contact not deleted");
+            }
+        }
+    }
+
     static object CopyPbxList { get { return typeof(CDataBuffer).Assembly.GetType("CA.Contact.CCpyPBXList", true).GetMethod("GetInstance", All).Invoke(null, null); } }
 
     static void CopyPbx(bool copying)
