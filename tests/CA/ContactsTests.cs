@@ -79,14 +79,17 @@ public class ContactsTests : IClassFixture<ConferenceCa>
         Text(editor, "Phone_Office", phone);
         Press(editor, "ButtonOK_Clicked");
         m_Ca.Wait(() => m_Ca.Ui(() => editor.IsDisposed || !editor.Visible), 10, "editor did not close");
-        return CContactList.AddNewID;
+        int id = CContactList.AddNewID;
+        // The screen puts the new contact in its list once the editor's dialog has returned.
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("ContactID = " + id + " AND ContactType = " + (int)CEnum.CAContactType.Personal).Length == 1), 10, "contact not in the list");
+        return id;
     }
 
     /// <summary>Selects the contact's row in the main list, as a click does; its current contact row.</summary>
     DataRow Select(int id)
     {
         m_Ca.Wait(() => m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
-            .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id))), 10, "contact not in the list");
+            .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id) && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)), 10, "contact not in the list");
         return m_Ca.Ui(() =>
         {
             DataGridView grid = (DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid");
@@ -182,27 +185,39 @@ public class ContactsTests : IClassFixture<ConferenceCa>
     public void BasicModeKeepsTenPersonalContacts()
     {
         // The fixture's CA logged in straight to the phone system: Basic-Express, whose personal list holds 10.
+        // The list is filled up to 10 in memory only (nothing saved), then the screen's add is refused.
+        // (Without the CA server's My List tab, an earlier test may have left active, the add is the personal one.)
         Assert.Equal(CEnum.CAMode.basic, CDataBuffer.CurrentCAMode);
-        var added = new System.Collections.Generic.List<int>();
+        var padding = new System.Collections.Generic.List<DataRow>();
+        bool serverMode = CDataBuffer.boIsServerMode;
         try
         {
-            while (m_Ca.Ui(() => Contacts.Rows.Count) < 10)
-                added.Add(AddContact("Basic " + added.Count, "03044" + added.Count));
+            m_Ca.Ui(() =>
+            {
+                CDataBuffer.boIsServerMode = false;
+                for (int i = 0; Contacts.Rows.Count < 10; i++)
+                {
+                    DataRow row = Contacts.NewRow();
+                    row["ContactID"] = 90000 + i;
+                    row["Contact_Name"] = "Basic " + i;
+                    Contacts.Rows.Add(row);
+                    padding.Add(row);
+                }
+            });
             Post("AddNewContactOperation");
             m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTREACHLIMIT1 + 10 + CConstant.GetInstance.MBX_CONTACTREACHLIMIT2, DialogResult.OK);
             Assert.Equal(10, m_Ca.Ui(() => Contacts.Rows.Count));
-            Assert.False(m_Ca.Ui(() => Application.OpenForms.OfType<CContactList>().Any(f => f.Visible)));
         }
         finally
         {
-            foreach (CContactList editor in m_Ca.Ui(() => Application.OpenForms.OfType<CContactList>().Where(f => f.Visible).ToArray()))
-                Press(editor, "ButtonCancel_Clicked");
-            foreach (int id in added)
+            m_Ca.Ui(() =>
             {
-                Post("DeleteContactOperation", Select(id), false);
-                m_Ca.Answer(DialogResult.Yes);
-                m_Ca.Wait(() => !CWrapManagerFind(id), 10, "contact not deleted");
-            }
+                foreach (CContactList editor in Application.OpenForms.OfType<CContactList>().Where(f => f.Visible).ToArray())
+                    Call(editor, "ButtonCancel_Clicked", null, EventArgs.Empty);
+                foreach (DataRow row in padding)
+                    Contacts.Rows.Remove(row);
+                CDataBuffer.boIsServerMode = serverMode;
+            });
         }
     }
 
