@@ -221,6 +221,49 @@ public class ContactsTests : IClassFixture<ConferenceCa>
         }
     }
 
+    [Fact]
+    public void ContactsAreExportedToCsvAndImportedBack()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
+        int id = AddContact("Erin Export", "0305551");
+        try
+        {
+            // Export: what the save dialog's OK runs (the file name is the dialog's).
+            m_Ca.Ui(() =>
+            {
+                ((SaveFileDialog)Get(m_Screen, "m_saveFileDialog")).FileName = file;
+                CDataBuffer.DocumentType = CEnum.DocumentType.CSV;
+                CDataBuffer.bIsExporting = true;
+                m_Screen.GetType().GetField("m_contact", All).SetValue(m_Screen, Call(m_Screen, "ExportDataTable"));
+            });
+            Post("ResponseExportDataTable", CEnum.DocumentType.CSV);
+            m_Ca.Answer(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS, DialogResult.OK);
+            Assert.Contains("Erin Export", File.ReadAllText(file));
+
+            Post("DeleteContactOperation", Select(id), false);
+            m_Ca.Answer(DialogResult.Yes);
+            m_Ca.Wait(() => Named("Erin Export").Length == 0, 10, "contact not deleted");
+
+            // Import: the open dialog gets the file, the confirmation is accepted.
+            Post("ImportToCSVTask", CEnum.DocumentType.CSV);
+            FileDialog open = (FileDialog)Get(m_Screen, "m_openFileDialog");
+            Form dialog = (Form)typeof(CommonDialog).GetField("form", All).GetValue(open);
+            m_Ca.Wait(() => m_Ca.Ui(() => dialog.Visible), 10, "no file dialog");
+            m_Ca.Ui(() =>
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(open)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(open)).PerformClick();
+            });
+            m_Ca.Answer(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, DialogResult.OK);
+            m_Ca.Wait(() => Named("Erin Export").Length == 1, 10, "contact not imported");
+            Assert.Equal("0305551", Named("Erin Export")[0]["Phone_Office"]);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
     static object CopyPbxList { get { return typeof(CDataBuffer).Assembly.GetType("CA.Contact.CCpyPBXList", true).GetMethod("GetInstance", All).Invoke(null, null); } }
 
     static void CopyPbx(bool copying)
