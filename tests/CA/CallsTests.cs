@@ -14,7 +14,8 @@ using Xunit;
 /// CA logged in as 101 to the stand-in phone system, the far parties (102..104) played through its
 /// control port.
 /// </summary>
-public class CallsTests : IClassFixture<ConferenceCa>, IDisposable
+[Collection("CA")]
+public class CallsTests : IDisposable
 {
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     readonly ConferenceCa m_Ca;

@@ -16,6 +16,13 @@ using Components.CCustomItems;
 using Components.CDialog;
 using Xunit;
 
+/// <summary>One logged-in CA for every test class that needs one: the CA keeps its state in statics, so a
+/// second CMain in this process would not start clean.</summary>
+[CollectionDefinition("CA", DisableParallelization = true)]
+public class CaCollection : ICollectionFixture<ConferenceCa>
+{
+}
+
 /// <summary>
 /// The Communication Assistant (CMain, as Program.Main makes it) on its own UI thread, logged in as
 /// extension 101 to the stand-in phone system, for the conference tests.
@@ -26,12 +33,7 @@ public class ConferenceCa : IDisposable
     public Form Main;
     readonly Thread m_UiThread;
 
-    public ConferenceCa() : this(null)
-    {
-    }
-
-    /// <summary>grant: a control command to the stand-in before the login (e.g. "mode 101 console").</summary>
-    protected ConferenceCa(string grant)
+    public ConferenceCa()
     {
         // CA keeps its databases and logs under the user's application data: a fresh folder per run.
         string home = Path.Combine(Path.GetTempPath(), "conf-test-" + Guid.NewGuid().ToString("N"));
@@ -40,14 +42,14 @@ public class ConferenceCa : IDisposable
 
         LoggerIF.CDebugLog.bIsDebugLogOn = true;
         Pbx = new PhoneSystemProcess();
-        if (grant != null)
-            Pbx.Command(grant);
 
         m_UiThread = new Thread(() =>
         {
             ConstructorInfo ctor = typeof(CMain).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(string) }, null);
             Main = (Form)ctor.Invoke(new object[] { "Microsoft Sans Serif" });
-            Application.Run(Main);
+            // As Program.Main: the constructor closes the form itself when the start-up fails.
+            if (!Main.IsDisposed)
+                Application.Run(Main);
         });
         m_UiThread.SetApartmentState(ApartmentState.STA);
         m_UiThread.IsBackground = true;
@@ -166,7 +168,8 @@ public class ConferenceCa : IDisposable
 /// window from the menu, the setting window, the room of a started conference, its member
 /// controls, and join requests from another CA.
 /// </summary>
-public class ConferenceTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class ConferenceTests
 {
     readonly ConferenceCa m_Ca;
 

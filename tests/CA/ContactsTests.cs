@@ -17,7 +17,8 @@ using Xunit;
 /// CMain start of the conference tests): the contact editor opened by the screen's add and modify,
 /// delete, the popup card, the My List group customising. Dialogs are posted and answered through their own controls, so none stays open.
 /// </summary>
-public class ContactsTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class ContactsTests
 {
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     readonly ConferenceCa m_Ca;

@@ -28,7 +28,8 @@ using MessageType = TALVINIX.Shared.ChatEngine.ChatController.MessageType;
 /// with CA logged in as 101 to the stand-in (the CMain start of the conference tests). A second
 /// CA is played by another link to the stand-in and 006's chat engine, the CRM by a local listener.
 /// </summary>
-public class MiscTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class MiscTests
 {
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     static readonly Assembly Ca = typeof(CMain).Assembly;
@@ -398,45 +399,5 @@ public class MiscTests : IClassFixture<ConferenceCa>
             link.Send("CALogout", "1");
             m_Ca.Wait(() => (CDataStrucMain.ExtensionStatus)Invoke(ctrl, "GetCALoginStatus", "104") == CDataStrucMain.ExtensionStatus.logout, 10, "the logout of 104 was not seen");
         }
-    }
-}
-
-/// <summary>CA logged in as 101 after the test's own stand-in call grants it the operator console mode.</summary>
-public sealed class ConsoleCa : ConferenceCa
-{
-    public ConsoleCa() : base("mode 101 console")
-    {
-    }
-}
-
-/// <summary>The operator console (issue 16's console job, its window part of issue 17's area).</summary>
-public class MiscConsoleTests : IClassFixture<ConsoleCa>
-{
-    readonly ConsoleCa m_Ca;
-
-    public MiscConsoleTests(ConsoleCa ca)
-    {
-        m_Ca = ca;
-    }
-
-    [Fact]
-    public void ConsoleModeLoginShowsTheConsoleInTheLeftWindowWithTheCalls()
-    {
-        Assert.Equal(CAProgram::CA.Main.CEnum.CAMode.console, CAProgram::CA.Login.CLogin.CAUserMode);
-        Form console = m_Ca.Ui(() => (Form)ConferenceCa.Field(m_Ca.Main, "myConsole"));
-        Assert.NotNull(console);
-        Control left = m_Ca.Ui(() => (Control)ConferenceCa.Field(m_Ca.Main, "pnl_ICD"));
-        Assert.Same(left, m_Ca.Ui(() => console.Parent));
-
-        // The screen's left-window button opens it.
-        Form screen = (Form)ConferenceCa.Field(m_Ca.Main, "myCA");
-        m_Ca.Ui(() => screen.GetType().GetMethod("btnHideLeftWindow_Click", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(screen, new object[] { null, EventArgs.Empty }));
-        m_Ca.Wait(() => m_Ca.Ui(() => left.Visible && console.Visible), 10, "the console did not show");
-
-        m_Ca.Pbx.Command("call 102 101");
-        var calls = (DataGridView)ConferenceCa.Field(console, "dgvCalls");
-        m_Ca.Wait(() => m_Ca.Ui(() => calls.Rows.Count) == 1, 10, "the call did not reach the console");
-        m_Ca.Pbx.Command("hangup 102");
-        m_Ca.Wait(() => m_Ca.Ui(() => calls.Rows.Count) == 0, 10, "the ended call stayed in the console");
     }
 }

@@ -17,7 +17,8 @@ using Xunit;
 /// the own profile from the phone system and shows the dialog with ShowDialog; the test acts on
 /// it through the UI thread's queue and closes it), with CA logged in as 101 to the stand-in.
 /// </summary>
-public class OptionsTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class OptionsTests
 {
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     readonly ConferenceCa m_Ca;

@@ -11,7 +11,8 @@ using Xunit;
 /// The main screen's jobs with the phone system: CA logged in as 101 to the stand-in (the same
 /// CMain start as the conference tests); the far parties are played through its control port.
 /// </summary>
-public class ScreenCallTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class ScreenCallTests
 {
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     readonly ConferenceCa m_Ca;
