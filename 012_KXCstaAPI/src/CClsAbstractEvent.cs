@@ -13,7 +13,7 @@ namespace KXCstaAPI
     #region Link and login
     /// <summary>
     /// eventType_LANDisconnectedEvent; abortType 0 is a lost link, 1 a safe logout. The library
-    /// raises it with both 0 when the link to the own server drops.
+    /// raises it with abortType 0 and the own server's asscID when the link to it drops.
     /// </summary>
     public class LANDisconnectedEvent : CClsAbstractEvent
     {

@@ -24,6 +24,9 @@ namespace KXCstaAPI
         private const int KIND_RESULT = 2;
         private const int KIND_LINKDOWN = 3;
 
+        /// <summary>The association id of the own server (the client engine's serverType.ownServer).</summary>
+        private const int OWN_SERVER_ASCID = 1;
+
         private static EVENTCALLBACK m_EventCallBack;
         private static LINKEDREPLYCALLBACK m_LinkedReplyCallBack;
         private static RESULTCALLBACK m_ResultCallBack;
@@ -79,7 +82,7 @@ namespace KXCstaAPI
                     case KIND_LINKDOWN:
                         clsRequestManagerData.GetInstance.LANDisconnected();
                         if (m_EventCallBack != null)
-                            m_EventCallBack(EventType.eventType_LANDisconnectedEvent, new LANDisconnectedEvent());
+                            m_EventCallBack(EventType.eventType_LANDisconnectedEvent, new LANDisconnectedEvent { asscID = OWN_SERVER_ASCID });
                         break;
                 }
             }
