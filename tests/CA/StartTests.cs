@@ -99,6 +99,23 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void LinkDownThenReconnects()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            m_Pbx.Command("drop 101");
+            Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
+            // The CA retries every ReconnectionInterval (config.xml, 15 s) and logs in again.
+            Assert.True(ca.WaitReconnecting(false, 60000), "no reconnection");
+            Assert.True(ca.WaitMainScreen(30000), "the main screen did not come back");
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
     public void ExitSavesTheWindowState()
     {
         using (CAHandle h = StartSetUp())
@@ -295,6 +312,18 @@ public sealed class CARun : MarshalByRefObject
         while (DateTime.UtcNow < end)
         {
             if (Screen() == "Main") return true;
+            Thread.Sleep(200);
+        }
+        return false;
+    }
+
+    /// <summary>Waits until the CA is (or is no longer) reconnecting after a lost link.</summary>
+    public bool WaitReconnecting(bool reconnecting, int timeout)
+    {
+        DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
+        while (DateTime.UtcNow < end)
+        {
+            if (UI(() => (bool)Get(m_Main, "bIsLANReconnectionStarted")) == reconnecting) return true;
             Thread.Sleep(200);
         }
         return false;

@@ -378,11 +378,17 @@ namespace CA.Login
             switch (result.enumLoginResult)
             {
                 case CDataStrucMain.CALoginError.PBXConnected:
+                    bool bReconnected = m_bDisconnected;
                     m_bDisconnected = false;
                     m_ReconnectTimer.Stop();
                     CDataBuffer.boIsServerMode = caServerAPILoginState;
                     CDataBuffer.strExt = m_strExt;
                     CDebugLog.writeInfo("[Login] Connected" + (caServerAPILoginState ? " through the CA server" : " to the PBX"));
+                    if (bReconnected && logoutFlag != null)
+                    {
+                        // The lost link is back: CMain ends its reconnection state (CALogin_logoutFlag).
+                        logoutFlag(this, EventArgs.Empty);
+                    }
                     if (caServerAPILoginState)
                     {
                         // The licence mode is the CA server's: its user profile answers next
