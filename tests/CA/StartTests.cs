@@ -98,6 +98,62 @@ public class StartTests : IDisposable
         }
     }
 
+    const string TrialKey = "SOFTWARE\\Lorvolin\\Communication Assistant\\Trial";
+
+    [Fact]
+    public void TrialShowsItsDates()
+    {
+        // 103 has a Pro trial in the stand-in's file; no trial was run before on this machine.
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(TrialKey, false);
+        try
+        {
+            using (CAHandle h = StartSetUp())
+            {
+                CARun ca = h.Run;
+                ca.Login("103", "1234");
+                string message = ca.AnswerDialog("CLoginMessageForm", DialogResult.OK, 30000);
+                Assert.NotNull(message);
+                Assert.Contains(DateTime.Now.ToString("d"), message);
+                Assert.Contains(DateTime.Now.AddDays(60).ToString("d"), message);
+                Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+                Assert.Equal("Communication Assistant Pro", ca.Title());
+                Assert.True(ca.Exit(), "the CA did not end");
+            }
+        }
+        finally
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(TrialKey, false);
+        }
+    }
+
+    [Fact]
+    public void ExpiredTrialGivesBasicExpress()
+    {
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(TrialKey, false);
+        try
+        {
+            using (CAHandle h = StartSetUp())
+            {
+                CARun ca = h.Run;
+                // The trial started 61 days ago (the record the CA keeps beside its databases).
+                File.WriteAllLines(Path.Combine(m_Config, "Lorvolin", "Communication Assistant", "$TRIAL$"), new[]
+                {
+                    DateTime.Now.AddDays(-61).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                    DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
+                });
+                ca.Login("103", "1234");
+                Assert.NotNull(ca.AnswerDialog("CLoginMessageForm", DialogResult.OK, 30000));
+                Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+                Assert.Equal("Communication Assistant Basic-Express", ca.Title());
+                Assert.True(ca.Exit(), "the CA did not end");
+            }
+        }
+        finally
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(TrialKey, false);
+        }
+    }
+
     [Fact]
     public void LinkDownThenReconnects()
     {
@@ -371,16 +427,30 @@ public sealed class CARun : MarshalByRefObject
     /// <summary>Waits for one of the CA's message boxes, answers it and gives its text.</summary>
     public string AnswerMessageBox(DialogResult answer, int timeout)
     {
+        return AnswerDialog("CMessageBox", answer, timeout);
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+    {
+        foreach (Control c in parent.Controls)
+        {
+            yield return c;
+            foreach (Control inner in AllControls(c)) yield return inner;
+        }
+    }
+
+    /// <summary>Waits for a dialog of the CA (by its class name), answers it and gives its labels' text.</summary>
+    public string AnswerDialog(string typeName, DialogResult answer, int timeout)
+    {
         DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
         while (DateTime.UtcNow < end && m_Thread.IsAlive)
         {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CMessageBox" && f.Visible);
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName && f.Visible);
             if (box != null)
             {
                 return (string)box.Invoke((Func<string>)(() =>
                 {
-                    string text = string.Join(" ", box.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
-                        .OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t)));
+                    string text = string.Join(" ", AllControls(box).OfType<Label>().Select(l => l.Text).Where(t => !string.IsNullOrEmpty(t)));
                     box.DialogResult = answer;
                     return text;
                 }));
