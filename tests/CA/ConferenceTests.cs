@@ -16,11 +16,18 @@ using Components.CCustomItems;
 using Components.CDialog;
 using Xunit;
 
+/// <summary>One logged-in CA for every test class that needs one: the CA keeps its state in statics, so a
+/// second CMain in this process would not start clean.</summary>
+[CollectionDefinition("CA", DisableParallelization = true)]
+public class CaCollection : ICollectionFixture<ConferenceCa>
+{
+}
+
 /// <summary>
 /// The Communication Assistant (CMain, as Program.Main makes it) on its own UI thread, logged in as
 /// extension 101 to the stand-in phone system, for the conference tests.
 /// </summary>
-public sealed class ConferenceCa : IDisposable
+public class ConferenceCa : IDisposable
 {
     public readonly PhoneSystemProcess Pbx;
     public Form Main;
@@ -40,7 +47,9 @@ public sealed class ConferenceCa : IDisposable
         {
             ConstructorInfo ctor = typeof(CMain).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(string) }, null);
             Main = (Form)ctor.Invoke(new object[] { "Microsoft Sans Serif" });
-            Application.Run(Main);
+            // As Program.Main: the constructor closes the form itself when the start-up fails.
+            if (!Main.IsDisposed)
+                Application.Run(Main);
         });
         m_UiThread.SetApartmentState(ApartmentState.STA);
         m_UiThread.IsBackground = true;
@@ -112,9 +121,15 @@ public sealed class ConferenceCa : IDisposable
     /// <summary>Answers the next message box with result.</summary>
     public void Answer(DialogResult result)
     {
+        Answer(null, result);
+    }
+
+    /// <summary>Answers the message box showing message (any, when null) with result.</summary>
+    public void Answer(string message, DialogResult result)
+    {
         Wait(() => Ui(() =>
         {
-            CMessageBox box = Application.OpenForms.OfType<CMessageBox>().FirstOrDefault(f => f.Visible && f.Modal);
+            CMessageBox box = Application.OpenForms.OfType<CMessageBox>().FirstOrDefault(f => f.Visible && f.Modal && (message == null || ((Label)Field(f, "lblMessage")).Text == message));
             if (box == null)
                 return false;
             box.DialogResult = result;
@@ -126,8 +141,20 @@ public sealed class ConferenceCa : IDisposable
     {
         try
         {
-            Main.BeginInvoke(new Action(() => Application.ExitThread()));
-            m_UiThread.Join(5000);
+            // The program's own exit without its prompt (logout, event thread, services), then
+            // the end of the message loop.
+            Main.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    typeof(CMain).GetMethod("CAClose", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Main, new object[] { true });
+                }
+                finally
+                {
+                    Application.ExitThread();
+                }
+            }));
+            m_UiThread.Join(10000);
         }
         catch (Exception)
         {
@@ -141,7 +168,8 @@ public sealed class ConferenceCa : IDisposable
 /// window from the menu, the setting window, the room of a started conference, its member
 /// controls, and join requests from another CA.
 /// </summary>
-public class ConferenceTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class ConferenceTests
 {
     readonly ConferenceCa m_Ca;
 
@@ -255,7 +283,7 @@ public class ConferenceTests : IClassFixture<ConferenceCa>
         ConferenceRoomEdit edit = m_Ca.OpenForm<ConferenceRoomEdit>(10);
         m_Ca.Ui(() => ((ComboBox)ConferenceCa.Field(edit, "cbGroup")).Text = "Weekly");
         m_Ca.Click((Control)ConferenceCa.Field(edit, "btnDelete"));
-        m_Ca.Answer(DialogResult.Yes);
+        m_Ca.Answer(CConstant.GetInstance.CONF_MBX_DELCONFIRM, DialogResult.Yes);
         m_Ca.Wait(() => m_Ca.Ui(() => SavedSetting("Weekly") == null), 10, "setting not deleted");
         m_Ca.Ui(() => edit.Close());
         m_Ca.Ui(() => management.Close());
