@@ -123,6 +123,10 @@ public class ContactsTests
         m_Ca.Answer(DialogResult.Yes);
         m_Ca.Wait(() => Named("Carol Changed").Length == 0, 10, "contact not deleted");
         Assert.False(CWrapManagerFind(id));
+        // The main list drops the contact's row too.
+        Assert.False(m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+            .Any(r => r.DataBoundItem != null && ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
+                && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)));
     }
 
     bool CWrapManagerFind(int id)
@@ -173,6 +177,78 @@ public class ContactsTests
         m_Ca.Wait(() => !GroupNames().Contains("Team R"), 10, "group not deleted");
         groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
+    }
+
+    [Fact]
+    public void BasicModeKeepsTenPersonalContacts()
+    {
+        // The fixture's CA logged in straight to the phone system: Basic-Express, whose personal list holds 10.
+        Assert.Equal(CEnum.CAMode.basic, CDataBuffer.CurrentCAMode);
+        var added = new System.Collections.Generic.List<int>();
+        try
+        {
+            while (m_Ca.Ui(() => Contacts.Rows.Count) < 10)
+                added.Add(AddContact("Basic " + added.Count, "03044" + added.Count));
+            Post("AddNewContactOperation");
+            m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTREACHLIMIT1 + 10 + CConstant.GetInstance.MBX_CONTACTREACHLIMIT2, DialogResult.OK);
+            Assert.Equal(10, m_Ca.Ui(() => Contacts.Rows.Count));
+            Assert.False(m_Ca.Ui(() => Application.OpenForms.OfType<CContactList>().Any(f => f.Visible)));
+        }
+        finally
+        {
+            foreach (CContactList editor in m_Ca.Ui(() => Application.OpenForms.OfType<CContactList>().Where(f => f.Visible).ToArray()))
+                Press(editor, "ButtonCancel_Clicked");
+            foreach (int id in added)
+            {
+                Post("DeleteContactOperation", Select(id), false);
+                m_Ca.Answer(DialogResult.Yes);
+                m_Ca.Wait(() => !CWrapManagerFind(id), 10, "contact not deleted");
+            }
+        }
+    }
+
+    static object CopyPbxList { get { return typeof(CDataBuffer).Assembly.GetType("CA.Contact.CCpyPBXList", true).GetMethod("GetInstance", All).Invoke(null, null); } }
+
+    static void CopyPbx(bool copying)
+    {
+        CopyPbxList.GetType().GetField("m_CopyPBX", All).SetValue(CopyPbxList, copying);
+    }
+
+    [Fact]
+    public void PbxCopyInServerModeReplacesTheCommonContacts()
+    {
+        // The end of a server-mode PBX copy (the load's progress reaching its end): the Common rows in the list are replaced by the server's common list.
+        DataTable main = CDataBuffer.g_dsContactListInfo.Tables["Main"];
+        bool serverMode = CDataBuffer.boIsServerMode;
+        int counter = CDataBuffer.CounterLoginState;
+        try
+        {
+            m_Ca.Ui(() =>
+            {
+                DataRow stale = main.NewRow();
+                stale["contactID"] = 990;
+                stale["ContactType"] = CEnum.CAContactType.Common;
+                stale["PhoneOffice"] = "990";
+                main.Rows.Add(stale);
+                CDataBuffer.boIsServerMode = true;
+                CDataBuffer.boUpdateAbsent = true;
+                CDataBuffer.CounterLoginState = 0;
+                CopyPbx(true);
+                Call(m_Screen, "UpdateProgressBar", true);
+            });
+            Assert.Empty(m_Ca.Ui(() => main.Select("PhoneOffice = '990'")));
+            Assert.False((bool)Get(CopyPbxList, "m_CopyPBX"));
+        }
+        finally
+        {
+            m_Ca.Ui(() =>
+            {
+                CDataBuffer.boIsServerMode = serverMode;
+                CDataBuffer.CounterLoginState = counter;
+                CDataBuffer.boUpdateAbsent = false;
+                CopyPbx(false);
+            });
+        }
     }
 
     string[] GroupNames()
