@@ -22,15 +22,25 @@ using Xunit;
 /// </summary>
 public sealed class ConferenceCa : IDisposable
 {
+    static string s_Home = null;
     public readonly PhoneSystemProcess Pbx;
     public Form Main;
     readonly Thread m_UiThread;
 
     public ConferenceCa()
     {
-        // CA keeps its databases and logs under the user's application data: a fresh folder per run.
-        string home = Path.Combine(Path.GetTempPath(), "conf-test-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        // CA keeps its databases and logs under the user's application data: a fresh folder per
+        // test run, kept for every CA of the run (CA's database paths are fixed at its first start).
+        if (s_Home == null)
+        {
+            s_Home = Path.Combine(Path.GetTempPath(), "conf-test-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", s_Home);
+        }
+        // A CA that ran before in this test process has closed its databases: the program opens
+        // them again only when their shared connections are gone, as at a fresh start.
+        Type settings = typeof(CMain).Assembly.GetType("CA.DataBase.CDB_SETTING");
+        settings.GetField("APP_SQCONN").SetValue(null, null);
+        settings.GetField("USER_SQCONN").SetValue(null, null);
         Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin", "Communication Assistant", "LOG"));
 
         LoggerIF.CDebugLog.bIsDebugLogOn = true;
