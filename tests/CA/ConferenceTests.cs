@@ -16,11 +16,18 @@ using Components.CCustomItems;
 using Components.CDialog;
 using Xunit;
 
+/// <summary>One logged-in CA for every test class that needs one: the CA keeps its state in statics, so a
+/// second CMain in this process would not start clean.</summary>
+[CollectionDefinition("CA", DisableParallelization = true)]
+public class CaCollection : ICollectionFixture<ConferenceCa>
+{
+}
+
 /// <summary>
 /// The Communication Assistant (CMain, as Program.Main makes it) on its own UI thread, logged in as
 /// extension 101 to the stand-in phone system, for the conference tests.
 /// </summary>
-public sealed class ConferenceCa : IDisposable
+public class ConferenceCa : IDisposable
 {
     static string s_Home = null;
     public readonly PhoneSystemProcess Pbx;
@@ -50,7 +57,9 @@ public sealed class ConferenceCa : IDisposable
         {
             ConstructorInfo ctor = typeof(CMain).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(string) }, null);
             Main = (Form)ctor.Invoke(new object[] { "Microsoft Sans Serif" });
-            Application.Run(Main);
+            // As Program.Main: the constructor closes the form itself when the start-up fails.
+            if (!Main.IsDisposed)
+                Application.Run(Main);
         });
         m_UiThread.SetApartmentState(ApartmentState.STA);
         m_UiThread.IsBackground = true;
@@ -169,7 +178,8 @@ public sealed class ConferenceCa : IDisposable
 /// window from the menu, the setting window, the room of a started conference, its member
 /// controls, and join requests from another CA.
 /// </summary>
-public class ConferenceTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class ConferenceTests
 {
     readonly ConferenceCa m_Ca;
 

@@ -560,9 +560,9 @@ namespace CA.Main
             
             // The 9-point font that was measured above is also the font the cells use, so the
             // minimum widths match the rendered text.
+            // The grid keeps this font for its cells, so it is not disposed here (a disposed
+            // font fails every cell paint under Mono's GDI+).
             dgvContactList.ContactGridView.DefaultCellStyle.Font = stringFont;
-
-            stringFont.Dispose();
             stringFont = null;                   
         }
 
@@ -735,6 +735,8 @@ namespace CA.Main
                 SetupPersonalContactToMasterTable(CDataBuffer.dtblContactList);
                 SetupCommonContactToMasterTable(CDataBuffer.g_dtServerComContactList, "Main");
                 SetupMyListContactToMasterTable();
+                // The contact lookups (clsContactListOperation) find "Main" rows by association id and office number.
+                CDataBuffer.ContactListTableIndexer = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["Main"], CSchema.PBXAssocId, CSchema.PhoneOffice);
                 // Setting the source to null and then back to the table forces the grid to rebind
                 // and rerun its column setup. Sources other than "Main" or "MYList" are left bound
                 // as they are.
