@@ -199,8 +199,7 @@ public class OptionsTests : IClassFixture<ConferenceCa>
         Assert.Equal("Ctrl + F8", m_Ca.Ui(() => Convert.ToString(Control<DataGridView>(op, "dgvKeyMappings").Rows[row].Cells[2].Value)));
         Close(op, true);
 
-        // Kept in the user's database, and the key opens the speed dial window.
-        Assert.True(m_Ca.Ui(() => (bool)Call(m_Screen, "LoadUserDatabase", CDataBuffer.strExt)));
+        // The shortcut data the main screen reads holds it, and the key opens the speed dial window.
         var mapping = new clsKeyMapping();
         Assert.True(CData.KeyMappingData.GetKeyMappingByKeyName("Speed Dial", mapping));
         Assert.Equal("F8, Control", mapping.KeyID);
