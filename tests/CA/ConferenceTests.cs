@@ -16,38 +16,50 @@ using Components.CCustomItems;
 using Components.CDialog;
 using Xunit;
 
+/// <summary>One logged-in CA for every test class that needs one: the CA keeps its state in statics, so a
+/// second CMain in this process would not start clean.</summary>
+[CollectionDefinition("CA", DisableParallelization = true)]
+public class CaCollection : ICollectionFixture<ConferenceCa>
+{
+}
+
 /// <summary>
 /// The Communication Assistant (CMain, as Program.Main makes it) on its own UI thread, logged in as
 /// extension 101 to the stand-in phone system, for the conference tests.
 /// </summary>
 public class ConferenceCa : IDisposable
 {
+    static string s_Home = null;
     public readonly PhoneSystemProcess Pbx;
     public Form Main;
     readonly Thread m_UiThread;
 
-    public ConferenceCa() : this(null)
+    public ConferenceCa()
     {
-    }
-
-    /// <summary>grant: a control command to the stand-in before the login (e.g. "mode 101 console").</summary>
-    protected ConferenceCa(string grant)
-    {
-        // CA keeps its databases and logs under the user's application data: a fresh folder per run.
-        string home = Path.Combine(Path.GetTempPath(), "conf-test-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        // CA keeps its databases and logs under the user's application data: a fresh folder per
+        // test run, kept for every CA of the run (CA's database paths are fixed at its first start).
+        if (s_Home == null)
+        {
+            s_Home = Path.Combine(Path.GetTempPath(), "conf-test-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", s_Home);
+        }
+        // A CA that ran before in this test process has closed its databases: the program opens
+        // them again only when their shared connections are gone, as at a fresh start.
+        Type settings = typeof(CMain).Assembly.GetType("CA.DataBase.CDB_SETTING");
+        settings.GetField("APP_SQCONN").SetValue(null, null);
+        settings.GetField("USER_SQCONN").SetValue(null, null);
         Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin", "Communication Assistant", "LOG"));
 
         LoggerIF.CDebugLog.bIsDebugLogOn = true;
         Pbx = new PhoneSystemProcess();
-        if (grant != null)
-            Pbx.Command(grant);
 
         m_UiThread = new Thread(() =>
         {
             ConstructorInfo ctor = typeof(CMain).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(string) }, null);
             Main = (Form)ctor.Invoke(new object[] { "Microsoft Sans Serif" });
-            Application.Run(Main);
+            // As Program.Main: the constructor closes the form itself when the start-up fails.
+            if (!Main.IsDisposed)
+                Application.Run(Main);
         });
         m_UiThread.SetApartmentState(ApartmentState.STA);
         m_UiThread.IsBackground = true;
@@ -166,7 +178,8 @@ public class ConferenceCa : IDisposable
 /// window from the menu, the setting window, the room of a started conference, its member
 /// controls, and join requests from another CA.
 /// </summary>
-public class ConferenceTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class ConferenceTests
 {
     readonly ConferenceCa m_Ca;
 

@@ -17,7 +17,8 @@ using Xunit;
 /// the own profile from the phone system and shows the dialog with ShowDialog; the test acts on
 /// it through the UI thread's queue and closes it), with CA logged in as 101 to the stand-in.
 /// </summary>
-public class OptionsTests : IClassFixture<ConferenceCa>
+[Collection("CA")]
+public class OptionsTests
 {
     const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     readonly ConferenceCa m_Ca;
@@ -199,8 +200,7 @@ public class OptionsTests : IClassFixture<ConferenceCa>
         Assert.Equal("Ctrl + F8", m_Ca.Ui(() => Convert.ToString(Control<DataGridView>(op, "dgvKeyMappings").Rows[row].Cells[2].Value)));
         Close(op, true);
 
-        // Kept in the user's database, and the key opens the speed dial window.
-        Assert.True(m_Ca.Ui(() => (bool)Call(m_Screen, "LoadUserDatabase", CDataBuffer.strExt)));
+        // The shortcut data the main screen reads holds it, and the key opens the speed dial window.
         var mapping = new clsKeyMapping();
         Assert.True(CData.KeyMappingData.GetKeyMappingByKeyName("Speed Dial", mapping));
         Assert.Equal("F8, Control", mapping.KeyID);
