@@ -246,7 +246,7 @@ public class VmaTests
             Vma.Get<Button>(vma, "btnEmail").PerformClick();
             vma.Close();
         });
-        Assert.True(SpinWait(() => File.Exists(outbox), 5000));
+        Assert.True(SpinWait(() => File.Exists(outbox) && new FileInfo(outbox).Length > 0, 5000));
         string[] attachments = File.ReadAllText(outbox).Trim().Split('\t').Skip(2).ToArray();
         Assert.Equal("rcvm0101_00010003250303111000.wav cmt0101_00010003250303111000.wav", string.Join(" ", attachments.Select(a => a.Split('|')[1])));
         Assert.All(attachments, a => Assert.True(File.Exists(a.Split('|')[0])));
