@@ -255,7 +255,7 @@ public sealed class CARun : MarshalByRefObject
             try
             {
                 string appFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin"), "Communication Assistant");
-                Directory.CreateDirectory(Path.Combine(appFolder, "LOG"));
+                Directory.CreateDirectory(Path.Combine(appFolder, "Log"));
                 m_Main = (Form)Activator.CreateInstance(ca.GetType("CA.Main.CMain", true), All, null, new object[] { "Microsoft Sans Serif" }, null);
                 if (!m_Main.IsDisposed)
                 {

@@ -53,9 +53,9 @@ namespace CA.Main
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
 
-                // CMain writes config.xml and the logs under this folder but does not create it.
+                // CMain writes config.xml and the logs (Log, as LoggerIF names it) under this folder but does not create it.
                 string appFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin"), "Communication Assistant");
-                Directory.CreateDirectory(Path.Combine(appFolder, "LOG"));
+                Directory.CreateDirectory(Path.Combine(appFolder, "Log"));
 
                 CMain mainForm = new CMain(DEFAULT_FONT);
                 // The constructor closes the form itself when the start-up fails.
