@@ -80,14 +80,17 @@ public class ContactsTests
         Text(editor, "Phone_Office", phone);
         Press(editor, "ButtonOK_Clicked");
         m_Ca.Wait(() => m_Ca.Ui(() => editor.IsDisposed || !editor.Visible), 10, "editor did not close");
-        return CContactList.AddNewID;
+        int id = CContactList.AddNewID;
+        // The screen puts the new contact in its list once the editor's dialog has returned.
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("ContactID = " + id + " AND ContactType = " + (int)CEnum.CAContactType.Personal).Length == 1), 10, "contact not in the list");
+        return id;
     }
 
     /// <summary>Selects the contact's row in the main list, as a click does; its current contact row.</summary>
     DataRow Select(int id)
     {
         m_Ca.Wait(() => m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
-            .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id))), 10, "contact not in the list");
+            .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id) && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)), 10, "contact not in the list");
         return m_Ca.Ui(() =>
         {
             DataGridView grid = (DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid");
@@ -123,6 +126,10 @@ public class ContactsTests
         m_Ca.Answer(DialogResult.Yes);
         m_Ca.Wait(() => Named("Carol Changed").Length == 0, 10, "contact not deleted");
         Assert.False(CWrapManagerFind(id));
+        // The main list drops the contact's row too.
+        Assert.False(m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+            .Any(r => r.DataBoundItem != null && ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
+                && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)));
     }
 
     bool CWrapManagerFind(int id)
@@ -173,6 +180,133 @@ public class ContactsTests
         m_Ca.Wait(() => !GroupNames().Contains("Team R"), 10, "group not deleted");
         groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
+    }
+
+    [Fact]
+    public void BasicModeKeepsTenPersonalContacts()
+    {
+        // The fixture's CA logged in straight to the phone system: Basic-Express, whose personal list holds 10.
+        // The list is filled up to 10 in memory only (nothing saved), then the screen's add is refused.
+        // (Without the CA server's My List tab, an earlier test may have left active, the add is the personal one.)
+        Assert.Equal(CEnum.CAMode.basic, CDataBuffer.CurrentCAMode);
+        var padding = new System.Collections.Generic.List<DataRow>();
+        bool serverMode = CDataBuffer.boIsServerMode;
+        try
+        {
+            m_Ca.Ui(() =>
+            {
+                CDataBuffer.boIsServerMode = false;
+                for (int i = 0; Contacts.Rows.Count < 10; i++)
+                {
+                    DataRow row = Contacts.NewRow();
+                    row["ContactID"] = 90000 + i;
+                    row["Contact_Name"] = "Basic " + i;
+                    Contacts.Rows.Add(row);
+                    padding.Add(row);
+                }
+            });
+            Post("AddNewContactOperation");
+            m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTREACHLIMIT1 + 10 + CConstant.GetInstance.MBX_CONTACTREACHLIMIT2, DialogResult.OK);
+            Assert.Equal(10, m_Ca.Ui(() => Contacts.Rows.Count));
+        }
+        finally
+        {
+            m_Ca.Ui(() =>
+            {
+                foreach (CContactList editor in Application.OpenForms.OfType<CContactList>().Where(f => f.Visible).ToArray())
+                    Call(editor, "ButtonCancel_Clicked", null, EventArgs.Empty);
+                foreach (DataRow row in padding)
+                    Contacts.Rows.Remove(row);
+                CDataBuffer.boIsServerMode = serverMode;
+            });
+        }
+    }
+
+    [Fact]
+    public void ContactsAreExportedToCsvAndImportedBack()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
+        int id = AddContact("Erin Export", "0305551");
+        try
+        {
+            // Export: what the save dialog's OK runs (the file name is the dialog's).
+            m_Ca.Ui(() =>
+            {
+                ((SaveFileDialog)Get(m_Screen, "m_saveFileDialog")).FileName = file;
+                CDataBuffer.DocumentType = CEnum.DocumentType.CSV;
+                CDataBuffer.bIsExporting = true;
+                m_Screen.GetType().GetField("m_contact", All).SetValue(m_Screen, Call(m_Screen, "ExportDataTable"));
+            });
+            Post("ResponseExportDataTable", CEnum.DocumentType.CSV);
+            m_Ca.Answer(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS, DialogResult.OK);
+            Assert.Contains("Erin Export", File.ReadAllText(file));
+
+            Post("DeleteContactOperation", Select(id), false);
+            m_Ca.Answer(DialogResult.Yes);
+            m_Ca.Wait(() => Named("Erin Export").Length == 0, 10, "contact not deleted");
+
+            // Import: the open dialog gets the file, the confirmation is accepted.
+            Post("ImportToCSVTask", CEnum.DocumentType.CSV);
+            FileDialog open = (FileDialog)Get(m_Screen, "m_openFileDialog");
+            Form dialog = (Form)typeof(CommonDialog).GetField("form", All).GetValue(open);
+            m_Ca.Wait(() => m_Ca.Ui(() => dialog.Visible), 10, "no file dialog");
+            m_Ca.Ui(() =>
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(open)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(open)).PerformClick();
+            });
+            m_Ca.Answer(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, DialogResult.OK);
+            m_Ca.Wait(() => Named("Erin Export").Length == 1, 10, "contact not imported");
+            Assert.Equal("0305551", Named("Erin Export")[0]["Phone_Office"]);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    static object CopyPbxList { get { return typeof(CDataBuffer).Assembly.GetType("CA.Contact.CCpyPBXList", true).GetMethod("GetInstance", All).Invoke(null, null); } }
+
+    static void CopyPbx(bool copying)
+    {
+        CopyPbxList.GetType().GetField("m_CopyPBX", All).SetValue(CopyPbxList, copying);
+    }
+
+    [Fact]
+    public void PbxCopyInServerModeReplacesTheCommonContacts()
+    {
+        // The end of a server-mode PBX copy (the load's progress reaching its end): the Common rows in the list are replaced by the server's common list.
+        DataTable main = CDataBuffer.g_dsContactListInfo.Tables["Main"];
+        bool serverMode = CDataBuffer.boIsServerMode;
+        int counter = CDataBuffer.CounterLoginState;
+        try
+        {
+            m_Ca.Ui(() =>
+            {
+                DataRow stale = main.NewRow();
+                stale["contactID"] = 990;
+                stale["ContactType"] = CEnum.CAContactType.Common;
+                stale["PhoneOffice"] = "990";
+                main.Rows.Add(stale);
+                CDataBuffer.boIsServerMode = true;
+                CDataBuffer.boUpdateAbsent = true;
+                CDataBuffer.CounterLoginState = 0;
+                CopyPbx(true);
+                Call(m_Screen, "UpdateProgressBar", true);
+            });
+            Assert.Empty(m_Ca.Ui(() => main.Select("PhoneOffice = '990'")));
+            Assert.False((bool)Get(CopyPbxList, "m_CopyPBX"));
+        }
+        finally
+        {
+            m_Ca.Ui(() =>
+            {
+                CDataBuffer.boIsServerMode = serverMode;
+                CDataBuffer.CounterLoginState = counter;
+                CDataBuffer.boUpdateAbsent = false;
+                CopyPbx(false);
+            });
+        }
     }
 
     string[] GroupNames()
