@@ -32,6 +32,16 @@ public class StartTests : IDisposable
     {
         m_Pbx.Dispose();
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
+        try
+        {
+            Directory.Delete(m_Config, true);
+        }
+        catch (IOException)
+        {
+        }
+        catch (UnauthorizedAccessException)
+        {
+        }
     }
 
     /// <summary>Starts a CA whose first-run settings are already saved (server = the stand-in).</summary>
