@@ -491,5 +491,16 @@ public sealed class CARun : MarshalByRefObject
             }
             m_Thread.Join(10000);
         }
+        // What the end of the CA's process would end: the chat listener and the phone-system link,
+        // so that no thread of this domain is left blocked when the test process ends.
+        try
+        {
+            object screen = Get(m_Main, "myCA");
+            screen.GetType().GetMethod("DisposeChatController", All).Invoke(screen, null);
+        }
+        catch (Exception)
+        {
+        }
+        KXCstaAPI.CSTA_APIAdapter.Disconnect();
     }
 }
