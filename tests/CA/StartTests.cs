@@ -32,6 +32,16 @@ public class StartTests : IDisposable
     {
         m_Pbx.Dispose();
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
+        try
+        {
+            Directory.Delete(m_Config, true);
+        }
+        catch (IOException)
+        {
+        }
+        catch (UnauthorizedAccessException)
+        {
+        }
     }
 
     /// <summary>Starts a CA whose first-run settings are already saved (server = the stand-in).</summary>
@@ -255,7 +265,7 @@ public sealed class CARun : MarshalByRefObject
             try
             {
                 string appFolder = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin"), "Communication Assistant");
-                Directory.CreateDirectory(Path.Combine(appFolder, "LOG"));
+                Directory.CreateDirectory(Path.Combine(appFolder, "Log"));
                 m_Main = (Form)Activator.CreateInstance(ca.GetType("CA.Main.CMain", true), All, null, new object[] { "Microsoft Sans Serif" }, null);
                 if (!m_Main.IsDisposed)
                 {
@@ -481,5 +491,16 @@ public sealed class CARun : MarshalByRefObject
             }
             m_Thread.Join(10000);
         }
+        // What the end of the CA's process would end: the chat listener and the phone-system link,
+        // so that no thread of this domain is left blocked when the test process ends.
+        try
+        {
+            object screen = Get(m_Main, "myCA");
+            screen.GetType().GetMethod("DisposeChatController", All).Invoke(screen, null);
+        }
+        catch (Exception)
+        {
+        }
+        KXCstaAPI.CSTA_APIAdapter.Disconnect();
     }
 }
