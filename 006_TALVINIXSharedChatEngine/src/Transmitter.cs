@@ -204,7 +204,8 @@ namespace TALVINIX.Shared.ChatEngine {
 		private void StartRetransmitionTimer() {
 			if (mRetransmitTimer != null) {
 				lock (mTransmitterObject) {
-					mRetransmitTimer.Change(mRetranmisionTimer, -1);
+					// Once Dispose has begun the timer may already be disposed: a callback still running leaves it alone.
+					if (mShuttingdown == false) mRetransmitTimer.Change(mRetranmisionTimer, -1);
 				}
 			}
 		}
@@ -213,7 +214,7 @@ namespace TALVINIX.Shared.ChatEngine {
 			if (mRetransmitTimer != null) {
 				lock (mTransmitterObject) {
 					mRetransmitCounter		= 0;
-					mRetransmitTimer.Change(-1, -1);
+					if (mShuttingdown == false) mRetransmitTimer.Change(-1, -1);
 				}
 			}
 		}
