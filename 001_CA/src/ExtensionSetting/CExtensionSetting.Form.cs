@@ -473,9 +473,9 @@ namespace CA.ExtensionSetting
         #endregion
 
         /// <summary>
-        /// Item of the group combo.
+        /// Item of a group combo (also the Outside Line screen's).
         /// </summary>
-        private class GroupItem
+        internal class GroupItem
         {
             public int GroupNo;
             public string Name;

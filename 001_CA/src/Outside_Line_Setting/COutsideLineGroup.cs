@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using CA.Main;
 using ClientEngine.DataStructure;
 using Components.CCustomItems;
+using GroupItem = CA.ExtensionSetting.CExtensionSetting.GroupItem;
 using Components.CForm;
 using LanguageController;
 using Microsoft.Win32;
@@ -228,26 +229,6 @@ namespace CA.Outside_Line_Setting
                 this.Hide();
             }
             GridViewSettingUpdate();
-        }
-
-        /// <summary>
-        /// Item of the group combo.
-        /// </summary>
-        private class GroupItem
-        {
-            public int GroupNo;
-            public string Name;
-
-            public GroupItem(int iGroupNo, string strName)
-            {
-                GroupNo = iGroupNo;
-                Name = strName;
-            }
-
-            public override string ToString()
-            {
-                return string.Format("{0} : {1}", GroupNo, Name);
-            }
         }
     }
 }
