@@ -14,11 +14,11 @@ namespace CA.Main
             Undefined = 2
         }
 
-        /// <summary>The option Call_PopUp: a call pops its window up in front, or shows a balloon.</summary>
+        /// <summary>The option Call_PopUp: a call pops its window up in front (1, as CMain.16 reads it), or shows a balloon.</summary>
         public enum CO_PopUpMode
         {
-            Window = 0,
-            Balloon = 1
+            Balloon = 0,
+            Window = 1
         }
 
         /// <summary>The handset's programmable keys a ButtonPressEvent reports.</summary>

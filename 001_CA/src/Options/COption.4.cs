@@ -399,8 +399,8 @@ namespace CA.Options
             cboIconDisplay.SelectedIndex = Math.Min(Math.Max(s.iIconDisplay, 0), cboIconDisplay.Items.Count - 1);
 
             // Preference
-            rdoCallPopUpFront.Checked = s.iCallPopUp == 0;
-            rdoCallPopUpMin.Checked = s.iCallPopUp != 0;
+            rdoCallPopUpFront.Checked = s.iCallPopUp == 1;
+            rdoCallPopUpMin.Checked = s.iCallPopUp != 1;
             rdoCallCtrlPopUpEnable.Checked = s.bCallCtrlPopUp;
             rdoCallCtrlPopUpDisable.Checked = !s.bCallCtrlPopUp;
             rdoCallCtrlPopUpDisable_CheckedChanged(rdoCallCtrlPopUpDisable, EventArgs.Empty);
@@ -587,7 +587,7 @@ namespace CA.Options
             s.bWhiteTheme = optWhite.Checked;
             s.iMinApp = chkMinApp.Checked ? 1 : 0;
             s.iIconDisplay = cboIconDisplay.SelectedIndex < 0 ? 0 : cboIconDisplay.SelectedIndex;
-            s.iCallPopUp = rdoCallPopUpFront.Checked ? 0 : 1;
+            s.iCallPopUp = rdoCallPopUpFront.Checked ? 1 : 0;
             s.bCallCtrlPopUp = rdoCallCtrlPopUpEnable.Checked;
             s.bAutoTransfer = chkAutoTransfer.Checked;
             s.bUnscreenedTransfer = chkUnscreenedTransfer.Checked;
