@@ -222,6 +222,9 @@ namespace PhoneSystem
                     Log("dtmf " + a.S(0) + " call " + (fn == "SendDTMF" ? a.S(2) : a.S(1)) + ": " + (fn == "SendDTMF" ? a.S(3) : a.S(2)));
                     Ack(s, req);
                     break;
+                case "CallBack" when SetCallBack(a.S(0), CallOf(a.S(1), a.S(0), null)) != null:
+                    Fail(s, req);
+                    break;
                 case "CallBack":
                     s.Result(req, ResultType.resultType_EstablishCallBack, new CallIDResult { callID = a.S(1) });
                     break;

@@ -60,6 +60,7 @@ namespace PhoneSystem
                     }
             foreach (Conference conf in ended)
                 SendConfGroupStatus(conf, GroupIdle);
+            PromptCallBacks();
             if (pending.Count == 0)
                 return;
             byte[] status = LineStatus();
