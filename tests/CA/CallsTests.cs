@@ -294,4 +294,62 @@ public class CallsTests : IDisposable
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(win, "btnCompact")).PerformClick());
         Assert.Equal(before, parkShown());
     }
+
+    /// <summary>CA calls ext while ext talks with 104: the call fails busy in its window.</summary>
+    CCallControl CallBusy(string ext)
+    {
+        Pbx("call " + ext + " 104");
+        Pbx("answer 104");
+        Dial(ext);
+        CCallControl win = Window(ext);
+        m_Ca.Wait(() => State(ext) == "Busy", 15, "the call to " + ext + " is not busy");
+        return win;
+    }
+
+    [Fact]
+    public void CallBackOnABusyPartyPromptsWhenItIsFreeAndCallsItBack()
+    {
+        CCallControl win = CallBusy("102");
+        Press(win, "tsSetCallBack");
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
+        Pbx("hangup 104");
+
+        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+        Assert.Equal("102", m_Ca.Ui(() => Text(prompt, "lblNumber")));
+        Assert.Equal("Bob", m_Ca.Ui(() => Text(prompt, "lblName")));
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(prompt, "btnCall")).PerformClick());
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Initiated, 102 Alerting"), 15, "102 was not called back");
+        m_Ca.Wait(() => m_Ca.Ui(() => prompt.IsDisposed && CMain.htCallBack.Count == 0), 10, "the call-back prompt stayed");
+    }
+
+    [Fact]
+    public void CallWaitingToneMakesTheBusyPartyRing()
+    {
+        CCallControl win = CallBusy("102");
+        Press(win, "tsWaitSendCallWaiting");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Initiated, 102 Alerting"), 15, "the busy party does not ring");
+        m_Ca.Wait(() => State("102") == "Ringing", 10, "the window does not show the ring");
+    }
+
+    [Fact]
+    public void DoNotDisturbIsOverriddenFromTheWindow()
+    {
+        // 102 sets do-not-disturb at its phone.
+        Func<bool, int> dnd = on => m_Ca.Ui(() => ClientEngine.Controller.CClientEngineClientIF.SetFwdDnd("102", ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.DNDAll, "", on,
+            ClientEngine.DataStructure.CDataStrucMain.ExtFwdDNDType.None, "", false));
+        dnd(true);
+        try
+        {
+            Dial("102");
+            CCallControl win = Window("102");
+            m_Ca.Wait(() => State("102") == "DND", 15, "the call does not meet do-not-disturb");
+            Press(win, "tsCallByOverride");
+            m_Ca.Wait(() => Pbx("calls").Contains("101 Initiated, 102 Alerting"), 15, "the do-not-disturb party does not ring");
+        }
+        finally
+        {
+            dnd(false);
+        }
+    }
 }
