@@ -184,7 +184,8 @@ namespace PhoneSystem
                 case "SplitCall":
                     {
                         Call held = Calls.Find(a.S(1)), active = Calls.Find(a.S(3));
-                        string error = Calls.Hold(a.S(2), active) ?? Calls.Retrieve(a.S(0), held);
+                        // The call left is held for consultation, as the one it swaps with was: the parties can be swapped back.
+                        string error = Calls.Hold(a.S(2), active, true) ?? Calls.Retrieve(a.S(0), held);
                         Done(s, req, error);
                         break;
                     }
