@@ -352,4 +352,26 @@ public class CallsTests : IDisposable
             dnd(false);
         }
     }
+
+    [Fact]
+    public void SplitSwapsBetweenTheHeldCallAndTheConsultation()
+    {
+        // A consultation for a conference (one for a transfer transfers when answered).
+        CCallControl first = Talk("102");
+        Press(first, "tsMakeConference");
+        WaitForDialTone();
+        Dial("103");
+        m_Ca.Wait(() => Pbx("calls").Contains("103 Alerting"), 15, "the consultation does not ring");
+        Pbx("answer 103");
+        CCallControl second = Window("103");
+        m_Ca.Wait(() => State("103") == "Talking", 10, "the consultation did not connect");
+
+        Press(second, "tsSplitCall");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 102 Connected") && Pbx("calls").Contains("101 Held, 103 Connected"), 15, "the calls were not swapped");
+        m_Ca.Wait(() => State("102") == "Talking" && State("103") == "Hold", 10, "CA does not show the swap");
+
+        Press(first, "tsSplitCall");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Held, 102 Connected") && Pbx("calls").Contains("101 Connected, 103 Connected"), 15, "the calls were not swapped back");
+        m_Ca.Wait(() => State("102") == "Hold" && State("103") == "Talking", 10, "CA does not show the swap back");
+    }
 }
