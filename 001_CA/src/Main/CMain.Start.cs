@@ -177,6 +177,8 @@ namespace CA.Main
             CClientEngineClientIF.SetExtraTimeOut(false);
 
             SaveAcquiredRevisions();
+            // The voice-mail groups just acquired become the choices of the voice-mail lookups.
+            new CA.Common.VoiceMailController().Initialize();
 
             CAProgressingBar.Hide();
             CALogin.Hide();
