@@ -275,11 +275,13 @@ namespace PhoneSystem
                     // The busy (call waiting) or do-not-disturb (override) extension rings after all.
                     Done(s, req, Calls.Ring(a.S(0), CallOf(a.S(1), a.S(0), null)));
                     break;
+                case "TwoWayRec":
+                    Done(s, req, TwoWayRec(a.S(0), CallOf(a.S(1), a.S(0), null), a.S(2)));
+                    break;
                 case "CallBackInvoke":
                 case "SendFlash":
                 case "DoorOpen":
                 case "TollChange":
-                case "TwoWayRec":
                 case "ButtonPress":
                     Ack(s, req);
                     break;
