@@ -374,4 +374,18 @@ public class CallsTests : IDisposable
         m_Ca.Wait(() => Pbx("calls").Contains("101 Held, 102 Connected") && Pbx("calls").Contains("101 Connected, 103 Connected"), 15, "the calls were not swapped back");
         m_Ca.Wait(() => State("102") == "Hold" && State("103") == "Talking", 10, "CA does not show the swap back");
     }
+
+    [Fact]
+    public void TwoWayRecordingStartsAndStopsFromTheWindow()
+    {
+        CCallControl win = Talk("102");
+        Press(win, "tsRecordVM");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 102 Connected, 500 Connected"), 15, "voice mail does not record the call");
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.b2WayRec && ((ToolStripItem)ConferenceCa.Field(win, "tsRecordVM")).Text == CConstant.GetInstance.TS_STOPRECORDVM), 10, "the window does not show the recording");
+
+        Press(win, "tsRecordVM");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 102 Connected") && !Pbx("calls").Contains("500"), 15, "voice mail did not leave the call");
+        m_Ca.Wait(() => m_Ca.Ui(() => !CDataBuffer.b2WayRec && ((ToolStripItem)ConferenceCa.Field(win, "tsRecordVM")).Text == CConstant.GetInstance.TS_RECORDVM), 10, "the window still shows the recording");
+        Assert.Equal("Talking", State("102"));
+    }
 }
