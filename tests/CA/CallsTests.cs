@@ -388,4 +388,19 @@ public class CallsTests : IDisposable
         m_Ca.Wait(() => m_Ca.Ui(() => !CDataBuffer.b2WayRec && ((ToolStripItem)ConferenceCa.Field(win, "tsRecordVM")).Text == CConstant.GetInstance.TS_RECORDVM), 10, "the window still shows the recording");
         Assert.Equal("Talking", State("102"));
     }
+
+    [Fact]
+    public void TheNextCallWindowOpensWhereTheLastOneWasMoved()
+    {
+        Dial("102");
+        CCallControl win = Window("102");
+        var moved = new System.Drawing.Point(150, 120);
+        m_Ca.Ui(() => win.Location = moved);
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 15, "the window stayed open");
+
+        Dial("103");
+        CCallControl next = Window("103");
+        Assert.Equal(moved, m_Ca.Ui(() => next.Location));
+    }
 }
