@@ -172,8 +172,13 @@ public class CallsTests : IDisposable
     [Fact]
     public void IncomingCallPopsUpItsWindowAndIsAnsweredThere()
     {
-        // The option "pop the call window up" (Call_PopUp 1).
-        m_Ca.Ui(() => CDataBuffer.dtblOption.Rows[0]["Call_PopUp"] = 1);
+        // Options: the incoming call window is brought to the front.
+        m_Ca.Main.BeginInvoke(new Action(() => m_Screen.GetType().GetMethod("DropDownItemsClicked", All).Invoke(m_Screen, new object[] { "tsmOptions" })));
+        Form options = m_Ca.OpenForm<CAProgram::CA.Options.COption>(20);
+        m_Ca.Ui(() => ((RadioButton)ConferenceCa.Field(options, "rdoCallPopUpFront")).Checked = true);
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(options, "btnOptionsOK")).PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => !options.Visible), 10, "Options did not close");
+
         Pbx("call 102 101");
         CCallControl_IncomingCall popup = m_Ca.OpenForm<CCallControl_IncomingCall>(15);
         Assert.Equal("Bob", m_Ca.Ui(() => Text(popup, "lblContactName")));
