@@ -34,7 +34,12 @@ public class ConferenceCa : IDisposable
     public Form Main;
     readonly Thread m_UiThread;
 
-    public ConferenceCa()
+    public ConferenceCa() : this(null)
+    {
+    }
+
+    /// <summary>grant: a control command to the stand-in before the login (e.g. "mode 101 console").</summary>
+    protected ConferenceCa(string grant)
     {
         // CA keeps its databases and logs under the user's application data: a fresh folder per
         // test run, kept for every CA of the run (CA's database paths are fixed at its first start).
@@ -52,6 +57,8 @@ public class ConferenceCa : IDisposable
 
         LoggerIF.CDebugLog.bIsDebugLogOn = true;
         Pbx = new PhoneSystemProcess();
+        if (grant != null)
+            Pbx.Command(grant);
 
         m_UiThread = new Thread(() =>
         {
