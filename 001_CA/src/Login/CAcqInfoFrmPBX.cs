@@ -272,11 +272,11 @@ namespace CA.Login
             m_Steps.Add(new HeadGetSystemInformation());
             m_Steps.Add(new HeadGetSystemID());
             m_Steps.Add(new HeadGetSpeedDialRevision());
-            m_Steps.Add(new GetFeatureList());
             m_Steps.Add(new GetTrunkGroupList());
             m_Steps.Add(new GetTrunkGroupMember());
             m_Steps.Add(new GetExtensionGroupList());
             m_Steps.Add(new GetExtensionGroupMember());
+            m_Steps.Add(new GetFeatureList());
             m_Steps.Add(new GetIncomingGroupList());
             m_Steps.Add(new GetIncomingGroupMember());
             m_Steps.Add(new GetVMGroupList());
