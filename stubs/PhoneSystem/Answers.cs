@@ -527,6 +527,8 @@ namespace PhoneSystem
                     }
                     Ack(s, req);
                     SetAgentState(a.S(0), a.S(1), fn == "ICDGroupLogout" ? AgentLogout : fn == "SetWrapUp" ? AgentNotReady : AgentLogin);
+                    if (fn == "SetWrapUp" || fn == "CancelWrapUp")
+                        SendAllAgentStates(a.S(0), fn == "SetWrapUp");
                     break;
                 case "StartMonitorICDGroup":
                     s.MonitoredGroups.Add(a.S(0));
@@ -836,6 +838,23 @@ namespace PhoneSystem
         {
             var row = Data.Find("AgentState", "key", group + ":" + ext);
             return row == null ? AgentLogout : int.Parse(row["status"]);
+        }
+
+        /// <summary>The agent ext starts or ends its wrap-up: every client hears all agents' own states (segment Wired1,
+        /// two bits an extension: 0 ready, 1 not ready).</summary>
+        void SendAllAgentStates(string ext, bool wrapUp)
+        {
+            Data.Put("AgentWrapUp", "key", ext, null, "status", wrapUp ? "1" : "0");
+            var bytes = new byte[192];
+            foreach (var row in Data.Section("ExtensionGroupMember"))
+            {
+                int index;
+                var state = Data.Find("AgentWrapUp", "key", row["deviceNumber"]);
+                if (state != null && state["status"] == "1" && int.TryParse(row["deviceNo"], out index) && (index -= Wired1) >= 0 && index < 768)
+                    bytes[index / 4] |= (byte)(1 << (index % 4 * 2));
+            }
+            foreach (Session other in Sessions.Where(o => o.Ext != null))
+                other.Event(EventType.eventType_AllAgentLoginStatusEvent, new AllAgentLoginStatusEvent { segmentType = 0, agentState = bytes });
         }
 
         void SetAgentState(string ext, string group, int status)
