@@ -337,7 +337,9 @@ namespace CA.ICDGroup
         private void UpdateWrapUpButton()
         {
             string strGroup = SelectedGroup;
-            bool bWrapUp = strGroup != null && GetAgentStatus(strGroup) == CDataStrucMain.AgentLoginStatus.NotReady;
+            // The agent's own wrap-up (CDataBuffer.CurrentStatus) follows the phone system's all-agents events.
+            bool bWrapUp = strGroup != null && (GetAgentStatus(strGroup) == CDataStrucMain.AgentLoginStatus.NotReady
+                || CDataBuffer.CurrentStatus == CEnum.ICDStatus.Not__Ready || CDataBuffer.CurrentStatus == CEnum.ICDStatus.Wrap_Up);
             btnWrapUp.Text = LanguageControllerMain.GetInstance.GetText(bWrapUp ? "Cancel Wrap-up" : "Wrap-up");
             btnWrapUp.Tag = bWrapUp;
             btnWrapUp.Enabled = strGroup != null && IsLoggedIn(GetAgentStatus(strGroup));
