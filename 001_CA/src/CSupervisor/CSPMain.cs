@@ -30,6 +30,19 @@ namespace CA.CSupervisor
         {
             InitializeComponent();
             InitLanguage();
+            LoadGroups();
+        }
+
+        /// <summary>
+        /// The supervised groups: the CA-enabled ICD groups, known once the login's acquisition
+        /// has read them (the window is made at the login, before it).
+        /// </summary>
+        private void LoadGroups()
+        {
+            if (cboGroup.Items.Count > 0)
+            {
+                return;
+            }
             foreach (string strGroup in CDataBuffer.lstICDGroupEnabledList ?? new List<string>())
             {
                 cboGroup.Items.Add(strGroup);
@@ -80,6 +93,7 @@ namespace CA.CSupervisor
                 return;
             }
             m_dtblLastCounter = dtblContact;
+            LoadGroups();
             int iLogin = 0, iNotReady = 0, iTalking = 0, iLogout = 0;
             if (dtblContact != null && dtblContact.Columns.Contains("ICDStatus"))
             {
@@ -217,6 +231,15 @@ namespace CA.CSupervisor
 
         private void cboGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // The chosen group is the supervised one (CDataBuffer.strICDExt): the phone system
+            // reports its calls and its agents' states.
+            string strGroup = SelectedGroup;
+            if (!string.IsNullOrEmpty(strGroup) && strGroup != CDataBuffer.strICDExt && m_bLANConnected)
+            {
+                CDataBuffer.strICDExt = strGroup;
+                CClientEngineClientIF.StartMonitorICDGroup(strGroup);
+                CClientEngineClientIF.GetICDGroupLoginLogoutState(strGroup);
+            }
             ShowGroupValues();
             RequestReport();
         }
