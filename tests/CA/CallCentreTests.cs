@@ -103,4 +103,60 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         Assert.Equal(CConstant.GetInstance.btn_Logout, m_Ca.Ui(() => ScreenControl("lnkICDGroup").Text));
         m_Ca.Ui(() => icd.Hide());
     }
+
+    [Fact]
+    public void SupervisorWindowFollowsTheGroupAndItsReport()
+    {
+        var sp = (Form)ConferenceCa.Field(m_Ca.Main, "mySupervisor");
+        m_Ca.Wait(() => m_Ca.Ui(() => sp.Visible), 10, "the supervisor window did not show");
+        Assert.Equal("601", CDataBuffer.strICDExt);
+        // The phone system's monitor event of the supervised group.
+        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)ConferenceCa.Field(sp, "lblWaiting")).Text) == "0", 10, "no group monitor");
+        var report = (Control)ConferenceCa.Field(sp, "btnReport");
+        m_Ca.Wait(() => m_Ca.Ui(() => report.Enabled), 10, "the report request was not answered");
+        m_Ca.Click(report);
+        m_Ca.Wait(() => m_Ca.Ui(() => report.Enabled), 10, "the report request was not answered");
+    }
+
+    /// <summary>The grid's current contact: agent 102 of the supervised group.</summary>
+    void Agent()
+    {
+        m_Ca.Ui(() =>
+        {
+            var row = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            row["Contact_Name"] = "Bob";
+            row["Phone_Office"] = "102";
+            row["Phone_Mobile"] = "0901234";
+            row["IsICDGroup"] = true;
+            m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, row, null);
+        });
+    }
+
+    [Fact]
+    public void SupervisorListensInOverridesAndTakesOverAnAgentsCall()
+    {
+        m_Ca.Pbx.Command("call 102 103");
+        m_Ca.Pbx.Command("answer 103");
+        Agent();
+        foreach (int operation in new[] { 11, 12, 13 })
+        {
+            m_Ca.Ui(() => Invoke(m_Screen, "ExecuteICDOperation", operation));
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 10, "operation " + operation + " did not join the call");
+            m_Ca.Pbx.Command("hangup 101");
+        }
+        m_Ca.Pbx.Command("hangup 102");
+    }
+
+    [Fact]
+    public void SupervisorRedirectsTheGroupsCallToAnAgentsNumber()
+    {
+        m_Ca.Pbx.Command("call 0301234 601");
+        Agent();
+        m_Ca.Main.BeginInvoke(new Action(() => Invoke(m_Screen, "ExecuteICDOperation", 1)));
+        Form redirect = Open("CRedirect");
+        m_Ca.Ui(() => ((RadioButton)ConferenceCa.Field(redirect, "rdoMobile")).Checked = true);
+        m_Ca.Click((Control)ConferenceCa.Field(redirect, "btnOK"));
+        m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("0901234"), 10, "the call was not redirected: " + m_Ca.Pbx.Command("calls"));
+        m_Ca.Pbx.Command("hangup 0301234");
+    }
 }
