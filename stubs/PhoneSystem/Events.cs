@@ -62,6 +62,7 @@ namespace PhoneSystem
                 SendConfGroupStatus(conf, GroupIdle);
             if (pending.Count == 0)
                 return;
+            SendTrunkStatus();
             byte[] status = LineStatus();
             if (m_LineStatus != null && status.SequenceEqual(m_LineStatus))
                 return;
@@ -73,6 +74,28 @@ namespace PhoneSystem
         void SendLineStatus(Session s)
         {
             s.Event(EventType.eventType_DeviceLineStatusEvent, new DeviceLineStatusEvent { segmentType = 0, lineInfo = LineStatus(), asscID = s.AscId });
+        }
+
+        byte[] m_TrunkStatus;
+
+        /// <summary>Segment Line (20): the trunks two bits each from CO 1's device id on (19988481), one trunk in a call
+        /// (3) for each far party of the calls, sent to every logged-in link when it changes.</summary>
+        void SendTrunkStatus()
+        {
+            var bytes = new byte[192];
+            int far = Calls.All.Sum(c => c.Conns.Count(n => !IsExtension(n.Device) && Data.Find("ParkDevice", "parkDevID", n.Device) == null
+                && Data.Find("IncomingGroupList", "extNumber", n.Device) == null && Data.Find("VMGroupList", "diallingNumber", n.Device) == null));
+            foreach (var trunk in Data.Section("TrunkGroupMember"))
+            {
+                int index;
+                if (far-- > 0 && int.TryParse(trunk["deviceNumber"], out index) && (index -= 19988481) >= 0 && index < 768)
+                    bytes[index / 4] |= (byte)(3 << (index % 4 * 2));
+            }
+            if (m_TrunkStatus != null && bytes.SequenceEqual(m_TrunkStatus))
+                return;
+            m_TrunkStatus = bytes;
+            foreach (Session s in Sessions.Where(o => o.Ext != null))
+                s.Event(EventType.eventType_DeviceLineStatusEvent, new DeviceLineStatusEvent { segmentType = 20, lineInfo = bytes, asscID = s.AscId });
         }
 
         /// <summary>Segment Wired1: four extensions a byte, two bits each (0 idle, 1 held, 2 ringing, 3 in a call).</summary>
