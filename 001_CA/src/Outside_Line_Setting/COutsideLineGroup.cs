@@ -177,7 +177,7 @@ namespace CA.Outside_Line_Setting
                 bool bInService = (bool)row[COutsideLineGroupDataManager.COL_INSERVICE];
                 int index = dgvOutsideLine.Rows.Add(row[COutsideLineGroupDataManager.COL_CONO],
                                                     row[COutsideLineGroupDataManager.COL_NAME],
-                                                    lang.GetText(row[COutsideLineGroupDataManager.COL_LINESTATUS].ToString()),
+                                                    lang.GetText(Enum.ToObject(typeof(CDataStrucMain.LineStatus), row[COutsideLineGroupDataManager.COL_LINESTATUS]).ToString()),
                                                     lang.GetText(bInService ? "In Service" : "Out of Service"));
                 dgvOutsideLine.Rows[index].Tag = row[COutsideLineGroupDataManager.COL_DEVICE];
                 if (!bInService)
