@@ -1,0 +1,162 @@
+extern alias CAProgram;
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CAProgram::CA.Main;
+using Xunit;
+
+/// <summary>CA logged in as 101, an agent of ICD group 601, after the test's own stand-in call grants it the
+/// supervisor mode.</summary>
+public sealed class SupervisorCa : ConferenceCa
+{
+    public SupervisorCa() : base("mode 101 supervisor")
+    {
+    }
+}
+
+/// <summary>
+/// The call-centre jobs of CA (issue 16) in supervisor mode: the ICD group panel (full and compact), the agent's
+/// login, logout and wrap-up, and the supervisor's window and actions on an agent.
+/// </summary>
+public class CallCentreTests : IClassFixture<SupervisorCa>
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+    readonly SupervisorCa m_Ca;
+    readonly Form m_Screen;
+
+    public CallCentreTests(SupervisorCa ca)
+    {
+        m_Ca = ca;
+        m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
+    }
+
+    object Invoke(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+    }
+
+    Control ScreenControl(string name)
+    {
+        return (Control)ConferenceCa.Field(m_Screen, name);
+    }
+
+    /// <summary>The ICD link's menu item, as a click on it runs.</summary>
+    void IcdMenu(string item)
+    {
+        m_Ca.Ui(() =>
+        {
+            var menu = (ContextMenuStrip)ConferenceCa.Field(m_Screen, "MenuStripICDGroup");
+            Invoke(m_Screen, "ICDGroupMenuItemSelect", menu, new ToolStripItemClickedEventArgs(menu.Items[item]));
+        });
+    }
+
+    Form Open(string type)
+    {
+        Form form = null;
+        m_Ca.Wait(() => (form = m_Ca.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type && f.Visible))) != null, 10, type + " did not open");
+        return form;
+    }
+
+    static string Status(Form icd)
+    {
+        var grid = (DataGridView)ConferenceCa.Field(icd, "dgvICDGroup");
+        return grid.Rows.Count == 1 ? grid.Rows[0].Cells[0].Value + " " + grid.Rows[0].Tag : grid.Rows.Count + " rows";
+    }
+
+    [Fact]
+    public void IcdGroupPanelOpensFullAndCompact()
+    {
+        Assert.Equal(CEnum.CAMode.supervisor, CAProgram::CA.Login.CLogin.CAUserMode);
+        Assert.True(m_Ca.Ui(() => ScreenControl("lnkICDGroup").Visible));
+
+        IcdMenu("More");
+        Form full = Open("ICD_Group");
+        Assert.StartsWith("601 ", m_Ca.Ui(() => Status(full)));
+
+        m_Ca.Click((Control)ConferenceCa.Field(full, "btnCompact"));
+        Form compact = Open("ICD_Group_Compact");
+        m_Ca.Wait(() => m_Ca.Ui(() => !full.Visible), 10, "the full window stayed");
+        m_Ca.Click((Control)ConferenceCa.Field(compact, "btnFull"));
+        m_Ca.Wait(() => m_Ca.Ui(() => full.Visible && !compact.Visible), 10, "the compact window did not switch back");
+        m_Ca.Ui(() => full.Hide());
+    }
+
+    [Fact]
+    public void AgentLogsInWrapsUpAndLogsOut()
+    {
+        IcdMenu("More");
+        Form icd = Open("ICD_Group");
+        m_Ca.Click((Control)ConferenceCa.Field(icd, "btnLogin"));
+        m_Ca.Wait(() => m_Ca.Ui(() => Status(icd)) == "601 Login", 10, "the agent did not log in");
+        Assert.Equal(CConstant.GetInstance.btn_Login, m_Ca.Ui(() => ScreenControl("lnkICDGroup").Text));
+
+        m_Ca.Click((Control)ConferenceCa.Field(icd, "btnWrapUp"));
+        m_Ca.Wait(() => m_Ca.Ui(() => (bool)((Control)ConferenceCa.Field(icd, "btnWrapUp")).Tag), 10, "wrap-up did not start");
+        Assert.Equal(CEnum.ICDStatus.Not__Ready, CDataBuffer.CurrentStatus);
+        m_Ca.Click((Control)ConferenceCa.Field(icd, "btnWrapUp"));
+        m_Ca.Wait(() => m_Ca.Ui(() => !(bool)((Control)ConferenceCa.Field(icd, "btnWrapUp")).Tag), 10, "wrap-up did not end");
+
+        m_Ca.Click((Control)ConferenceCa.Field(icd, "btnLogout"));
+        m_Ca.Wait(() => m_Ca.Ui(() => Status(icd)) == "601 Logout", 10, "the agent did not log out");
+        Assert.Equal(CConstant.GetInstance.btn_Logout, m_Ca.Ui(() => ScreenControl("lnkICDGroup").Text));
+        m_Ca.Ui(() => icd.Hide());
+    }
+
+    [Fact]
+    public void SupervisorWindowFollowsTheGroupAndItsReport()
+    {
+        var sp = (Form)ConferenceCa.Field(m_Ca.Main, "mySupervisor");
+        m_Ca.Wait(() => m_Ca.Ui(() => sp.Visible), 10, "the supervisor window did not show");
+        Assert.Equal("601", CDataBuffer.strICDExt);
+        // The phone system's monitor event of the supervised group.
+        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)ConferenceCa.Field(sp, "lblWaiting")).Text) == "0", 10, "no group monitor");
+        var report = (Control)ConferenceCa.Field(sp, "btnReport");
+        m_Ca.Wait(() => m_Ca.Ui(() => report.Enabled), 10, "the report request was not answered");
+        m_Ca.Click(report);
+        m_Ca.Wait(() => m_Ca.Ui(() => report.Enabled), 10, "the report request was not answered");
+    }
+
+    /// <summary>The grid's current contact: agent 102 of the supervised group.</summary>
+    void Agent()
+    {
+        m_Ca.Ui(() =>
+        {
+            var row = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            row["Contact_Name"] = "Bob";
+            row["Phone_Office"] = "102";
+            row["Phone_Mobile"] = "0901234";
+            row["IsICDGroup"] = true;
+            m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, row, null);
+        });
+    }
+
+    [Fact]
+    public void SupervisorListensInOverridesAndTakesOverAnAgentsCall()
+    {
+        m_Ca.Pbx.Command("call 102 103");
+        m_Ca.Pbx.Command("answer 103");
+        Agent();
+        foreach (int operation in new[] { 11, 12, 13 })
+        {
+            m_Ca.Ui(() => Invoke(m_Screen, "ExecuteICDOperation", operation));
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 10, "operation " + operation + " did not join the call");
+            m_Ca.Pbx.Command("hangup 101");
+        }
+        m_Ca.Pbx.Command("hangup 102");
+    }
+
+    [Fact]
+    public void SupervisorRedirectsTheGroupsCallToAnAgentsNumber()
+    {
+        m_Ca.Pbx.Command("call 0301234 601");
+        Agent();
+        m_Ca.Main.BeginInvoke(new Action(() => Invoke(m_Screen, "ExecuteICDOperation", 1)));
+        Form redirect = Open("CRedirect");
+        m_Ca.Ui(() => ((RadioButton)ConferenceCa.Field(redirect, "rdoMobile")).Checked = true);
+        m_Ca.Click((Control)ConferenceCa.Field(redirect, "btnOK"));
+        m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("0901234"), 10, "the call was not redirected: " + m_Ca.Pbx.Command("calls"));
+        m_Ca.Pbx.Command("hangup 0301234");
+    }
+}
