@@ -55,6 +55,7 @@ namespace CA.Main
                 // throws here and the rest of the screen setup is skipped by the catch below.
                 iNumber = (int)CDataBuffer.dtblLoginInfo.Rows[0]["MissedCall"];
                 CDataBuffer.iCCMode = (int)CDataBuffer.dtblLoginInfo.Rows[0]["CC_Mode"];
+                CDataBuffer.iSearchDial = (int)CDataBuffer.dtblOption.Rows[0]["Option_SearchDial"];
                 CDataBuffer.ptCallLastPos.X = (int)CDataBuffer.dtblLoginInfo.Rows[0]["CC_X_Location"];
                 CDataBuffer.ptCallLastPos.Y = (int)CDataBuffer.dtblLoginInfo.Rows[0]["CC_Y_Location"];
 
