@@ -99,13 +99,15 @@ public class ScreenCallTests
     [Fact]
     public void ContactGridSearchAndAMissedCallCounts()
     {
-        // Basic mode lists the PBX's door phones and sensors; the search box filters the grid.
+        // The own PBX's tab (after login the first tab, My List, shows) lists the door phones and
+        // sensors; the search-and-dial box (the option's default) filters the grid.
+        m_Ca.Ui(() => ((Components.CCustomTabControl.CCustomTabControl)Get("tab_MyList")).RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
         DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
-        m_Ca.Ui(() => { ((Control)Get("tbSearchBox")).Text = "door"; });
+        m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "door"; });
         m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");
-        m_Ca.Ui(() => { ((Control)Get("tbSearchBox")).Text = string.Empty; });
+        m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = string.Empty; });
         m_Ca.Wait(() => shown().Length == 2, 10, "clearing the search did not bring the list back");
 
         int before = int.Parse(m_Ca.Ui(() => ((Control)Get("btnMissedCalls")).Tag.ToString()));
