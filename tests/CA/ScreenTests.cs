@@ -85,6 +85,21 @@ public class ScreenTests : IDisposable
     }
 
     [Fact]
+    public void LargeAndSmallButtons()
+    {
+        // The button-size button switches the operation buttons; the exit saves bIsLargeMode as Button_Mode.
+        Control strip = (Control)Get(m_Screen, "tblpChangeButton");
+        Assert.True((bool)Get(m_Screen, "bIsLargeMode"));
+        int large = strip.Height;
+        Call(m_Screen, "ChangeModeButton_Click", m_Screen, EventArgs.Empty);
+        Assert.False((bool)Get(m_Screen, "bIsLargeMode"));
+        Assert.True(strip.Height < large, "the small buttons are lower");
+        Call(m_Screen, "ChangeModeButton_Click", m_Screen, EventArgs.Empty);
+        Assert.True((bool)Get(m_Screen, "bIsLargeMode"));
+        Assert.Equal(large, strip.Height);
+    }
+
+    [Fact]
     public void LeftPaneHidesAndComesBack()
     {
         // CMain keeps the pane state (m_bIsHideLeftWindow) from the sizes the screen asks for.

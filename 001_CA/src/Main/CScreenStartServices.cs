@@ -958,7 +958,11 @@ namespace CA.Main
         #region updateCurMessageCount
         private void UpdateButtonMode(Boolean bLargeBtnMode)
         {
-
+            // Large: the operation buttons in their designed row and font; small: a lower row and
+            // a smaller font (the layout for low screens).
+            tblpChangeButton.RowStyles[0].Height = bLargeBtnMode ? 26F : 20F;
+            tblpChangeButton.Height = (int)tblpChangeButton.RowStyles[0].Height;
+            msOperation.Font = new System.Drawing.Font(msOperation.Font.FontFamily, bLargeBtnMode ? 8.25F : 7F, msOperation.Font.Style);
         }
         #endregion
 
