@@ -127,7 +127,7 @@ namespace CA.Main
         public static List<CDataStrucServerInfor.OtherCAServersInfo> g_lstOtherCAServersInfoList = null;
         public static List<CDataStrucServerInfor.ServerDepartment> lstServerDepartment = null;
         public static List<CDataStrucServerInfor.ServerDepartment> lstTempServerDepartment = null;
-        public static List<CDataStrucServerInfor.ServerVMInfo> lstServerVMInforList = null;
+        public static List<CDataStrucServerInfor.ServerVMInfo> lstServerVMInforList = new List<CDataStrucServerInfor.ServerVMInfo>();
         public static string strCAContactListGroup = string.Empty;
         public static int lastNwkDeptNo = 0;
         public static int OptionVMIndex = 0;
