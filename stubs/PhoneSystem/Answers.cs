@@ -804,7 +804,7 @@ namespace PhoneSystem
             string name = row == null ? "" : row["memberName"];
             int mode = Array.IndexOf(new[] { "basic", "pro", "protrial", "supervisor", "console", "consoletrial" }, ModeOf(ext));
             return new GetCAServerUserProfileResult { contactName = name, blcontactName = true, firstName = name, phoneOffice = ext, caMode = Math.Max(mode, 0), blcaMode = true, caStatus = CaLogin,
-                blchangeSpeedial = true };
+                blchangeSpeedial = true, vmNo = "1", blvmNo = true };
         }
 
         public void Grant(string ext, string mode)
