@@ -616,7 +616,9 @@ namespace CA.Main
                         }
 
 
-                        ProcessStartInfo startInfo = new ProcessStartInfo(strVmTool);
+                        // The program is started by its path in the system's own form (a started
+                        // program finds its libraries from its own folder).
+                        ProcessStartInfo startInfo = new ProcessStartInfo(strVmTool.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
                         if (CDataBuffer.boIsServerMode)
                         {
