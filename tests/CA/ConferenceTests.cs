@@ -71,6 +71,8 @@ public class ConferenceCa : IDisposable
 
         Ui(() => ((CAProgram::CA.Login.CLogin)Field(Main, "CALogin")).clickedLogin("127.0.0.1", "101", Pbx.Port, "1234"));
         Wait(() => Ui(() => (bool)Field(Main, "bIsAcqSuccess")), 90, "CA did not log in");
+        // The own PBX's list, as the user picks its tab (after login the first tab, My List, shows).
+        Ui(() => ((Components.CCustomTabControl.CCustomTabControl)Field(Field(Main, "myCA"), "tab_MyList")).RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
     }
 
     public static int FreePort()

@@ -28,8 +28,6 @@ public class ContactsTests
     {
         m_Ca = ca;
         m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
-        // The own PBX's list (after login the first tab, My List, shows).
-        m_Ca.Ui(() => ((Components.CCustomTabControl.CCustomTabControl)Get(m_Screen, "tab_MyList")).RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
     }
 
     static object Get(object o, string name)
