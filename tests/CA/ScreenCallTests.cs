@@ -42,6 +42,16 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void ContactTabsAreSetUpAtLogin()
+    {
+        // My List's tabs, then the own PBX's (the fixture picked it): the tab strip the screen set up after login.
+        var tabs = m_Ca.Ui(() => (Components.CCustomTabControl.CCustomTabControl)Get("tab_MyList"));
+        Assert.Equal(new[] { Components.CCustomTabControl.TabCategorize.MyList, Components.CCustomTabControl.TabCategorize.OwnPBX },
+            m_Ca.Ui(() => ((System.Collections.Generic.List<Components.CCustomTabControl.TabProperties>)ConferenceCa.Field(tabs, "TabPropertiesList")).Select(t => t.TabType).Distinct().ToArray()));
+        Assert.Equal(Components.CCustomTabControl.TabCategorize.OwnPBX, m_Ca.Ui(() => tabs.ActiveTab.TabType));
+    }
+
+    [Fact]
     public void DialTypedNumberAndHangUp()
     {
         Assert.True(m_Ca.Ui(() => m_Screen.Visible), "the screen shows after login");
@@ -99,9 +109,8 @@ public class ScreenCallTests
     [Fact]
     public void ContactGridSearchAndAMissedCallCounts()
     {
-        // The own PBX's tab (after login the first tab, My List, shows) lists the door phones and
-        // sensors; the search-and-dial box (the option's default) filters the grid.
-        m_Ca.Ui(() => ((Components.CCustomTabControl.CCustomTabControl)Get("tab_MyList")).RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
+        // The own PBX's tab lists the door phones and sensors; the search-and-dial box (the
+        // option's default) filters the grid.
         DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
