@@ -411,6 +411,16 @@ public sealed class CARun : MarshalByRefObject
         return UI(() => ((Control)Get(Get(m_Main, "myCA"), "lblSelfExtension")).Text);
     }
 
+    /// <summary>The display names of one kind of contact (CAContactType name) in the main screen's own-PBX list.</summary>
+    public string[] ContactNames(string contactType)
+    {
+        return UI(() =>
+        {
+            DataSet lists = (DataSet)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "g_dsContactListInfo");
+            return lists.Tables["Main"].Rows.Cast<DataRow>().Where(r => Enum.ToObject(m_Main.GetType().Assembly.GetType("CA.Main.CEnum+CAContactType", true), r["ContactType"]).ToString() == contactType).Select(r => r["DisplayName"].ToString()).ToArray();
+        });
+    }
+
     public string Title()
     {
         return UI(() => m_Main.Text);
