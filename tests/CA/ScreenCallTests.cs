@@ -65,6 +65,31 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void VoiceMailButtonStartsVma()
+    {
+        // VMA's single-instance lock sits in TMPDIR, which it takes from CA: one apart from other runs.
+        string oldTmp = Environment.GetEnvironmentVariable("TMPDIR");
+        Environment.SetEnvironmentVariable("TMPDIR", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vma-" + Guid.NewGuid().ToString("N"))).FullName);
+        System.Diagnostics.Process vma = null;
+        try
+        {
+            m_Ca.Main.BeginInvoke(new Action(() => m_Screen.GetType().GetMethod("ToolStrip_ItemClicked", All).Invoke(m_Screen,
+                new object[] { null, new ToolStripItemClickedEventArgs(new ToolStripMenuItem { Name = "callVoiceMailToolStripMenuItem" }) })));
+            m_Ca.Wait(() => (vma = m_Ca.Ui(() => (System.Diagnostics.Process)Get("procVMA"))) != null && vma.StartInfo.Arguments.Length > 0, 10, "VMA was not started");
+            // Voice mail server 1's address, the extension, the language, CA's window, the region.
+            Assert.Matches(@"^127\.0\.0\.1 101 English-US \d+ \S+$", vma.StartInfo.Arguments);
+            System.Threading.Thread.Sleep(3000);
+            Assert.False(vma.HasExited, "VMA ended at once");
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TMPDIR", oldTmp);
+            if (vma != null && !vma.HasExited) vma.Kill();
+            m_Ca.Ui(() => { foreach (var box in Application.OpenForms.OfType<Components.CDialog.CMessageBox>().ToList()) box.DialogResult = DialogResult.OK; });
+        }
+    }
+
+    [Fact]
     public void DoNotDisturbIsSetAndReadBack()
     {
         m_Ca.Ui(() => m_Screen.GetType().GetField("bExtLinkClicked", All).SetValue(m_Screen, true));
