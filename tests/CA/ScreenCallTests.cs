@@ -42,6 +42,16 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void ContactTabsAreSetUpAtLogin()
+    {
+        // My List's tabs, then the own PBX's (the fixture picked it): the tab strip the screen set up after login.
+        var tabs = m_Ca.Ui(() => (Components.CCustomTabControl.CCustomTabControl)Get("tab_MyList"));
+        Assert.Equal(new[] { Components.CCustomTabControl.TabCategorize.MyList, Components.CCustomTabControl.TabCategorize.OwnPBX },
+            m_Ca.Ui(() => ((System.Collections.Generic.List<Components.CCustomTabControl.TabProperties>)ConferenceCa.Field(tabs, "TabPropertiesList")).Select(t => t.TabType).Distinct().ToArray()));
+        Assert.Equal(Components.CCustomTabControl.TabCategorize.OwnPBX, m_Ca.Ui(() => tabs.ActiveTab.TabType));
+    }
+
+    [Fact]
     public void DialTypedNumberAndHangUp()
     {
         Assert.True(m_Ca.Ui(() => m_Screen.Visible), "the screen shows after login");
@@ -52,6 +62,31 @@ public class ScreenCallTests
         m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Talking", 15, "the call was not answered");
         Call("btnOnHook_Click", m_Screen, EventArgs.Empty);
         m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call was not hung up");
+    }
+
+    [Fact]
+    public void VoiceMailButtonStartsVma()
+    {
+        // VMA's single-instance lock sits in TMPDIR, which it takes from CA: one apart from other runs.
+        string oldTmp = Environment.GetEnvironmentVariable("TMPDIR");
+        Environment.SetEnvironmentVariable("TMPDIR", System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vma-" + Guid.NewGuid().ToString("N"))).FullName);
+        System.Diagnostics.Process vma = null;
+        try
+        {
+            m_Ca.Main.BeginInvoke(new Action(() => m_Screen.GetType().GetMethod("ToolStrip_ItemClicked", All).Invoke(m_Screen,
+                new object[] { null, new ToolStripItemClickedEventArgs(new ToolStripMenuItem { Name = "callVoiceMailToolStripMenuItem" }) })));
+            m_Ca.Wait(() => (vma = m_Ca.Ui(() => (System.Diagnostics.Process)Get("procVMA"))) != null && vma.StartInfo.Arguments.Length > 0, 10, "VMA was not started");
+            // Voice mail server 1's address, the extension, the language, CA's window, the region.
+            Assert.Matches(@"^127\.0\.0\.1 101 English-US \d+ \S+$", vma.StartInfo.Arguments);
+            System.Threading.Thread.Sleep(3000);
+            Assert.False(vma.HasExited, "VMA ended at once");
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TMPDIR", oldTmp);
+            if (vma != null && !vma.HasExited) vma.Kill();
+            m_Ca.Ui(() => { foreach (var box in Application.OpenForms.OfType<Components.CDialog.CMessageBox>().ToList()) box.DialogResult = DialogResult.OK; });
+        }
     }
 
     [Fact]
@@ -99,13 +134,14 @@ public class ScreenCallTests
     [Fact]
     public void ContactGridSearchAndAMissedCallCounts()
     {
-        // Basic mode lists the PBX's door phones and sensors; the search box filters the grid.
+        // The own PBX's tab lists the door phones and sensors; the search-and-dial box (the
+        // option's default) filters the grid.
         DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
-        m_Ca.Ui(() => { ((Control)Get("tbSearchBox")).Text = "door"; });
+        m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "door"; });
         m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");
-        m_Ca.Ui(() => { ((Control)Get("tbSearchBox")).Text = string.Empty; });
+        m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = string.Empty; });
         m_Ca.Wait(() => shown().Length == 2, 10, "clearing the search did not bring the list back");
 
         int before = int.Parse(m_Ca.Ui(() => ((Control)Get("btnMissedCalls")).Tag.ToString()));
