@@ -47,7 +47,9 @@ namespace PhoneSystem
                     break;
                 case "CALogout":
                     Ack(s, req);
-                    Logout(s);
+                    // Logging out of another CA server of the network leaves this server's login.
+                    if (NetworkData(a.I(0)) == null)
+                        Logout(s);
                     break;
                 case "CAAbort":
                     Logout(s);

@@ -16,7 +16,13 @@ namespace PhoneSystem
     {
         /// <summary>One lock for the whole model: requests and commands run one at a time.</summary>
         public readonly object Sync = new object();
-        public readonly PbxData Data;
+        /// <summary>The data requests are answered from: this server's, or another CA server's of the network while
+        /// a request for it is answered (NetworkData).</summary>
+        public PbxData Data;
+        /// <summary>The other CA servers' data, by the AscId the CA numbers them with (their place in
+        /// [OtherCAServersInfo], from 1).</summary>
+        readonly Dictionary<int, PbxData> m_Network = new Dictionary<int, PbxData>();
+        readonly PbxData m_Own;
         public readonly CallModel Calls = new CallModel();
         readonly List<Session> m_Sessions = new List<Session>();
         /// <summary>Licence mode granted to an extension by a control command (a test's own call).</summary>
@@ -24,7 +30,7 @@ namespace PhoneSystem
 
         public Pbx(PbxData data)
         {
-            Data = data;
+            Data = m_Own = data;
             Calls.Changed = OnCallChanged;
             Calls.Refuses = Refuses;
         }
@@ -100,6 +106,10 @@ namespace PhoneSystem
                     var args = request["args"] as JArray ?? new JArray();
                     lock (Sync)
                     {
+                        // The CA reaches the other CA servers of the network over this link: a request naming one (the
+                        // login's AscId, or the AscId as the only argument) is answered from that server's data.
+                        PbxData own = Data;
+                        Data = NetworkData(fn == "CAServerLogin" && args.Count > 8 ? (int?)args[8] : args.Count == 1 && args[0].Type == JTokenType.Integer ? (int?)args[0] : null) ?? own;
                         try
                         {
                             Handle(session, fn, req, new Args(args));
@@ -111,6 +121,10 @@ namespace PhoneSystem
                             Fail(session, req);
                             Flush();
                         }
+                        finally
+                        {
+                            Data = own;
+                        }
                     }
                 }
             }
@@ -119,6 +133,20 @@ namespace PhoneSystem
             }
             lock (Sync)
                 Dropped(session);
+        }
+
+        /// <summary>The data of network server ascId: the file its [OtherCAServersInfo] row names in column dataFile
+        /// (beside this server's file); null for this server or one without data.</summary>
+        PbxData NetworkData(int? ascId)
+        {
+            var servers = m_Own.Section("OtherCAServersInfo");
+            string file;
+            if (ascId == null || ascId < 2 || ascId > servers.Count || !servers[ascId.Value - 1].TryGetValue("dataFile", out file) || file == "")
+                return null;
+            PbxData data;
+            if (!m_Network.TryGetValue(ascId.Value, out data))
+                m_Network[ascId.Value] = data = PbxData.Load(Path.Combine(m_Own.Folder, file));
+            return data;
         }
 
         /// <summary>A link is gone: the others see that extension's CA log out.</summary>

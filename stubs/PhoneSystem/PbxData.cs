@@ -17,6 +17,8 @@ namespace PhoneSystem
         /// <summary>Revision of the data as loaded (from the file's contents): clients that keep the lists read them
         /// again when the file has changed.</summary>
         public int Revision;
+        /// <summary>The folder of the file, where files it names are.</summary>
+        public string Folder;
 
         public static PbxData Load(string path)
         {
@@ -25,6 +27,7 @@ namespace PhoneSystem
             foreach (byte b in File.ReadAllBytes(path))
                 hash = (hash ^ b) * 16777619;
             data.Revision = (int)(hash % 1000000) + 1;
+            data.Folder = Path.GetDirectoryName(Path.GetFullPath(path));
             string section = null;
             string[] columns = null;
             foreach (string raw in File.ReadAllLines(path))
