@@ -25,6 +25,7 @@ namespace CA.Login
             this.lblPort = new System.Windows.Forms.Label();
             this.txtPort = new System.Windows.Forms.TextBox();
             this.chkAutoLogin = new System.Windows.Forms.CheckBox();
+            this.chkNetwork = new System.Windows.Forms.CheckBox();
             this.btnLogin = new System.Windows.Forms.Button();
             this.btnSetting = new System.Windows.Forms.Button();
             this.btnExit = new System.Windows.Forms.Button();
@@ -107,9 +108,17 @@ namespace CA.Login
             // 
             this.chkAutoLogin.Location = new System.Drawing.Point(40, 384);
             this.chkAutoLogin.Name = "chkAutoLogin";
-            this.chkAutoLogin.Size = new System.Drawing.Size(240, 20);
+            this.chkAutoLogin.Size = new System.Drawing.Size(140, 20);
             this.chkAutoLogin.TabIndex = 9;
             this.chkAutoLogin.Text = "Log in automatically";
+            // 
+            // chkNetwork
+            // 
+            this.chkNetwork.Location = new System.Drawing.Point(180, 384);
+            this.chkNetwork.Name = "chkNetwork";
+            this.chkNetwork.Size = new System.Drawing.Size(100, 20);
+            this.chkNetwork.TabIndex = 9;
+            this.chkNetwork.Text = "Use network";
             // 
             // btnLogin
             // 
@@ -165,6 +174,7 @@ namespace CA.Login
             this.Controls.Add(this.lblPort);
             this.Controls.Add(this.txtPort);
             this.Controls.Add(this.chkAutoLogin);
+            this.Controls.Add(this.chkNetwork);
             this.Controls.Add(this.btnLogin);
             this.Controls.Add(this.btnSetting);
             this.Controls.Add(this.btnExit);
@@ -188,6 +198,7 @@ namespace CA.Login
         private System.Windows.Forms.Label lblPort;
         private System.Windows.Forms.TextBox txtPort;
         private System.Windows.Forms.CheckBox chkAutoLogin;
+        private System.Windows.Forms.CheckBox chkNetwork;
         private System.Windows.Forms.Button btnLogin;
         private System.Windows.Forms.Button btnSetting;
         private System.Windows.Forms.Button btnExit;

@@ -100,6 +100,7 @@ namespace CA.Login
             lblServer.Text = "Server IP address";
             lblPort.Text = "Port";
             chkAutoLogin.Text = "Log in automatically";
+            chkNetwork.Text = "Use network";
             btnLogin.Text = "Login";
             btnSetting.Text = "Settings";
             btnExit.Text = "Exit";
@@ -237,6 +238,7 @@ namespace CA.Login
             txtPort.Text = m_iPort1 > 0 ? m_iPort1.ToString() : string.Empty;
             txtPassword.Text = string.Empty;
             chkAutoLogin.Checked = auto == 1;
+            chkNetwork.Checked = useNetworkChck = true.Equals(CWrapManager.Get("Network_ChkBox"));
             m_LogintoFlg = ACCESS_KIND.primary;
         }
 
@@ -250,6 +252,7 @@ namespace CA.Login
             CWrapManager.Set("L_Login_Ext", m_strExt);
             CWrapManager.Set("L_Login_IP", m_strIP1);
             CWrapManager.Set("L_Login_Port", m_iPort1);
+            CWrapManager.Set("Network_ChkBox", useNetworkChck);
             if (bSavePassword)
             {
                 CWrapManager.Set("L_Login_Password", m_strPassword);
@@ -276,6 +279,7 @@ namespace CA.Login
             m_strIP1 = txtServer.Text.Trim();
             m_iPort1 = port;
             m_LogintoFlg = ACCESS_KIND.primary;
+            useNetworkChck = chkNetwork.Checked;
             CClientEngineClientIF.SetExtraTimeOut(false);
             clickedLogin(m_strIP1, txtExtension.Text.Trim(), port, txtPassword.Text);
         }
@@ -382,6 +386,8 @@ namespace CA.Login
                     m_bDisconnected = false;
                     m_ReconnectTimer.Stop();
                     CDataBuffer.boIsServerMode = caServerAPILoginState;
+                    // The other CA servers of the network are used when the login screen asked for them.
+                    CDataBuffer.boIsUseNetwork = useNetworkChck;
                     CDataBuffer.strExt = m_strExt;
                     CDebugLog.writeInfo("[Login] Connected" + (caServerAPILoginState ? " through the CA server" : " to the PBX"));
                     if (bReconnected && logoutFlag != null)
