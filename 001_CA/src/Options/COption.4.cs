@@ -85,6 +85,7 @@ namespace CA.Options
             public bool bAutoLogin = false;
             public bool bAutoMin = false;
             public string strKeyMapping = "";
+            public string strNetworkServer = "";
             public bool bMacroEnable = false;
             public int iMacroFormat = 0;
             public string strMacroPath = "";
@@ -186,8 +187,9 @@ namespace CA.Options
             LoadFormValues();
             LoadKeyMapping();
             v_temp.strKeyMapping = GetKeyMappingText();
-            v_localSetting = v_temp.Copy();
             LoadNetworkServer();
+            v_temp.strNetworkServer = GetNetworkServerText();
+            v_localSetting = v_temp.Copy();
             if (CDataBuffer.g_lstOtherCAServersInfoList != null)
             {
                 clsNetworkOperationData.m_singleton.updateOptionNetworkServer += UpdateNetworkServerStatus;
@@ -231,6 +233,7 @@ namespace CA.Options
             dgvNetworkServer.Columns[0].HeaderText = lang.GetText("Server Name");
             dgvNetworkServer.Columns[1].HeaderText = lang.GetText("IP Address");
             dgvNetworkServer.Columns[2].HeaderText = lang.GetText("Status");
+            dgvNetworkServer.Columns[3].HeaderText = lang.GetText("Connect");
         }
 
         private static List<Control> GetAllControls(Control parent)
@@ -551,8 +554,21 @@ namespace CA.Options
             dgvNetworkServer.Rows.Clear();
             foreach (CDataStrucServerInfor.OtherCAServersInfo server in lstFilteredNetworkServer)
             {
-                dgvNetworkServer.Rows.Add(server.CAServerName, server.CAServerIPAddress, server.Status.ToString());
+                dgvNetworkServer.Rows.Add(server.CAServerName, server.CAServerIPAddress, server.Status.ToString(), server.bIsChkboxChecked);
             }
+        }
+
+        /// <summary>
+        /// The Connect marks of the network server page, one character (1 or 0) a server.
+        /// </summary>
+        private string GetNetworkServerText()
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach (DataGridViewRow row in dgvNetworkServer.Rows)
+            {
+                sb.Append(true.Equals(row.Cells["dcServerConnect"].Value) ? '1' : '0');
+            }
+            return sb.ToString();
         }
 
         /// <summary>
@@ -627,6 +643,7 @@ namespace CA.Options
             s.strPBXEmail = txtEmailAdd.Text;
             s.strPBXMailTitle = txtEmailTitle.Text;
             s.strKeyMapping = GetKeyMappingText();
+            s.strNetworkServer = GetNetworkServerText();
             s.bMacroEnable = cbEnableMacro.Checked;
             s.iMacroFormat = cbMacroFormat.SelectedIndex < 0 ? 0 : cbMacroFormat.SelectedIndex;
             s.strMacroPath = tbMacroPath.Text;
@@ -659,7 +676,7 @@ namespace CA.Options
                 || a.iDMMinDigit != b.iDMMinDigit || a.bDMRemoveZero != b.bDMRemoveZero || a.strDMOthers != b.strDMOthers
                 || a.strDialModification != b.strDialModification
                 || a.bPBXAlarm != b.bPBXAlarm || a.strPBXEmail != b.strPBXEmail || a.strPBXMailTitle != b.strPBXMailTitle
-                || a.strKeyMapping != b.strKeyMapping
+                || a.strKeyMapping != b.strKeyMapping || a.strNetworkServer != b.strNetworkServer
                 || a.bMacroEnable != b.bMacroEnable || a.iMacroFormat != b.iMacroFormat || a.strMacroPath != b.strMacroPath
                 || a.iOutlookPresenceWidth != b.iOutlookPresenceWidth
                 || a.bWhiteTheme != b.bWhiteTheme;
@@ -779,6 +796,12 @@ namespace CA.Options
             if (s.strKeyMapping != v_localSetting.strKeyMapping)
             {
                 SaveKeyMapping();
+            }
+
+            // The servers to connect: kept with the server list (saved at logout), used from the next login on.
+            for (int i = 0; s.strNetworkServer != v_localSetting.strNetworkServer && i < s.strNetworkServer.Length; i++)
+            {
+                clsNetworkOperationData.m_singleton.ServerBooleanUpdate(lstFilteredNetworkServer[i].AscId, s.strNetworkServer[i] == '1');
             }
 
             RegistryKey rKey = Registry.CurrentUser.CreateSubKey(MACRO_REGKEY);

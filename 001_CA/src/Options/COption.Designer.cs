@@ -164,6 +164,7 @@ namespace CA.Options
             this.dcServerName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dcServerIP = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dcServerStatus = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dcServerConnect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.pnlDisplay.SuspendLayout();
             this.pnlReference.SuspendLayout();
             this.pnlSounds.SuspendLayout();
@@ -1338,14 +1339,15 @@ namespace CA.Options
             this.dgvNetworkServer.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.dcServerName,
             this.dcServerIP,
-            this.dcServerStatus});
+            this.dcServerStatus,
+            this.dcServerConnect});
             this.dgvNetworkServer.Location = new System.Drawing.Point(4, 4);
             this.dgvNetworkServer.Name = "dgvNetworkServer";
             this.dgvNetworkServer.Size = new System.Drawing.Size(436, 360);
             this.dgvNetworkServer.TabIndex = 109;
             this.dgvNetworkServer.AllowUserToAddRows = false;
             this.dgvNetworkServer.AllowUserToDeleteRows = false;
-            this.dgvNetworkServer.ReadOnly = true;
+            this.dgvNetworkServer.ReadOnly = false;
             this.dgvNetworkServer.RowHeadersVisible = false;
             this.dgvNetworkServer.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             // 
@@ -1543,6 +1545,12 @@ namespace CA.Options
             this.dcServerStatus.Name = "dcServerStatus";
             this.dcServerStatus.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.dcServerStatus.ReadOnly = true;
+            // 
+            // dcServerConnect
+            // 
+            this.dcServerConnect.HeaderText = "Connect";
+            this.dcServerConnect.Name = "dcServerConnect";
+            this.dcServerConnect.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.dcNo.FillWeight = 20F;
             // 
             // epOptions
@@ -1774,5 +1782,6 @@ namespace CA.Options
         private System.Windows.Forms.DataGridViewTextBoxColumn dcServerName;
         private System.Windows.Forms.DataGridViewTextBoxColumn dcServerIP;
         private System.Windows.Forms.DataGridViewTextBoxColumn dcServerStatus;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn dcServerConnect;
     }
 }
