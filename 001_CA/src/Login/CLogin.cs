@@ -252,7 +252,6 @@ namespace CA.Login
             CWrapManager.Set("L_Login_Ext", m_strExt);
             CWrapManager.Set("L_Login_IP", m_strIP1);
             CWrapManager.Set("L_Login_Port", m_iPort1);
-            CWrapManager.Set("Network_ChkBox", useNetworkChck);
             if (bSavePassword)
             {
                 CWrapManager.Set("L_Login_Password", m_strPassword);
@@ -492,6 +491,7 @@ namespace CA.Login
                     case CEnum.CAMode.consoletrial: userMode = 5; break;
                 }
                 CWrapManager.Set("UserMode", userMode);
+                CWrapManager.Set("Network_ChkBox", useNetworkChck);
                 // The user database's load (CCmdManager.GetSystemMode) takes the mode of this login's record: mode and extension.
                 CWrapManager.Set("L_Login_Ext", m_strExt);
                 CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_appInfo);
