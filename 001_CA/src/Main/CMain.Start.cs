@@ -191,8 +191,9 @@ namespace CA.Main
             this.AutoSize = false;
             this.AutoSizeMode = AutoSizeMode.GrowOnly;
             myCA.LoadModule(CDataBuffer.CurrentCAMode);
-            myCA.SetupContactListView();
+            // The screen builds its tabs once the acquisition is over (InitMyListTab returns during it).
             myCA.IsAcq = false;
+            myCA.SetupContactListView();
             myCA.Show();
             myCA.BringToFront();
 
