@@ -416,7 +416,7 @@ namespace ClientEngine.DataStructure
             public bool bIsChkboxChecked;
             public bool bIsEnhancedFeatureAvailable;
             public bool bIsShow;
-            public string strContactListGroup;
+            public string strContactListGroup = string.Empty;
         }
 
         public class GetCAServerOtherCAServersInfo : CDataStrucMain.CommonReturn
