@@ -191,9 +191,8 @@ namespace CA.Main
             this.AutoSize = false;
             this.AutoSizeMode = AutoSizeMode.GrowOnly;
             myCA.LoadModule(CDataBuffer.CurrentCAMode);
-            // The screen builds its tabs once the acquisition is over (InitMyListTab returns during it).
-            myCA.IsAcq = false;
             myCA.SetupContactListView();
+            myCA.IsAcq = false;
             myCA.Show();
             myCA.BringToFront();
 
