@@ -191,8 +191,8 @@ namespace CA.Main
             this.AutoSize = false;
             this.AutoSizeMode = AutoSizeMode.GrowOnly;
             myCA.LoadModule(CDataBuffer.CurrentCAMode);
-            myCA.SetupContactListView();
             myCA.IsAcq = false;
+            myCA.SetupContactListView();
             myCA.Show();
             myCA.BringToFront();
 
