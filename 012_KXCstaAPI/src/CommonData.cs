@@ -106,6 +106,30 @@ namespace KXCstaAPI
         public bool blvmNo;
         public int nwkDepartmentNo;
         public bool blnwkDepartmentNo;
+        public string firstName;
+        public string lastName;
+        public string url1st;
+        public string url2nd;
+        public string url3rd;
+        public string imageFileName;
+        public string ringFileName;
+        public bool blcontactName;
+        public bool blfirstName;
+        public bool bllastName;
+        public bool blphoneHome;
+        public bool blphoneMobile;
+        public bool blphoneSecretary;
+        public bool blemailAddress;
+        public bool blurl1st;
+        public bool blurl2nd;
+        public bool blurl3rd;
+        public bool blimageFileName;
+        public bool blringFileName;
+        public bool blPOfficeAvailable;
+        public bool blPHomeAvailable;
+        public bool blPMobileAvailable;
+        public bool blPSecretaryAvailable;
+        public bool blChatAvailable;
     }
 
     public class ServerMissedCall
