@@ -118,6 +118,17 @@ namespace CA.IBaseNetworkAcqAPI
             {
                 return ResultType.CSTA_NG;
             }
+            // The tab and the presence updates read each contact's display name and states from this table, as
+            // from the screen's own contact tables.
+            cContacts.dtTable.Columns.Add("DisplayName", typeof(string));
+            cContacts.dtTable.Columns.Add(CSchema.ExtStatus, typeof(CDataStrucMain.LineStatus));
+            cContacts.dtTable.Columns.Add(CSchema.CAStatus, typeof(CDataStrucMain.ExtensionStatus));
+            cContacts.dtTable.Columns.Add(CSchema.AbsentMsg, typeof(string));
+            cContacts.dtTable.Columns.Add(CSchema.FwdDND, typeof(string));
+            foreach (DataRow row in cContacts.dtTable.Rows)
+            {
+                row["DisplayName"] = CScreen.GetDisplayName(row, CEnum.CAContactType.Network);
+            }
             CBaseNetworkDataInfo.m_Singleton.Add(assocId, cContacts.dtTable, CstaAPICallType.CommonContactList);
             return ResultType.CSTA_OK;
         }
