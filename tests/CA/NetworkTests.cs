@@ -1,0 +1,177 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+/// <summary>
+/// The other CA servers of the network (issue 17), from the CA's start: the stand-in's second CA
+/// server (network2.txt, AscId 2) chosen on the options' network server page, then, at the next
+/// login with "Use network", connected and its common contacts shown in its network tab. Each CA
+/// runs in its own AppDomain as in StartTests.
+/// </summary>
+[Collection("GUI")]
+public class NetworkTests : IDisposable
+{
+    readonly string m_Config = Path.Combine(Path.GetTempPath(), "ca-network-" + Guid.NewGuid().ToString("N"));
+    readonly string m_OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+    readonly PhoneSystemProcess m_Pbx = new PhoneSystemProcess();
+
+    public NetworkTests()
+    {
+        Directory.CreateDirectory(m_Config);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Config);
+    }
+
+    public void Dispose()
+    {
+        m_Pbx.Dispose();
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
+        try
+        {
+            Directory.Delete(m_Config, true);
+        }
+        catch (IOException)
+        {
+        }
+        catch (UnauthorizedAccessException)
+        {
+        }
+    }
+
+    static NetworkDriver Driver(CAHandle h)
+    {
+        var domain = (AppDomain)typeof(CAHandle).GetField("m_Domain", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h);
+        return (NetworkDriver)domain.CreateInstanceAndUnwrap(typeof(NetworkDriver).Assembly.FullName, typeof(NetworkDriver).FullName);
+    }
+
+    [Fact]
+    public void ChosenNetworkServerShowsItsContactsInItsTab()
+    {
+        // The network is a feature of the paid modes.
+        m_Pbx.Command("mode 101 pro");
+        using (CAHandle h = CAHandle.Start())
+        {
+            h.Run.SaveFirstSetting("127.0.0.1", m_Pbx.Port, "101");
+            NetworkDriver ca = Driver(h);
+            Assert.False(ca.Login("1234", true), "Use network was on");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("Branch office:False", ca.ChooseNetworkServer());
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            NetworkDriver ca = Driver(h);
+            // The login screen keeps "Use network"; the chosen server is connected after the login.
+            Assert.True(ca.Login("1234", null), "Use network was not kept");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            string contacts = null;
+            DateTime end = DateTime.UtcNow.AddSeconds(20);
+            while (DateTime.UtcNow < end && (contacts = ca.NetworkTabContacts()) == null)
+                Thread.Sleep(300);
+            Assert.NotNull(contacts);
+            Assert.Contains("Branch reception", contacts);
+            Assert.Contains("Branch manager", contacts);
+            Assert.DoesNotContain("Head office", contacts);
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+    }
+}
+
+/// <summary>Acts on the CA's windows in its AppDomain, on their thread.</summary>
+public sealed class NetworkDriver : MarshalByRefObject
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    public override object InitializeLifetimeService()
+    {
+        return null;
+    }
+
+    static object Get(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return f.GetValue(o);
+        }
+        throw new MissingMemberException(name);
+    }
+
+    static object Call(object o, string name, params object[] args)
+    {
+        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+    }
+
+    static Form Main
+    {
+        get { return Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "CMain"); }
+    }
+
+    static T UI<T>(Func<T> f)
+    {
+        return (T)Main.Invoke(f);
+    }
+
+    /// <summary>Logs in the saved extension from the login screen, its "Use network" set to network (null: as kept); whether it was on.</summary>
+    public bool Login(string password, bool? network)
+    {
+        return UI(() =>
+        {
+            object login = Get(Main, "CALogin");
+            var chk = (CheckBox)Get(login, "chkNetwork");
+            bool kept = chk.Checked;
+            chk.Checked = network ?? kept;
+            ((Control)Get(login, "txtPassword")).Text = password;
+            ((Button)Get(login, "btnLogin")).PerformClick();
+            return kept;
+        });
+    }
+
+    /// <summary>Marks the first other server on the options' network server page and saves; its name and earlier mark.</summary>
+    public string ChooseNetworkServer()
+    {
+        object screen = Get(Main, "myCA");
+        Main.BeginInvoke((Action)(() => Call(screen, "DropDownItemsClicked", "tsmOptions")));
+        Form op = null;
+        for (int i = 0; i < 100 && op == null; i++)
+        {
+            Thread.Sleep(200);
+            op = UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "COption" && f.Visible));
+        }
+        if (op == null)
+            return "no options";
+        string before = UI(() =>
+        {
+            var tree = (TreeView)Get(op, "tvOptions");
+            tree.SelectedNode = ((TreeNode[])Get(op, "m_PageNodes"))[10];
+            DataGridViewRow row = ((DataGridView)Get(op, "dgvNetworkServer")).Rows[0];
+            string text = row.Cells["dcServerName"].Value + ":" + true.Equals(row.Cells["dcServerConnect"].Value);
+            row.Cells["dcServerConnect"].Value = true;
+            return text;
+        });
+        Main.BeginInvoke((Action)(() => ((Button)Get(op, "btnOptionsOK")).PerformClick()));
+        for (int i = 0; i < 50 && UI(() => op.Visible); i++)
+            Thread.Sleep(200);
+        return UI(() => op.Visible) ? "Options did not close" : before;
+    }
+
+    /// <summary>The contact names the network tab of server 2 shows when clicked; null while it has no enabled tab.</summary>
+    public string NetworkTabContacts()
+    {
+        return UI(() =>
+        {
+            object screen = Get(Main, "myCA");
+            object tabs = Get(screen, "tab_MyList");
+            Type category = tabs.GetType().Assembly.GetType("Components.CCustomTabControl.TabCategorize");
+            if (!(bool)Call(tabs, "RestorePreviousSelection", 2, Enum.Parse(category, "NetworkPBX")))
+                return null;
+            var list = Get(screen, "dgvContactList");
+            var grid = (DataGridView)list.GetType().GetProperty("ContactGridView").GetValue(list, null);
+            return string.Join("|", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Contact"].FormattedValue)));
+        });
+    }
+}
