@@ -42,7 +42,7 @@ public class MiscTests
         m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
     }
 
-    static object Invoke(object o, string name, params object[] args)
+    internal static object Invoke(object o, string name, params object[] args)
     {
         Type t = o as Type ?? o.GetType();
         MethodInfo m = t.GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length
@@ -50,7 +50,7 @@ public class MiscTests
         return m.Invoke(o is Type ? null : o, args);
     }
 
-    static object Member(object o, string name)
+    internal static object Member(object o, string name)
     {
         for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
         {
@@ -62,14 +62,14 @@ public class MiscTests
         throw new MissingMemberException(name);
     }
 
-    static int FreeUdpPort()
+    internal static int FreeUdpPort()
     {
         using (var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             return ((IPEndPoint)u.Client.LocalEndPoint).Port;
     }
 
     /// <summary>Another CA's link to the stand-in: logs in and registers its chat address.</summary>
-    sealed class PeerLink : IDisposable
+    internal sealed class PeerLink : IDisposable
     {
         readonly TcpClient m_Client;
         readonly StreamWriter m_Writer;
