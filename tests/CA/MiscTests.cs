@@ -236,6 +236,8 @@ public class MiscTests
             m_Ca.Wait(() => CDataBuffer.OutlookFindName == "Bob Example", 10, "CA did not get the caller's name from the add-in");
             m_Ca.Pbx.Command("hangup 101");
 
+            // From the own server's tab (on the My List tab CA refuses a personal contact's extension number).
+            m_Ca.Ui(() => Invoke(Member(m_Screen, "tab_MyList"), "RestorePreviousSelection", CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
             addIn.Controller.Service.MakeCall(0, PhoneType.External, "102", string.Empty);
             m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101") && m_Ca.Pbx.Command("calls").Contains("102"), 10, "CA did not dial for the add-in");
             m_Ca.Pbx.Command("hangup 101");
