@@ -107,9 +107,11 @@ namespace PhoneSystem
                     lock (Sync)
                     {
                         // The CA reaches the other CA servers of the network over this link: a request naming one (the
-                        // login's AscId, or the AscId as the only argument) is answered from that server's data.
+                        // login's AscId, or the AscId as the only argument; a conference group's number is no AscId) is
+                        // answered from that server's data.
                         PbxData own = Data;
-                        Data = NetworkData(fn == "CAServerLogin" && args.Count > 8 ? (int?)args[8] : args.Count == 1 && args[0].Type == JTokenType.Integer ? (int?)args[0] : null) ?? own;
+                        Data = NetworkData(fn == "CAServerLogin" && args.Count > 8 ? (int?)args[8]
+                            : args.Count == 1 && args[0].Type == JTokenType.Integer && !fn.StartsWith("GetConfGroup") ? (int?)args[0] : null) ?? own;
                         try
                         {
                             Handle(session, fn, req, new Args(args));
