@@ -42,7 +42,7 @@ public class MiscTests
         m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
     }
 
-    static object Invoke(object o, string name, params object[] args)
+    internal static object Invoke(object o, string name, params object[] args)
     {
         Type t = o as Type ?? o.GetType();
         MethodInfo m = t.GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length
@@ -50,7 +50,7 @@ public class MiscTests
         return m.Invoke(o is Type ? null : o, args);
     }
 
-    static object Member(object o, string name)
+    internal static object Member(object o, string name)
     {
         for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
         {
@@ -62,14 +62,14 @@ public class MiscTests
         throw new MissingMemberException(name);
     }
 
-    static int FreeUdpPort()
+    internal static int FreeUdpPort()
     {
         using (var u = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             return ((IPEndPoint)u.Client.LocalEndPoint).Port;
     }
 
     /// <summary>Another CA's link to the stand-in: logs in and registers its chat address.</summary>
-    sealed class PeerLink : IDisposable
+    internal sealed class PeerLink : IDisposable
     {
         readonly TcpClient m_Client;
         readonly StreamWriter m_Writer;
@@ -236,6 +236,8 @@ public class MiscTests
             m_Ca.Wait(() => CDataBuffer.OutlookFindName == "Bob Example", 10, "CA did not get the caller's name from the add-in");
             m_Ca.Pbx.Command("hangup 101");
 
+            // From the own server's tab (on the My List tab CA refuses a personal contact's extension number).
+            m_Ca.Ui(() => Invoke(Member(m_Screen, "tab_MyList"), "RestorePreviousSelection", CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
             addIn.Controller.Service.MakeCall(0, PhoneType.External, "102", string.Empty);
             m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101") && m_Ca.Pbx.Command("calls").Contains("102"), 10, "CA did not dial for the add-in");
             m_Ca.Pbx.Command("hangup 101");
