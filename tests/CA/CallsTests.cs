@@ -408,4 +408,24 @@ public class CallsTests : IDisposable
         CCallControl next = Window("103");
         Assert.Equal(moved, m_Ca.Ui(() => next.Location));
     }
+
+    [Fact]
+    public void MemoWrittenDuringACallGoesToHistoryAndRemindsAtTheCallersNextCall()
+    {
+        CCallControl win = Talk("102");
+        Press(win, "tsWriteMemo");
+        var memo = m_Ca.OpenForm<CAProgram::CA.TextMemo.CTextMemo>(10);
+        m_Ca.Ui(() => ((Control)ConferenceCa.Field(memo, "txtMemo")).Text = "ring back about the order");
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(memo, "btnSave")).PerformClick());
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 15, "the window stayed open");
+        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Cast<DataRow>().Any(r => r["Phone_No"].ToString() == "102" && r["Memo"].ToString() == "ring back about the order")), 10, "the memo is not in history");
+
+        // 102 calls again: its last memo is shown.
+        Pbx("call 102 101");
+        var reminder = m_Ca.OpenForm<CAProgram::CA.TextMemo.CTextMemoReminder>(15);
+        Assert.Equal("ring back about the order", m_Ca.Ui(() => ((Control)ConferenceCa.Field(reminder, "txtMemo")).Text));
+        Pbx("hangup 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => !reminder.Visible || reminder.IsDisposed), 10, "the reminder stayed after the call");
+    }
 }
