@@ -203,6 +203,31 @@ public class StartTests : IDisposable
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
+
+    [Fact]
+    public void CallWindowPlaceIsKeptOverARestart()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            m_Pbx.Command("call 101 102");
+            Assert.Equal("150,120", ca.CallWindowPlace(150, 120, 15000));
+            m_Pbx.Command("hangup 101");
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            m_Pbx.Command("call 101 103");
+            Assert.Equal("150,120", ca.CallWindowPlace(-1, -1, 15000));
+            m_Pbx.Command("hangup 101");
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
 }
 
 /// <summary>The test's side of one CA: its AppDomain, unloaded at the end.</summary>
@@ -432,6 +457,21 @@ public sealed class CARun : MarshalByRefObject
         UI(() => { m_Main.Location = new System.Drawing.Point(x, y); return 0; });
         Thread.Sleep(500);
         return UI(() => m_Main.Location.X + "," + m_Main.Location.Y + " " + Get(m_Main, "m_windowLeftLoc") + "," + Get(m_Main, "m_windowTopLoc") + " " + m_Main.WindowState);
+    }
+
+    /// <summary>Waits for the call window, moves it (x >= 0); gives where it is then.</summary>
+    public string CallWindowPlace(int x, int y, int timeout)
+    {
+        DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
+        Form win = null;
+        while (win == null && DateTime.UtcNow < end)
+        {
+            Thread.Sleep(200);
+            win = UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CCallControl" && f.Visible));
+        }
+        if (win == null) return "no call window";
+        if (x >= 0) UI(() => { win.Location = new System.Drawing.Point(x, y); return 0; });
+        return UI(() => win.Location.X + "," + win.Location.Y);
     }
 
     /// <summary>The window place saved in the application database, as the start reads it.</summary>
