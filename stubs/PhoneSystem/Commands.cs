@@ -6,6 +6,7 @@
 //   mw <ext> on|off [from]    message-waiting lamp of <ext>, left by <from>
 //   mode <ext> <mode>         licence mode (pro, console, ...) the next login of <ext> is granted
 //   drop <ext>                closes the links of <ext>, as when its network goes
+//   callback timeout <ext>    the call-back prompts <ext> did not take up time out
 //   calls                     lists the calls
 using System;
 using System.Linq;
@@ -56,6 +57,10 @@ namespace PhoneSystem
                             if (Arg(1) == null)
                                 return "error drop <ext>";
                             return "ok " + pbx.Drop(w[1]);
+                        case "callback":
+                            if (Arg(1) != "timeout" || Arg(2) == null)
+                                return "error callback timeout <ext>";
+                            return "ok " + pbx.TimeOutCallBacks(w[2]);
                         case "calls":
                             return "ok " + string.Join(" | ", pbx.Calls.All.Select(c => c.Id + ": " + string.Join(", ", c.Conns.Select(n => n.Device + " " + n.State))));
                         default:
