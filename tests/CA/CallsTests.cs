@@ -329,6 +329,23 @@ public class CallsTests : IDisposable
     }
 
     [Fact]
+    public void CallBackPromptNotTakenUpTimesOut()
+    {
+        CCallControl win = CallBusy("102");
+        Press(win, "tsSetCallBack");
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
+        Pbx("hangup 104");
+        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+
+        Assert.Equal("ok 1", Pbx("callback timeout 101"));
+        m_Ca.Wait(() => m_Ca.Ui(() => prompt.CurrentUIMode == CEnum.CallbackUIMode.EXT_Timeout && prompt.Visible), 10, "the prompt does not show the time-out");
+        Assert.Equal("Call back timed out", m_Ca.Ui(() => Text(prompt, "lblStatus")));
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(prompt, "btnClose")).PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => prompt.IsDisposed && CMain.htCallBack.Count == 0), 10, "the timed-out prompt stayed");
+    }
+
+    [Fact]
     public void CallWaitingToneMakesTheBusyPartyRing()
     {
         CCallControl win = CallBusy("102");
