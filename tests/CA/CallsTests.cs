@@ -127,7 +127,9 @@ public class CallsTests : IDisposable
     [Fact]
     public void DialBoxCallRingsTalksTimesHangsUpAndIsWrittenToHistory()
     {
-        int before = m_Ca.Ui(() => History().Rows.Count);
+        // The newest history row (the table keeps only the mode's last ten).
+        Func<DataRow> newest = () => m_Ca.Ui(() => History().Rows.Cast<DataRow>().LastOrDefault());
+        DataRow before = newest();
         Dial("102");
         CCallControl win = Window("102");
         Assert.Equal("Ringing", State("102"));
@@ -140,8 +142,8 @@ public class CallsTests : IDisposable
         Press(win, "tsHangUp");
         m_Ca.Wait(() => !Pbx("calls").Contains("102"), 15, "the call was not hung up");
         m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 10, "the window stayed open");
-        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Count) > before, 10, "no history row");
-        DataRow row = m_Ca.Ui(() => History().Rows[History().Rows.Count - 1]);
+        m_Ca.Wait(() => newest() != before, 10, "no history row");
+        DataRow row = newest();
         Assert.Equal("102", row["Phone_No"].ToString());
         Assert.Equal("Bob", row["Name"].ToString());
     }
@@ -436,7 +438,7 @@ public class CallsTests : IDisposable
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(memo, "btnSave")).PerformClick());
         Press(win, "tsHangUp");
         m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 15, "the window stayed open");
-        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Cast<DataRow>().Any(r => r["Phone_No"].ToString() == "102" && r["Memo"].ToString() == "ring back about the order")), 10, "the memo is not in history");
+        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Cast<DataRow>().Any(r => r.RowState != DataRowState.Deleted && r["Phone_No"].ToString() == "102" && r["Memo"].ToString() == "ring back about the order")), 10, "the memo is not in history");
 
         // 102 calls again: its last memo is shown.
         Pbx("call 102 101");
