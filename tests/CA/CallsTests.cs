@@ -127,7 +127,9 @@ public class CallsTests : IDisposable
     [Fact]
     public void DialBoxCallRingsTalksTimesHangsUpAndIsWrittenToHistory()
     {
-        int before = m_Ca.Ui(() => History().Rows.Count);
+        // The newest history row (the table keeps only the mode's last ten).
+        Func<DataRow> newest = () => m_Ca.Ui(() => History().Rows.Cast<DataRow>().LastOrDefault());
+        DataRow before = newest();
         Dial("102");
         CCallControl win = Window("102");
         Assert.Equal("Ringing", State("102"));
@@ -140,8 +142,8 @@ public class CallsTests : IDisposable
         Press(win, "tsHangUp");
         m_Ca.Wait(() => !Pbx("calls").Contains("102"), 15, "the call was not hung up");
         m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 10, "the window stayed open");
-        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Count) > before, 10, "no history row");
-        DataRow row = m_Ca.Ui(() => History().Rows[History().Rows.Count - 1]);
+        m_Ca.Wait(() => newest() != before, 10, "no history row");
+        DataRow row = newest();
         Assert.Equal("102", row["Phone_No"].ToString());
         Assert.Equal("Bob", row["Name"].ToString());
     }
@@ -329,6 +331,23 @@ public class CallsTests : IDisposable
     }
 
     [Fact]
+    public void CallBackPromptNotTakenUpTimesOut()
+    {
+        CCallControl win = CallBusy("102");
+        Press(win, "tsSetCallBack");
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
+        Pbx("hangup 104");
+        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+
+        Assert.Equal("ok 1", Pbx("callback timeout 101"));
+        m_Ca.Wait(() => m_Ca.Ui(() => prompt.CurrentUIMode == CEnum.CallbackUIMode.EXT_Timeout && prompt.Visible), 10, "the prompt does not show the time-out");
+        Assert.Equal("Call back timed out", m_Ca.Ui(() => Text(prompt, "lblStatus")));
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(prompt, "btnClose")).PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => prompt.IsDisposed && CMain.htCallBack.Count == 0), 10, "the timed-out prompt stayed");
+    }
+
+    [Fact]
     public void CallWaitingToneMakesTheBusyPartyRing()
     {
         CCallControl win = CallBusy("102");
@@ -407,5 +426,25 @@ public class CallsTests : IDisposable
         Dial("103");
         CCallControl next = Window("103");
         Assert.Equal(moved, m_Ca.Ui(() => next.Location));
+    }
+
+    [Fact]
+    public void MemoWrittenDuringACallGoesToHistoryAndRemindsAtTheCallersNextCall()
+    {
+        CCallControl win = Talk("102");
+        Press(win, "tsWriteMemo");
+        var memo = m_Ca.OpenForm<CAProgram::CA.TextMemo.CTextMemo>(10);
+        m_Ca.Ui(() => ((Control)ConferenceCa.Field(memo, "txtMemo")).Text = "ring back about the order");
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(memo, "btnSave")).PerformClick());
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 15, "the window stayed open");
+        m_Ca.Wait(() => m_Ca.Ui(() => History().Rows.Cast<DataRow>().Any(r => r.RowState != DataRowState.Deleted && r["Phone_No"].ToString() == "102" && r["Memo"].ToString() == "ring back about the order")), 10, "the memo is not in history");
+
+        // 102 calls again: its last memo is shown.
+        Pbx("call 102 101");
+        var reminder = m_Ca.OpenForm<CAProgram::CA.TextMemo.CTextMemoReminder>(15);
+        Assert.Equal("ring back about the order", m_Ca.Ui(() => ((Control)ConferenceCa.Field(reminder, "txtMemo")).Text));
+        Pbx("hangup 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => !reminder.Visible || reminder.IsDisposed), 10, "the reminder stayed after the call");
     }
 }
