@@ -277,7 +277,7 @@ namespace CA.DataBase
             { "cadb_keymapping_v2info", new[] { "ID INT", "DBVersion TEXT" } },
             { "cadb_ConferenceGroup", new[] { "ExtNo TEXT", "GroupName TEXT", "PIN TEXT", "AllowJoin BOOLEAN" } },
             { "cadb_ConferenceGroupMember", new[] { "GroupID INT", "ExtNo TEXT", "OfficePhone TEXT", "MobilePhone TEXT", "HomePhone TEXT", "ExternalPhone TEXT", "ExternalPhoneName TEXT", "SelectedIndex INT", "ExtensionFlag INT", "SERVERTYPE INT", "CAContactType INT", "ContactIndex INT", "PBXCode TEXT", "ServerID TEXT" } },
-            { "cadb_myListContact", new[] { "Tab_Group INT", "PBXAssocId INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "Ext_Flag INT", "ContactListGroup INT" } },
+            { "cadb_myListContact", new[] { "Tab_Group INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "ContactListGroup INT" } },
             { "cadb_MyListTab", new[] { "Group_Name TEXT", "Sequence INT" } },
             { "cadb_NetworkConnection", new[] { "IP_Address TEXT", "PortNo INT", "PbxName TEXT", "BIsConnected BOOLEAN", "Tab_Group INT", "ContactListGroup INT" } },
             { "cadb_MYListContactGroup", new[] { "Group_Name TEXT", "Sequence INT", "ContactListGroup INT" } },
@@ -348,6 +348,8 @@ namespace CA.DataBase
                 {
                     foreach (DataColumn column in schema.Columns)
                     {
+                        // My List's PBXAssocId and Ext_Flag live in memory only (CCmdManager adds them, with the status columns, when the table lacks PBXAssocId).
+                        if (i == (int)CEnum.DBTBL_INTEGER.db_myList && column.ColumnName == "Ext_Flag") continue;
                         columns.Add(column.ColumnName + " " + SqlType(column.DataType));
                     }
                     schema.Dispose();
