@@ -58,6 +58,7 @@ namespace Components.CContactList
         private View m_View = View.FavoritesList;
         private DataGridViewRow m_ModifyRow = new DataGridViewRow();
         private CurrencyManager m_BoundList = null;
+        private Rectangle m_DragBox = Rectangle.Empty;
         private bool m_bSyncingSelection = false;
         private int m_iHoverRow = -1;
 
@@ -90,6 +91,7 @@ namespace Components.CContactList
             this.dgvGrid.RowStateChanged += new DataGridViewRowStateChangedEventHandler(this.dgvGrid_RowStateChanged);
             this.dgvGrid.SelectionChanged += new EventHandler(this.dgvGrid_SelectionChanged);
             this.dgvGrid.MouseDown += new MouseEventHandler(this.View_MouseDown);
+            this.dgvGrid.MouseMove += new MouseEventHandler(this.View_MouseMove);
 
             this.lvIcon.Dock = DockStyle.Fill;
             this.lvIcon.HideSelection = false;
@@ -103,6 +105,7 @@ namespace Components.CContactList
             this.lvIcon.SelectedIndexChanged += new EventHandler(this.lvIcon_SelectedIndexChanged);
             this.lvIcon.MouseDown += new MouseEventHandler(this.View_MouseDown);
             this.lvIcon.MouseMove += new MouseEventHandler(this.lvIcon_MouseMove);
+            this.lvIcon.MouseMove += new MouseEventHandler(this.View_MouseMove);
             this.lvIcon.MouseLeave += (s, e) => SetHoverRow(-1);
 
             foreach (Control view in new Control[] { this.dgvGrid, this.lvIcon })
@@ -382,11 +385,24 @@ namespace Components.CContactList
         /// </summary>
         private void View_MouseDown(object sender, MouseEventArgs e)
         {
+            m_DragBox = e.Button == MouseButtons.Left && GetRowColIndex(e.X, e.Y, RowColIndex.Row) >= 0
+                ? new Rectangle(e.X - SystemInformation.DragSize.Width / 2, e.Y - SystemInformation.DragSize.Height / 2, SystemInformation.DragSize.Width, SystemInformation.DragSize.Height) : Rectangle.Empty;
             if (GetRowColIndex(e.X, e.Y, RowColIndex.Row) < 0 && ClickedOnEmptySpace != null)
             {
                 if (sender == dgvGrid && dgvGrid.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.ColumnHeader) return;
                 ClickedOnEmptySpace(this, e);
             }
+        }
+
+        /// <summary>
+        /// A press on a row moved past the drag size drags the selected rows, as the ArrayList of
+        /// grid rows the My List tabs take; the drag's feedback events are this control's.
+        /// </summary>
+        private void View_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left || m_DragBox.IsEmpty || m_DragBox.Contains(e.X, e.Y)) return;
+            m_DragBox = Rectangle.Empty;
+            DoDragDrop(new System.Collections.ArrayList(dgvGrid.SelectedRows), DragDropEffects.Copy);
         }
 
         private void dgvGrid_RowStateChanged(object sender, DataGridViewRowStateChangedEventArgs e)
