@@ -72,8 +72,12 @@ public class ContactsTests
         return m_Ca.Ui(() => Contacts.Select("Contact_Name = '" + name + "'"));
     }
 
+    Components.CCustomTabControl.CCustomTabControl Tabs { get { return (Components.CCustomTabControl.CCustomTabControl)Get(m_Screen, "tab_MyList"); } }
+
     int AddContact(string name, string phone)
     {
+        // The own PBX's tab is clicked first (an earlier test may have left a My List tab active).
+        m_Ca.Ui(() => { if (Tabs.TabCollection.Count > 0) Tabs.RestorePreviousSelection(1, Components.CCustomTabControl.TabCategorize.OwnPBX); });
         Post("AddNewContactOperation");
         CContactList editor = m_Ca.OpenForm<CContactList>(10);
         Text(editor, "Contact_Name", name);
@@ -222,31 +226,33 @@ public class ContactsTests
         }
     }
 
-    [Fact]
-    public void ContactsAreExportedToCsvAndImportedBack()
+    [Theory]
+    [InlineData(CEnum.DocumentType.CSV, "Erin Export")]
+    [InlineData(CEnum.DocumentType.XML, "Xena Export")]
+    public void ContactsAreExportedAndImportedBack(CEnum.DocumentType type, string name)
     {
-        string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + ".csv");
-        int id = AddContact("Erin Export", "0305551");
+        string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + "." + type.ToString().ToLower());
+        int id = AddContact(name, "0305551");
         try
         {
             // Export: what the save dialog's OK runs (the file name is the dialog's).
             m_Ca.Ui(() =>
             {
                 ((SaveFileDialog)Get(m_Screen, "m_saveFileDialog")).FileName = file;
-                CDataBuffer.DocumentType = CEnum.DocumentType.CSV;
+                CDataBuffer.DocumentType = type;
                 CDataBuffer.bIsExporting = true;
                 m_Screen.GetType().GetField("m_contact", All).SetValue(m_Screen, Call(m_Screen, "ExportDataTable"));
             });
-            Post("ResponseExportDataTable", CEnum.DocumentType.CSV);
+            Post("ResponseExportDataTable", type);
             m_Ca.Answer(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS, DialogResult.OK);
-            Assert.Contains("Erin Export", File.ReadAllText(file));
+            Assert.Contains(name, File.ReadAllText(file));
 
             Post("DeleteContactOperation", Select(id), false);
             m_Ca.Answer(DialogResult.Yes);
-            m_Ca.Wait(() => Named("Erin Export").Length == 0, 10, "contact not deleted");
+            m_Ca.Wait(() => Named(name).Length == 0, 10, "contact not deleted");
 
             // Import: the open dialog gets the file, the confirmation is accepted.
-            Post("ImportToCSVTask", CEnum.DocumentType.CSV);
+            Post("ImportToCSVTask", type);
             FileDialog open = (FileDialog)Get(m_Screen, "m_openFileDialog");
             Form dialog = (Form)typeof(CommonDialog).GetField("form", All).GetValue(open);
             m_Ca.Wait(() => m_Ca.Ui(() => dialog.Visible), 10, "no file dialog");
@@ -256,8 +262,8 @@ public class ContactsTests
                 ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(open)).PerformClick();
             });
             m_Ca.Answer(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, DialogResult.OK);
-            m_Ca.Wait(() => Named("Erin Export").Length == 1, 10, "contact not imported");
-            Assert.Equal("0305551", Named("Erin Export")[0]["Phone_Office"]);
+            m_Ca.Wait(() => Named(name).Length == 1, 10, "contact not imported");
+            Assert.Equal("0305551", Named(name)[0]["Phone_Office"]);
         }
         finally
         {
@@ -307,6 +313,73 @@ public class ContactsTests
                 CopyPbx(false);
             });
         }
+    }
+
+    [Fact]
+    public void SeveralContactsAreDeletedAtOnce()
+    {
+        int first = AddContact("Fay Many", "0306661");
+        int second = AddContact("Gus Many", "0306662");
+        Select(first);
+        m_Ca.Ui(() =>
+        {
+            DataGridView grid = (DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid");
+            grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(second)
+                && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal).Selected = true;
+        });
+        Post("ToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Get(m_Screen, "deletemulcontactstoolStripMenuItem")));
+        m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTDELETE3 + CConstant.GetInstance.MBX_CONTACTDELETE2, DialogResult.Yes);
+        m_Ca.Wait(() => Named("Fay Many").Length + Named("Gus Many").Length == 0, 10, "contacts not deleted");
+        Assert.False(CWrapManagerFind(first) || CWrapManagerFind(second));
+    }
+
+    [Fact]
+    public void ContactsDraggedOntoAMyListTabAreAdded()
+    {
+        Console.WriteLine("DBG " + m_Ca.Ui(() => CDataBuffer.boIsServerMode + " " + CDataBuffer.CurrentCAMode + " " + string.Join(",", CDataBuffer.dtblMyList.Columns.Cast<DataColumn>().Select(c => c.ColumnName))));
+        int id = AddContact("Hal Drag", "0307771");
+        Select(id);
+        int tab = m_Ca.Ui(() => Tabs.TabCollection.FindIndex(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList));
+        int group = m_Ca.Ui(() => Tabs.TabCollection[tab].Index);
+        // The drag's payload: the grid's selected rows. It is dropped on the tab's button.
+        m_Ca.Ui(() =>
+        {
+            DataObject data = new DataObject(new System.Collections.ArrayList(((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).SelectedRows));
+            Call(Tabs.TabControl[tab], "OnDragDrop", new DragEventArgs(data, 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        });
+        DataRow[] added = m_Ca.Ui(() => CDataBuffer.dtblMyList.Select("Contact_Name = 'Hal Drag'"));
+        Assert.Single(added);
+        Assert.Equal(group, (int)added[0]["Tab_Group"]);
+        Assert.Equal("0307771", added[0]["Phone_Office"]);
+    }
+
+    [Fact]
+    public void PersonalGroupsAreCustomisedFromTheGroupList()
+    {
+        // The group list's last item ("Customize") opens the personal groups' dialog; a new group is moved up one place.
+        ComboBox combo = (ComboBox)Get(m_Screen, "cb_ContactListGroup");
+        CContactListGroup groups = OpenPersonalGroups(combo);
+        NewGroup(groups, "btn_new", "Family");
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_MoveUp"), EventArgs.Empty)));
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+        m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
+        m_Ca.Wait(() => m_Ca.Ui(() => combo.Items.Contains("Family")), 10, "group list not rebuilt");
+        Assert.Equal(new[] { CConstant.GetInstance.CB_ALL, CConstant.GetInstance.CB_BUSINESS, "Family", CConstant.GetInstance.CB_PRIVATE, CConstant.GetInstance.CB_CUSTOMIZE },
+            m_Ca.Ui(() => combo.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
+
+        groups = OpenPersonalGroups(combo);
+        m_Ca.Ui(() => { DataGridView g = (DataGridView)Get(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[1].Cells["Group_Name"]; });
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty)));
+        m_Ca.Answer(DialogResult.Yes);
+        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+        m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
+        m_Ca.Wait(() => m_Ca.Ui(() => !combo.Items.Contains("Family") && combo.Items.Count == 4), 10, "group not deleted");
+    }
+
+    CContactListGroup OpenPersonalGroups(ComboBox combo)
+    {
+        m_Ca.Ui(() => { combo.SelectedIndex = combo.Items.Count - 1; Call(m_Screen, "cb_ContactListGroup_SelectionChangeCommitted", combo, EventArgs.Empty); });
+        return m_Ca.OpenForm<CContactListGroup>(10);
     }
 
     string[] GroupNames()
