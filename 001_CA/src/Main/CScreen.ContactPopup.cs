@@ -15,7 +15,8 @@ namespace CA.Main
         {
             DataGridViewRow row = e.Value1;
             selectedRow = row == null ? -1 : row.Index;
-            currentContact = row == null ? null : RetrieveCurrentContact(row, null);
+            // A row being removed from its list (under Mono, the current cell moves through it) has no contact behind it.
+            currentContact = row == null || row.DataBoundItem == null ? null : RetrieveCurrentContact(row, null);
         }
 
         /// <summary>Shows the popup card of the selected contact.</summary>
