@@ -336,7 +336,6 @@ public class ContactsTests
     [Fact]
     public void ContactsDraggedOntoAMyListTabAreAdded()
     {
-        Console.WriteLine("DBG " + m_Ca.Ui(() => CDataBuffer.boIsServerMode + " " + CDataBuffer.CurrentCAMode + " " + string.Join(",", CDataBuffer.dtblMyList.Columns.Cast<DataColumn>().Select(c => c.ColumnName))));
         int id = AddContact("Hal Drag", "0307771");
         Select(id);
         int tab = m_Ca.Ui(() => Tabs.TabCollection.FindIndex(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList));
@@ -368,12 +367,16 @@ public class ContactsTests
             m_Ca.Ui(() => combo.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
 
         groups = OpenPersonalGroups(combo);
-        m_Ca.Ui(() => { DataGridView g = (DataGridView)Get(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[1].Cells["Group_Name"]; });
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty)));
-        m_Ca.Answer(DialogResult.Yes);
+        groups.BeginInvoke(new Action(() =>
+        {
+            DataGridView g = (DataGridView)Get(groups, "dgv_ContactList");
+            g.CurrentCell = g.Rows[1].Cells["Group_Name"];
+            Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty);
+        }));
+        m_Ca.Answer(CConstant.GetInstance.MBX_CG_CONFIRMATIONMSG, DialogResult.Yes);
         groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
-        m_Ca.Wait(() => m_Ca.Ui(() => !combo.Items.Contains("Family") && combo.Items.Count == 4), 10, "group not deleted");
+        m_Ca.Wait(() => m_Ca.Ui(() => !combo.Items.Contains("Family") && combo.Items.Count == 4), 10, "group not deleted " + m_Ca.Ui(() => string.Join("|", combo.Items.Cast<object>()) + " / " + string.Join("|", CDataBuffer.dtblContactGroupList.Rows.Cast<DataRow>().Select(r => r.RowState + ":" + (r.RowState == DataRowState.Deleted ? "" : r["Group_Name"] + "@" + r["Sequence"])))));
     }
 
     CContactListGroup OpenPersonalGroups(ComboBox combo)
