@@ -292,15 +292,16 @@ namespace CA.Contact
                         return;
                     }
 
+                    // The index is taken before deleting so that the row which moves up into
+                    // this slot becomes selected. For example, deleting index 2 of 5 selects
+                    // the former index 3. Deleting index 4 of 5 leaves 4 rows, so selection
+                    // falls back to row 0. (Both are read before the confirmation: under Mono the
+                    // grid's selection can be gone when the modal box returns.)
+                    int nIndex = dgv_ContactList.SelectedRows[0].Index;
+                    int nID = (int)dgv_ContactList.SelectedRows[0].Cells["ID"].Value;
                     DialogResult resDialog = CMessageBox.GetInstances().showMsg(CustomizeGroupCtrl.m_singleton.ConfirmationText, CMessageBox.buttontype.YesNo, CustomizeGroupCtrl.m_singleton.Text, CMessageBox.iconType.Information);
                     if (resDialog == DialogResult.Yes)
                     {
-                        // The index is taken before deleting so that the row which moves up into
-                        // this slot becomes selected. For example, deleting index 2 of 5 selects
-                        // the former index 3. Deleting index 4 of 5 leaves 4 rows, so selection
-                        // falls back to row 0.
-                        int nIndex = dgv_ContactList.SelectedRows[0].Index;
-                        int nID = (int)dgv_ContactList.SelectedRows[0].Cells["ID"].Value;
 
                         if (CustomizeGroupCtrl.m_singleton.DeleteContactGroup(nID))
                         {
