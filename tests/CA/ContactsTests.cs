@@ -374,9 +374,11 @@ public class ContactsTests
             Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty);
         }));
         m_Ca.Answer(CConstant.GetInstance.MBX_CG_CONFIRMATIONMSG, DialogResult.Yes);
+        // Close once the delete is done (posted earlier, it would run inside the message box's loop).
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.dtblContactGroupList.Select("Group_Name = 'Family'").Length == 0), 10, "group not deleted");
         groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
-        m_Ca.Wait(() => m_Ca.Ui(() => !combo.Items.Contains("Family") && combo.Items.Count == 4), 10, "group not deleted " + m_Ca.Ui(() => string.Join("|", combo.Items.Cast<object>()) + " / " + string.Join("|", CDataBuffer.dtblContactGroupList.Rows.Cast<DataRow>().Select(r => r.RowState + ":" + (r.RowState == DataRowState.Deleted ? "" : r["Group_Name"] + "@" + r["Sequence"])))));
+        m_Ca.Wait(() => m_Ca.Ui(() => !combo.Items.Contains("Family") && combo.Items.Count == 4), 10, "group not deleted");
     }
 
     CContactListGroup OpenPersonalGroups(ComboBox combo)
