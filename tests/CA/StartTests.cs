@@ -182,6 +182,25 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void ContactsSurviveARestart()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.True(h.Run.AddContact("Ivy Restart", "0308881"), "the contact was not added");
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("0308881", h.Run.ContactPhone("Ivy Restart"));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
     public void ExitSavesTheWindowState()
     {
         using (CAHandle h = StartSetUp())
@@ -468,6 +487,40 @@ public sealed class CARun : MarshalByRefObject
             Thread.Sleep(100);
         }
         return null;
+    }
+
+    /// <summary>Adds a personal contact as the screen's add does: its editor filled and OK pressed.</summary>
+    public bool AddContact(string name, string phone)
+    {
+        object screen = UI(() => Get(m_Main, "myCA"));
+        m_Main.BeginInvoke((Action)(() => screen.GetType().GetMethod("AddNewContactOperation", All).Invoke(screen, null)));
+        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        Form editor = null;
+        while (editor == null && DateTime.UtcNow < end)
+        {
+            Thread.Sleep(100);
+            editor = UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CContactList" && f.Visible));
+        }
+        if (editor == null) return false;
+        UI(() =>
+        {
+            ((Control)Get(editor, "Contact_Name")).Text = name;
+            ((Control)Get(editor, "Phone_Office")).Text = phone;
+            editor.GetType().GetMethod("ButtonOK_Clicked", All).Invoke(editor, new object[] { null, EventArgs.Empty });
+            return 0;
+        });
+        return ContactPhone(name) == phone;
+    }
+
+    /// <summary>The office phone of the personal contact of this name, from the CA's contact list (null when none).</summary>
+    public string ContactPhone(string name)
+    {
+        return UI(() =>
+        {
+            DataTable contacts = (DataTable)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblContactList");
+            DataRow row = contacts.Select("Contact_Name = '" + name + "'").FirstOrDefault();
+            return row == null ? null : row["Phone_Office"].ToString();
+        });
     }
 
     /// <summary>Closes the CA as its close button does, confirming its question; false when it does not end.</summary>
