@@ -336,6 +336,15 @@ public class ContactsTests
     [Fact]
     public void ContactsDraggedOntoAMyListTabAreAdded()
     {
+        if (!m_Ca.Ui(() => Tabs.TabCollection.Any(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)))
+        {
+            // A My List tab made as the user makes one, from the tabs' customise button.
+            m_Screen.BeginInvoke(new Action(() => Call(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
+            CContactListGroup groups = m_Ca.OpenForm<CContactListGroup>(10);
+            NewGroup(groups, "btn_new", "Team D");
+            groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+            m_Ca.Wait(() => m_Ca.Ui(() => Tabs.TabCollection.Any(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)), 10, "no My List tab");
+        }
         int id = AddContact("Hal Drag", "0307771");
         Select(id);
         int tab = m_Ca.Ui(() => Tabs.TabCollection.FindIndex(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList));
