@@ -543,6 +543,8 @@ public sealed class CARun : MarshalByRefObject
     public bool AddContact(string name, string phone)
     {
         object screen = UI(() => Get(m_Main, "myCA"));
+        // On the own PBX's list, as the user picks its tab (after login the first tab, My List, shows).
+        UI(() => ((Components.CCustomTabControl.CCustomTabControl)Get(screen, "tab_MyList")).RestorePreviousSelection((int)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "OwnServerAscId"), Components.CCustomTabControl.TabCategorize.OwnPBX));
         m_Main.BeginInvoke((Action)(() => screen.GetType().GetMethod("AddNewContactOperation", All).Invoke(screen, null)));
         DateTime end = DateTime.UtcNow.AddSeconds(10);
         Form editor = null;
@@ -559,6 +561,8 @@ public sealed class CARun : MarshalByRefObject
             editor.GetType().GetMethod("ButtonOK_Clicked", All).Invoke(editor, new object[] { null, EventArgs.Empty });
             return 0;
         });
+        end = DateTime.UtcNow.AddSeconds(10);
+        while (ContactPhone(name) != phone && DateTime.UtcNow < end) Thread.Sleep(200);
         return ContactPhone(name) == phone;
     }
 
