@@ -61,6 +61,8 @@ public class OptionsTests
             box.DialogResult = answer;
             return true;
         }), 10, "no message box after " + button);
+        // The button's handler goes on once its box has closed (it may reset the page's fields).
+        m_Ca.Wait(() => m_Ca.Ui(() => !Application.OpenForms.OfType<CMessageBox>().Any(f => f.Visible && f.Modal)), 10, "the message box did not close");
         return text;
     }
 
