@@ -32,11 +32,6 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
     }
 
-    object Invoke(object o, string name, params object[] args)
-    {
-        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-    }
-
     Control ScreenControl(string name)
     {
         return (Control)ConferenceCa.Field(m_Screen, name);
@@ -48,7 +43,7 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         m_Ca.Ui(() =>
         {
             var menu = (ContextMenuStrip)ConferenceCa.Field(m_Screen, "MenuStripICDGroup");
-            Invoke(m_Screen, "ICDGroupMenuItemSelect", menu, new ToolStripItemClickedEventArgs(menu.Items[item]));
+            MiscTests.Invoke(m_Screen, "ICDGroupMenuItemSelect", menu, new ToolStripItemClickedEventArgs(menu.Items[item]));
         });
     }
 
@@ -140,7 +135,7 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         Agent();
         foreach (int operation in new[] { 11, 12, 13 })
         {
-            m_Ca.Ui(() => Invoke(m_Screen, "ExecuteICDOperation", operation));
+            m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "ExecuteICDOperation", operation));
             m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 10, "operation " + operation + " did not join the call");
             m_Ca.Pbx.Command("hangup 101");
         }
@@ -152,7 +147,7 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
     {
         m_Ca.Pbx.Command("call 0301234 601");
         Agent();
-        m_Ca.Main.BeginInvoke(new Action(() => Invoke(m_Screen, "ExecuteICDOperation", 1)));
+        m_Ca.Main.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "ExecuteICDOperation", 1)));
         Form redirect = Open("CRedirect");
         m_Ca.Ui(() => ((RadioButton)ConferenceCa.Field(redirect, "rdoMobile")).Checked = true);
         m_Ca.Click((Control)ConferenceCa.Field(redirect, "btnOK"));

@@ -30,37 +30,20 @@ public class ContactsTests
         m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
     }
 
-    static object Get(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, All);
-            if (f != null) return f.GetValue(o);
-            PropertyInfo p = t.GetProperty(name, All);
-            if (p != null) return p.GetValue(o, null);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    static object Call(object o, string name, params object[] args)
-    {
-        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-    }
-
     /// <summary>Posts a screen call that opens a modal dialog, so the test thread goes on.</summary>
     void Post(string name, params object[] args)
     {
-        m_Screen.BeginInvoke(new Action(() => Call(m_Screen, name, args)));
+        m_Screen.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, name, args)));
     }
 
     void Text(Form f, string box, string text)
     {
-        m_Ca.Ui(() => ((Control)Get(f, box)).Text = text);
+        m_Ca.Ui(() => ((Control)MiscTests.Member(f, box)).Text = text);
     }
 
     void Press(Form f, string handler)
     {
-        f.BeginInvoke(new Action(() => Call(f, handler, null, EventArgs.Empty)));
+        f.BeginInvoke(new Action(() => MiscTests.Invoke(f, handler, null, EventArgs.Empty)));
     }
 
     static readonly Type WrapManager = typeof(CDataBuffer).Assembly.GetType("CA.DataBase.CWrapManager", true);
@@ -72,7 +55,7 @@ public class ContactsTests
         return m_Ca.Ui(() => Contacts.Select("Contact_Name = '" + name + "'"));
     }
 
-    Components.CCustomTabControl.CCustomTabControl Tabs { get { return (Components.CCustomTabControl.CCustomTabControl)Get(m_Screen, "tab_MyList"); } }
+    Components.CCustomTabControl.CCustomTabControl Tabs { get { return (Components.CCustomTabControl.CCustomTabControl)MiscTests.Member(m_Screen, "tab_MyList"); } }
 
     int AddContact(string name, string phone)
     {
@@ -93,17 +76,17 @@ public class ContactsTests
     /// <summary>Selects the contact's row in the main list, as a click does; its current contact row.</summary>
     DataRow Select(int id)
     {
-        m_Ca.Wait(() => m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+        m_Ca.Wait(() => m_Ca.Ui(() => ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
             .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id) && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)), 10, "contact not in the list");
         return m_Ca.Ui(() =>
         {
-            DataGridView grid = (DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid");
+            DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
                 && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal);
             grid.ClearSelection();
             grid.CurrentCell = row.Cells["Contact"];
             row.Selected = true;
-            return (DataRow)Get(m_Screen, "currentContact");
+            return (DataRow)MiscTests.Member(m_Screen, "currentContact");
         });
     }
 
@@ -120,7 +103,7 @@ public class ContactsTests
         Post("ModifyContactOperation", current);
         CContactList editor = m_Ca.OpenForm<CContactList>(10);
         // The editor shows the stored contact.
-        Assert.Equal("0301112", m_Ca.Ui(() => ((Control)Get(editor, "Phone_Office")).Text));
+        Assert.Equal("0301112", m_Ca.Ui(() => ((Control)MiscTests.Member(editor, "Phone_Office")).Text));
         Text(editor, "Contact_Name", "Carol Changed");
         Press(editor, "ButtonOK_Clicked");
         m_Ca.Wait(() => Named("Carol Changed").Length == 1, 10, "modify not saved");
@@ -131,7 +114,7 @@ public class ContactsTests
         m_Ca.Wait(() => Named("Carol Changed").Length == 0, 10, "contact not deleted");
         Assert.False(CWrapManagerFind(id));
         // The main list drops the contact's row too.
-        Assert.False(m_Ca.Ui(() => ((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+        Assert.False(m_Ca.Ui(() => ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
             .Any(r => r.DataBoundItem != null && ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
                 && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)));
     }
@@ -161,28 +144,28 @@ public class ContactsTests
     {
         int id = AddContact("Dave Popup", "0302223");
         Select(id);
-        m_Ca.Ui(() => Call(m_Screen, "ShowContactPopup"));
+        m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "ShowContactPopup"));
         CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
-        Assert.Equal("Dave Popup", m_Ca.Ui(() => ((Control)Get(popup, "lblName")).Text));
-        Assert.Equal("0302223", m_Ca.Ui(() => ((Control)Get(popup, "lblPhone")).Text));
+        Assert.Equal("Dave Popup", m_Ca.Ui(() => ((Control)MiscTests.Member(popup, "lblName")).Text));
+        Assert.Equal("0302223", m_Ca.Ui(() => ((Control)MiscTests.Member(popup, "lblPhone")).Text));
         m_Ca.Ui(() => popup.Hide());
     }
 
     [Fact]
     public void MyListGroupsAreCustomised()
     {
-        m_Screen.BeginInvoke(new Action(() => Call(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
+        m_Screen.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
         CContactListGroup groups = m_Ca.OpenForm<CContactListGroup>(10);
         NewGroup(groups, "btn_new", "Team T");
         Assert.Contains(GroupNames(), n => n == "Team T");
-        m_Ca.Ui(() => { DataGridView g = (DataGridView)Get(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells["Group_Name"]; });
+        m_Ca.Ui(() => { DataGridView g = (DataGridView)MiscTests.Member(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells["Group_Name"]; });
         NewGroup(groups, "btn_Edit", "Team R");
         Assert.Contains(GroupNames(), n => n == "Team R");
-        m_Ca.Ui(() => { DataGridView g = (DataGridView)Get(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells["Group_Name"]; });
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty)));
+        m_Ca.Ui(() => { DataGridView g = (DataGridView)MiscTests.Member(groups, "dgv_ContactList"); g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells["Group_Name"]; });
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Delete"), EventArgs.Empty)));
         m_Ca.Answer(DialogResult.Yes);
         m_Ca.Wait(() => !GroupNames().Contains("Team R"), 10, "group not deleted");
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
     }
 
@@ -218,7 +201,7 @@ public class ContactsTests
             m_Ca.Ui(() =>
             {
                 foreach (CContactList editor in Application.OpenForms.OfType<CContactList>().Where(f => f.Visible).ToArray())
-                    Call(editor, "ButtonCancel_Clicked", null, EventArgs.Empty);
+                    MiscTests.Invoke(editor, "ButtonCancel_Clicked", null, EventArgs.Empty);
                 foreach (DataRow row in padding)
                     Contacts.Rows.Remove(row);
                 CDataBuffer.boIsServerMode = serverMode;
@@ -238,10 +221,10 @@ public class ContactsTests
             // Export: what the save dialog's OK runs (the file name is the dialog's).
             m_Ca.Ui(() =>
             {
-                ((SaveFileDialog)Get(m_Screen, "m_saveFileDialog")).FileName = file;
+                ((SaveFileDialog)MiscTests.Member(m_Screen, "m_saveFileDialog")).FileName = file;
                 CDataBuffer.DocumentType = type;
                 CDataBuffer.bIsExporting = true;
-                m_Screen.GetType().GetField("m_contact", All).SetValue(m_Screen, Call(m_Screen, "ExportDataTable"));
+                m_Screen.GetType().GetField("m_contact", All).SetValue(m_Screen, MiscTests.Invoke(m_Screen, "ExportDataTable"));
             });
             Post("ResponseExportDataTable", type);
             m_Ca.Answer(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS, DialogResult.OK);
@@ -253,7 +236,7 @@ public class ContactsTests
 
             // Import: the open dialog gets the file, the confirmation is accepted.
             Post("ImportToCSVTask", type);
-            FileDialog open = (FileDialog)Get(m_Screen, "m_openFileDialog");
+            FileDialog open = (FileDialog)MiscTests.Member(m_Screen, "m_openFileDialog");
             Form dialog = (Form)typeof(CommonDialog).GetField("form", All).GetValue(open);
             m_Ca.Wait(() => m_Ca.Ui(() => dialog.Visible), 10, "no file dialog");
             m_Ca.Ui(() =>
@@ -298,10 +281,10 @@ public class ContactsTests
                 CDataBuffer.boUpdateAbsent = true;
                 CDataBuffer.CounterLoginState = 0;
                 CopyPbx(true);
-                Call(m_Screen, "UpdateProgressBar", true);
+                MiscTests.Invoke(m_Screen, "UpdateProgressBar", true);
             });
             Assert.Empty(m_Ca.Ui(() => main.Select("PhoneOffice = '990'")));
-            Assert.False((bool)Get(CopyPbxList, "m_CopyPBX"));
+            Assert.False((bool)MiscTests.Member(CopyPbxList, "m_CopyPBX"));
         }
         finally
         {
@@ -323,11 +306,11 @@ public class ContactsTests
         Select(first);
         m_Ca.Ui(() =>
         {
-            DataGridView grid = (DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid");
+            DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
             grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(second)
                 && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal).Selected = true;
         });
-        Post("ToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)Get(m_Screen, "deletemulcontactstoolStripMenuItem")));
+        Post("ToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)MiscTests.Member(m_Screen, "deletemulcontactstoolStripMenuItem")));
         m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTDELETE3 + CConstant.GetInstance.MBX_CONTACTDELETE2, DialogResult.Yes);
         m_Ca.Wait(() => Named("Fay Many").Length + Named("Gus Many").Length == 0, 10, "contacts not deleted");
         Assert.False(CWrapManagerFind(first) || CWrapManagerFind(second));
@@ -339,10 +322,10 @@ public class ContactsTests
         if (!m_Ca.Ui(() => Tabs.TabCollection.Any(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)))
         {
             // A My List tab made as the user makes one, from the tabs' customise button.
-            m_Screen.BeginInvoke(new Action(() => Call(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
+            m_Screen.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
             CContactListGroup groups = m_Ca.OpenForm<CContactListGroup>(10);
             NewGroup(groups, "btn_new", "Team D");
-            groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+            groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Close"), EventArgs.Empty)));
             m_Ca.Wait(() => m_Ca.Ui(() => Tabs.TabCollection.Any(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)), 10, "no My List tab");
         }
         int id = AddContact("Hal Drag", "0307771");
@@ -352,8 +335,8 @@ public class ContactsTests
         // The drag's payload: the grid's selected rows. It is dropped on the tab's button.
         m_Ca.Ui(() =>
         {
-            DataObject data = new DataObject(new System.Collections.ArrayList(((DataGridView)Get(Get(m_Screen, "dgvContactList"), "dgvGrid")).SelectedRows));
-            Call(Tabs.TabControl[tab], "OnDragDrop", new DragEventArgs(data, 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            DataObject data = new DataObject(new System.Collections.ArrayList(((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).SelectedRows));
+            MiscTests.Invoke(Tabs.TabControl[tab], "OnDragDrop", new DragEventArgs(data, 1, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         });
         DataRow[] added = m_Ca.Ui(() => CDataBuffer.dtblMyList.Select("Contact_Name = 'Hal Drag'"));
         Assert.Single(added);
@@ -365,11 +348,11 @@ public class ContactsTests
     public void PersonalGroupsAreCustomisedFromTheGroupList()
     {
         // The group list's last item ("Customize") opens the personal groups' dialog; a new group is moved up one place.
-        ComboBox combo = (ComboBox)Get(m_Screen, "cb_ContactListGroup");
+        ComboBox combo = (ComboBox)MiscTests.Member(m_Screen, "cb_ContactListGroup");
         CContactListGroup groups = OpenPersonalGroups(combo);
         NewGroup(groups, "btn_new", "Family");
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_MoveUp"), EventArgs.Empty)));
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_MoveUp"), EventArgs.Empty)));
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
         m_Ca.Wait(() => m_Ca.Ui(() => combo.Items.Contains("Family")), 10, "group list not rebuilt");
         Assert.Equal(new[] { CConstant.GetInstance.CB_ALL, CConstant.GetInstance.CB_BUSINESS, "Family", CConstant.GetInstance.CB_PRIVATE, CConstant.GetInstance.CB_CUSTOMIZE },
@@ -378,21 +361,21 @@ public class ContactsTests
         groups = OpenPersonalGroups(combo);
         groups.BeginInvoke(new Action(() =>
         {
-            DataGridView g = (DataGridView)Get(groups, "dgv_ContactList");
+            DataGridView g = (DataGridView)MiscTests.Member(groups, "dgv_ContactList");
             g.CurrentCell = g.Rows[1].Cells["Group_Name"];
-            Call(groups, "btn_Click", Get(groups, "btn_Delete"), EventArgs.Empty);
+            MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Delete"), EventArgs.Empty);
         }));
         m_Ca.Answer(CConstant.GetInstance.MBX_CG_CONFIRMATIONMSG, DialogResult.Yes);
         // Close once the delete is done (posted earlier, it would run inside the message box's loop).
         m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.dtblContactGroupList.Select("Group_Name = 'Family'").Length == 0), 10, "group not deleted");
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, "btn_Close"), EventArgs.Empty)));
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Close"), EventArgs.Empty)));
         m_Ca.Wait(() => m_Ca.Ui(() => groups.IsDisposed), 10, "group dialog did not close");
         m_Ca.Wait(() => m_Ca.Ui(() => !combo.Items.Contains("Family") && combo.Items.Count == 4), 10, "group not deleted");
     }
 
     CContactListGroup OpenPersonalGroups(ComboBox combo)
     {
-        m_Ca.Ui(() => { combo.SelectedIndex = combo.Items.Count - 1; Call(m_Screen, "cb_ContactListGroup_SelectionChangeCommitted", combo, EventArgs.Empty); });
+        m_Ca.Ui(() => { combo.SelectedIndex = combo.Items.Count - 1; MiscTests.Invoke(m_Screen, "cb_ContactListGroup_SelectionChangeCommitted", combo, EventArgs.Empty); });
         return m_Ca.OpenForm<CContactListGroup>(10);
     }
 
@@ -403,10 +386,10 @@ public class ContactsTests
 
     void NewGroup(Form groups, string button, string name)
     {
-        groups.BeginInvoke(new Action(() => Call(groups, "btn_Click", Get(groups, button), EventArgs.Empty)));
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, button), EventArgs.Empty)));
         Form ask = m_Ca.OpenForm<CContact_List_AddNew>(10);
         Text(ask, "txt_GroupName", name);
-        m_Ca.Ui(() => ((Button)Get(ask, "btn_OK")).PerformClick());
+        m_Ca.Ui(() => ((Button)MiscTests.Member(ask, "btn_OK")).PerformClick());
         m_Ca.Wait(() => GroupNames().Contains(name) || m_Ca.Ui(() => ask.IsDisposed), 10, "name dialog did not close");
     }
 }

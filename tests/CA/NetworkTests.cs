@@ -91,21 +91,6 @@ public sealed class NetworkDriver : MarshalByRefObject
         return null;
     }
 
-    static object Get(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, All);
-            if (f != null) return f.GetValue(o);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    static object Call(object o, string name, params object[] args)
-    {
-        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-    }
-
     static Form Main
     {
         get { return Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "CMain"); }
@@ -121,12 +106,12 @@ public sealed class NetworkDriver : MarshalByRefObject
     {
         return UI(() =>
         {
-            object login = Get(Main, "CALogin");
-            var chk = (CheckBox)Get(login, "chkNetwork");
+            object login = MiscTests.Member(Main, "CALogin");
+            var chk = (CheckBox)MiscTests.Member(login, "chkNetwork");
             bool kept = chk.Checked;
             chk.Checked = network ?? kept;
-            ((Control)Get(login, "txtPassword")).Text = password;
-            ((Button)Get(login, "btnLogin")).PerformClick();
+            ((Control)MiscTests.Member(login, "txtPassword")).Text = password;
+            ((Button)MiscTests.Member(login, "btnLogin")).PerformClick();
             return kept;
         });
     }
@@ -134,8 +119,8 @@ public sealed class NetworkDriver : MarshalByRefObject
     /// <summary>Marks the first other server on the options' network server page and saves; its name and earlier mark.</summary>
     public string ChooseNetworkServer()
     {
-        object screen = Get(Main, "myCA");
-        Main.BeginInvoke((Action)(() => Call(screen, "DropDownItemsClicked", "tsmOptions")));
+        object screen = MiscTests.Member(Main, "myCA");
+        Main.BeginInvoke((Action)(() => MiscTests.Invoke(screen, "DropDownItemsClicked", "tsmOptions")));
         Form op = null;
         for (int i = 0; i < 100 && op == null; i++)
         {
@@ -146,14 +131,14 @@ public sealed class NetworkDriver : MarshalByRefObject
             return "no options";
         string before = UI(() =>
         {
-            var tree = (TreeView)Get(op, "tvOptions");
-            tree.SelectedNode = ((TreeNode[])Get(op, "m_PageNodes"))[10];
-            DataGridViewRow row = ((DataGridView)Get(op, "dgvNetworkServer")).Rows[0];
+            var tree = (TreeView)MiscTests.Member(op, "tvOptions");
+            tree.SelectedNode = ((TreeNode[])MiscTests.Member(op, "m_PageNodes"))[10];
+            DataGridViewRow row = ((DataGridView)MiscTests.Member(op, "dgvNetworkServer")).Rows[0];
             string text = row.Cells["dcServerName"].Value + ":" + true.Equals(row.Cells["dcServerConnect"].Value);
             row.Cells["dcServerConnect"].Value = true;
             return text;
         });
-        Main.BeginInvoke((Action)(() => ((Button)Get(op, "btnOptionsOK")).PerformClick()));
+        Main.BeginInvoke((Action)(() => ((Button)MiscTests.Member(op, "btnOptionsOK")).PerformClick()));
         for (int i = 0; i < 50 && UI(() => op.Visible); i++)
             Thread.Sleep(200);
         return UI(() => op.Visible) ? "Options did not close" : before;
@@ -164,12 +149,12 @@ public sealed class NetworkDriver : MarshalByRefObject
     {
         return UI(() =>
         {
-            object screen = Get(Main, "myCA");
-            object tabs = Get(screen, "tab_MyList");
+            object screen = MiscTests.Member(Main, "myCA");
+            object tabs = MiscTests.Member(screen, "tab_MyList");
             Type category = tabs.GetType().Assembly.GetType("Components.CCustomTabControl.TabCategorize");
-            if (!(bool)Call(tabs, "RestorePreviousSelection", 2, Enum.Parse(category, "NetworkPBX")))
+            if (!(bool)MiscTests.Invoke(tabs, "RestorePreviousSelection", 2, Enum.Parse(category, "NetworkPBX")))
                 return null;
-            var list = Get(screen, "dgvContactList");
+            var list = MiscTests.Member(screen, "dgvContactList");
             var grid = (DataGridView)list.GetType().GetProperty("ContactGridView").GetValue(list, null);
             return string.Join("|", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Contact"].FormattedValue)));
         });

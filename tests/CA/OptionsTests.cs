@@ -30,11 +30,6 @@ public class OptionsTests
         m_Screen = (Form)ConferenceCa.Field(ca.Main, "myCA");
     }
 
-    static object Call(object o, string name, params object[] args)
-    {
-        return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
-    }
-
     static T Control<T>(COption op, string name)
     {
         return (T)ConferenceCa.Field(op, name);
@@ -43,7 +38,7 @@ public class OptionsTests
     /// <summary>The options item of the main screen's menu; the dialog it shows.</summary>
     COption Open()
     {
-        m_Ca.Main.BeginInvoke(new Action(() => Call(m_Screen, "DropDownItemsClicked", "tsmOptions")));
+        m_Ca.Main.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "DropDownItemsClicked", "tsmOptions")));
         return m_Ca.OpenForm<COption>(20);
     }
 
@@ -108,7 +103,7 @@ public class OptionsTests
         Assert.Equal(white ? CData.Theme.Black : CData.Theme.White, CData.ThemeSetting);
 
         // The next login reads the user's database file again.
-        Assert.True(m_Ca.Ui(() => (bool)Call(m_Screen, "LoadUserDatabase", CDataBuffer.strExt)));
+        Assert.True(m_Ca.Ui(() => (bool)MiscTests.Invoke(m_Screen, "LoadUserDatabase", CDataBuffer.strExt)));
         op = Open();
         m_Ca.Ui(() =>
         {
@@ -155,7 +150,7 @@ public class OptionsTests
     public void TheLoginPasswordIsChangedAtThePhoneSystemAndAWrongOldOneIsRefused()
     {
         COption op = Open();
-        m_Ca.Ui(() => Call(op, "ShowPage", 4));
+        m_Ca.Ui(() => MiscTests.Invoke(op, "ShowPage", 4));
         Action<string, string> enter = (old, pwd) => m_Ca.Ui(() =>
         {
             Control<TextBox>(op, "txtCurrentPassword").Text = old;
@@ -169,7 +164,7 @@ public class OptionsTests
         Close(op, false);
         // The phone system keeps the new one: changing it back needs it as the old password.
         op = Open();
-        m_Ca.Ui(() => Call(op, "ShowPage", 4));
+        m_Ca.Ui(() => MiscTests.Invoke(op, "ShowPage", 4));
         enter("5829", "2580");
         Assert.Equal(CConstant.GetInstance.MBX_PASSWORDCHANGED, ClickAndAnswer(op, "btnChangePassword", DialogResult.OK));
         Close(op, false);
@@ -179,7 +174,7 @@ public class OptionsTests
     public void AShortcutKeyIsAssignedKeptAndOpensItsFunction()
     {
         COption op = Open();
-        m_Ca.Ui(() => Call(op, "ShowPage", 5));
+        m_Ca.Ui(() => MiscTests.Invoke(op, "ShowPage", 5));
         int row = m_Ca.Ui(() =>
         {
             DataGridView grid = Control<DataGridView>(op, "dgvKeyMappings");
@@ -194,7 +189,7 @@ public class OptionsTests
         CKeyAssign assign = m_Ca.OpenForm<CKeyAssign>(10);
         m_Ca.Ui(() =>
         {
-            Call(ConferenceCa.Field(assign, "txtKey"), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F8));
+            MiscTests.Invoke(ConferenceCa.Field(assign, "txtKey"), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F8));
             Assert.Equal("Ctrl + F8", ((TextBox)ConferenceCa.Field(assign, "txtKey")).Text);
         });
         m_Ca.Click(m_Ca.Ui(() => (Control)ConferenceCa.Field(assign, "btnOK")));
@@ -206,7 +201,7 @@ public class OptionsTests
         var mapping = new clsKeyMapping();
         Assert.True(CData.KeyMappingData.GetKeyMappingByKeyName("Speed Dial", mapping));
         Assert.Equal("F8, Control", mapping.KeyID);
-        m_Ca.Ui(() => Call(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F8)));
+        m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.F8)));
         Form speedDial = null;
         m_Ca.Wait(() => (speedDial = m_Ca.Ui(() => (Form)ConferenceCa.Field(m_Screen, "sd"))) != null && m_Ca.Ui(() => speedDial.Visible), 10, "the key did not open the speed dial");
         m_Ca.Ui(() => speedDial.Close());

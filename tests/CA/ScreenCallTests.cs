@@ -26,14 +26,7 @@ public class ScreenCallTests
 
     object Get(string name)
     {
-        for (Type t = m_Screen.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, All);
-            if (f != null) return f.GetValue(m_Screen);
-            PropertyInfo p = t.GetProperty(name, All);
-            if (p != null) return p.GetValue(m_Screen, null);
-        }
-        throw new MissingMemberException(name);
+        return MiscTests.Member(m_Screen, name);
     }
 
     void Call(string name, params object[] args)

@@ -22,33 +22,13 @@ public class ScreenTests : IDisposable
 
     static Type T(string name) { return Ca.GetType(name, true); }
 
-    static object Get(object o, string name)
-    {
-        for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, All);
-            if (f != null) return f.GetValue(o is Type ? null : o);
-            PropertyInfo p = t.GetProperty(name, All);
-            if (p != null) return p.GetValue(o is Type ? null : o, null);
-        }
-        throw new MissingMemberException(name);
-    }
-
-    static object Call(object o, string name, params object[] args)
-    {
-        Type t = o as Type ?? o.GetType();
-        MethodInfo m = t.GetMethods(All).First(x => x.Name == name && x.GetParameters().Length == args.Length
-            && x.GetParameters().Select((p, i) => args[i] == null || p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
-        return m.Invoke(o is Type ? null : o, args);
-    }
-
     public ScreenTests()
     {
         Type buffer = T("CA.Main.CDataBuffer");
-        Assert.True((bool)Call(buffer, "InitDataBuffer"));
+        Assert.True((bool)MiscTests.Invoke(buffer, "InitDataBuffer"));
         buffer.GetField("strExt", All).SetValue(null, "101");
-        Assert.True((bool)Call(T("CA.DataBase.CWrapManager"), "ApplicationInfo"));
-        Assert.True((bool)Call(T("CA.DataBase.CWrapManager"), "UserInfo"));
+        Assert.True((bool)MiscTests.Invoke(T("CA.DataBase.CWrapManager"), "ApplicationInfo"));
+        Assert.True((bool)MiscTests.Invoke(T("CA.DataBase.CWrapManager"), "UserInfo"));
 
         m_Screen = (Form)Activator.CreateInstance(T("CA.Main.CScreen"), true);
         m_Screen.TopLevel = true;   // CMain puts it in its panel; here it is its own window
@@ -61,7 +41,7 @@ public class ScreenTests : IDisposable
         EventInfo minimize = m_Screen.GetType().GetEvent("SetAutoMinimizeEvent", All);
         minimize.GetAddMethod(true).Invoke(m_Screen, new object[] { (EventHandler<Components.CCustomItems.EventArgs<int, bool, int>>)((s, e) => m_Events.Add("minimize")) });
         m_Screen.Show();
-        Call(m_Screen, "LoadModule", Enum.Parse(T("CA.Main.CEnum+CAMode"), "basic"));
+        MiscTests.Invoke(m_Screen, "LoadModule", Enum.Parse(T("CA.Main.CEnum+CAMode"), "basic"));
         Application.DoEvents();
     }
 
@@ -75,11 +55,11 @@ public class ScreenTests : IDisposable
     [Fact]
     public void CompactAndNormalLayouts()
     {
-        Control grid = (Control)Get(m_Screen, "dgvContactList");
-        Call(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
+        Control grid = (Control)MiscTests.Member(m_Screen, "dgvContactList");
+        MiscTests.Invoke(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
         Assert.Contains(m_Events, e => e.StartsWith("CompactModeEvent:"));
         Assert.False(grid.Visible);
-        Call(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
+        MiscTests.Invoke(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
         Assert.Contains(m_Events, e => e.StartsWith("NormalModeEvent:"));
         Assert.True(grid.Visible);
     }
@@ -88,14 +68,14 @@ public class ScreenTests : IDisposable
     public void LargeAndSmallButtons()
     {
         // The button-size button switches the operation buttons; the exit saves bIsLargeMode as Button_Mode.
-        Control strip = (Control)Get(m_Screen, "tblpChangeButton");
-        Assert.True((bool)Get(m_Screen, "bIsLargeMode"));
+        Control strip = (Control)MiscTests.Member(m_Screen, "tblpChangeButton");
+        Assert.True((bool)MiscTests.Member(m_Screen, "bIsLargeMode"));
         int large = strip.Height;
-        Call(m_Screen, "ChangeModeButton_Click", m_Screen, EventArgs.Empty);
-        Assert.False((bool)Get(m_Screen, "bIsLargeMode"));
+        MiscTests.Invoke(m_Screen, "ChangeModeButton_Click", m_Screen, EventArgs.Empty);
+        Assert.False((bool)MiscTests.Member(m_Screen, "bIsLargeMode"));
         Assert.True(strip.Height < large, "the small buttons are lower");
-        Call(m_Screen, "ChangeModeButton_Click", m_Screen, EventArgs.Empty);
-        Assert.True((bool)Get(m_Screen, "bIsLargeMode"));
+        MiscTests.Invoke(m_Screen, "ChangeModeButton_Click", m_Screen, EventArgs.Empty);
+        Assert.True((bool)MiscTests.Member(m_Screen, "bIsLargeMode"));
         Assert.Equal(large, strip.Height);
     }
 
@@ -103,9 +83,9 @@ public class ScreenTests : IDisposable
     public void LeftPaneHidesAndComesBack()
     {
         // CMain keeps the pane state (m_bIsHideLeftWindow) from the sizes the screen asks for.
-        Call(m_Screen, "btnHideLeftWindow_Click", m_Screen, EventArgs.Empty);
+        MiscTests.Invoke(m_Screen, "btnHideLeftWindow_Click", m_Screen, EventArgs.Empty);
         m_Screen.GetType().GetProperty("m_bIsHideLeftWindow", All).SetValue(m_Screen, true, null);
-        Call(m_Screen, "btnHideLeftWindow_Click", m_Screen, EventArgs.Empty);
+        MiscTests.Invoke(m_Screen, "btnHideLeftWindow_Click", m_Screen, EventArgs.Empty);
         int[] sizes = m_Events.Where(e => e.StartsWith("m_HideLeftWindowEvent:")).Select(e => int.Parse(e.Split(':')[1])).ToArray();
         Assert.Equal(2, sizes.Length);
         Assert.True(sizes[0] > sizes[1], "the full screen is taller than the hidden-pane one");
@@ -114,37 +94,37 @@ public class ScreenTests : IDisposable
     [Fact]
     public void MissedCallBadgeCountsAndClears()
     {
-        Button badge = (Button)Get(m_Screen, "btnMissedCalls");
-        Call(m_Screen, "UpdateMissedCall", 2);
-        Call(m_Screen, "UpdateMissedCall", 1);
+        Button badge = (Button)MiscTests.Member(m_Screen, "btnMissedCalls");
+        MiscTests.Invoke(m_Screen, "UpdateMissedCall", 2);
+        MiscTests.Invoke(m_Screen, "UpdateMissedCall", 1);
         Assert.Equal("3", badge.Tag);
         Assert.True(badge.Visible);
-        Call(m_Screen, "UpdateMissedCall", 0);
+        MiscTests.Invoke(m_Screen, "UpdateMissedCall", 0);
         Assert.False(badge.Visible);
     }
 
     [Fact]
     public void DisconnectedDisplay()
     {
-        Call(m_Screen, "LANDisconnectedEvent", false);
-        Label calls = (Label)Get(m_Screen, "lblExternalCalls");
-        Assert.Equal(Get(Get(T("CA.Main.CConstant"), "GetInstance"), "CA_NOCONNECTION"), calls.Text);
-        Assert.False(((Control)Get(m_Screen, "lblSelfExtension")).Visible);
+        MiscTests.Invoke(m_Screen, "LANDisconnectedEvent", false);
+        Label calls = (Label)MiscTests.Member(m_Screen, "lblExternalCalls");
+        Assert.Equal(MiscTests.Member(MiscTests.Member(T("CA.Main.CConstant"), "GetInstance"), "CA_NOCONNECTION"), calls.Text);
+        Assert.False(((Control)MiscTests.Member(m_Screen, "lblSelfExtension")).Visible);
     }
 
     [Fact]
     public void HistoryWindowShowsTheMissedCalls()
     {
-        DataTable history = (DataTable)Get(T("CA.DataBase.CDB_SETTING+CA_DTBL"), "DTBL_HISTORY");
+        DataTable history = (DataTable)MiscTests.Member(T("CA.DataBase.CDB_SETTING+CA_DTBL"), "DTBL_HISTORY");
         DataRow missed = history.NewRow();
         missed["Type"] = 0;
         missed["Phone_No"] = "0312345678";
         missed["Start_Time"] = DateTime.Now;
         history.Rows.Add(missed);
-        Call(m_Screen, "HistoryItemsClicked", "incomingMissedCallsToolStripMenuItem");
-        Form window = (Form)Get(m_Screen, "History");
+        MiscTests.Invoke(m_Screen, "HistoryItemsClicked", "incomingMissedCallsToolStripMenuItem");
+        Form window = (Form)MiscTests.Member(m_Screen, "History");
         Assert.True(window.Visible);
-        DataGridView rows = (DataGridView)Get(window, "dgvHistory");
+        DataGridView rows = (DataGridView)MiscTests.Member(window, "dgvHistory");
         Assert.Contains(rows.Rows.Cast<DataGridViewRow>(), r => "0312345678".Equals(r.Cells["Phone_No"].Value));
         Assert.All(rows.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(0, Convert.ToInt32(r.Cells["Type"].Value)));
         history.Rows.Remove(missed);
@@ -153,13 +133,13 @@ public class ScreenTests : IDisposable
     [Fact]
     public void SpeedDialAndFunctionKeyWindowsOpenFromTheMenu()
     {
-        Call(m_Screen, "SetFunctionKeyToolStripMenuItem", Get(m_Screen, "GetFunctionKeysToolStripMenuItem"));
-        Call(m_Screen, "DropDownItemsClicked", "speedDialToolStripMenuItem");
-        Assert.True(((Form)Get(m_Screen, "sd")).Visible);
-        Call(m_Screen, "DropDownItemsClicked", "functionKeysToolStripMenuItem");
-        Form keys = (Form)Get(m_Screen, "m_FunctionKey");
+        MiscTests.Invoke(m_Screen, "SetFunctionKeyToolStripMenuItem", MiscTests.Member(m_Screen, "GetFunctionKeysToolStripMenuItem"));
+        MiscTests.Invoke(m_Screen, "DropDownItemsClicked", "speedDialToolStripMenuItem");
+        Assert.True(((Form)MiscTests.Member(m_Screen, "sd")).Visible);
+        MiscTests.Invoke(m_Screen, "DropDownItemsClicked", "functionKeysToolStripMenuItem");
+        Form keys = (Form)MiscTests.Member(m_Screen, "m_FunctionKey");
         Assert.True(keys.Visible);
-        Assert.True((bool)Get(m_Screen, "m_IsFunctionKeyOpen"));
-        Assert.False(((ToolStripItem)Get(m_Screen, "GetFunctionKeysToolStripMenuItem")).Enabled);
+        Assert.True((bool)MiscTests.Member(m_Screen, "m_IsFunctionKeyOpen"));
+        Assert.False(((ToolStripItem)MiscTests.Member(m_Screen, "GetFunctionKeysToolStripMenuItem")).Enabled);
     }
 }

@@ -336,18 +336,6 @@ public sealed class CARun : MarshalByRefObject
         return null;
     }
 
-    static object Get(object o, string name)
-    {
-        for (Type t = o as Type ?? o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, All);
-            if (f != null) return f.GetValue(o is Type ? null : o);
-            PropertyInfo p = t.GetProperty(name, All);
-            if (p != null) return p.GetValue(o is Type ? null : o, null);
-        }
-        throw new MissingMemberException(name);
-    }
-
     T UI<T>(Func<T> f)
     {
         return (T)m_Main.Invoke(f);
@@ -363,10 +351,10 @@ public sealed class CARun : MarshalByRefObject
     {
         return UI(() =>
         {
-            if (Shown(Get(m_Main, "myCA")) && (bool)Get(m_Main, "bIsAcqSuccess")) return "Main";
-            if (Shown(Get(m_Main, "CAProgressingBar"))) return "Progress";
-            if (Shown(Get(m_Main, "CALogin"))) return "Login";
-            if (Shown(Get(m_Main, "CAFirstSetting"))) return "FirstSetting";
+            if (Shown(MiscTests.Member(m_Main, "myCA")) && (bool)MiscTests.Member(m_Main, "bIsAcqSuccess")) return "Main";
+            if (Shown(MiscTests.Member(m_Main, "CAProgressingBar"))) return "Progress";
+            if (Shown(MiscTests.Member(m_Main, "CALogin"))) return "Login";
+            if (Shown(MiscTests.Member(m_Main, "CAFirstSetting"))) return "FirstSetting";
             return "none";
         });
     }
@@ -375,11 +363,11 @@ public sealed class CARun : MarshalByRefObject
     {
         UI(() =>
         {
-            object fs = Get(m_Main, "CAFirstSetting");
-            ((Control)Get(fs, "txtServer")).Text = ip;
-            ((Control)Get(fs, "txtPort")).Text = port.ToString();
-            ((Control)Get(fs, "txtExtension")).Text = ext;
-            ((Button)Get(fs, "btnSave")).PerformClick();
+            object fs = MiscTests.Member(m_Main, "CAFirstSetting");
+            ((Control)MiscTests.Member(fs, "txtServer")).Text = ip;
+            ((Control)MiscTests.Member(fs, "txtPort")).Text = port.ToString();
+            ((Control)MiscTests.Member(fs, "txtExtension")).Text = ext;
+            ((Button)MiscTests.Member(fs, "btnSave")).PerformClick();
             return 0;
         });
         Application.DoEvents();
@@ -389,31 +377,31 @@ public sealed class CARun : MarshalByRefObject
     {
         return UI(() =>
         {
-            object login = Get(m_Main, "CALogin");
-            return ((Control)Get(login, "txtExtension")).Text + "|" + ((Control)Get(login, "txtServer")).Text + "|" + ((Control)Get(login, "txtPort")).Text;
+            object login = MiscTests.Member(m_Main, "CALogin");
+            return ((Control)MiscTests.Member(login, "txtExtension")).Text + "|" + ((Control)MiscTests.Member(login, "txtServer")).Text + "|" + ((Control)MiscTests.Member(login, "txtPort")).Text;
         });
     }
 
     public string LoginMessage()
     {
-        return UI(() => ((Control)Get(Get(m_Main, "CALogin"), "lblMessage")).Text);
+        return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "CALogin"), "lblMessage")).Text);
     }
 
     public void Login(string ext, string password)
     {
         UI(() =>
         {
-            object login = Get(m_Main, "CALogin");
-            ((Control)Get(login, "txtExtension")).Text = ext;
-            ((Control)Get(login, "txtPassword")).Text = password;
-            ((Button)Get(login, "btnLogin")).PerformClick();
+            object login = MiscTests.Member(m_Main, "CALogin");
+            ((Control)MiscTests.Member(login, "txtExtension")).Text = ext;
+            ((Control)MiscTests.Member(login, "txtPassword")).Text = password;
+            ((Button)MiscTests.Member(login, "btnLogin")).PerformClick();
             return 0;
         });
     }
 
     public bool AcquisitionDone()
     {
-        return UI(() => (bool)Get(m_Main, "bIsAcqSuccess"));
+        return UI(() => (bool)MiscTests.Member(m_Main, "bIsAcqSuccess"));
     }
 
     public bool WaitMainScreen(int timeout)
@@ -433,7 +421,7 @@ public sealed class CARun : MarshalByRefObject
         DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
         while (DateTime.UtcNow < end)
         {
-            if (UI(() => (bool)Get(m_Main, "bIsLANReconnectionStarted")) == reconnecting) return true;
+            if (UI(() => (bool)MiscTests.Member(m_Main, "bIsLANReconnectionStarted")) == reconnecting) return true;
             Thread.Sleep(200);
         }
         return false;
@@ -444,15 +432,15 @@ public sealed class CARun : MarshalByRefObject
     {
         return UI(() =>
         {
-            object acq = Get(m_Main, "CAProgressingBar");
-            int step = (int)Get(acq, "m_CurrentStep");
-            return ((System.Collections.IList)Get(acq, "m_Steps"))[step].GetType().Name;
+            object acq = MiscTests.Member(m_Main, "CAProgressingBar");
+            int step = (int)MiscTests.Member(acq, "m_CurrentStep");
+            return ((System.Collections.IList)MiscTests.Member(acq, "m_Steps"))[step].GetType().Name;
         });
     }
 
     public string SelfExtension()
     {
-        return UI(() => ((Control)Get(Get(m_Main, "myCA"), "lblSelfExtension")).Text);
+        return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "lblSelfExtension")).Text);
     }
 
     /// <summary>The display names of one kind of contact (CAContactType name) in the main screen's own-PBX list.</summary>
@@ -460,7 +448,7 @@ public sealed class CARun : MarshalByRefObject
     {
         return UI(() =>
         {
-            DataSet lists = (DataSet)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "g_dsContactListInfo");
+            DataSet lists = (DataSet)MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "g_dsContactListInfo");
             return lists.Tables["Main"].Rows.Cast<DataRow>().Where(r => Enum.ToObject(m_Main.GetType().Assembly.GetType("CA.Main.CEnum+CAContactType", true), r["ContactType"]).ToString() == contactType).Select(r => r["DisplayName"].ToString()).ToArray();
         });
     }
@@ -475,7 +463,7 @@ public sealed class CARun : MarshalByRefObject
     {
         UI(() => { m_Main.Location = new System.Drawing.Point(x, y); return 0; });
         Thread.Sleep(500);
-        return UI(() => m_Main.Location.X + "," + m_Main.Location.Y + " " + Get(m_Main, "m_windowLeftLoc") + "," + Get(m_Main, "m_windowTopLoc") + " " + m_Main.WindowState);
+        return UI(() => m_Main.Location.X + "," + m_Main.Location.Y + " " + MiscTests.Member(m_Main, "m_windowLeftLoc") + "," + MiscTests.Member(m_Main, "m_windowTopLoc") + " " + m_Main.WindowState);
     }
 
     /// <summary>Waits for the call window, moves it (x >= 0); gives where it is then.</summary>
@@ -498,7 +486,7 @@ public sealed class CARun : MarshalByRefObject
     {
         return UI(() =>
         {
-            DataTable app = (DataTable)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblAppInfo");
+            DataTable app = (DataTable)MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblAppInfo");
             return app.Rows[0]["X_Location"] + "," + app.Rows[0]["Y_Location"];
         });
     }
@@ -542,9 +530,9 @@ public sealed class CARun : MarshalByRefObject
     /// <summary>Adds a personal contact as the screen's add does: its editor filled and OK pressed.</summary>
     public bool AddContact(string name, string phone)
     {
-        object screen = UI(() => Get(m_Main, "myCA"));
+        object screen = UI(() => MiscTests.Member(m_Main, "myCA"));
         // On the own PBX's list, as the user picks its tab (after login the first tab, My List, shows).
-        UI(() => ((Components.CCustomTabControl.CCustomTabControl)Get(screen, "tab_MyList")).RestorePreviousSelection((int)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "OwnServerAscId"), Components.CCustomTabControl.TabCategorize.OwnPBX));
+        UI(() => ((Components.CCustomTabControl.CCustomTabControl)MiscTests.Member(screen, "tab_MyList")).RestorePreviousSelection((int)MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "OwnServerAscId"), Components.CCustomTabControl.TabCategorize.OwnPBX));
         m_Main.BeginInvoke((Action)(() => screen.GetType().GetMethod("AddNewContactOperation", All).Invoke(screen, null)));
         DateTime end = DateTime.UtcNow.AddSeconds(10);
         Form editor = null;
@@ -556,8 +544,8 @@ public sealed class CARun : MarshalByRefObject
         if (editor == null) return false;
         UI(() =>
         {
-            ((Control)Get(editor, "Contact_Name")).Text = name;
-            ((Control)Get(editor, "Phone_Office")).Text = phone;
+            ((Control)MiscTests.Member(editor, "Contact_Name")).Text = name;
+            ((Control)MiscTests.Member(editor, "Phone_Office")).Text = phone;
             editor.GetType().GetMethod("ButtonOK_Clicked", All).Invoke(editor, new object[] { null, EventArgs.Empty });
             return 0;
         });
@@ -571,7 +559,7 @@ public sealed class CARun : MarshalByRefObject
     {
         return UI(() =>
         {
-            DataTable contacts = (DataTable)Get(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblContactList");
+            DataTable contacts = (DataTable)MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "dtblContactList");
             DataRow row = contacts.Select("Contact_Name = '" + name + "'").FirstOrDefault();
             return row == null ? null : row["Phone_Office"].ToString();
         });
@@ -602,7 +590,7 @@ public sealed class CARun : MarshalByRefObject
         // so that no thread of this domain is left blocked when the test process ends.
         try
         {
-            object screen = Get(m_Main, "myCA");
+            object screen = MiscTests.Member(m_Main, "myCA");
             screen.GetType().GetMethod("DisposeChatController", All).Invoke(screen, null);
         }
         catch (Exception)
