@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -14,32 +13,10 @@ using Xunit;
 /// runs in its own AppDomain as in StartTests.
 /// </summary>
 [Collection("GUI")]
-public class NetworkTests : IDisposable
+public class NetworkTests : CAStartFolder
 {
-    readonly string m_Config = Path.Combine(Path.GetTempPath(), "ca-network-" + Guid.NewGuid().ToString("N"));
-    readonly string m_OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-    readonly PhoneSystemProcess m_Pbx = new PhoneSystemProcess();
-
-    public NetworkTests()
+    public NetworkTests() : base("ca-network-")
     {
-        Directory.CreateDirectory(m_Config);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Config);
-    }
-
-    public void Dispose()
-    {
-        m_Pbx.Dispose();
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
-        try
-        {
-            Directory.Delete(m_Config, true);
-        }
-        catch (IOException)
-        {
-        }
-        catch (UnauthorizedAccessException)
-        {
-        }
     }
 
     static NetworkDriver Driver(CAHandle h)
@@ -84,8 +61,6 @@ public class NetworkTests : IDisposable
 /// <summary>Acts on the CA's windows in its AppDomain, on their thread.</summary>
 public sealed class NetworkDriver : MarshalByRefObject
 {
-    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
     public override object InitializeLifetimeService()
     {
         return null;

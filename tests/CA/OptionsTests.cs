@@ -2,7 +2,6 @@ extern alias CAProgram;
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CAProgram::CA.Main;
@@ -20,7 +19,6 @@ using Xunit;
 [Collection("CA")]
 public class OptionsTests
 {
-    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
     readonly ConferenceCa m_Ca;
     readonly Form m_Screen;
 

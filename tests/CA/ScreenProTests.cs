@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -9,25 +8,19 @@ using Xunit;
 /// stand-in), as Program.Main starts it: the server's common contacts join the own PBX's list.
 /// </summary>
 [Collection("GUI")]
-public class ScreenProTests : IDisposable
+public class ScreenProTests : CAStartFolder
 {
     const string TrialKey = "SOFTWARE\\Lorvolin\\Communication Assistant\\Trial";
-    readonly string m_Config = Path.Combine(Path.GetTempPath(), "ca-pro-" + Guid.NewGuid().ToString("N"));
-    readonly string m_OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-    readonly PhoneSystemProcess m_Pbx = new PhoneSystemProcess();
 
-    public ScreenProTests()
+    public ScreenProTests() : base("ca-pro-")
     {
-        Directory.CreateDirectory(m_Config);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Config);
         Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(TrialKey, false);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        m_Pbx.Dispose();
         Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(TrialKey, false);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
+        base.Dispose();
     }
 
     [Fact]

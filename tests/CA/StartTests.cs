@@ -15,33 +15,10 @@ using Xunit;
 /// fresh folder; the screens are driven through their own controls.
 /// </summary>
 [Collection("GUI")]
-public class StartTests : IDisposable
+public class StartTests : CAStartFolder
 {
-    readonly string m_Config = Path.Combine(Path.GetTempPath(), "ca-start-" + Guid.NewGuid().ToString("N"));
-    readonly string m_OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-    readonly PhoneSystemProcess m_Pbx = new PhoneSystemProcess();
-
-    public StartTests()
+    public StartTests() : base("ca-start-")
     {
-        // The CA keeps config.xml, the logs and its databases under the user's application data.
-        Directory.CreateDirectory(m_Config);
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Config);
-    }
-
-    public void Dispose()
-    {
-        m_Pbx.Dispose();
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
-        try
-        {
-            Directory.Delete(m_Config, true);
-        }
-        catch (IOException)
-        {
-        }
-        catch (UnauthorizedAccessException)
-        {
-        }
     }
 
     /// <summary>Starts a CA whose first-run settings are already saved (server = the stand-in).</summary>
@@ -245,6 +222,40 @@ public class StartTests : IDisposable
             Assert.Equal("150,120", ca.CallWindowPlace(-1, -1, 15000));
             m_Pbx.Command("hangup 101");
             Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+}
+
+/// <summary>
+/// A fresh folder for the user's application data of the CAs a test starts (the CA keeps config.xml, the logs and its
+/// databases there) and the stand-in phone system they log in to.
+/// </summary>
+public abstract class CAStartFolder : IDisposable
+{
+    protected readonly string m_Config;
+    readonly string m_OldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+    protected readonly PhoneSystemProcess m_Pbx = new PhoneSystemProcess();
+
+    protected CAStartFolder(string prefix)
+    {
+        m_Config = Path.Combine(Path.GetTempPath(), prefix + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(m_Config);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_Config);
+    }
+
+    public virtual void Dispose()
+    {
+        m_Pbx.Dispose();
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_OldConfig);
+        try
+        {
+            Directory.Delete(m_Config, true);
+        }
+        catch (IOException)
+        {
+        }
+        catch (UnauthorizedAccessException)
+        {
         }
     }
 }
