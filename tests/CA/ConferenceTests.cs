@@ -302,7 +302,7 @@ public class ConferenceTests
         ConferenceRoomEdit edit = m_Ca.OpenForm<ConferenceRoomEdit>(10);
         m_Ca.Ui(() => ((ComboBox)ConferenceCa.Field(edit, "cbGroup")).Text = "Weekly");
         m_Ca.Click((Control)ConferenceCa.Field(edit, "btnDelete"));
-        m_Ca.Answer(CConstant.GetInstance.CONF_MBX_DELCONFIRM, DialogResult.Yes);
+        m_Ca.Answer("Do you want to delete this conference setting?", DialogResult.Yes);
         m_Ca.Wait(() => m_Ca.Ui(() => SavedSetting("Weekly") == null), 10, "setting not deleted");
         m_Ca.Ui(() => edit.Close());
         m_Ca.Ui(() => management.Close());

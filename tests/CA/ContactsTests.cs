@@ -311,7 +311,7 @@ public class ContactsTests
                 && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal).Selected = true;
         });
         Post("ToolStrip_ItemClicked", null, new ToolStripItemClickedEventArgs((ToolStripItem)MiscTests.Member(m_Screen, "deletemulcontactstoolStripMenuItem")));
-        m_Ca.Answer(CConstant.GetInstance.MBX_CONTACTDELETE3 + CConstant.GetInstance.MBX_CONTACTDELETE2, DialogResult.Yes);
+        m_Ca.Answer("Do you want to delete the selected contacts from the contact list?", DialogResult.Yes);
         m_Ca.Wait(() => Named("Fay Many").Length + Named("Gus Many").Length == 0, 10, "contacts not deleted");
         Assert.False(CWrapManagerFind(first) || CWrapManagerFind(second));
     }
