@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,7 @@ using Lorvolin.CA.OutlookIntegrationCommon.Contact;
 using Lorvolin.CA.OutlookIntegrationCommon.Controller;
 using Lorvolin.CA.OutlookIntegrationCommon.Interface;
 using Lorvolin.CA.OutlookIntegrationCommon.RibbonXControls;
+using Lorvolin.CA.OutlookIntegrationDataContracts;
 
 namespace MailClientAddIn
 {
@@ -36,6 +38,36 @@ namespace MailClientAddIn
 
         public ContactMenuManager ContactMenuManager { get; private set; }
 
+        /// <summary>
+        /// The assistant's own server (CA's serverType.ownServer): a number that is no extension
+        /// the assistant told of is dialled there.
+        /// </summary>
+        public const int OwnServerAsscId = 1;
+
+        /// <summary>
+        /// The server (association id) of each extension whose presence the assistant pushed.
+        /// </summary>
+        private readonly ConcurrentDictionary<string, int> extensionAsscIds = new ConcurrentDictionary<string, int>();
+
+        /// <summary>
+        /// Asks the assistant to dial number on its server: an extension's own, else the own
+        /// server's, so that the call is made whatever list the assistant shows.
+        /// </summary>
+        public void Call(string number)
+        {
+            int asscId;
+            bool extension = extensionAsscIds.TryGetValue(number, out asscId);
+            Controller.Service.MakeCall(extension ? asscId : OwnServerAsscId, extension ? PhoneType.Extension : PhoneType.External, number, NameOf(number));
+        }
+
+        /// <summary>
+        /// A call button of a contact menu was clicked (ribbon onAction, the number in its tag).
+        /// </summary>
+        public void CallRibbonMenuItemClicked(string tag)
+        {
+            Call(tag);
+        }
+
         public void Start()
         {
             OutlookContactManager.Initialize();
@@ -58,9 +90,14 @@ namespace MailClientAddIn
         /// Names for the assistant's caller numbers, from the address book ("" when unknown). The
         /// answer goes out on a pool thread: Mono's duplex client hands in pushes on the loop that
         /// also receives the replies, so a call from there would wait for its own reply forever.
+        /// Extensions' presence pushes tell their servers.
         /// </summary>
         private void AnswerNameRequest(string name, object[] args)
         {
+            if (name == "ContactPresenceDataListUpdatedEvent")
+            {
+                ((List<ContactPresenceData>)args[0]).ForEach(p => extensionAsscIds[p.PhoneOffice] = p.AsscId);
+            }
             ThreadPool.QueueUserWorkItem(state => Answer(name, args));
         }
 
@@ -157,7 +194,8 @@ namespace MailClientAddIn
         {
             MailAddress sender = (MailAddress)outlookObject;
             ClearListItems();
-            InsertSenderList(SearchContactList(sender.DisplayName, sender.Address, sender.Address));
+            // A sender without a display name goes by its address, as in the mail client.
+            InsertSenderList(SearchContactList(sender.DisplayName.Length > 0 ? sender.DisplayName : sender.Address, sender.Address, sender.Address));
             return contactMenu;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -6,6 +7,7 @@ using System.Net.Mail;
 using System.Net.Sockets;
 using System.Threading;
 using System.Xml;
+using Lorvolin.CA.OutlookIntegrationCommon.Connection;
 using Lorvolin.CA.OutlookIntegrationCommon.Contact;
 using Lorvolin.CA.OutlookIntegrationCommon.Interface;
 using Lorvolin.CA.OutlookIntegrationCommon.Login;
@@ -80,19 +82,45 @@ public class MailClientTests : IClassFixture<MailClientFixture>
     }
 
     [Fact]
-    public void CallRequestsFromTheAddInReachTheAssistant()
+    public void CallRequestsFromTheAddInReachTheAssistantOnTheNumbersServer()
     {
-        string made = null, hungUp = null;
-        var done = new CountdownEvent(2);
-        ca.CallManager.OnMakeCall += (asscId, type, number, name) => { made = asscId + " " + type + " " + number + " " + name; done.Signal(); };
-        ca.CallManager.OnHangUpCall += callId => { hungUp = callId; done.Signal(); };
+        // An extension whose presence the assistant pushed is called on its server, any other number on the own server.
+        var pushed = new ManualResetEvent(false);
+        Action<string, object[]> onPush = (name, args) => { if (name == "ContactPresenceDataListUpdatedEvent") pushed.Set(); };
+        DataConnectorManager.Instance.LoginConnector.NotifyPushEvent += onPush;
+        ca.ContactManager.ContactPresenceDataListUpdatedEvent(new List<ContactPresenceData> { new ContactPresenceData { AsscId = 2, PhoneOffice = "301" } });
+        Assert.True(pushed.WaitOne(10000));
+        DataConnectorManager.Instance.LoginConnector.NotifyPushEvent -= onPush;
+        var made = new BlockingCollection<string>();
+        Action<int, PhoneType, string, string> onMakeCall = (asscId, type, number, name) => made.Add(asscId + " " + type + " " + number + " " + name);
+        Action<string> onHangUp = callId => made.Add("hang up " + callId);
+        ca.CallManager.OnMakeCall += onMakeCall;
+        ca.CallManager.OnHangUpCall += onHangUp;
 
-        service.MakeCall(3, PhoneType.External, "0312345678", "Alice Example");
+        Program.Command(f.AddIn, "call 0312345678");
+        Program.Command(f.AddIn, "call 301");
         service.HangUpCall("call-7");
 
-        Assert.True(done.Wait(10000));
-        Assert.Equal("3 External 0312345678 Alice Example", made);
-        Assert.Equal("call-7", hungUp);
+        string[] seen = Enumerable.Range(0, 3).Select(i => { string s; made.TryTake(out s, 10000); return s; }).ToArray();
+        ca.CallManager.OnMakeCall -= onMakeCall;
+        ca.CallManager.OnHangUpCall -= onHangUp;
+        Assert.Equal(new[] { "1 External 0312345678 Alice Example", "2 Extension 301 ", "hang up call-7" }, seen);
+    }
+
+    [Fact]
+    public void ACallButtonOfASendersMenuAsksTheAssistantToDial()
+    {
+        var made = new BlockingCollection<string>();
+        Action<int, PhoneType, string, string> onMakeCall = (asscId, type, number, name) => made.Add(asscId + " " + type + " " + number + " " + name);
+        ca.CallManager.OnMakeCall += onMakeCall;
+
+        Program.Command(f.AddIn, "menu Alice <ALICE@example.com>");
+        Program.Command(f.AddIn, "click button0");
+
+        string call;
+        made.TryTake(out call, 10000);
+        ca.CallManager.OnMakeCall -= onMakeCall;
+        Assert.Equal("1 External +81 3 1234 5678 Alice Example", call);
     }
 
     [Fact]
