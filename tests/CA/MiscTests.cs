@@ -13,6 +13,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CAProgram::CA.Main;
 using ClientEngine.DataStructure;
+using Lorvolin.CA.OutlookIntegrationCommon.Connection;
 using Lorvolin.CA.OutlookIntegrationCommon.Contact;
 using Lorvolin.CA.OutlookIntegrationCommon.Interface;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
@@ -209,10 +210,12 @@ public class MiscTests
         Assert.False(m_Ca.Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CCAChatFm" && f.Visible && f.Text.Contains("103"))));
     }
 
-    [Fact]
-    public void MailClientAddInLogsInLooksUpACallerMakesACallAndReadsPresence()
+    /// <summary>
+    /// The example's add-in logged in to CA's service, started again on a free port (another CA on
+    /// this machine may hold the configured one); body gets it and the pushes it receives.
+    /// </summary>
+    void WithAddIn(Action<AddIn, BlockingCollection<Tuple<string, object[]>>> body)
     {
-        // CA's service again on a free port (another CA on this machine may hold the configured one).
         m_Ca.Ui(() =>
         {
             Invoke(m_Ca.Main, "DisconnectOutlookEvents");
@@ -224,37 +227,79 @@ public class MiscTests
         {
             new OutlookContactInfo { EntryId = "2", Name = "Bob Example", Email1 = "bob@example.com", PhoneBusiness = "201", CreationTime = DateTime.Today },
         });
+        var pushes = new BlockingCollection<Tuple<string, object[]>>();
+        Action<string, object[]> onPush = (name, args) => pushes.Add(Tuple.Create(name, args));
+        DataConnectorManager.Instance.LoginConnector.NotifyPushEvent += onPush;
         var loggedIn = new ManualResetEvent(false);
         addIn.AccountManager.LicenseTypeChanged += license => loggedIn.Set();
         addIn.Start();
         try
         {
             Assert.True(loggedIn.WaitOne(15000), "the add-in did not log in to CA");
-
-            CDataBuffer.OutlookFindName = string.Empty;
-            m_Ca.Pbx.Command("call 201 101");
-            m_Ca.Wait(() => CDataBuffer.OutlookFindName == "Bob Example", 10, "CA did not get the caller's name from the add-in");
-            m_Ca.Pbx.Command("hangup 101");
-
-            // From the own server's tab (on the My List tab CA refuses a personal contact's extension number).
-            m_Ca.Ui(() => Invoke(Member(m_Screen, "tab_MyList"), "RestorePreviousSelection", CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
-            addIn.Controller.Service.MakeCall(0, PhoneType.External, "102", string.Empty);
-            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101") && m_Ca.Pbx.Command("calls").Contains("102"), 10, "CA did not dial for the add-in");
-            m_Ca.Pbx.Command("hangup 101");
-
-            // The presence of the asked extension answers (it used to be left unanswered).
-            PresenceStatus presence = addIn.Controller.Service.GetPresenceStatus("102");
-            Assert.NotNull(presence);
+            body(addIn, pushes);
         }
         finally
         {
             addIn.Stop();
+            DataConnectorManager.Instance.LoginConnector.NotifyPushEvent -= onPush;
             m_Ca.Ui(() =>
             {
                 Invoke(m_Ca.Main, "DisconnectOutlookEvents");
                 m_Ca.Main.GetType().GetField("outlookAddin", All).SetValue(m_Ca.Main, null);
             });
         }
+    }
+
+    /// <summary>The first push of that name whose arguments match.</summary>
+    static object[] Pushed(BlockingCollection<Tuple<string, object[]>> pushes, string name, Func<object[], bool> match)
+    {
+        Tuple<string, object[]> push;
+        while (pushes.TryTake(out push, 15000))
+            if (push.Item1 == name && match(push.Item2)) return push.Item2;
+        throw new TimeoutException("no " + name);
+    }
+
+    [Fact]
+    public void MailClientAddInLogsInLooksUpACallerMakesACallAndReadsPresence()
+    {
+        WithAddIn((addIn, pushes) =>
+        {
+            CDataBuffer.OutlookFindName = string.Empty;
+            m_Ca.Pbx.Command("call 201 101");
+            m_Ca.Wait(() => CDataBuffer.OutlookFindName == "Bob Example", 10, "CA did not get the caller's name from the add-in");
+            m_Ca.Pbx.Command("hangup 101");
+
+            // On the My List tab (the tab shown after login) too: the add-in asks on the own server.
+            var tabs = (Components.CCustomTabControl.CCustomTabControl)Member(m_Screen, "tab_MyList");
+            m_Ca.Ui(() => tabs.RestorePreviousSelection(tabs.TabCollection.First(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList).Index, Components.CCustomTabControl.TabCategorize.MyList));
+            Program.Command(addIn, "call 102");
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101") && m_Ca.Pbx.Command("calls").Contains("102"), 10, "CA did not dial for the add-in");
+            m_Ca.Pbx.Command("hangup 101");
+            m_Ca.Ui(() => tabs.RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
+
+            // The presence of the asked extension answers (it used to be left unanswered).
+            PresenceStatus presence = addIn.Controller.Service.GetPresenceStatus("102");
+            Assert.NotNull(presence);
+        });
+    }
+
+    [Fact]
+    public void CaSendsTheAddInItsOwnAndItsContactsPresence()
+    {
+        WithAddIn((addIn, pushes) =>
+        {
+            // On connecting, the add-in gets every extension's presence; then each change.
+            Pushed(pushes, "ContactPresenceDataListUpdatedEvent", a => ((List<ContactPresenceData>)a[0]).Any(p => p.PhoneOffice == "102" && p.PhoneStatus == PhoneStatus.Idle));
+            m_Ca.Pbx.Command("call 102 103");
+            Pushed(pushes, "ContactPresenceDataListUpdatedEvent", a => ((List<ContactPresenceData>)a[0]).Any(p => p.PhoneOffice == "102" && p.PhoneStatus == PhoneStatus.Busy));
+            m_Ca.Pbx.Command("hangup 102");
+
+            // The own presence, as the user picks it from the function list and CA shows it.
+            ToolStripDropDownItem functions = (ToolStripDropDownItem)Member(m_Screen, "dmFunctionList");
+            m_Ca.Ui(() => functions.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "In a Meeting").PerformClick());
+            PresenceStatus own = (PresenceStatus)Pushed(pushes, "PresenceStatusUpdatedEvent", a => true)[0];
+            Assert.Equal(m_Ca.Ui(() => functions.Text), own.Text);
+        });
     }
 
     [Fact]

@@ -657,6 +657,9 @@ namespace CA.Main
         {
             try
             {
+                // The add-in's presence panel starts from every extension's presence; CScreen
+                // pushes the changes as they come.
+                myCA.UpdateContactPresenceForOutlook();
                 if (CDB_SETTING.CA_DTBL.DTBL_HISTORY == null)
                     return;
 

@@ -1086,7 +1086,7 @@ namespace CA.Main
         }
 
         /// <summary>Sends the presence of every extension of the contact list to the add-in.</summary>
-        private void UpdateContactPresenceForOutlook()
+        internal void UpdateContactPresenceForOutlook()
         {
             if (PresenceStatusChanged == null) return;
             List<PresenceServiceEvtArgs> lstEvt = new List<PresenceServiceEvtArgs>();
