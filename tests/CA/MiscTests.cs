@@ -250,6 +250,13 @@ public class MiscTests
         }
     }
 
+    /// <summary>Shows CA's first tab of that kind, as the user picks it.</summary>
+    void ShowTab(Components.CCustomTabControl.TabCategorize type)
+    {
+        var tabs = (Components.CCustomTabControl.CCustomTabControl)Member(m_Screen, "tab_MyList");
+        m_Ca.Ui(() => tabs.RestorePreviousSelection(tabs.TabCollection.First(t => t.TabType == type).Index, type));
+    }
+
     /// <summary>The first push of that name whose arguments match.</summary>
     static object[] Pushed(BlockingCollection<Tuple<string, object[]>> pushes, string name, Func<object[], bool> match)
     {
@@ -270,12 +277,11 @@ public class MiscTests
             m_Ca.Pbx.Command("hangup 101");
 
             // On the My List tab (the tab shown after login) too: the add-in asks on the own server.
-            var tabs = (Components.CCustomTabControl.CCustomTabControl)Member(m_Screen, "tab_MyList");
-            m_Ca.Ui(() => tabs.RestorePreviousSelection(tabs.TabCollection.First(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList).Index, Components.CCustomTabControl.TabCategorize.MyList));
+            ShowTab(Components.CCustomTabControl.TabCategorize.MyList);
             Program.Command(addIn, "call 102");
             m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101") && m_Ca.Pbx.Command("calls").Contains("102"), 10, "CA did not dial for the add-in");
             m_Ca.Pbx.Command("hangup 101");
-            m_Ca.Ui(() => tabs.RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
+            ShowTab(Components.CCustomTabControl.TabCategorize.OwnPBX);
 
             // The presence of the asked extension answers (it used to be left unanswered).
             PresenceStatus presence = addIn.Controller.Service.GetPresenceStatus("102");
@@ -288,11 +294,14 @@ public class MiscTests
     {
         WithAddIn((addIn, pushes) =>
         {
-            // On connecting, the add-in gets every extension's presence; then each change.
+            // On connecting, the add-in gets every extension's presence; then each change, on
+            // whatever tab CA shows (the My List tab, shown after login, may list none).
             Pushed(pushes, "ContactPresenceDataListUpdatedEvent", a => ((List<ContactPresenceData>)a[0]).Any(p => p.PhoneOffice == "102" && p.PhoneStatus == PhoneStatus.Idle));
+            ShowTab(Components.CCustomTabControl.TabCategorize.MyList);
             m_Ca.Pbx.Command("call 102 103");
             Pushed(pushes, "ContactPresenceDataListUpdatedEvent", a => ((List<ContactPresenceData>)a[0]).Any(p => p.PhoneOffice == "102" && p.PhoneStatus == PhoneStatus.Busy));
             m_Ca.Pbx.Command("hangup 102");
+            ShowTab(Components.CCustomTabControl.TabCategorize.OwnPBX);
 
             // The own presence, as the user picks it from the function list and CA shows it.
             ToolStripDropDownItem functions = (ToolStripDropDownItem)Member(m_Screen, "dmFunctionList");

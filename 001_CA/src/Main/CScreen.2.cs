@@ -165,10 +165,10 @@ namespace CA.Main
                                 replacementRow = null;
                             }
 
-                            // A negative index means no row is displayed, and then no repaint is
-                            // attempted.
+                            // A negative index, or an empty grid (Mono gives index 0 there), means
+                            // no row is displayed, and then no repaint is attempted.
                             int dispRowIndex = dgvContactList.FirstDisplayedScrollingRowIndex;
-                            if (dispRowIndex >= 0)
+                            if (dispRowIndex >= 0 && dgvContactList.RowCount > 0)
                             {
                                 // Rows shown on screen are estimated as the grid height divided by
                                 // the first row's height, plus one for a partly visible row,
