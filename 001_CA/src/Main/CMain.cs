@@ -732,6 +732,10 @@ namespace CA.Main
 
             
             myCA.SetFunctionKeyToolStripMenuItem(myCA.GetFunctionKeysToolStripMenuItem);
+            myCA.dialToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(DropDownItemClicked);
+            myCA.dialToolStripMenuItem.DropDownOpening += new EventHandler(dialToolStripMenuItem_DropDownOpening);
+            myCA.historyToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(HistoryItemClicked);
+            myCA.goToToolStripMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(DropDownItemClicked);
             myCA.OnConferencePortResult += new EventHandler<EventArgs<string, int>>(JoinConferenceRoom_GetCAConferenePortResult);
             
             //Register main's event
