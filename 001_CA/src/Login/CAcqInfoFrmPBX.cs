@@ -296,8 +296,9 @@ namespace CA.Login
             m_Steps.Add(new GetAgentLoginStatus());
             m_Steps.Add(new GetCALoginState());
             m_Steps.Add(new GetPbxNumber());
-            m_Steps.Add(new GetCOSSettingList());
+            // The own COS number first: the COS settings' reply takes the feature flags of that COS.
             m_Steps.Add(new GetCOSNo());
+            m_Steps.Add(new GetCOSSettingList());
             m_Steps.Add(new GetAllAbsentMessage());
             m_Steps.Add(new GetAllSxdpMasterExtension());
             m_Steps.Add(new GetAllFwdDnd());

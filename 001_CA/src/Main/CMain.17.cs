@@ -334,6 +334,7 @@ namespace CA.Main
             if ((CDataBuffer.CurrentCAMode == CEnum.CAMode.console || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial))
             {
                 myCA.SetTextForToolStripMenuItem("outsideLineToolStripMenuItem", CConstant.GetInstance.OLG_OUTSIDELINEGROUPONMENUSTRIP);
+                myCA.SetVisibleForToolStripMenuItem("outsideLineToolStripMenuItem", true);
             }
             else
             {

@@ -222,6 +222,8 @@ namespace CA.Main
 
             SetupDisplayResizeEnable(true);
             myCA.SetEnableForToolStripMenuItem("dialToolStripMenuItem", true);
+            // The class of service read during the acquisition decides the extension setting menu.
+            UpdateExtSettingToolStripMenu(CDataBuffer.IsExtSettingFeatureExist);
             Activate();
             CDebugLog.writeInfo("[ACQ] Main screen shown for " + CDataBuffer.strExt + " (" + CDataBuffer.CurrentCAMode + ")");
         }
