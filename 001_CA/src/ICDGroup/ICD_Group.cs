@@ -16,7 +16,8 @@ namespace CA.ICDGroup
 {
     /// <summary>
     /// Call-centre (ICD) group window: the ICD groups this CA may use (CDataBuffer.
-    /// lstICDGroupEnabledList) with the own extension's agent state in each (listAgentStatus),
+    /// lstICDGroupEnabledList, else the agent's own groups) with the own extension's agent state
+    /// in each (listAgentStatus),
     /// login/logout per group or for all, wrap-up, group call and the switch to the compact
     /// window. The state changes only when the phone system confirms: the replies of the own
     /// requests go through setupICDGroupStatus(bool) in request order, the agent events of the
@@ -113,9 +114,10 @@ namespace CA.ICDGroup
         {
             lock (m_Locker)
             {
-                if (listAgentStatus != null)
+                List<CDataStrucICDGroup.AgentLoginStatusInfo> list = listAgentStatus ?? CDataBuffer.lstAgentLoginStatus;
+                if (list != null)
                 {
-                    CDataStrucICDGroup.AgentLoginStatusInfo info = listAgentStatus.Find(a => a.icdGroupDialNumber == strGroup);
+                    CDataStrucICDGroup.AgentLoginStatusInfo info = list.Find(a => a.icdGroupDialNumber == strGroup);
                     if (info != null)
                     {
                         return info.status;
@@ -123,6 +125,26 @@ namespace CA.ICDGroup
                 }
             }
             return CDataStrucMain.AgentLoginStatus.Logout;
+        }
+
+        /// <summary>
+        /// The groups of the window: the ICD groups enabled for this CA (read in supervisor mode),
+        /// else the groups the own extension is an agent of (its agent states).
+        /// </summary>
+        private static List<string> Groups
+        {
+            get
+            {
+                if (CDataBuffer.lstICDGroupEnabledList != null && CDataBuffer.lstICDGroupEnabledList.Count > 0)
+                {
+                    return CDataBuffer.lstICDGroupEnabledList;
+                }
+                lock (m_Locker)
+                {
+                    List<CDataStrucICDGroup.AgentLoginStatusInfo> list = listAgentStatus ?? CDataBuffer.lstAgentLoginStatus;
+                    return list == null ? new List<string>() : list.ConvertAll(a => a.icdGroupDialNumber);
+                }
+            }
         }
 
         private static bool IsLoggedIn(CDataStrucMain.AgentLoginStatus status)
@@ -146,7 +168,7 @@ namespace CA.ICDGroup
             {
                 if (listAgentStatus == null)
                 {
-                    listAgentStatus = new List<CDataStrucICDGroup.AgentLoginStatusInfo>();
+                    listAgentStatus = CDataBuffer.lstAgentLoginStatus ?? new List<CDataStrucICDGroup.AgentLoginStatusInfo>();
                     CDataBuffer.lstAgentLoginStatus = listAgentStatus;
                 }
                 CDataStrucICDGroup.AgentLoginStatusInfo info = listAgentStatus.Find(a => a.icdGroupDialNumber == strICDGroupNumber);
@@ -166,7 +188,7 @@ namespace CA.ICDGroup
         public CEnum.ICDGroupLoginState getAllLoginStatus()
         {
             int iLogin = 0;
-            List<string> groups = CDataBuffer.lstICDGroupEnabledList ?? new List<string>();
+            List<string> groups = Groups;
             foreach (string strGroup in groups)
             {
                 if (IsLoggedIn(GetAgentStatus(strGroup)))
@@ -247,7 +269,7 @@ namespace CA.ICDGroup
                 listNonChangeIndexSeq = new List<int>();
                 IndexSeqNo = 0;
             }
-            foreach (string strGroup in CDataBuffer.lstICDGroupEnabledList ?? new List<string>())
+            foreach (string strGroup in Groups)
             {
                 if (IsLoggedIn(GetAgentStatus(strGroup)) != bLogin)
                 {
@@ -284,7 +306,7 @@ namespace CA.ICDGroup
             }
             string strSelected = SelectedGroup;
             dgvICDGroup.Rows.Clear();
-            foreach (string strGroup in CDataBuffer.lstICDGroupEnabledList ?? new List<string>())
+            foreach (string strGroup in Groups)
             {
                 CDataStrucMain.AgentLoginStatus status = GetAgentStatus(strGroup);
                 string strStatus = IsLoggedIn(status) ? CConstant.GetInstance.btn_Log_in : CConstant.GetInstance.btn_Log_out;

@@ -197,6 +197,9 @@ namespace CA.Main
             myCA.SetupContactListView();
             myCA.Show();
             myCA.BringToFront();
+            // The own extension's ICD groups (its agent states from the acquisition) decide the
+            // ICD link, which shows only with the screen.
+            myCA.initICDGroupDisplay();
 
             // CA_Mode of the login table: 0 normal, 1 compact (the layout saved at the last exit).
             CEnum.CAMainUI layout = CEnum.CAMainUI.normal;

@@ -39,6 +39,7 @@ namespace CA.Main
                 bIsLANConnected = CMain.bIsload;
                 CData.bIsDisconnected = !bIsLANConnected;
                 InitLanguage();
+                UpdateSelfFwdDND();
                 UpdateFollowMeHistory();
                 ShowCompactButton();
                 UpdateMSWIcon();
