@@ -632,10 +632,11 @@ namespace CA.Main
                     // A state not listed here does not filter actions at all.
                     switch (CDataBuffer.strCallState.ToString())
                     {
-                        // While ringing, Door is allowed but Pick Up is not.
+                        // While ringing, Answer and Door are allowed but Pick Up is not.
                         case "Ringing":
                             switch (KeyMappingItem.KeyName.Trim())
                             {
+                                case "Answer":
                                 case "Release":
                                 case "Door":
                                 case "Park Retrieve":
@@ -745,6 +746,12 @@ namespace CA.Main
 
                     switch (KeyMappingItem.KeyName.Trim())
                     {
+                        case "Answer":
+                            // The ringing call is answered whichever box has the focus.
+                            CDebugLog.writeInfo("[CScreen_KeyDown] KeyAnswer");
+                            KeyMapping_CallControlFunction(KeyMappingItem.KeyName.Trim(), string.Empty, string.Empty);
+                            break;
+
                         case "Release":
                             // No action runs while the search box or dial box has focus, so typing
                             // there is never taken as a shortcut.
