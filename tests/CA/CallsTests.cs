@@ -175,7 +175,7 @@ public class CallsTests : IDisposable
     public void IncomingCallPopsUpItsWindowAndIsAnsweredThere()
     {
         // Options: the incoming call window is brought to the front.
-        m_Ca.Main.BeginInvoke(new Action(() => m_Screen.GetType().GetMethod("DropDownItemsClicked", All).Invoke(m_Screen, new object[] { "tsmOptions" })));
+        m_Ca.Main.BeginInvoke(new Action(() => ((ToolStripItem)ConferenceCa.Field(m_Screen, "tsmOptions")).PerformClick()));
         Form options = m_Ca.OpenForm<CAProgram::CA.Options.COption>(20);
         m_Ca.Ui(() => ((RadioButton)ConferenceCa.Field(options, "rdoCallPopUpFront")).Checked = true);
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(options, "btnOptionsOK")).PerformClick());

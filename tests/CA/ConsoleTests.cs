@@ -37,9 +37,12 @@ public class ConsoleTests : IClassFixture<ConsoleCa>
         return form;
     }
 
+    /// <summary>Picks the item of the main screen's Go menu, which console mode offers.</summary>
     void Menu(string item)
     {
-        m_Ca.Main.BeginInvoke(new Action(() => m_Screen.GetType().GetMethod("DropDownItemsClicked", All).Invoke(m_Screen, new object[] { item })));
+        var pick = m_Ca.Ui(() => (ToolStripItem)ConferenceCa.Field(m_Screen, item));
+        Assert.True(m_Ca.Ui(() => pick.Available), item + " is not offered");
+        m_Ca.Main.BeginInvoke(new Action(() => pick.PerformClick()));
     }
 
     static string Rows(DataGridView grid)

@@ -95,7 +95,7 @@ public sealed class NetworkDriver : MarshalByRefObject
     public string ChooseNetworkServer()
     {
         object screen = MiscTests.Member(Main, "myCA");
-        Main.BeginInvoke((Action)(() => MiscTests.Invoke(screen, "DropDownItemsClicked", "tsmOptions")));
+        Main.BeginInvoke((Action)(() => ((ToolStripItem)MiscTests.Member(screen, "tsmOptions")).PerformClick()));
         Form op = null;
         for (int i = 0; i < 100 && op == null; i++)
         {

@@ -36,7 +36,7 @@ public class OptionsTests
     /// <summary>The options item of the main screen's menu; the dialog it shows.</summary>
     COption Open()
     {
-        m_Ca.Main.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "DropDownItemsClicked", "tsmOptions")));
+        m_Ca.Main.BeginInvoke(new Action(() => ((ToolStripItem)ConferenceCa.Field(m_Screen, "tsmOptions")).PerformClick()));
         return m_Ca.OpenForm<COption>(20);
     }
 

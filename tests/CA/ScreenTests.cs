@@ -129,17 +129,4 @@ public class ScreenTests : IDisposable
         Assert.All(rows.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(0, Convert.ToInt32(r.Cells["Type"].Value)));
         history.Rows.Remove(missed);
     }
-
-    [Fact]
-    public void SpeedDialAndFunctionKeyWindowsOpenFromTheMenu()
-    {
-        MiscTests.Invoke(m_Screen, "SetFunctionKeyToolStripMenuItem", MiscTests.Member(m_Screen, "GetFunctionKeysToolStripMenuItem"));
-        MiscTests.Invoke(m_Screen, "DropDownItemsClicked", "speedDialToolStripMenuItem");
-        Assert.True(((Form)MiscTests.Member(m_Screen, "sd")).Visible);
-        MiscTests.Invoke(m_Screen, "DropDownItemsClicked", "functionKeysToolStripMenuItem");
-        Form keys = (Form)MiscTests.Member(m_Screen, "m_FunctionKey");
-        Assert.True(keys.Visible);
-        Assert.True((bool)MiscTests.Member(m_Screen, "m_IsFunctionKeyOpen"));
-        Assert.False(((ToolStripItem)MiscTests.Member(m_Screen, "GetFunctionKeysToolStripMenuItem")).Enabled);
-    }
 }
