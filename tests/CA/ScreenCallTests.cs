@@ -1,10 +1,13 @@
 extern alias CAProgram;
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CAProgram::CA.Main;
+using GlobalData;
+using GlobalData.DataStructure;
 using Xunit;
 
 /// <summary>
@@ -32,6 +35,84 @@ public class ScreenCallTests
     void Call(string name, params object[] args)
     {
         m_Ca.Ui(() => { m_Screen.GetType().GetMethod(name, All, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(m_Screen, args); });
+    }
+
+    /// <summary>A left click at a point of the control, as the mouse gives it to the control.</summary>
+    void MouseClick(Control c, Point at)
+    {
+        var e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
+        m_Ca.Ui(() => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); });
+    }
+
+    /// <summary>Clicks the link label's text, then the item of the menu it opens.</summary>
+    void ClickLinkAndItem(string link, ContextMenuStrip menu, string item)
+    {
+        var label = m_Ca.Ui(() => (Control)Get(link));
+        MouseClick(label, new Point(2, m_Ca.Ui(() => label.Height) / 2));
+        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of " + link + " did not open");
+        Rectangle r = m_Ca.Ui(() => menu.Items[item].Bounds);
+        MouseClick(menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+    }
+
+    [Fact]
+    public void MenuRowAndOwnExtensionShowUnderTheWindowTitle()
+    {
+        // The main window's title is the only one: nothing of the screen's own lies over its menu row or info panel.
+        m_Ca.Ui(() =>
+        {
+            foreach (string name in new[] { "msMainMenu", "lblSelfExtension" })
+            {
+                var c = (Control)Get(name);
+                Point middle = m_Screen.PointToClient(c.PointToScreen(new Point(c.Width / 2, c.Height / 2)));
+                Assert.Same(Get("tblpCScreen"), m_Screen.GetChildAtPoint(middle, GetChildAtPointSkip.Invisible));
+            }
+        });
+    }
+
+    [Fact]
+    public void DialGoAndHistoryMenuItemsOpenTheirWindows()
+    {
+        foreach (var pick in new[] { new[] { "speedDialToolStripMenuItem", "sd" }, new[] { "functionKeysToolStripMenuItem", "m_FunctionKey" }, new[] { "allCallsToolStripMenuItem", "History" } })
+        {
+            m_Ca.Ui(() => ((ToolStripItem)Get(pick[0])).PerformClick());
+            Form window = null;
+            m_Ca.Wait(() => (window = m_Ca.Ui(() => (Form)Get(pick[1]))) != null && m_Ca.Ui(() => window.Visible), 10, pick[0] + " opened nothing");
+            m_Ca.Ui(() => window.Close());
+        }
+    }
+
+    [Fact]
+    public void IcdLinkLogsTheAgentInAndOutOfItsGroup()
+    {
+        // 101 is an agent of group 601: the link shows its state, its menu logs it in and out at the phone system.
+        var menu = m_Ca.Ui(() => (ContextMenuStrip)Get("MenuStripICDGroup"));
+        foreach (string item in new[] { "LogIn", "LogOut" })
+        {
+            ClickLinkAndItem("lnkICDGroup", menu, item);
+            string state = item == "LogIn" ? CConstant.GetInstance.btn_Login : CConstant.GetInstance.btn_Logout;
+            m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("lnkICDGroup")).Text) == state, 15, item + " was not shown on the link");
+        }
+    }
+
+    [Fact]
+    public void AKeyMappedToAnswerAnswersTheRingingCall()
+    {
+        clsKeyMapping answer = CData.KeyMappingData.GetKeyMappings().First(m => m.KeyName.Trim() == "Answer");
+        string kept = answer.KeyID;
+        answer.KeyID = "F9";
+        try
+        {
+            m_Ca.Pbx.Command("call 102 101");
+            m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
+            m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.F9)));
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 15, "the key did not answer the call");
+        }
+        finally
+        {
+            answer.KeyID = kept;
+            m_Ca.Pbx.Command("hangup 102");
+            m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
+        }
     }
 
     [Fact]
@@ -83,15 +164,16 @@ public class ScreenCallTests
     }
 
     [Fact]
-    public void DoNotDisturbIsSetAndReadBack()
+    public void DoNotDisturbIsSetAndClearedThroughTheFwdDndLink()
     {
-        m_Ca.Ui(() => m_Screen.GetType().GetField("bExtLinkClicked", All).SetValue(m_Screen, true));
-        Call("ExecuteFwdDndFunction", 5);
         string dnd = CConstant.GetInstance.FS_DONOTDISTURB;
-        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text).Contains(dnd), 15, "do not disturb was not read back");
-        m_Ca.Ui(() => m_Screen.GetType().GetField("bExtLinkClicked", All).SetValue(m_Screen, true));
-        Call("ExecuteFwdDndFunction", 0);
-        m_Ca.Wait(() => !m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text).Contains(dnd), 15, "do not disturb was not cleared");
+        var menu = m_Ca.Ui(() => (ContextMenuStrip)Get("fwdDndMenu"));
+        foreach (string item in new[] { "doNotDisturbToolStripMenuItem", "clearForwardDoNotDisturbToolStripMenuItem" })
+        {
+            ClickLinkAndItem("lblExternalFwdDND", menu, item);
+            bool set = item == "doNotDisturbToolStripMenuItem";
+            m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text).Contains(dnd) == set, 15, item + " was not read back");
+        }
     }
 
     [Fact]
