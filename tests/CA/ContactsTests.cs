@@ -90,6 +90,30 @@ public class ContactsTests
         });
     }
 
+    DataRow[] GridRows()
+    {
+        return ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
+            .Where(r => r.DataBoundItem != null).Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
+    }
+
+    [Fact]
+    public void OwnPbxTabListsTheExtensionsWithTheirState()
+    {
+        // The fixture's CA is Basic-Express through the CA server: the server's list brings the PBX's extensions.
+        m_Ca.Ui(() => Tabs.RestorePreviousSelection(1, Components.CCustomTabControl.TabCategorize.OwnPBX));
+        string[] names = m_Ca.Ui(() => GridRows().Where(r => r["PhoneOffice"].ToString().StartsWith("10")).Select(r => r["PhoneOffice"] + " " + r["DisplayName"]).ToArray());
+        Assert.Subset(names.ToHashSet(), new[] { "102 Bob", "103 Carol", "104 Dave", "105 Eve" }.ToHashSet());
+        m_Ca.Pbx.Command("call 104 105");
+        try
+        {
+            m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == "105" && !Equals(r["ExtStatus"], ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle))), 10, "105's ringing not shown");
+        }
+        finally
+        {
+            m_Ca.Pbx.Command("hangup 104");
+        }
+    }
+
     [Fact]
     public void AddModifyAndDeletePersonalContact()
     {

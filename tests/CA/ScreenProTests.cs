@@ -33,8 +33,8 @@ public class ScreenProTests : CAStartFolder
             ca.Login("103", "1234");
             Assert.NotNull(ca.AnswerDialog("CLoginMessageForm", DialogResult.OK, 30000));
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
-            // The stand-in's common contact "Head office" (its name public, 0312345678).
-            Assert.Equal(new[] { "Head office" }, ca.ContactNames("Common"));
+            // The stand-in's common contact "Head office" (its name public, 0312345678) and the PBX's extensions.
+            Assert.Equal(new[] { "Head office", "Alice", "Bob", "Carol", "Dave", "Eve" }, ca.ContactNames("Common"));
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
