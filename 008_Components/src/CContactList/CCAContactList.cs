@@ -77,6 +77,8 @@ namespace Components.CContactList
             this.dgvGrid.AllowUserToAddRows = false;
             this.dgvGrid.Dock = DockStyle.Fill;
             this.dgvGrid.Name = "dgvGrid";
+            // Contacts are changed through the contact editor only.
+            this.dgvGrid.ReadOnly = true;
             this.dgvGrid.RowHeadersVisible = false;
             this.dgvGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvGrid.CellMouseEnter += (s, e) => { if (CellMouseEnter != null) CellMouseEnter(this, e); };
