@@ -17,6 +17,17 @@ namespace CA.Main
             selectedRow = row == null ? -1 : row.Index;
             // A row being removed from its list (under Mono, the current cell moves through it) has no contact behind it.
             currentContact = row == null || row.DataBoundItem == null ? null : RetrieveCurrentContact(row, null);
+            UpdateOperationButton();
+        }
+
+        /// <summary>Makes the popup card and joins its button, More-menu and add-to-My-List events.</summary>
+        private void NewContactPopup()
+        {
+            cContactListPopup = new CContactListPopup();
+            cContactListPopup.OpBtnClickEvent += new EventHandler<Components.CCustomItems.EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
+            cContactListPopup.OpMenuStripClickEvent += (s, e) => setAddtoMyListItems(e.Value3, cContactListPopup);
+            cContactListPopup.OpMenuCloseEvent += (s, e) => { };
+            cContactListPopup.OpAddtoMyListEvent += (s, e) => AddContactToMyList(e.Value1, CurrentContactPopupData);
         }
 
         /// <summary>Shows the popup card of the selected contact.</summary>
@@ -28,11 +39,7 @@ namespace CA.Main
             }
             if (cContactListPopup == null || cContactListPopup.IsDisposed)
             {
-                cContactListPopup = new CContactListPopup();
-                cContactListPopup.OpBtnClickEvent += new EventHandler<Components.CCustomItems.EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
-                cContactListPopup.OpMenuStripClickEvent += (s, e) => setAddtoMyListItems(e.Value3, cContactListPopup);
-                cContactListPopup.OpMenuCloseEvent += (s, e) => { };
-                cContactListPopup.OpAddtoMyListEvent += (s, e) => AddContactToMyList(e.Value1, CurrentContactPopupData);
+                NewContactPopup();
             }
             CurrentContactPopupData = currentContact.Table.NewRow();
             CurrentContactPopupData.ItemArray = currentContact.ItemArray;

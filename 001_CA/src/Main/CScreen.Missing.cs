@@ -37,8 +37,7 @@ namespace CA.Main
             try
             {
                 // The contact card shown over a contact.
-                cContactListPopup = new CA.Contact.CContactListPopup();
-                cContactListPopup.OpBtnClickEvent += new EventHandler<EventArgs<int>>(cContactListPopup_OpBtnClickEvent);
+                NewContactPopup();
             }
             catch (Exception ex)
             {
@@ -609,6 +608,7 @@ namespace CA.Main
             foreach (ToolStripItem item in ContactRightMenu.Items) item.Visible = true;
             deletemulcontactstoolStripMenuItem.Visible = false;
             EnablingRightClickMenu(bEnable);
+            setRightClickAddMyList(CEnum.ContactMenuStrip.RCM);
         }
 
         private void setMoreMenuButton(bool bEnable)
@@ -616,6 +616,7 @@ namespace CA.Main
             foreach (ToolStripItem item in btnMoreToolStripMenuItem.DropDownItems) item.Visible = true;
             more_delmulcontactstoolStripMenuItem.Visible = false;
             EnablingMoreMenu(bEnable);
+            setRightClickAddMyList(CEnum.ContactMenuStrip.CommunicationMore);
         }
 
         /// <summary>With several contacts selected only delete-many and conference remain.</summary>
