@@ -41,8 +41,8 @@ namespace CA.Main
             cContactListPopup.UpdateOperationToolStrip(boflag);
 
             // Copying contacts from the PBX is enabled only off the network tab, with LAN
-            // connected and not in server mode.
-            if (!bIsNetworkTab && bIsLANConnected && !CDataBuffer.boIsServerMode)
+            // connected (in server mode the copy comes through the CA server).
+            if (!bIsNetworkTab && bIsLANConnected)
             {
                 copyContactListFromPBToolStripMenuItem.Enabled = boflag;
                 copyContactListFromPBXExtensionListToolStripMenuItem.Enabled = boflag;

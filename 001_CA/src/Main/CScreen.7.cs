@@ -645,6 +645,7 @@ namespace CA.Main
                 case "copyContactListFromPBToolStripMenuItem":
                 case "addContactListFromPBXToolStripMenuItem":
                 case "copyContactListFromPBXExtensionListToolStripMenuItem":
+                case "xExtensionListToolStripMenuItem":
                     ExecuteOperation(7);
                     break;
                 
