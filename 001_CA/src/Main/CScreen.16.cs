@@ -597,8 +597,8 @@ namespace CA.Main
                     // if AddNewID can be found there.
                     if (FocusValidation(CA.Contact_List.CContactList.AddNewID))
                     {
-                        dgvContactList.ClearSelection();
                         DataGridViewRow dgvr = dgvContactList.CurrentSelectedRow;
+                        dgvContactList.ClearSelection();
                         dgvContactList.CurrentCell = dgvr.Cells["Contact"];
                         dgvContactList.Focus();
                     }
