@@ -39,13 +39,28 @@ namespace CA.SpeedDial
         private CDataStructGetListMember.SystemSpeedDial m_PendingEntry;
         private string m_PendingName;
         private string m_PendingDigits;
+        // The personal speed dials: the user database's cadb_SpeedDial (SDName, Phone_No, SpeedDial); the
+        // table of that name in memory (DTBL_SPEEDDIAL) is the application database's system speed dial.
+        private DataTable m_Personal = new DataTable();
+        private System.Data.SQLite.SQLiteDataAdapter m_PersonalAdapter;
 
         public CSpeedDial(CFunctionKey functionKey)
         {
             m_FunctionKey = functionKey;
             InitializeComponent();
             LoadSystemSpeedDial();
-            dgvPersonal.DataSource = CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL;
+            m_PersonalAdapter = new System.Data.SQLite.SQLiteDataAdapter(CDB_SETTING.QUERY_SELECTALL.STR_SELECTALL + "cadb_SpeedDial", CDB_SETTING.USER_SQCONN);
+            new System.Data.SQLite.SQLiteCommandBuilder(m_PersonalAdapter);
+            m_PersonalAdapter.Fill(m_Personal);
+            dgvPersonal.DataSource = m_Personal;
+        }
+
+        /// <summary>Writes the personal speed dials to the user database and reads them back.</summary>
+        private void SavePersonalSpeedDial()
+        {
+            m_PersonalAdapter.Update(m_Personal);
+            m_Personal.Clear();
+            m_PersonalAdapter.Fill(m_Personal);
         }
 
         private void LoadSystemSpeedDial()
@@ -137,14 +152,15 @@ namespace CA.SpeedDial
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DataTable dt = CDB_SETTING.CA_DTBL.DTBL_SPEEDDIAL;
-            if (dt == null || tbNumber.Text.Trim().Length == 0) return;
+            DataTable dt = m_Personal;
+            if (tbNumber.Text.Trim().Length == 0) return;
             DataRow dr = dt.NewRow();
+            dr["ID"] = dt.Rows.Count == 0 ? 1 : Convert.ToInt32(dt.Compute("MAX(ID)", string.Empty)) + 1;
             dr["SDName"] = tbName.Text.Trim().Length > 0 ? tbName.Text.Trim() : tbNumber.Text.Trim();
             dr["Phone_No"] = tbNumber.Text.Trim();
             dr["SpeedDial"] = (dt.Rows.Count + 1).ToString();
             dt.Rows.Add(dr);
-            CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_speeddial);
+            SavePersonalSpeedDial();
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
@@ -153,7 +169,7 @@ namespace CA.SpeedDial
             DataRowView drv = dgvPersonal.CurrentRow.DataBoundItem as DataRowView;
             if (drv == null) return;
             drv.Row.Delete();
-            CWrapManager.UpdateTable(CEnum.DBTBL_INTEGER.db_speeddial);
+            SavePersonalSpeedDial();
         }
 
         private void tabKind_SelectedIndexChanged(object sender, EventArgs e)
@@ -224,6 +240,7 @@ namespace CA.SpeedDial
             this.dgvPersonal.RowHeadersVisible = false;
             this.dgvPersonal.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvPersonal.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler((s, e) => this.Dial());
+            this.dgvPersonal.DataBindingComplete += (s, e) => this.dgvPersonal.Columns["ID"].Visible = this.dgvPersonal.Columns["STATUS"].Visible = false;
             // 
             // lblName
             // 
