@@ -178,6 +178,27 @@ public class StartTests : CAStartFolder
     }
 
     [Fact]
+    public void LastTabIsKeptOverARestart()
+    {
+        // The tabs are a CA-server feature of the paid modes.
+        m_Pbx.Command("mode 101 pro");
+        using (CAHandle h = StartSetUp())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("MyList", h.Run.Tab("MyList"));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("MyList", h.Run.Tab(null));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
     public void ExitSavesTheWindowState()
     {
         using (CAHandle h = StartSetUp())
@@ -461,6 +482,18 @@ public sealed class CARun : MarshalByRefObject
         {
             DataSet lists = (DataSet)MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CDataBuffer", true), "g_dsContactListInfo");
             return lists.Tables["Main"].Rows.Cast<DataRow>().Where(r => Enum.ToObject(m_Main.GetType().Assembly.GetType("CA.Main.CEnum+CAContactType", true), r["ContactType"]).ToString() == contactType).Select(r => r["DisplayName"].ToString()).ToArray();
+        });
+    }
+
+    /// <summary>Picks the first tab of this kind (OwnPBX, MyList...) as a click on it does (none: no pick); gives the active tab's kind.</summary>
+    public string Tab(string kind)
+    {
+        return UI(() =>
+        {
+            var tabs = (Components.CCustomTabControl.CCustomTabControl)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "tab_MyList");
+            Components.CCustomTabControl.TabProperties tab = tabs.TabCollection.FirstOrDefault(t => t.TabType.ToString() == kind);
+            if (tab != null) tabs.RestorePreviousSelection(tab.Index, tab.TabType);
+            return tabs.ActiveTab.TabType.ToString();
         });
     }
 

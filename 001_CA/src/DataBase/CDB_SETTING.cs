@@ -278,7 +278,7 @@ namespace CA.DataBase
             { "cadb_ConferenceGroup", new[] { "ExtNo TEXT", "GroupName TEXT", "PIN TEXT", "AllowJoin BOOLEAN" } },
             { "cadb_ConferenceGroupMember", new[] { "GroupID INT", "ExtNo TEXT", "OfficePhone TEXT", "MobilePhone TEXT", "HomePhone TEXT", "ExternalPhone TEXT", "ExternalPhoneName TEXT", "SelectedIndex INT", "ExtensionFlag INT", "SERVERTYPE INT", "CAContactType INT", "ContactIndex INT", "PBXCode TEXT", "ServerID TEXT" } },
             { "cadb_myListContact", new[] { "Tab_Group INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "ContactListGroup INT" } },
-            { "cadb_MyListTab", new[] { "Group_Name TEXT", "Sequence INT" } },
+            { "cadb_MyListTab", new[] { "Group_Name TEXT", "Sequence INT", "ContactListGroup INT" } },
             { "cadb_NetworkConnection", new[] { "IP_Address TEXT", "PortNo INT", "PbxName TEXT", "BIsConnected BOOLEAN", "Tab_Group INT", "ContactListGroup TEXT" } },
             { "cadb_MYListContactGroup", new[] { "Group_Name TEXT", "Sequence INT", "ContactListGroup INT" } },
         };
