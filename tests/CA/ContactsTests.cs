@@ -76,13 +76,17 @@ public class ContactsTests
     /// <summary>Selects the contact's row in the main list, as a click does; its current contact row.</summary>
     DataRow Select(int id)
     {
+        return Select(r => r["ContactID"].Equals(id) && (int)r["ContactType"] == (int)CEnum.CAContactType.Personal);
+    }
+
+    DataRow Select(Func<DataRow, bool> which)
+    {
         m_Ca.Wait(() => m_Ca.Ui(() => ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
-            .Any(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id) && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal)), 10, "contact not in the list");
+            .Any(r => which(((DataRowView)r.DataBoundItem).Row))), 10, "contact not in the list");
         return m_Ca.Ui(() =>
         {
             DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["ContactID"].Equals(id)
-                && (int)((DataRowView)r.DataBoundItem).Row["ContactType"] == (int)CEnum.CAContactType.Personal);
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => which(((DataRowView)r.DataBoundItem).Row));
             grid.ClearSelection();
             grid.CurrentCell = row.Cells["Contact"];
             row.Selected = true;
@@ -112,6 +116,131 @@ public class ContactsTests
         {
             m_Ca.Pbx.Command("hangup 104");
         }
+    }
+
+    T Item<T>(string name) { return (T)MiscTests.Member(m_Screen, name); }
+
+    /// <summary>One personal contact the menu tests share (Basic-Express keeps ten).</summary>
+    int Somebody()
+    {
+        DataRow[] found = Named("Pia Menu");
+        m_Ca.Ui(() => Tabs.RestorePreviousSelection(1, Components.CCustomTabControl.TabCategorize.OwnPBX));
+        return found.Length > 0 ? (int)found[0]["ContactID"] : AddContact("Pia Menu", "0302001");
+    }
+
+    [Fact]
+    public void RowMenuFollowsTheSelectedContact()
+    {
+        int id = Somebody();
+        // An extension of the server's list first: view only, no delete; then the personal contact.
+        Select(r => r["PhoneOffice"].ToString() == "102");
+        Assert.False(m_Ca.Ui(() => Item<ToolStripItem>("deleteContactToolStripMenuItem").Enabled));
+        Select(id);
+        Assert.True(m_Ca.Ui(() => new[] { "modifyContactToolStripMenuItem", "deleteContactToolStripMenuItem", "callPhoneOfficeToolStripMenuItem" }
+            .All(n => Item<ToolStripItem>(n).Enabled)));
+    }
+
+    [Fact]
+    public void PopupMoreOpensItsMenu()
+    {
+        Select(Somebody());
+        m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "ShowContactPopup"));
+        CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
+        ContextMenuStrip more = (ContextMenuStrip)MiscTests.Member(popup, "MoreMenu");
+        m_Ca.Ui(() => ((ToolStripItem)MiscTests.Member(popup, "toolStripButton8")).PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => more.Visible), 5, "the popup's More menu did not open");
+        m_Ca.Ui(() => { more.Close(); popup.Hide(); });
+    }
+
+    [Fact]
+    public void MoreCopiesThePbxExtensionListThroughTheServer()
+    {
+        // 105's row is gone from the server's list in memory (as after the list was filtered); the copy brings it back.
+        DataTable server = CDataBuffer.g_dtServerComContactList;
+        m_Ca.Ui(() => server.Rows.Remove(server.Rows.Find("105")));
+        // Nothing selected: the empty list's right-click copy is offered too.
+        m_Ca.Ui(() => ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).ClearSelection());
+        Assert.True(m_Ca.Ui(() => Item<ToolStripItem>("copyContactListFromPBXExtensionListToolStripMenuItem").Enabled));
+        m_Ca.Ui(() => Item<ToolStripItem>("xExtensionListToolStripMenuItem").PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => server.Rows.Find("105") != null), 15, "105 was not copied");
+        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("PhoneOffice = '105' AND ContactType = " + (int)CEnum.CAContactType.Common).Length == 1), 15, "105 not in the list");
+    }
+
+    [Fact]
+    public void MoreAddsTheContactToTheChosenOfTwoMyLists()
+    {
+        while (m_Ca.Ui(() => Tabs.TabCollection.Count(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)) < 2)
+            NewMyListTab("Team " + Guid.NewGuid().ToString("N").Substring(0, 4));
+        int group = m_Ca.Ui(() => Tabs.TabCollection.Last(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList).Index);
+        Select(Somebody());
+        ToolStripMenuItem add = Item<ToolStripMenuItem>("addtoMyListMoreMenuItem");
+        m_Ca.Ui(() => add.DropDownItems.Cast<ToolStripItem>().Single(i => group.Equals(i.Tag)).PerformClick());
+        Assert.Single(m_Ca.Ui(() => CDataBuffer.dtblMyList.Select("Contact_Name = 'Pia Menu' AND Tab_Group = " + group)));
+    }
+
+    [Fact]
+    public void ContactAddedOnAMyListTabIsSelected()
+    {
+        // A My List tab with a contact on it (More - Add to My List), then More - Add New Contact there.
+        Select(Somebody());
+        ToolStripMenuItem add = Item<ToolStripMenuItem>("addtoMyListMoreMenuItem");
+        m_Ca.Ui(() => (add.DropDownItems.Count > 0 ? add.DropDownItems[0] : add).PerformClick());
+        int group = m_Ca.Ui(() => (int)CDataBuffer.dtblMyList.Select("Contact_Name = 'Pia Menu'").First()["Tab_Group"]);
+        m_Ca.Ui(() => Tabs.RestorePreviousSelection(group, Components.CCustomTabControl.TabCategorize.MyList));
+        m_Screen.BeginInvoke(new Action(() => Item<ToolStripItem>("addNewContactToolStripMenuItem1").PerformClick()));
+        CContactList editor = m_Ca.OpenForm<CContactList>(10);
+        Text(editor, "Contact_Name", "Sam Mylist");
+        Text(editor, "Phone_Office", "0302014");
+        Press(editor, "ButtonOK_Clicked");
+        m_Ca.Wait(() => m_Ca.Ui(() => currentName() == "Sam Mylist"), 10, "the new contact is not the selected one");
+    }
+
+    string currentName()
+    {
+        DataGridViewRow row = ((Components.CContactList.CCAContactList)MiscTests.Member(m_Screen, "dgvContactList")).CurrentSelectedRow;
+        return row == null || row.DataBoundItem == null ? null : ((DataRowView)row.DataBoundItem).Row["DisplayName"].ToString();
+    }
+
+    [Fact]
+    public void ContactGridIsNotEditedInPlace()
+    {
+        Select(Somebody());
+        DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        // What a click on the selected cell or a typed key asks of the grid.
+        Assert.False(m_Ca.Ui(() => grid.BeginEdit(true)));
+        Assert.False(m_Ca.Ui(() => grid.IsCurrentCellInEditMode));
+    }
+
+    [Fact]
+    public void PersonalSpeedDialIsAddedDialledDeletedAndKept()
+    {
+        m_Ca.Ui(() => Item<Button>("speedDialButton").PerformClick());
+        Form sd = Item<Form>("sd");
+        DataGridView personal = (DataGridView)MiscTests.Member(sd, "dgvPersonal");
+        m_Ca.Ui(() =>
+        {
+            ((TabControl)MiscTests.Member(sd, "tabKind")).SelectedIndex = 1;
+            ((Control)MiscTests.Member(sd, "tbName")).Text = "Pizza";
+            ((Control)MiscTests.Member(sd, "tbNumber")).Text = "0307777";
+            ((Button)MiscTests.Member(sd, "btnAdd")).PerformClick();
+        });
+        Assert.Equal(new[] { "SDName", "Phone_No", "SpeedDial" }, m_Ca.Ui(() => personal.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToArray()));
+        // Kept: a new window reads it back from the user database.
+        m_Ca.Ui(() => sd.Close());
+        m_Ca.Ui(() => Item<Button>("speedDialButton").PerformClick());
+        sd = Item<Form>("sd");
+        personal = (DataGridView)MiscTests.Member(sd, "dgvPersonal");
+        m_Ca.Ui(() =>
+        {
+            ((TabControl)MiscTests.Member(sd, "tabKind")).SelectedIndex = 1;
+            personal.CurrentCell = personal.Rows.Cast<DataGridViewRow>().Single(r => "Pizza".Equals(r.Cells["SDName"].Value)).Cells["SDName"];
+            ((Button)MiscTests.Member(sd, "btnDial")).PerformClick();
+        });
+        m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("0307777"), 10, "the speed dial was not dialled");
+        m_Ca.Pbx.Command("hangup 101");
+        m_Ca.Ui(() => ((Button)MiscTests.Member(sd, "btnDelete")).PerformClick());
+        Assert.DoesNotContain("Pizza", m_Ca.Ui(() => personal.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SDName"].Value).ToArray()));
+        m_Ca.Ui(() => sd.Close());
     }
 
     [Fact]
@@ -344,14 +473,7 @@ public class ContactsTests
     public void ContactsDraggedOntoAMyListTabAreAdded()
     {
         if (!m_Ca.Ui(() => Tabs.TabCollection.Any(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)))
-        {
-            // A My List tab made as the user makes one, from the tabs' customise button.
-            m_Screen.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
-            CContactListGroup groups = m_Ca.OpenForm<CContactListGroup>(10);
-            NewGroup(groups, "btn_new", "Team D");
-            groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Close"), EventArgs.Empty)));
-            m_Ca.Wait(() => m_Ca.Ui(() => Tabs.TabCollection.Any(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)), 10, "no My List tab");
-        }
+            NewMyListTab("Team D");
         int id = AddContact("Hal Drag", "0307771");
         Select(id);
         int tab = m_Ca.Ui(() => Tabs.TabCollection.FindIndex(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList));
@@ -366,6 +488,17 @@ public class ContactsTests
         Assert.Single(added);
         Assert.Equal(group, (int)added[0]["Tab_Group"]);
         Assert.Equal("0307771", added[0]["Phone_Office"]);
+    }
+
+    /// <summary>A My List tab made as the user makes one, from the tabs' customise button.</summary>
+    void NewMyListTab(string name)
+    {
+        int before = m_Ca.Ui(() => Tabs.TabCollection.Count(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList));
+        m_Screen.BeginInvoke(new Action(() => MiscTests.Invoke(m_Screen, "tab_MyList_SpecialFunctionButton_Clicked", null, EventArgs.Empty)));
+        CContactListGroup groups = m_Ca.OpenForm<CContactListGroup>(10);
+        NewGroup(groups, "btn_new", name);
+        groups.BeginInvoke(new Action(() => MiscTests.Invoke(groups, "btn_Click", MiscTests.Member(groups, "btn_Close"), EventArgs.Empty)));
+        m_Ca.Wait(() => m_Ca.Ui(() => Tabs.TabCollection.Count(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList)) > before, 10, "no new My List tab");
     }
 
     [Fact]
