@@ -55,7 +55,7 @@ public class EngineTests
                 new object[] { "GetSystemDataInfoCOSSetting", new object[] { 0 }, "GetCOSSettingList_Result", "cosSettingList", 2 },
                 new object[] { "GetSystemDataInfoCentralizedVM", new object[] { 0 }, "GetCentralizedVMList_Result", "centralizedVMList", 1 },
                 new object[] { "GetConfGroupMemberList", new object[] { 1 }, "GetConfGroupMemberList_Result", "ConfGroupMemberList", 2 },
-                new object[] { "GetCAServerComContactList", new object[0], "GetCAServerComContactList_Result", "dtTable", 1 },
+                new object[] { "GetCAServerComContactList", new object[0], "GetCAServerComContactList_Result", "dtTable", 6 },
                 new object[] { "GetCAServerFunctionName", new object[] { "101" }, "GetCAServerFunctionName_Result", "functionNameList", 2 },
                 new object[] { "GetCAServerNetworkDepartment", new object[0], "GetCAServerNetworkDepartment_Result", "serverDepartmentList", 1 },
             };
