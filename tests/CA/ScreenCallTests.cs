@@ -132,10 +132,11 @@ public class ScreenCallTests
         DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
+        int all = shown().Length;
         m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "door"; });
         m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");
         m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = string.Empty; });
-        m_Ca.Wait(() => shown().Length == 2, 10, "clearing the search did not bring the list back");
+        m_Ca.Wait(() => shown().Length == all, 10, "clearing the search did not bring the list back");
 
         int before = int.Parse(m_Ca.Ui(() => ((Control)Get("btnMissedCalls")).Tag.ToString()));
         m_Ca.Pbx.Command("call 102 101");
