@@ -541,7 +541,7 @@ namespace PhoneSystem
                 case "StartMonitorICDGroup":
                     s.MonitoredGroups.Add(a.S(0));
                     Ack(s, req);
-                    s.Event(EventType.eventType_ICDGroupMonitorEvent, new ICDGroupMonitorEvent { icdGroupDialNumber = a.S(0) });
+                    SendIcdMonitor(a.S(0));
                     break;
                 case "StopMonitorICDGroup":
                     s.MonitoredGroups.Remove(a.S(0));
@@ -549,10 +549,13 @@ namespace PhoneSystem
                     break;
                 case "ResetReportICDGroup":
                     Ack(s, req);
-                    s.Event(EventType.eventType_ICDGroupReportEvent, new ICDGroupReportEvent { icdGroupDialNumber = a.S(0) });
+                    m_Icd[a.S(0)] = new IcdGroup(Icd(a.S(0)).Queue);
+                    SendIcdReport(s, a.S(0));
                     break;
                 case "GetSupervisorReport":
+                    // The request is accepted; the report itself follows as the group's report event.
                     s.Result(req, ResultType.resultType_GetSystemDataChgInfoGetSupervisoyRpt, null);
+                    SendIcdReport(s, a.S(0));
                     break;
                 #endregion
 
@@ -842,6 +845,90 @@ namespace PhoneSystem
                 : Data.Section("IncomingGroupMember").Where(r => r["groupDeviceNumber"] == group["groupDeviceNumber"]).Select(r => r["extNumber"]).ToList();
         }
 
+        /// <summary>An ICD group's queue (the calls ringing at the group, by call id, with the time each came) and its
+        /// counts since its report was reset.</summary>
+        class IcdGroup
+        {
+            public readonly Dictionary<string, DateTime> Queue;
+            public readonly DateTime Since = DateTime.Now;
+            public int Total, Lost, Answered;
+            public double AnswerSeconds;
+            public IcdGroup(Dictionary<string, DateTime> queue = null) { Queue = queue ?? new Dictionary<string, DateTime>(); }
+        }
+
+        readonly Dictionary<string, IcdGroup> m_Icd = new Dictionary<string, IcdGroup>();
+
+        IcdGroup Icd(string group)
+        {
+            IcdGroup icd;
+            if (!m_Icd.TryGetValue(group, out icd))
+                m_Icd[group] = icd = new IcdGroup();
+            return icd;
+        }
+
+        /// <summary>A call to an ICD group waits in its queue while it rings at the group. It leaves it answered (at
+        /// the group, or taken by an agent), sent on elsewhere, or lost when it ends there (the caller gave up).</summary>
+        void IcdCallChanged(CallEvent e)
+        {
+            if (e.Kind == "Delivered" && Data.Find("IncomingGroupList", "extNumber", e.Device) != null)
+            {
+                Icd(e.Device).Queue[e.CallId] = DateTime.Now;
+                Icd(e.Device).Total++;
+                SendIcdMonitor(e.Device);
+                return;
+            }
+            foreach (var group in m_Icd.Where(g => g.Value.Queue.ContainsKey(e.CallId)).ToList())
+            {
+                IcdGroup icd = group.Value;
+                ConnState state;
+                if (e.Kind == "ConnectionCleared")
+                    icd.Lost++;
+                else if (e.Device != group.Key || (e.Kind != "Established" && e.Kind != "Diverted"))
+                    continue;
+                else if (e.Kind == "Established" || (e.States.TryGetValue(e.Other, out state) && state == ConnState.Connected))
+                {
+                    icd.Answered++;
+                    icd.AnswerSeconds += (DateTime.Now - icd.Queue[e.CallId]).TotalSeconds;
+                }
+                icd.Queue.Remove(e.CallId);
+                SendIcdMonitor(group.Key);
+            }
+        }
+
+        /// <summary>A logged-in agent of an ICD group takes a call waiting in the group's queue (the one given, else the
+        /// one waiting longest): the group's connection goes over to the agent.</summary>
+        public string TakeIcdCall(string agent, Call call)
+        {
+            foreach (string group in IcdGroupsOf(agent).Where(g => AgentStateOf(agent, g) == AgentLogin))
+            {
+                var queue = Icd(group).Queue;
+                string id = call != null ? call.Id : queue.OrderBy(q => q.Value).Select(q => q.Key).FirstOrDefault();
+                if (id != null && queue.ContainsKey(id))
+                    return Calls.Divert(group, Calls.Find(id), agent, ConnState.Connected, "EC_CALL_PICKUP");
+            }
+            return "no ringing call at " + agent;
+        }
+
+        /// <summary>The group's waiting calls and the longest wait (seconds), to the links monitoring the group.</summary>
+        void SendIcdMonitor(string group)
+        {
+            var queue = Icd(group).Queue;
+            var e = new ICDGroupMonitorEvent { icdGroupDialNumber = group, waitingCalls = queue.Count,
+                longestWaitTime = queue.Count == 0 ? 0 : (int)(DateTime.Now - queue.Values.Min()).TotalSeconds };
+            foreach (Session other in Sessions.Where(o => o.MonitoredGroups.Contains(group)))
+                other.Event(EventType.eventType_ICDGroupMonitorEvent, e);
+        }
+
+        /// <summary>The group's report since its reset: calls that came, calls lost, average answer time (seconds).</summary>
+        void SendIcdReport(Session s, string group)
+        {
+            IcdGroup icd = Icd(group);
+            DateTime t = icd.Since;
+            s.Event(EventType.eventType_ICDGroupReportEvent, new ICDGroupReportEvent { icdGroupDialNumber = group, totalCall = icd.Total, totalLostCalls = icd.Lost,
+                averageAnswerTime = icd.Answered == 0 ? 0 : (int)Math.Round(icd.AnswerSeconds / icd.Answered),
+                measureStartTime = new TimeInfo { year = t.Year, month = t.Month, day = t.Day, hour = t.Hour, minute = t.Minute, second = t.Second } });
+        }
+
         int AgentStateOf(string ext, string group)
         {
             var row = Data.Find("AgentState", "key", group + ":" + ext);
@@ -871,6 +958,7 @@ namespace PhoneSystem
             var e = new AgentLoginStatusEvent { extensionNo = ext, icdGroupDialNumber = group, status = status };
             foreach (Session other in Sessions.Where(o => o.Monitored.Contains(ext) || o.MonitoredGroups.Contains(group)))
                 other.Event(EventType.eventType_AgentLoginStatusEvent, e);
+            SendIcdMonitor(group);
         }
 
         /// <summary>Lights or clears the message-waiting lamp of ext for a message left by from.</summary>

@@ -1,7 +1,7 @@
 // Stand-in phone system (stands in for the PBX and its CA-server side): the commands with which a person or a
 // test plays the far party and the phone system's own side, one a line, answered "ok ..." or "error ...":
 //   call <from> <to>          <from> (a far number, or an extension's own handset) calls <to>; answers the call id
-//   answer <device> [callid]  <device> answers its ringing call
+//   answer <device> [callid]  <device> answers its ringing call (an ICD agent: a call waiting at its group)
 //   hangup <device> [callid]  <device> leaves its call
 //   mw <ext> on|off [from]    message-waiting lamp of <ext>, left by <from>
 //   mode <ext> <mode>         licence mode (pro, console, ...) the next login of <ext> is granted
@@ -36,7 +36,9 @@ namespace PhoneSystem
                         case "answer":
                             if (Arg(1) == null)
                                 return "error answer <device> [callid]";
-                            error = pbx.Calls.Answer(w[1], Arg(2) != null ? pbx.Calls.Find(w[2]) : pbx.Calls.FindOf(w[1], ConnState.Alerting));
+                            Call ringing = Arg(2) != null ? pbx.Calls.Find(w[2]) : pbx.Calls.FindOf(w[1], ConnState.Alerting);
+                            // An agent of an ICD group takes a call waiting in the group's queue.
+                            error = ringing == null || ringing.Of(w[1]) == null ? pbx.TakeIcdCall(w[1], ringing) : pbx.Calls.Answer(w[1], ringing);
                             return error == null ? "ok" : "error " + error;
                         case "hangup":
                             if (Arg(1) == null)

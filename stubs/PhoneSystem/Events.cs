@@ -25,6 +25,7 @@ namespace PhoneSystem
         {
             Log("call " + e.CallId + " " + e.Kind + " " + e.Device + (e.Other == null ? "" : " -> " + e.Other));
             m_Pending.Add(e);
+            IcdCallChanged(e);
             // A call put into a park area, or taken out of it (retrieved, or its party gone): the clients show the
             // park areas.
             if (e.Kind == "Diverted" && Data.Find("ParkDevice", "parkDevID", e.Other) != null)
