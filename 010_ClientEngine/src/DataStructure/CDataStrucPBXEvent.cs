@@ -881,15 +881,16 @@ namespace ClientEngine.DataStructure
             //マジックナンバー
             private const int AGTLOGINREADY = 0;
             private const int AGTLOGINNOTREADY = 1;
+            private const int AGTLOGOUT = 3;
 
             //ログイン状態取得処理
             public int setStatus
             {
                 set
                 {
-                    // Only 0 and 1 map directly onto AgentLoginStatus. Any other raw value becomes
-                    // AgentLoginStatus.Error.
-                    if (value == AGTLOGINREADY || value == AGTLOGINNOTREADY)
+                    // 0, 1 and 3 (logged out) map directly onto AgentLoginStatus. Any other raw
+                    // value becomes AgentLoginStatus.Error.
+                    if (value == AGTLOGINREADY || value == AGTLOGINNOTREADY || value == AGTLOGOUT)
                     {
                         this.status = (CDataStrucMain.AgentLoginStatus)value;
                     }
