@@ -105,12 +105,35 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         var sp = (Form)ConferenceCa.Field(m_Ca.Main, "mySupervisor");
         m_Ca.Wait(() => m_Ca.Ui(() => sp.Visible), 10, "the supervisor window did not show");
         Assert.Equal("601", CDataBuffer.strICDExt);
-        // The phone system's monitor event of the supervised group.
-        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)ConferenceCa.Field(sp, "lblWaiting")).Text) == "0", 10, "no group monitor");
+        Func<string, string> shown = name => m_Ca.Ui(() => ((Control)ConferenceCa.Field(sp, name)).Text);
+        // The phone system's monitor event of the supervised group, and its report as the window asked it.
+        m_Ca.Wait(() => shown("lblWaiting") == "0", 10, "no group monitor");
         var report = (Control)ConferenceCa.Field(sp, "btnReport");
         m_Ca.Wait(() => m_Ca.Ui(() => report.Enabled), 10, "the report request was not answered");
+        m_Ca.Wait(() => shown("lblTotal") != "-", 10, "no group report");
+        int total = int.Parse(shown("lblTotal")), lost = int.Parse(shown("lblLost"));
+
+        // A call waits on the group until the agent (101, logged in) takes it; a second one is given up by its caller.
+        IcdMenu("More");
+        Form icd = Open("ICD_Group");
+        m_Ca.Click((Control)ConferenceCa.Field(icd, "btnLogin"));
+        m_Ca.Wait(() => m_Ca.Ui(() => Status(icd)) == "601 Login", 10, "the agent did not log in");
+        m_Ca.Pbx.Command("call 0301234 601");
+        m_Ca.Wait(() => shown("lblWaiting") == "1", 10, "the waiting call was not shown");
+        Assert.Equal("ok", m_Ca.Pbx.Command("answer 101"));
+        m_Ca.Wait(() => shown("lblWaiting") == "0", 10, "the answered call still waits");
+        m_Ca.Pbx.Command("hangup 0301234");
+        m_Ca.Pbx.Command("call 0307654 601");
+        m_Ca.Wait(() => shown("lblWaiting") == "1", 10, "the second waiting call was not shown");
+        m_Ca.Pbx.Command("hangup 0307654");
+        m_Ca.Wait(() => shown("lblWaiting") == "0", 10, "the given-up call still waits");
+        m_Ca.Click((Control)ConferenceCa.Field(icd, "btnLogout"));
+        m_Ca.Wait(() => m_Ca.Ui(() => Status(icd)) == "601 Logout", 10, "the agent did not log out");
+        m_Ca.Ui(() => icd.Hide());
+
         m_Ca.Click(report);
-        m_Ca.Wait(() => m_Ca.Ui(() => report.Enabled), 10, "the report request was not answered");
+        m_Ca.Wait(() => shown("lblTotal") == (total + 2).ToString() && shown("lblLost") == (lost + 1).ToString(), 10,
+            "the report was not refreshed: " + shown("lblTotal") + " calls, " + shown("lblLost") + " lost");
     }
 
     /// <summary>The grid's current contact: agent 102 of the supervised group.</summary>
