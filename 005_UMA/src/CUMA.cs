@@ -202,6 +202,7 @@ namespace UMA
                         this.Show();
                         Activate();
                         WindowMessage.SendNotifyMessage("UMA_Show", this.Handle);
+                        WindowMessage.ReceiveCopyData(this);
                     }
                     else
                     {

@@ -1,9 +1,16 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Pipes;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
 
 namespace UMA
 {
     /// <summary>
-    /// Notifies the launching window (start option 7) of UMA_Login, UMA_Show and UMA_Close.
+    /// Notifies the launching window (start option 7) of UMA_Login, UMA_Show and UMA_Close, and takes the
+    /// launcher's strings for the window where no window message carries them.
     /// </summary>
     public class WindowMessage
     {
@@ -61,6 +68,47 @@ namespace UMA
                 RegisterWindowMessage(message),
                 IntPtr.Zero, lParam);
             }
+        }
+
+        /// <summary>
+        /// Beside the launcher's WM_COPYDATA, which only user32 carries from another process, each "key:value" string
+        /// written as a line to the pipe "UMA_" and this process id is handed to the window's procedure as that
+        /// WM_COPYDATA, on the window's thread, until the window is destroyed.
+        /// </summary>
+        /// <param name="window">the window the launcher sends to</param>
+        public static void ReceiveCopyData(Control window)
+        {
+            NamedPipeServerStream pipe = new NamedPipeServerStream("UMA_" + Process.GetCurrentProcess().Id, PipeDirection.In);
+            window.HandleDestroyed += delegate { pipe.Dispose(); };
+            new Thread(delegate()
+            {
+                try
+                {
+                    for (; ; pipe.Disconnect())
+                    {
+                        pipe.WaitForConnection();
+                        StreamReader reader = new StreamReader(pipe, System.Text.Encoding.Default);
+                        for (string text = reader.ReadLine(); text != null; text = reader.ReadLine())
+                        {
+                            window.Invoke(new Action<Control, string>(CopyData), window, text);
+                        }
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window and with it the pipe are gone.
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private static void CopyData(Control window, string text)
+        {
+            IntPtr cds = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Wrapper.CopyDataStruct)));
+            Marshal.StructureToPtr(new Wrapper.CopyDataStruct { cbData = text.Length + 1, lpData = text }, cds, false);
+            Message m = Message.Create(window.Handle, 0x004A, IntPtr.Zero, cds);
+            window.WindowTarget.OnMessage(ref m);
+            Marshal.DestroyStructure(cds, typeof(Wrapper.CopyDataStruct));
+            Marshal.FreeHGlobal(cds);
         }
     }
 }
