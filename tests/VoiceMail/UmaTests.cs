@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using UMA;
-using Wrapper;
 using Xunit;
 
 /// <summary>
 /// UMA's jobs from CProgram.Main, with the voice-mail stand-in (stubs/VMAPI) on a copy of its mailbox file.
-/// Message dialogs are read and closed as they appear; the window messages that can't cross processes here are
-/// handed to CUMA's own WndProc.
+/// Message dialogs are read and closed as they appear; the message and the language are handed to UMA's window as the
+/// launcher (examples/UmaLauncher) hands them.
 /// </summary>
 [Collection("UMA")]
 public class UmaTests : IDisposable
@@ -115,16 +115,18 @@ public class UmaTests : IDisposable
         Assert.True(condition(), what);
     }
 
-    /// <summary>The WM_COPYDATA a launcher sends, given to CUMA's window procedure.</summary>
-    static void CopyData(CUMA uma, string text)
+    /// <summary>Hands UMA's window a string as the launcher does (examples/UmaLauncher, here from this process).</summary>
+    static void Launcher(string text)
     {
-        IntPtr data = Marshal.StringToHGlobalAnsi(text);
-        IntPtr cds = Marshal.AllocHGlobal(IntPtr.Size * 3);
-        Marshal.StructureToPtr(new CopyDataStruct { dwData = IntPtr.Zero, cbData = text.Length + 1, lpData = text }, cds, false);
-        uma.Invoke(new Action(() => typeof(CUMA).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(uma, new object[] { Message.Create(uma.Handle, 0x004A, IntPtr.Zero, cds) })));
-        Marshal.FreeHGlobal(cds);
-        Marshal.FreeHGlobal(data);
+        Task<bool> sent = Task.Run(() => UmaLauncher.Program.Send(Process.GetCurrentProcess(), text));
+        Assert.True(sent.Wait(10000) && sent.Result, "UMA takes nothing from the launcher");
+    }
+
+    /// <summary>Names the message to UMA as the launcher does; UMA plays it at once.</summary>
+    static void Open(CUMA uma, string name)
+    {
+        Launcher("filename:" + name);
+        Until(() => Status(uma) == Define.MessageStatus.Running, 5000, "the message does not play");
     }
 
     static void Key(CUMA uma, Keys key)
@@ -170,10 +172,9 @@ public class UmaTests : IDisposable
     {
         Start("127.0.0.1", "101", "1234", "300", "Message", "EnglishUS", "0");
         CUMA uma = Shows();
-        CopyData(uma, "filename:" + Message2);
+        Open(uma, Message2);
         Assert.Equal(Message2, (string)uma.Invoke(new Func<string>(() => uma.Text)));
         Assert.Equal("/  00:04", Label(uma, "lblDuration"));
-        Assert.Equal(Define.MessageStatus.Running, Status(uma));
         Until(() => Status(uma) == Define.MessageStatus.Stopped, 8000, "no play end");
         Assert.Empty(Shown());
     }
@@ -183,7 +184,7 @@ public class UmaTests : IDisposable
     {
         Start("127.0.0.1", "101", "1234", "300", "Message", "EnglishUS", "0");
         CUMA uma = Shows();
-        CopyData(uma, "filename:" + Message1);
+        Open(uma, Message1);
         Key(uma, Keys.F);
         Thread.Sleep(300);
         Assert.Equal("00:04", Label(uma, "lblPosition"));
@@ -220,7 +221,7 @@ public class UmaTests : IDisposable
         {
             Start("127.0.0.1", "101", "1234", "300", "Message", "EnglishUS", "0");
             CUMA uma = Shows();
-            CopyData(uma, "filename:" + Message1);
+            Open(uma, Message1);
             Key(uma, Keys.S);
             Key(uma, Keys.C);
             Assert.Contains("extension 201 calls back 0312345678", server.ToString());
@@ -237,7 +238,7 @@ public class UmaTests : IDisposable
     {
         Start("127.0.0.1", "101", "1234", "300", "Message", "EnglishUS", "0");
         CUMA uma = Shows();
-        CopyData(uma, "filename:" + Message1);
+        Open(uma, Message1);
         Key(uma, Keys.S);
         uma.BeginInvoke(new Action(() => Key(uma, Keys.T)));
         TransferMailbox dialog = null;
@@ -265,8 +266,8 @@ public class UmaTests : IDisposable
         CUMA uma = Shows();
         Control play = uma.Controls.Find("btnPlay", true)[0];
         uma.Invoke(new Action(() => LanguageHelper.ToolTipInstance.SetToolTip(play, "changed")));
-        CopyData(uma, "language:EnglishUS");
-        Assert.Equal("Play (Alt+P)", (string)uma.Invoke(new Func<string>(() => LanguageHelper.ToolTipInstance.GetToolTip(play))));
+        Launcher("language:EnglishUS");
+        Until(() => "Play (Alt+P)" == (string)uma.Invoke(new Func<string>(() => LanguageHelper.ToolTipInstance.GetToolTip(play))), 5000, "texts not reloaded");
     }
 
     [Fact]
