@@ -845,7 +845,7 @@ namespace VMA
             // real change sends nothing to the native library.
             if (m_bIsValueChanged)
             {
-                if (vma.CurrentStatus == CDefine.msgStatus.STOPPED)
+                if (vma.CurrentStatus == CDefine.msgStatus.RUNNING)
                 {
                     UpdatePosition();
                     m_iPlayed = (int)m_iCurPosition;

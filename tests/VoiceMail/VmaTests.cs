@@ -157,6 +157,29 @@ public class VmaTests
     }
 
     [Fact]
+    public void ASpeedChangeWhilePlayingGoesOnFromThePosition()
+    {
+        Vma.Reset();
+        string before = null, after = null;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Label position = Vma.Get<Label>(Vma.Get<CPlayer>(vma, "cPlayer"), "lblPosition");
+            Vma.Select(vma, 1);
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.P));
+            Vma.Pump(() => position.Text == "00:03", 10000);
+            before = position.Text;
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.U));
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.U));
+            Vma.Pump(() => false, 300);
+            after = position.Text;
+            vma.Close();
+        });
+        Assert.Equal("00:03", before);
+        Assert.InRange(after, "00:03", "00:05");
+    }
+
+    [Fact]
     public void PlayingMarksTheMessageRead()
     {
         Vma.Reset();
