@@ -274,9 +274,17 @@ namespace VMA
                 return;
             }
             CTracer.WriteLine(GetType(), MethodBase.GetCurrentMethod().Name);
-            // An options dialog that is open closes without asking to save.
+            // An options dialog that is open closes without asking to save. Mono ignores the close of
+            // a window a dialog has disabled: the dialog closes first, the window once it has.
             COption.m_bIdleTimeOut = true;
-            Close();
+            foreach (Form open in new ArrayList(Application.OpenForms))
+            {
+                if (open.Owner == this)
+                {
+                    open.Close();
+                }
+            }
+            BeginInvoke(new MethodInvoker(Close));
         }
 
         private void CVMA_FormClosing(object sender, FormClosingEventArgs e)

@@ -387,6 +387,24 @@ public class VmaTests
     }
 
     [Fact]
+    public void IdleTimeWithTheOptionsOpenLogsOutAndEnds()
+    {
+        Vma.Reset(timer: "0");
+        bool closed = false;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Vma.Get<System.Timers.Timer>(vma, "m_IdleTimer").Interval = 1000;
+            vma.BeginInvoke(new Action(Vma.Get<ContextMenuStrip>(vma, "cmnuAction").Items[CLanguageHelper.LOGON_AND_SECURITY].PerformClick));
+            closed = Vma.Pump(() => vma.IsDisposed, 10000);
+        });
+        Assert.True(closed);
+        Assert.True(CVMA.m_bExit);
+        API_errInfo err = new API_errInfo();
+        Assert.NotEqual(0, CWrapperClass.VMAPI_KeepLogin(ref err));
+    }
+
+    [Fact]
     public void ServerResetEndsTheSession()
     {
         Vma.Reset();
