@@ -274,17 +274,24 @@ namespace VMA
                 return;
             }
             CTracer.WriteLine(GetType(), MethodBase.GetCurrentMethod().Name);
-            // An options dialog that is open closes without asking to save. Mono ignores the close of
-            // a window a dialog has disabled: the dialog closes first, the window once it has.
+            // An options dialog that is open closes without asking to save.
             COption.m_bIdleTimeOut = true;
-            foreach (Form open in new ArrayList(Application.OpenForms))
+            if (Enabled)
             {
-                if (open.Owner == this)
+                Close();
+            }
+            else
+            {
+                // Mono ignores the close of a window a dialog disables: the dialog closes, and the
+                // window once it has (mnuOption_Click).
+                foreach (Form open in new ArrayList(Application.OpenForms))
                 {
-                    open.Close();
+                    if (open.Owner == this)
+                    {
+                        open.Close();
+                    }
                 }
             }
-            BeginInvoke(new MethodInvoker(Close));
         }
 
         private void CVMA_FormClosing(object sender, FormClosingEventArgs e)
@@ -889,6 +896,11 @@ namespace VMA
             COption option = new COption();
             option.ShowDialog(this);
             option.Dispose();
+            // The session ended while the dialog was open.
+            if (COption.m_bIdleTimeOut)
+            {
+                Close();
+            }
         }
 
         private void ChangeEnabledImage(object sender, EventArgs e)

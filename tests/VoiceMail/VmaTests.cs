@@ -390,15 +390,20 @@ public class VmaTests
     public void IdleTimeWithTheOptionsOpenLogsOutAndEnds()
     {
         Vma.Reset(timer: "0");
-        bool closed = false;
+        bool closed = false, alone = false;
+        Form options = null;
         Vma.Run(() =>
         {
             CVMA vma = Vma.Open();
             Vma.Get<System.Timers.Timer>(vma, "m_IdleTimer").Interval = 1000;
+            // Closed inside the dialog's message loop, the program's loop would not end (Mono).
+            vma.FormClosing += delegate { alone = options != null && options.IsDisposed; };
             vma.BeginInvoke(new Action(Vma.Get<ContextMenuStrip>(vma, "cmnuAction").Items[CLanguageHelper.LOGON_AND_SECURITY].PerformClick));
             closed = Vma.Pump(() => vma.IsDisposed, 10000);
-        });
+        }, form => form is COption ? (Action)(() => options = form) : null);
         Assert.True(closed);
+        Assert.True(alone);
+        Assert.Empty(Vma.Shown);
         Assert.True(CVMA.m_bExit);
         API_errInfo err = new API_errInfo();
         Assert.NotEqual(0, CWrapperClass.VMAPI_KeepLogin(ref err));
