@@ -276,7 +276,22 @@ namespace VMA
             CTracer.WriteLine(GetType(), MethodBase.GetCurrentMethod().Name);
             // An options dialog that is open closes without asking to save.
             COption.m_bIdleTimeOut = true;
-            Close();
+            if (Enabled)
+            {
+                Close();
+            }
+            else
+            {
+                // Mono ignores the close of a window a dialog disables: the dialog closes, and the
+                // window once it has (mnuOption_Click).
+                foreach (Form open in new ArrayList(Application.OpenForms))
+                {
+                    if (open.Owner == this)
+                    {
+                        open.Close();
+                    }
+                }
+            }
         }
 
         private void CVMA_FormClosing(object sender, FormClosingEventArgs e)
@@ -881,6 +896,11 @@ namespace VMA
             COption option = new COption();
             option.ShowDialog(this);
             option.Dispose();
+            // The session ended while the dialog was open.
+            if (COption.m_bIdleTimeOut)
+            {
+                Close();
+            }
         }
 
         private void ChangeEnabledImage(object sender, EventArgs e)

@@ -157,6 +157,29 @@ public class VmaTests
     }
 
     [Fact]
+    public void ASpeedChangeWhilePlayingGoesOnFromThePosition()
+    {
+        Vma.Reset();
+        string before = null, after = null;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Label position = Vma.Get<Label>(Vma.Get<CPlayer>(vma, "cPlayer"), "lblPosition");
+            Vma.Select(vma, 1);
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.P));
+            Vma.Pump(() => position.Text == "00:03", 10000);
+            before = position.Text;
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.U));
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.U));
+            Vma.Pump(() => false, 300);
+            after = position.Text;
+            vma.Close();
+        });
+        Assert.Equal("00:03", before);
+        Assert.InRange(after, "00:03", "00:05");
+    }
+
+    [Fact]
     public void PlayingMarksTheMessageRead()
     {
         Vma.Reset();
@@ -358,6 +381,29 @@ public class VmaTests
             closed = Vma.Pump(() => vma.IsDisposed, 5000);
         });
         Assert.True(closed);
+        Assert.True(CVMA.m_bExit);
+        API_errInfo err = new API_errInfo();
+        Assert.NotEqual(0, CWrapperClass.VMAPI_KeepLogin(ref err));
+    }
+
+    [Fact]
+    public void IdleTimeWithTheOptionsOpenLogsOutAndEnds()
+    {
+        Vma.Reset(timer: "0");
+        bool closed = false, alone = false;
+        Form options = null;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Vma.Get<System.Timers.Timer>(vma, "m_IdleTimer").Interval = 1000;
+            // Closed inside the dialog's message loop, the program's loop would not end (Mono).
+            vma.FormClosing += delegate { alone = options != null && options.IsDisposed; };
+            vma.BeginInvoke(new Action(Vma.Get<ContextMenuStrip>(vma, "cmnuAction").Items[CLanguageHelper.LOGON_AND_SECURITY].PerformClick));
+            closed = Vma.Pump(() => vma.IsDisposed, 10000);
+        }, form => form is COption ? (Action)(() => options = form) : null);
+        Assert.True(closed);
+        Assert.True(alone);
+        Assert.Empty(Vma.Shown);
         Assert.True(CVMA.m_bExit);
         API_errInfo err = new API_errInfo();
         Assert.NotEqual(0, CWrapperClass.VMAPI_KeepLogin(ref err));
