@@ -71,6 +71,9 @@ namespace Lorvolin.CA.OutlookIntegrationServiceHost
                 host.CloseTimeout = TimeSpan.FromMinutes(timeOut);
                 //open host for client request.
                 host.Open();
+                // Mono's transaction-flow listener leaves its own TransactionScope as this thread's ambient transaction and
+                // completes it when the host is shut down (a lost link); every later database open on this thread then failed.
+                System.Transactions.Transaction.Current = null;
             }
             catch (Exception ex)
             {

@@ -77,7 +77,7 @@ namespace CA.DataBase
             {
                 if (CWrapManager.IsConnectionOn(CDB_SETTING.APP_SQCONN))
                 {
-                    string commandConnection = "Data Source=" + m_AppDBpath + ";Version=3;New=False;Compress=False;Compatibility=old-date-format;Enlist=False;";
+                    string commandConnection = "Data Source=" + m_AppDBpath + ";Version=3;New=False;Compress=False;Compatibility=old-date-format;";
                     objConnection = new System.Data.SQLite.SQLiteConnection(commandConnection);
                     objConnection.SetPassword("DB_PASSWORD_PLACEHOLDER");
                     objConnection.Open();

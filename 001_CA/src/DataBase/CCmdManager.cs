@@ -399,8 +399,7 @@ namespace CA.DataBase
             {
                 // The same connection string is used in CreateUserTable. Both must stay identical
                 // or the created file may not open the same way.
-                // Enlist=False: the code uses no ambient transaction; one left completed on the thread made every open fail.
-                string sqlConn = "Data Source=" + dbfile + ";Version=3;New=False;Compress=False;Compatibility=old-date-format;Enlist=False;";
+                string sqlConn = "Data Source=" + dbfile + ";Version=3;New=False;Compress=False;Compatibility=old-date-format;";
                 switch (strDatabaseNo)
                 {
                     case CA.Main.CEnum.DB_INTEGER.DB_APPINFO:
@@ -447,7 +446,7 @@ namespace CA.DataBase
         {
             try
             {
-                string sqlConn = "Data Source=" + dbfile + ";Version=3;New=False;Compress=False;Compatibility=old-date-format;Enlist=False;";
+                string sqlConn = "Data Source=" + dbfile + ";Version=3;New=False;Compress=False;Compatibility=old-date-format;";
                 switch (strDatabaseNo)
                 {
                     case CA.Main.CEnum.DB_INTEGER.DB_APPINFO:
