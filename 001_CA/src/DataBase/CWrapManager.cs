@@ -706,7 +706,9 @@ namespace CA.DataBase
             }
             lock (table)
             {
-                foreach (DataRow row in table.Rows)
+                // A copy of the rows: deleting a row added since the last save (the list of an earlier login of this run)
+                // takes it out of table.Rows.
+                foreach (DataRow row in table.Select())
                 {
                     if (row.RowState != DataRowState.Deleted)
                     {
