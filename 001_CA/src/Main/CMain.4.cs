@@ -557,6 +557,9 @@ namespace CA.Main
                     updateMinSize.Width = MainMinimumWidth;
                     this.MinimumSize = updateMinSize;
                 }
+                // The minimum size may have resized the window already (from the login screen's width) and taken the flag;
+                // this height is not the user's either.
+                bIsChangeMode = true;
                 this.Height = ChangeSizeByResolution(true).Height;
                 this.MaximumSize = new Size(0, 0);
                 iClientWidth = pnl_top.Width;
