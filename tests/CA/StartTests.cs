@@ -149,11 +149,14 @@ public class StartTests : CAStartFolder
             CARun ca = h.Run;
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.True(ca.AddContact("Ivy Drop", "0308882"), "the contact was not added");
             m_Pbx.Command("drop 101");
             Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
             // The CA retries every ReconnectionInterval (config.xml, 15 s) and logs in again.
             Assert.True(ca.WaitReconnecting(false, 60000), "no reconnection");
             Assert.True(ca.WaitMainScreen(30000), "the main screen did not come back");
+            // The user database was opened again, not rebuilt empty.
+            Assert.Equal("0308882", ca.ContactPhone("Ivy Drop"));
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
@@ -197,6 +200,25 @@ public class StartTests : CAStartFolder
             Assert.Equal("57,43", ca.SavedLocation());
             Assert.Equal("101|127.0.0.1|" + m_Pbx.Port, ca.LoginFields());
             Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
+    public void WindowSizeIsKeptOverARestart()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("420x800", h.Run.SizeTo(420, 800));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("420x800", h.Run.SizeTo(-1, -1));
+            Assert.True(h.Run.Exit(), "the CA did not end");
         }
     }
 
@@ -475,6 +497,14 @@ public sealed class CARun : MarshalByRefObject
         UI(() => { m_Main.Location = new System.Drawing.Point(x, y); return 0; });
         Thread.Sleep(500);
         return UI(() => m_Main.Location.X + "," + m_Main.Location.Y + " " + MiscTests.Member(m_Main, "m_windowLeftLoc") + "," + MiscTests.Member(m_Main, "m_windowTopLoc") + " " + m_Main.WindowState);
+    }
+
+    /// <summary>Resizes the window as dragging its edge does (w >= 0); gives its size then.</summary>
+    public string SizeTo(int w, int h)
+    {
+        if (w >= 0) UI(() => { m_Main.Size = new System.Drawing.Size(w, h); return 0; });
+        Thread.Sleep(500);
+        return UI(() => m_Main.Width + "x" + m_Main.Height);
     }
 
     /// <summary>Waits for the call window, moves it (x >= 0); gives where it is then.</summary>
