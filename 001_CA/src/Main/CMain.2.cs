@@ -182,6 +182,9 @@ namespace CA.Main
 
                     if ((int)(CA.DataBase.CWrapManager.Get("Auto_Login")) == 1)
                     {
+                        // The login screen's saved values and size, as when it shows: its check box is what the login
+                        // saves as Auto_Login again, and the window is not left at the layout's 1008-px width.
+                        CALogin.ShowDefault();
                         CClientEngineClientIF.SetExtraTimeOut(false);
                         string user = (string)(CA.DataBase.CWrapManager.Get("L_Login_Ext"));
                         string pswd = (string)(CA.DataBase.CWrapManager.Get("L_Login_Password"));
