@@ -215,6 +215,10 @@ namespace CA.Options
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            // Centred on the main window, kept within the screen as Windows keeps it (Mono's CenterParent does not:
+            // beside a narrow main window the dialog began left of the screen).
+            System.Drawing.Rectangle area = Screen.FromControl(this).WorkingArea;
+            Location = new System.Drawing.Point(Math.Max(area.Left, Math.Min(Left, area.Right - Width)), Math.Max(area.Top, Math.Min(Top, area.Bottom - Height)));
 
             // Set after base.OnShown so that GetIsOptionPageShown reports true only once the form
             // is visible.
