@@ -223,6 +223,29 @@ public class StartTests : CAStartFolder
     }
 
     [Fact]
+    public void AutomaticLoginKeepsTheSavedSizeAndOptionsOnTheScreen()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            h.Run.Login("101", "1234", true);
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("420x800", h.Run.SizeTo(420, 800));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        // Twice: the automatic login stays on.
+        for (int i = 0; i < 2; i++)
+        {
+            using (CAHandle h = CAHandle.Start())
+            {
+                Assert.True(h.Run.WaitMainScreen(40000), "no automatic login");
+                Assert.Equal("420x800", h.Run.SizeTo(-1, -1));
+                Assert.Equal("on screen", h.Run.OptionsPlace());
+                Assert.True(h.Run.Exit(), "the CA did not end");
+            }
+        }
+    }
+
+    [Fact]
     public void CallWindowPlaceIsKeptOverARestart()
     {
         using (CAHandle h = StartSetUp())
@@ -420,13 +443,14 @@ public sealed class CARun : MarshalByRefObject
         return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "CALogin"), "lblMessage")).Text);
     }
 
-    public void Login(string ext, string password)
+    public void Login(string ext, string password, bool automatic = false)
     {
         UI(() =>
         {
             object login = MiscTests.Member(m_Main, "CALogin");
             ((Control)MiscTests.Member(login, "txtExtension")).Text = ext;
             ((Control)MiscTests.Member(login, "txtPassword")).Text = password;
+            ((CheckBox)MiscTests.Member(login, "chkAutoLogin")).Checked = automatic;
             ((Button)MiscTests.Member(login, "btnLogin")).PerformClick();
             return 0;
         });
@@ -505,6 +529,24 @@ public sealed class CARun : MarshalByRefObject
         if (w >= 0) UI(() => { m_Main.Size = new System.Drawing.Size(w, h); return 0; });
         Thread.Sleep(500);
         return UI(() => m_Main.Width + "x" + m_Main.Height);
+    }
+
+    /// <summary>Opens Options from the main screen's menu; whether it shows within the screen. It is closed again.</summary>
+    public string OptionsPlace()
+    {
+        object screen = UI(() => MiscTests.Member(m_Main, "myCA"));
+        m_Main.BeginInvoke((Action)(() => MiscTests.Invoke(screen, "DropDownItemsClicked", "tsmOptions")));
+        DateTime end = DateTime.UtcNow.AddSeconds(20);
+        Form op = null;
+        string place = "no Options";
+        while (place != "on screen" && DateTime.UtcNow < end)
+        {
+            Thread.Sleep(200);
+            op = op ?? UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "COption" && f.Visible));
+            if (op != null) place = UI(() => System.Windows.Forms.Screen.FromControl(op).WorkingArea.Contains(op.Bounds) ? "on screen" : op.Bounds + " outside the screen");
+        }
+        if (op != null) UI(() => op.DialogResult = DialogResult.Cancel);
+        return place;
     }
 
     /// <summary>Waits for the call window, moves it (x >= 0); gives where it is then.</summary>
