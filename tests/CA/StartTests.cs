@@ -149,11 +149,14 @@ public class StartTests : CAStartFolder
             CARun ca = h.Run;
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.True(ca.AddContact("Ivy Drop", "0308882"), "the contact was not added");
             m_Pbx.Command("drop 101");
             Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
             // The CA retries every ReconnectionInterval (config.xml, 15 s) and logs in again.
             Assert.True(ca.WaitReconnecting(false, 60000), "no reconnection");
             Assert.True(ca.WaitMainScreen(30000), "the main screen did not come back");
+            // The user database was opened again, not rebuilt empty.
+            Assert.Equal("0308882", ca.ContactPhone("Ivy Drop"));
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
@@ -218,6 +221,48 @@ public class StartTests : CAStartFolder
             Assert.Equal("57,43", ca.SavedLocation());
             Assert.Equal("101|127.0.0.1|" + m_Pbx.Port, ca.LoginFields());
             Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
+    public void WindowSizeIsKeptOverARestart()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("420x800", h.Run.SizeTo(420, 800));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        using (CAHandle h = CAHandle.Start())
+        {
+            h.Run.Login("101", "1234");
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("420x800", h.Run.SizeTo(-1, -1));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
+    public void AutomaticLoginKeepsTheSavedSizeAndOptionsOnTheScreen()
+    {
+        using (CAHandle h = StartSetUp())
+        {
+            h.Run.Login("101", "1234", true);
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("420x800", h.Run.SizeTo(420, 800));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+        // Twice: the automatic login stays on.
+        for (int i = 0; i < 2; i++)
+        {
+            using (CAHandle h = CAHandle.Start())
+            {
+                Assert.True(h.Run.WaitMainScreen(40000), "no automatic login");
+                Assert.Equal("420x800", h.Run.SizeTo(-1, -1));
+                Assert.Equal("on screen", h.Run.OptionsPlace());
+                Assert.True(h.Run.Exit(), "the CA did not end");
+            }
         }
     }
 
@@ -419,13 +464,14 @@ public sealed class CARun : MarshalByRefObject
         return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "CALogin"), "lblMessage")).Text);
     }
 
-    public void Login(string ext, string password)
+    public void Login(string ext, string password, bool automatic = false)
     {
         UI(() =>
         {
             object login = MiscTests.Member(m_Main, "CALogin");
             ((Control)MiscTests.Member(login, "txtExtension")).Text = ext;
             ((Control)MiscTests.Member(login, "txtPassword")).Text = password;
+            ((CheckBox)MiscTests.Member(login, "chkAutoLogin")).Checked = automatic;
             ((Button)MiscTests.Member(login, "btnLogin")).PerformClick();
             return 0;
         });
@@ -508,6 +554,32 @@ public sealed class CARun : MarshalByRefObject
         UI(() => { m_Main.Location = new System.Drawing.Point(x, y); return 0; });
         Thread.Sleep(500);
         return UI(() => m_Main.Location.X + "," + m_Main.Location.Y + " " + MiscTests.Member(m_Main, "m_windowLeftLoc") + "," + MiscTests.Member(m_Main, "m_windowTopLoc") + " " + m_Main.WindowState);
+    }
+
+    /// <summary>Resizes the window as dragging its edge does (w >= 0); gives its size then.</summary>
+    public string SizeTo(int w, int h)
+    {
+        if (w >= 0) UI(() => { m_Main.Size = new System.Drawing.Size(w, h); return 0; });
+        Thread.Sleep(500);
+        return UI(() => m_Main.Width + "x" + m_Main.Height);
+    }
+
+    /// <summary>Opens Options from the main screen's menu; whether it shows within the screen. It is closed again.</summary>
+    public string OptionsPlace()
+    {
+        object screen = UI(() => MiscTests.Member(m_Main, "myCA"));
+        m_Main.BeginInvoke((Action)(() => MiscTests.Invoke(screen, "DropDownItemsClicked", "tsmOptions")));
+        DateTime end = DateTime.UtcNow.AddSeconds(20);
+        Form op = null;
+        string place = "no Options";
+        while (place != "on screen" && DateTime.UtcNow < end)
+        {
+            Thread.Sleep(200);
+            op = op ?? UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "COption" && f.Visible));
+            if (op != null) place = UI(() => System.Windows.Forms.Screen.FromControl(op).WorkingArea.Contains(op.Bounds) ? "on screen" : op.Bounds + " outside the screen");
+        }
+        if (op != null) UI(() => op.DialogResult = DialogResult.Cancel);
+        return place;
     }
 
     /// <summary>Waits for the call window, moves it (x >= 0); gives where it is then.</summary>
