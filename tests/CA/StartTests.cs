@@ -568,7 +568,7 @@ public sealed class CARun : MarshalByRefObject
     public string OptionsPlace()
     {
         object screen = UI(() => MiscTests.Member(m_Main, "myCA"));
-        m_Main.BeginInvoke((Action)(() => MiscTests.Invoke(screen, "DropDownItemsClicked", "tsmOptions")));
+        m_Main.BeginInvoke((Action)(() => ((ToolStripItem)MiscTests.Member(screen, "tsmOptions")).PerformClick()));
         DateTime end = DateTime.UtcNow.AddSeconds(20);
         Form op = null;
         string place = "no Options";
