@@ -1,4 +1,4 @@
-using Components.CContactList;
+﻿using Components.CContactList;
 using Components.CForm;
 using Components.CCustomItems;
 using System;
@@ -784,6 +784,9 @@ namespace CA.Main
                 {
                     //Utility search number type
                     this.cbDialBox1.Visible = false;
+                    // Mono's table layout keeps the cell of a hidden control, so the placeholder
+                    // leaves the panel for the dial box to take its cell.
+                    this.tableLayoutPanel20.Controls.Remove(this.cbDialBox1);
                     this.cbDialBox.Dock = DockStyle.Top;
 
                     cbDialBox.MaxLength = 41;
@@ -794,6 +797,8 @@ namespace CA.Main
                     this.cbDialBox.Margin = new System.Windows.Forms.Padding(0);
 
                     this.tableLayoutPanel20.Visible = true;
+                    // The dial box searches: the separate search box is not used.
+                    this.tableLayoutPanel9.Visible = false;
                 }
                 else
                 {
@@ -802,6 +807,7 @@ namespace CA.Main
                     this.tableLayoutPanel10.Controls.Add(this.cbDialBox, 1, 0);
                     this.tableLayoutPanel2.Controls.Clear();
                     this.tableLayoutPanel20.Visible = false;
+                    this.tableLayoutPanel9.Visible = true;
                 }
 
                 // On the first setup the UI mode is not reloaded here. Later calls reapply compact
