@@ -65,16 +65,17 @@ namespace CA.Main
         #endregion
 
         /// <summary>
-        /// The default absent-message function list, in pairs: name, absent-message mode.
+        /// The default absent-message function list, in pairs: name, absent-message mode
+        /// (CONSTANT.AbsentMessageMode: Available sends none, each other preset its name).
         /// </summary>
         public object[] FN_Value = new object[]
         {
-            T("Available"), 0,
-            T("Urgent Only"), 1,
-            T("Will Return Soon"), 2,
-            T("In a Meeting"), 3,
-            T("Not at My Desk"), 4,
-            T("Gone Home"), 5
+            T("Available"), 3,
+            T("Urgent Only"), 0,
+            T("Will Return Soon"), 0,
+            T("In a Meeting"), 0,
+            T("Not at My Desk"), 0,
+            T("Gone Home"), 0
         };
 
         /// <summary>

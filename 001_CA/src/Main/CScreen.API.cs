@@ -69,6 +69,9 @@ namespace CA.Main
                 // order, so DropDownItems index i always matches slot i+1 before the unused slots
                 // are trimmed.
                 dmFunctionList.DropDownItems.Clear();
+                // The list is drawn in the theme's colours, as its entries below are.
+                dmFunctionList.DropDown.BackColor = ThemeSettingIsWhite ? Color.FromArgb(255, 255, 255) : Color.FromArgb(0, 0, 0);
+                dmFunctionList.DropDown.ForeColor = ThemeSettingIsWhite ? Color.FromArgb(0, 0, 0) : Color.FromArgb(255, 255, 255);
                 dmFunctionList.DropDownItems.Add(func01ToolStripMenuItem);
                 dmFunctionList.DropDownItems.Add(func02ToolStripMenuItem);
                 dmFunctionList.DropDownItems.Add(func03ToolStripMenuItem);
