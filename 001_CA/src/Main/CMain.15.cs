@@ -794,6 +794,8 @@ namespace CA.Main
                                 CDataBuffer.ChatCallBackExtensionList.Clear();
 
                                 CALogin.setConnectionStatus(true);
+                                // The screen shows the lost link at once, as for a lost PBX.
+                                myCA.ShowDisconnected(true);
 
                                 CDebugLog.writeInfo("[LANDisconnectedEvent_Event] Start Reconnection Timer");
                                 // The reconnection timer starts only after all integrations are

@@ -933,26 +933,18 @@ namespace CA.Main
         }
 
         /// <summary>
-        /// The connection to the PBX/server went away (false) or came back (true): the screen shows
-        /// it and the windows that send requests stop or start.
+        /// The connection to the PBX/server went away, the link lost (bFlag true, CMain then
+        /// reconnects) or at a logout (false): the screen shows it and the windows that send
+        /// requests stop. The next login's LoadModule shows the connection again.
         /// </summary>
-        internal void LANDisconnectedEvent(bool bConnected)
+        internal void LANDisconnectedEvent(bool bFlag)
         {
-            bIsLANConnected = bConnected;
-            CData.bIsDisconnected = !bConnected;
-            ShowDisconnected(!bConnected);
-            if (!bConnected)
-            {
-                UpdateContactListAfterDisconnect();
-                if (op != null && !op.IsDisposed) op.LANDisconnectedEvent();
-                if (m_ChatController != null) m_ChatController.CloseAllOpeningForm();
-            }
-            else
-            {
-                UpdateMissedCall(0);
-                UpdateMSWIcon();
-                UpdateSelfFwdDND();
-            }
+            bIsLANConnected = false;
+            CData.bIsDisconnected = true;
+            ShowDisconnected(true);
+            UpdateContactListAfterDisconnect();
+            if (op != null && !op.IsDisposed) op.LANDisconnectedEvent();
+            if (m_ChatController != null) m_ChatController.CloseAllOpeningForm();
             UpdateOperationButton();
         }
 
