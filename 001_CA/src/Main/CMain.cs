@@ -120,6 +120,20 @@ namespace CA.Main
         System.ComponentModel.IContainer components = null;
         #endregion
 
+        /// <summary>
+        /// The theme the options saved (COption) is read before the first window is made, so that
+        /// every window of this start is drawn in it.
+        /// </summary>
+        static CMain()
+        {
+            RegistryKey rKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Lorvolin\THEMESETTING\");
+            if (rKey != null)
+            {
+                CData.ThemeSetting = Convert.ToInt32(rKey.GetValue("THEMESETTING", 0)) == 1 ? CData.Theme.White : CData.Theme.Black;
+                rKey.Close();
+            }
+        }
+
         internal CMain(string Font)
         {
             this.InitializeComponent();
