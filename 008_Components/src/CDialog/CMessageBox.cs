@@ -156,7 +156,6 @@ namespace Components.CDialog
                     break;
             }
             this.AcceptButton = btnOne;
-            this.CancelButton = btnThree.Visible ? btnThree : (btnTwo.Visible ? btnTwo : btnOne);
 
             return ShowDialog();
         }
@@ -166,6 +165,8 @@ namespace Components.CDialog
             button.Text = LanguageControllerMain.GetInstance.GetText(strText);
             button.DialogResult = result;
             button.Visible = true;
+            // The buttons are set first to last: Escape answers the last one (Cancel, No or OK).
+            this.CancelButton = button;
         }
 
         private void CMessageBox_Load(object sender, EventArgs e)
