@@ -773,8 +773,9 @@ namespace CA.Main
             try
             {
                 // The dial box takes the size of the control at column 1, row 0 of
-                // tableLayoutPanel10, one pixel narrower, before it is moved.
-                Control ctrlRight = this.tableLayoutPanel10.GetControlFromPosition(1, 0);
+                // tableLayoutPanel10, one pixel narrower, before it is moved; once moved out of
+                // that cell, its own size.
+                Control ctrlRight = this.tableLayoutPanel10.GetControlFromPosition(1, 0) ?? this.cbDialBox;
                 cbDialBox.Size = new System.Drawing.Size(ctrlRight.Size.Width - 1, ctrlRight.Size.Height);
 
                 // With iSearchDial equal to 1, the dial box moves into tableLayoutPanel20 with a
