@@ -1,4 +1,4 @@
-﻿using Components.CContactList;
+using Components.CContactList;
 using Components.CForm;
 using Components.CCustomItems;
 using System;
