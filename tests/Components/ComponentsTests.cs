@@ -111,6 +111,24 @@ public class ComponentsDialogTests
         Assert.Equal(DialogResult.OK, CMessageBox.GetInstances().showMsg("Saved"));
         Gui.Pump(50);
     }
+
+    [Fact]
+    public void MessageBoxEscapeAnswersItsLastButton()
+    {
+        // Escape is the user's No to a question, its key handed to the box as the message loop
+        // does; a box still open after 10 s is closed unanswered.
+        Gui.WhenShown<CMessageBox>(box =>
+        {
+            Message key = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            (box.ActiveControl ?? box).PreProcessMessage(ref key);
+        });
+        var guard = new System.Windows.Forms.Timer { Interval = 10000 };
+        guard.Tick += (s, e) => { guard.Stop(); Application.OpenForms.OfType<CMessageBox>().ToList().ForEach(f => f.DialogResult = DialogResult.Abort); };
+        guard.Start();
+        Assert.Equal(DialogResult.No, CMessageBox.GetInstances().showMsg("Delete?", CMessageBox.buttontype.YesNo, "Title", CMessageBox.iconType.Question));
+        guard.Dispose();
+        Gui.Pump(50);
+    }
 }
 
 [Collection("GUI")]
