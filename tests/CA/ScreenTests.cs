@@ -55,11 +55,13 @@ public class ScreenTests : IDisposable
     [Fact]
     public void CompactAndNormalLayouts()
     {
+        // The mode button switches to compact mode and, still shown there, back.
         Control grid = (Control)MiscTests.Member(m_Screen, "dgvContactList");
-        MiscTests.Invoke(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
+        Button mode = (Button)MiscTests.Member(m_Screen, "btnCAMode");
+        mode.PerformClick();
         Assert.Contains(m_Events, e => e.StartsWith("CompactModeEvent:"));
         Assert.False(grid.Visible);
-        MiscTests.Invoke(m_Screen, "btnCAMode_Click", m_Screen, EventArgs.Empty);
+        mode.PerformClick();
         Assert.Contains(m_Events, e => e.StartsWith("NormalModeEvent:"));
         Assert.True(grid.Visible);
     }
