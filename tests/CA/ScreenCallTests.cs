@@ -125,6 +125,32 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void SearchAndDialBoxStandsInItsRow()
+    {
+        // The option's default (one box): the dial box fills the Search / dial row beside its
+        // label; the separate search box, which would not search, is not shown.
+        TableLayoutPanel row = m_Ca.Ui(() => (TableLayoutPanel)Get("tableLayoutPanel20"));
+        Control dial = m_Ca.Ui(() => (Control)Get("cbDialBox"));
+        Assert.Same(dial, m_Ca.Ui(() => row.GetControlFromPosition(1, 0)));
+        Assert.True(m_Ca.Ui(() => dial.Width) > 150, "the dial box has no room to type a number");
+        Assert.False(m_Ca.Ui(() => ((Control)Get("tableLayoutPanel9")).Visible), "the separate search box shows");
+    }
+
+    [Fact]
+    public void PresetFromTheStatusListSetsItsName()
+    {
+        // A default preset of the status drop-down, drawn apart from the list's ground, sends its
+        // name as the absent message, which is read back as the status.
+        ToolStripMenuItem status = m_Ca.Ui(() => (ToolStripMenuItem)Get("dmFunctionList"));
+        ToolStripItem preset = m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Will Return Soon"));
+        Assert.NotEqual(m_Ca.Ui(() => status.DropDown.BackColor.ToArgb()), m_Ca.Ui(() => preset.ForeColor.ToArgb()));
+        m_Ca.Ui(() => preset.PerformClick());
+        m_Ca.Wait(() => "Will Return Soon".Equals(m_Ca.Ui(() => status.Tag)), 15, "the preset's name was not read back");
+        m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Available").PerformClick());
+        m_Ca.Wait(() => !"Will Return Soon".Equals(m_Ca.Ui(() => status.Tag)), 15, "Available did not clear the message");
+    }
+
+    [Fact]
     public void ContactGridSearchAndAMissedCallCounts()
     {
         // The own PBX's tab lists the door phones and sensors; the search-and-dial box (the
