@@ -117,6 +117,26 @@ public class OptionsTests
     }
 
     [Fact]
+    public void SeparateSearchBoxSearchesWhereTheOptionSetsIt()
+    {
+        Control search = m_Ca.Ui(() => (Control)ConferenceCa.Field(m_Screen, "tbSearchBox"));
+        DataGridView grid = m_Ca.Ui(() => ((Components.CContactList.CCAContactList)ConferenceCa.Field(m_Screen, "dgvContactList")).ContactGridView);
+        COption op = Open();
+        m_Ca.Ui(() => Control<ComboBox>(op, "cboSearchDial").SelectedIndex = 0);
+        Close(op, true);
+        // Its own row, its text drawn apart from its ground; what is typed filters the list.
+        Assert.True(m_Ca.Ui(() => search.Visible), "the separate search box is not shown");
+        Assert.NotEqual(m_Ca.Ui(() => search.BackColor.ToArgb()), m_Ca.Ui(() => ((Components.CSearchTextBox.SearchTextBox)search).CForceColor.ToArgb()));
+        m_Ca.Ui(() => search.Text = "door");
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).SequenceEqual(new[] { "Front door" })), 10, "the search box did not filter the list");
+        m_Ca.Ui(() => search.Text = string.Empty);
+        op = Open();
+        m_Ca.Ui(() => Control<ComboBox>(op, "cboSearchDial").SelectedIndex = 1);
+        Close(op, true);
+        Assert.False(m_Ca.Ui(() => search.Visible), "the search box shows where the dial box searches");
+    }
+
+    [Fact]
     public void AChosenSoundWithoutItsFileIsRefused()
     {
         COption op = Open();
