@@ -151,10 +151,42 @@ public class StartTests : CAStartFolder
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             m_Pbx.Command("drop 101");
             Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
+            Assert.True(ca.ShowsNoConnection(), "the screen does not show the lost link");
             // The CA retries every ReconnectionInterval (config.xml, 15 s) and logs in again.
             Assert.True(ca.WaitReconnecting(false, 60000), "no reconnection");
             Assert.True(ca.WaitMainScreen(30000), "the main screen did not come back");
+            Assert.False(ca.ShowsNoConnection(), "the screen still shows the link lost");
             Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    const string ThemeKey = "SOFTWARE\\Lorvolin\\THEMESETTING";
+
+    [Fact]
+    public void ThemeIsKeptOverARestart()
+    {
+        try
+        {
+            using (CAHandle h = StartSetUp())
+            {
+                h.Run.Login("101", "1234");
+                Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+                Assert.True(h.Run.SaveTheme(true), "the options did not save");
+                Assert.True(h.Run.Exit(), "the CA did not end");
+            }
+            // Mono writes the registry out within seconds (at once when the process ends).
+            DateTime end = DateTime.UtcNow.AddSeconds(20);
+            while (Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\" + ThemeKey, "THEMESETTING", null) == null && DateTime.UtcNow < end) Thread.Sleep(200);
+            // The next start makes its windows in the saved theme.
+            using (CAHandle h = CAHandle.Start())
+            {
+                Assert.Equal("White", h.Run.Theme());
+                Assert.True(h.Run.Exit(), "the CA did not end");
+            }
+        }
+        finally
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(ThemeKey, false);
         }
     }
 
@@ -436,6 +468,39 @@ public sealed class CARun : MarshalByRefObject
             Thread.Sleep(200);
         }
         return false;
+    }
+
+    /// <summary>Whether the main screen's status reads No connection.</summary>
+    public bool ShowsNoConnection()
+    {
+        object constants = MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CConstant", true), "GetInstance");
+        return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "lblExternalCalls")).Text == (string)MiscTests.Member(constants, "CA_NOCONNECTION"));
+    }
+
+    /// <summary>Picks the theme on the Options' Display page (opened from the main screen's menu) and saves it with OK.</summary>
+    public bool SaveTheme(bool white)
+    {
+        object screen = UI(() => MiscTests.Member(m_Main, "myCA"));
+        m_Main.BeginInvoke((Action)(() => MiscTests.Invoke(screen, "DropDownItemsClicked", "tsmOptions")));
+        Form options = null;
+        DateTime end = DateTime.UtcNow.AddSeconds(20);
+        while (options == null && DateTime.UtcNow < end)
+        {
+            Thread.Sleep(200);
+            options = UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "COption" && f.Visible));
+        }
+        if (options == null) return false;
+        UI(() => { ((RadioButton)MiscTests.Member(options, white ? "optWhite" : "optBlack")).Checked = true; return 0; });
+        m_Main.BeginInvoke((Action)(() => ((Button)MiscTests.Member(options, "btnOptionsOK")).PerformClick()));
+        end = DateTime.UtcNow.AddSeconds(20);
+        while (UI(() => options.Visible) && DateTime.UtcNow < end) Thread.Sleep(200);
+        return !UI(() => options.Visible);
+    }
+
+    /// <summary>The theme the CA's windows are made in.</summary>
+    public string Theme()
+    {
+        return GlobalData.CData.ThemeSetting.ToString();
     }
 
     /// <summary>The last step the progress window ran.</summary>
