@@ -151,11 +151,11 @@ public class StartTests : CAStartFolder
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             m_Pbx.Command("drop 101");
             Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
-            Assert.True(ca.ShowsNoConnection(), "the screen does not show the lost link");
+            Assert.True(ca.WaitNoConnection(true, 5000), "the screen does not show the lost link");
             // The CA retries every ReconnectionInterval (config.xml, 15 s) and logs in again.
             Assert.True(ca.WaitReconnecting(false, 60000), "no reconnection");
             Assert.True(ca.WaitMainScreen(30000), "the main screen did not come back");
-            Assert.False(ca.ShowsNoConnection(), "the screen still shows the link lost");
+            Assert.True(ca.WaitNoConnection(false, 30000), "the screen still shows the link lost");
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
@@ -470,11 +470,17 @@ public sealed class CARun : MarshalByRefObject
         return false;
     }
 
-    /// <summary>Whether the main screen's status reads No connection.</summary>
-    public bool ShowsNoConnection()
+    /// <summary>Waits until the main screen's status reads (or no longer reads) No connection.</summary>
+    public bool WaitNoConnection(bool shown, int timeout)
     {
         object constants = MiscTests.Member(m_Main.GetType().Assembly.GetType("CA.Main.CConstant", true), "GetInstance");
-        return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "lblExternalCalls")).Text == (string)MiscTests.Member(constants, "CA_NOCONNECTION"));
+        DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
+        while (DateTime.UtcNow < end)
+        {
+            if (UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "lblExternalCalls")).Text == (string)MiscTests.Member(constants, "CA_NOCONNECTION")) == shown) return true;
+            Thread.Sleep(200);
+        }
+        return false;
     }
 
     /// <summary>Picks the theme on the Options' Display page (opened from the main screen's menu) and saves it with OK.</summary>
