@@ -773,8 +773,9 @@ namespace CA.Main
             try
             {
                 // The dial box takes the size of the control at column 1, row 0 of
-                // tableLayoutPanel10, one pixel narrower, before it is moved.
-                Control ctrlRight = this.tableLayoutPanel10.GetControlFromPosition(1, 0);
+                // tableLayoutPanel10, one pixel narrower, before it is moved; once moved out of
+                // that cell, its own size.
+                Control ctrlRight = this.tableLayoutPanel10.GetControlFromPosition(1, 0) ?? this.cbDialBox;
                 cbDialBox.Size = new System.Drawing.Size(ctrlRight.Size.Width - 1, ctrlRight.Size.Height);
 
                 // With iSearchDial equal to 1, the dial box moves into tableLayoutPanel20 with a
@@ -784,6 +785,9 @@ namespace CA.Main
                 {
                     //Utility search number type
                     this.cbDialBox1.Visible = false;
+                    // Mono's table layout keeps the cell of a hidden control, so the placeholder
+                    // leaves the panel for the dial box to take its cell.
+                    this.tableLayoutPanel20.Controls.Remove(this.cbDialBox1);
                     this.cbDialBox.Dock = DockStyle.Top;
 
                     cbDialBox.MaxLength = 41;
@@ -794,6 +798,8 @@ namespace CA.Main
                     this.cbDialBox.Margin = new System.Windows.Forms.Padding(0);
 
                     this.tableLayoutPanel20.Visible = true;
+                    // The dial box searches: the separate search box is not used.
+                    this.tableLayoutPanel9.Visible = false;
                 }
                 else
                 {
@@ -802,6 +808,7 @@ namespace CA.Main
                     this.tableLayoutPanel10.Controls.Add(this.cbDialBox, 1, 0);
                     this.tableLayoutPanel2.Controls.Clear();
                     this.tableLayoutPanel20.Visible = false;
+                    this.tableLayoutPanel9.Visible = true;
                 }
 
                 // On the first setup the UI mode is not reloaded here. Later calls reapply compact
