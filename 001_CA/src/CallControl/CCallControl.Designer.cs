@@ -139,7 +139,7 @@ namespace CA.CallControl
             // 
             this.pnlCallerInfoContent.AutoSize = true;
             this.pnlCallerInfoContent.Controls.Add(this.tableLayoutPanel2);
-            this.pnlCallerInfoContent.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlCallerInfoContent.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlCallerInfoContent.Location = new System.Drawing.Point(3, 16);
             this.pnlCallerInfoContent.Name = "pnlCallerInfoContent";
             this.pnlCallerInfoContent.Size = new System.Drawing.Size(288, 141);
@@ -754,6 +754,7 @@ namespace CA.CallControl
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(300, 400);
             this.Controls.Add(this.pnlMain);
+            this.Controls.SetChildIndex(this.pnlMain, 0);
             this.CShowHideTitleBar = true;
             this.Font = new System.Drawing.Font(CA.Main.CDataBuffer.FontType, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.MaximizeBox = false;
