@@ -376,7 +376,7 @@ namespace CA.CallControl
                     {
                         // An incoming call that was ringing when it ended, and was not picked up,
                         // is recorded as No Answer and counted as missed.
-                        if ((dr["dcPrevCallState"].ToString().Equals("Ringing")) && (!dr["dcCallDetail"].ToString().Equals(CEnum.Call_Condition.Pickup)))
+                        if ((dr["dcPrevCallState"].ToString().Equals("Ringing")) && (!dr["dcCallDetail"].ToString().Equals(CEnum.Call_Condition.Pickup.ToString())))
                         {
                             dr["dcCallDetail"] = CEnum.Call_Condition.NoAnswer; //update call detail to show as no answer when ringing call never answer
 

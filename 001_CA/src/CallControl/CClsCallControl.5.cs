@@ -490,7 +490,10 @@ namespace CA.CallControl
                     //
                     // Convert the string value to an integer and save it to the dtbl
                     //
-                    string Call_Detail = (drTemp["dcCallDetail"]).ToString();
+                    // The column keeps the condition's name: it is read back as the condition, so
+                    // that the comparisons below match (null when the call has none).
+                    CEnum.Call_Condition condition;
+                    CEnum.Call_Condition? Call_Detail = Enum.TryParse(drTemp["dcCallDetail"].ToString(), out condition) ? condition : (CEnum.Call_Condition?)null;
                     // Call_Con codes: 4 pickup, 3 transfer, 2 park, 1 no answer, 0 anything else.
                     if (Call_Detail.Equals(CEnum.Call_Condition.Pickup))
                     {
