@@ -117,6 +117,8 @@ namespace CA.CallControl
         public event EventHandler<EventArgs<string>> ConnectedCallNotificationEvent;
         /// <summary>A call was written to the call history.</summary>
         public event EventHandler UpdateHistory;
+        /// <summary>A call window's chat button was pressed; the value is the party's number.</summary>
+        public event EventHandler<EventArgs<string>> startchatevent;
         #endregion
 
         #region Call status events not handled in the other pieces
@@ -972,16 +974,13 @@ namespace CA.CallControl
             DialDigits(strCallID, strDialNum);
         }
 
-        /// <summary>Opens a chat session with an extension through the main screen's chat.</summary>
+        /// <summary>Asks the main window to open a chat session with the call's party.</summary>
         public void startchat(string strExtNum)
         {
             if (string.IsNullOrEmpty(strExtNum))
                 return;
-            CMain main = Application.OpenForms["CMain"] as CMain;
-            if (main != null && main.myCA != null)
-            {
-                main.myCA.OpenChatSession(strExtNum, false, CDataBuffer.OwnServerAscId);
-            }
+            if (startchatevent != null)
+                startchatevent(this, new EventArgs<string>(strExtNum));
         }
 
         /// <summary>

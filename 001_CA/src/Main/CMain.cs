@@ -741,6 +741,7 @@ namespace CA.Main
             AbsentMessageIcon.updateContactAbsentMsgEvent += new EventHandler<EventArgs<List<string>, bool>>(UpdateContactAbsentMsg_Event);
             CClsCallControl.GetCallControlInstance().MainScreen += new EventHandler(MainScreen_Event);
             CClsCallControl.GetCallControlInstance().UpdateMissCall += new EventHandler(UpdateMissCall_Event);
+            CClsCallControl.GetCallControlInstance().startchatevent += new EventHandler<EventArgs<string>>(CACallControl_startchatevent);
             CClsCallControl.GetCallControlInstance().UTPhoneDelayHandler.ConnectionClearedEventHandler += new EventHandler<EventArgs<ClientEngine.DataStructure.CDataStrucCallStatusEvent.ConnectionClearedEvent>>(CClsCallControl_ConnectionClearedEventHandler);
             myCA.m_HideLeftWindowEvent += new EventHandler<EventArgs<int>>(HideLeftWindowChanged_Event);
             myCA.m_GetMainWindowState += new EventHandler(GetWindowState_Event);
