@@ -45,9 +45,11 @@ namespace CA.History
             m_FunctionKey = functionKey;
             InitializeComponent();
             cbMode.Items.AddRange(ViewNames);
+            // Shown first: the grid makes its columns again when it comes on the screen, so the
+            // view hides its columns after that.
+            Show();
             ShowModeSelectionChanged(iMode);
             UpdateSpeedDialMenuBtn();
-            Show();
         }
 
         /// <summary>Shows view 0..4 (all, missed, received, outgoing unanswered, outgoing answered).</summary>
