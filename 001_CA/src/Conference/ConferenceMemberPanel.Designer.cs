@@ -275,7 +275,7 @@ namespace CA.Conference
             this.tblMemberSlot.RowCount = 3;
             this.tblMemberSlot.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tblMemberSlot.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            this.tblMemberSlot.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tblMemberSlot.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tblMemberSlot.Size = new System.Drawing.Size(422, 60);
             this.tblMemberSlot.TabIndex = 0;
             // 

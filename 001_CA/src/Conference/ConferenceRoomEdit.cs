@@ -1009,7 +1009,6 @@ namespace CA.Conference
             this.gbGroup.Font = new Font(CDataBuffer.FontType, 8.25F);
             this.gbGroup.Location = new Point(3, 36);
             this.gbGroup.Name = "gbGroup";
-            this.tblControlCentre.SetRowSpan(this.gbGroup, 2);
             this.gbGroup.Size = new Size(382, 73);
             this.gbGroup.TabIndex = 10;
             this.gbGroup.TabStop = false;
@@ -1030,7 +1029,7 @@ namespace CA.Conference
             this.tblGroup.Controls.Add(this.lblPIN, 0, 1);
             this.tblGroup.Controls.Add(this.txtPIN, 1, 1);
             this.tblGroup.Controls.Add(this.cbAllowJoin, 2, 1);
-            this.tblGroup.Dock = DockStyle.Fill;
+            this.tblGroup.Dock = DockStyle.Top;
             this.tblGroup.Font = new Font(CDataBuffer.FontType, 8.25F);
             this.tblGroup.Location = new Point(3, 16);
             this.tblGroup.Name = "tblGroup";
