@@ -149,6 +149,66 @@ public class CallsTests : IDisposable
     }
 
     [Fact]
+    public void TheCallWindowsButtonsLieInTheWindowUnderItsTitle()
+    {
+        CCallControl win = Talk("102");
+        m_Ca.Ui(() =>
+        {
+            var strip = (ToolStrip)ConferenceCa.Field(win, "tsOpCallControl");
+            var hangUp = (ToolStripItem)ConferenceCa.Field(win, "tsHangUp");
+            Assert.True(ConferenceCa.Within((Control)ConferenceCa.Field(win, "gbCallerInfo"), win).Top >= ((Control)ConferenceCa.Field(win, "pnlTitleBar")).Bottom, "the caller is under the title");
+            Assert.True(ConferenceCa.ShownWhole(strip, win) && hangUp.Placement == ToolStripItemPlacement.Main && hangUp.Bounds.Bottom <= strip.Height, "the buttons lie out of the window");
+        });
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => !Pbx("calls").Contains("102"), 15, "the call was not hung up");
+    }
+
+    [Fact]
+    public void CallsEndedWhileRingingAreFiledMissedAndUnanswered()
+    {
+        Func<DataRow> newest = () => m_Ca.Ui(() => History().Rows.Cast<DataRow>().LastOrDefault());
+        DataRow before = newest();
+        Pbx("call 102 101");
+        m_Ca.Wait(() => m_Ca.Ui(() => Calls("dtblIncomingCall").Rows.Count == 1), 15, "102 does not ring");
+        Pbx("hangup 102");
+        m_Ca.Wait(() => newest() != before, 10, "no history row for the missed call");
+        Assert.Equal(new object[] { "102", 0 }, m_Ca.Ui(() => new object[] { newest()["Phone_No"].ToString(), Convert.ToInt32(newest()["Type"]) }));
+
+        before = newest();
+        Dial("103");
+        CCallControl win = Window("103");
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => newest() != before, 10, "no history row for the unanswered call");
+        Assert.Equal(new object[] { "103", 2 }, m_Ca.Ui(() => new object[] { newest()["Phone_No"].ToString(), Convert.ToInt32(newest()["Type"]) }));
+    }
+
+    [Fact]
+    public void HistoryOpensFromItsButtonShowingTheViewsColumns()
+    {
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(m_Screen, "allCallsButton")).PerformClick());
+        Form history = m_Ca.OpenForm<CAProgram::CA.History.CHistory>(10);
+        var grid = (DataGridView)ConferenceCa.Field(history, "dgvHistory");
+        Assert.Equal(new[] { "Start_Time", "Phone_No", "Name", "Duration" }, m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToArray()));
+        m_Ca.Ui(() => history.Close());
+    }
+
+    [Fact]
+    public void ChatStartsFromTheCallWindow()
+    {
+        MiscTests.RestartChat(m_Ca, m_Screen);
+        // 102's CA is logged in and gave its chat address.
+        using (new MiscTests.PeerLink(m_Ca.Pbx.Port, "102", MiscTests.FreeUdpPort()))
+        {
+            CCallControl win = Talk("102");
+            m_Ca.Wait(() => m_Ca.Ui(() => ((ToolStripItem)ConferenceCa.Field(win, "tsStartChat")).Available), 10, "no chat button");
+            Press(win, "tsStartChat");
+            Form chat = null;
+            m_Ca.Wait(() => (chat = m_Ca.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CCAChatFm" && f.Visible && f.Text.Contains("102")))) != null, 15, "no chat window");
+            m_Ca.Ui(() => chat.Close());
+        }
+    }
+
+    [Fact]
     public void ContactIsCalledAtItsOfficeNumberAndShownByItsName()
     {
         m_Ca.Ui(() =>

@@ -12,7 +12,6 @@ using CAProgram::CA.Conference;
 using CAProgram::CA.DataStructure;
 using CAProgram::CA.Main;
 using ClientEngine.DataStructure;
-using Components.CCustomItems;
 using Components.CDialog;
 using Xunit;
 
@@ -89,6 +88,26 @@ public class ConferenceCa : IDisposable
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         return port;
+    }
+
+    /// <summary>Where control c lies in its ancestor's client area.</summary>
+    public static System.Drawing.Rectangle Within(Control c, Control ancestor)
+    {
+        System.Drawing.Rectangle r = c.Bounds;
+        for (Control p = c.Parent; p != ancestor; p = p.Parent)
+            r.Offset(p.Location);
+        return r;
+    }
+
+    /// <summary>Whether control c is shown whole: inside the client area of each of its parents up to top.</summary>
+    public static bool ShownWhole(Control c, Control top)
+    {
+        for (Control p = c.Parent; p.ClientRectangle.Contains(Within(c, p)); p = p.Parent)
+        {
+            if (p == top)
+                return true;
+        }
+        return false;
     }
 
     public static object Field(object o, string name)
@@ -309,6 +328,25 @@ public class ConferenceTests
     }
 
     [Fact]
+    public void Setting_ShowsTheGroupsNamePinAndJoinBoxesAboveTheMembers()
+    {
+        ConferenceManagement management = OpenManagement();
+        m_Ca.Click((Control)ConferenceCa.Field(management, "btnEditSetting"));
+        ConferenceRoomEdit edit = m_Ca.OpenForm<ConferenceRoomEdit>(10);
+        m_Ca.Ui(() =>
+        {
+            int members = ConferenceCa.Within((Control)ConferenceCa.Field(edit, "tblLPParticipant"), edit).Top;
+            foreach (string box in new[] { "txtName", "txtPIN", "cbAllowJoin" })
+            {
+                Control c = (Control)ConferenceCa.Field(edit, box);
+                Assert.True(ConferenceCa.ShownWhole(c, edit) && ConferenceCa.Within(c, edit).Bottom <= members, box + " is cut off or under the members");
+            }
+        });
+        m_Ca.Ui(() => edit.Close());
+        m_Ca.Ui(() => management.Close());
+    }
+
+    [Fact]
     public void Conference_StartsAndMembersFollowTheCallEvents_HoldMuteDisconnect()
     {
         ConferenceManagement management = OpenManagement();
@@ -321,18 +359,14 @@ public class ConferenceTests
         m_Ca.Pbx.Command("answer 102");
         m_Ca.Wait(() => m_Ca.Ui(() => Slot(room, "102").Member.ExtensionStatus == CDataStrucMain.LineStatus.Busy), 20, "102 not talking");
 
-        // Hold, mute and back to normal go to the phone system; its flow events update the slot.
-        string callId = m_Ca.Ui(() => Slot(room, "102").Member.CallInfo.CallID);
-        foreach (var control in new[] { ConferenceMemberPanel.MEMBERCONTROLTYPE.HOLD, ConferenceMemberPanel.MEMBERCONTROLTYPE.MUTE, ConferenceMemberPanel.MEMBERCONTROLTYPE.NORMAL })
+        // Hold, mute and back to normal, pressed on the member's strip (shown whole in its slot),
+        // go to the phone system; its flow events update the slot.
+        Assert.True(m_Ca.Ui(() => ConferenceCa.ShownWhole((Control)ConferenceCa.Field(Slot(room, "102"), "tsMemberControl"), Slot(room, "102"))), "the member's controls are cut off");
+        foreach (var control in new[] { "tsbHold", "tsbMute", "tsbNormal" })
         {
-            m_Ca.Ui(() =>
-            {
-                ConferenceMemberPanel slot = Slot(room, "102");
-                var handler = (EventHandler<EventArgs<string, ConferenceMemberPanel.MEMBERCONTROLTYPE>>)ConferenceCa.Field(slot, "OnToolstripButtonClicked");
-                handler(slot, new EventArgs<string, ConferenceMemberPanel.MEMBERCONTROLTYPE>(callId, control));
-            });
-            CDataStrucMain.ConfFlowStatus expected = control == ConferenceMemberPanel.MEMBERCONTROLTYPE.HOLD ? CDataStrucMain.ConfFlowStatus.HOLD_CFSTUS :
-                control == ConferenceMemberPanel.MEMBERCONTROLTYPE.MUTE ? CDataStrucMain.ConfFlowStatus.MUTE_CFSTUS : CDataStrucMain.ConfFlowStatus.NORMAL_CFSTUS;
+            m_Ca.Ui(() => ((ToolStripItem)ConferenceCa.Field(Slot(room, "102"), control)).PerformClick());
+            CDataStrucMain.ConfFlowStatus expected = control == "tsbHold" ? CDataStrucMain.ConfFlowStatus.HOLD_CFSTUS :
+                control == "tsbMute" ? CDataStrucMain.ConfFlowStatus.MUTE_CFSTUS : CDataStrucMain.ConfFlowStatus.NORMAL_CFSTUS;
             m_Ca.Wait(() => m_Ca.Ui(() => Slot(room, "102").Member.FlowStatus == expected), 20, "102 not " + expected);
         }
 

@@ -127,13 +127,13 @@ public class MiscTests
     }
 
     /// <summary>CA's chat engine afresh on a free port (another CA on this machine may hold the configured one).</summary>
-    void RestartChat()
+    internal static void RestartChat(ConferenceCa ca, Form screen)
     {
-        m_Ca.Ui(() =>
+        ca.Ui(() =>
         {
-            Invoke(m_Screen, "DisposeChatController");
+            Invoke(screen, "DisposeChatController");
             CDataBuffer.iChatPort = FreeUdpPort();
-            Invoke(m_Screen, "StartChatEngine");
+            Invoke(screen, "StartChatEngine");
         });
     }
 
@@ -157,7 +157,7 @@ public class MiscTests
     [Fact]
     public void ChatWithAnotherCaSendsReceivesKeepsHistoryAndSeesItsLogout()
     {
-        RestartChat();
+        RestartChat(m_Ca, m_Screen);
         using (var peer = new ChatPeer("102"))
         using (var link = new PeerLink(m_Ca.Pbx.Port, "102", peer.Port))
         {
@@ -196,7 +196,7 @@ public class MiscTests
     [Fact]
     public void ChatToAPartyWhoseCaIsGoneShowsTheFailure()
     {
-        RestartChat();
+        RestartChat(m_Ca, m_Screen);
         // 103 logs in to a CA and out again: CA is told the party's CA is gone.
         using (var link = new PeerLink(m_Ca.Pbx.Port, "103", FreeUdpPort()))
         {
