@@ -198,6 +198,7 @@ namespace CA.CallControl
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(300, 225);
             this.Controls.Add(this.pnlMain);
+            this.Controls.SetChildIndex(this.pnlMain, 0);
             this.CShowHideTitleBar = true;
             this.Font = new System.Drawing.Font(CA.Main.CDataBuffer.FontType, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.MaximizeBox = false;
