@@ -244,6 +244,7 @@ public class CallsTests : IDisposable
         Pbx("call 102 101");
         CCallControl_IncomingCall popup = m_Ca.OpenForm<CCallControl_IncomingCall>(15);
         Assert.Equal("Bob", m_Ca.Ui(() => Text(popup, "lblContactName")));
+        Assert.True(m_Ca.Ui(() => ConferenceCa.Within((Control)ConferenceCa.Field(popup, "lblCallStatus"), popup).Top >= ((Control)ConferenceCa.Field(popup, "pnlTitleBar")).Bottom), "the caller is under the title");
 
         Press(popup, "tsArrAnswer");
         m_Ca.Wait(() => Pbx("calls").Contains("101 Connected"), 15, "the call was not answered");
