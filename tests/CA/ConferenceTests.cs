@@ -218,13 +218,8 @@ public class ConferenceTests
 
     ConferenceManagement OpenManagement()
     {
-        // The main screen's menu action for its Conference item, as the menu and the conference
-        // button run it.
-        m_Ca.Ui(() =>
-        {
-            object screen = ConferenceCa.Field(m_Ca.Main, "myCA");
-            screen.GetType().GetMethod("DropDownItemsClicked", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(screen, new object[] { "conferenceToolStripMenuItem" });
-        });
+        // The main screen's conference button, as a user presses it.
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(ConferenceCa.Field(m_Ca.Main, "myCA"), "conferenceButton")).PerformClick());
         return m_Ca.OpenForm<ConferenceManagement>(20);
     }
 

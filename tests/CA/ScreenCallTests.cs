@@ -82,6 +82,20 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void HistorysMissedCallsItemListsTheMissedCalls()
+    {
+        DataTable history = (DataTable)MiscTests.Member(typeof(CMain).Assembly.GetType("CA.DataBase.CDB_SETTING+CA_DTBL"), "DTBL_HISTORY");
+        DataRow missed = m_Ca.Ui(() => { DataRow r = history.NewRow(); r["Type"] = 0; r["Phone_No"] = "0312345678"; r["Start_Time"] = DateTime.Now; history.Rows.Add(r); return r; });
+        m_Ca.Ui(() => ((ToolStripItem)Get("incomingMissedCallsToolStripMenuItem")).PerformClick());
+        Form window = null;
+        m_Ca.Wait(() => (window = m_Ca.Ui(() => (Form)Get("History"))) != null && m_Ca.Ui(() => window.Visible), 10, "the history did not open");
+        DataGridViewRow[] rows = m_Ca.Ui(() => ((DataGridView)MiscTests.Member(window, "dgvHistory")).Rows.Cast<DataGridViewRow>().ToArray());
+        Assert.Contains(rows, r => "0312345678".Equals(r.Cells["Phone_No"].Value));
+        Assert.All(rows, r => Assert.Equal(0, Convert.ToInt32(r.Cells["Type"].Value)));
+        m_Ca.Ui(() => { history.Rows.Remove(missed); window.Close(); });
+    }
+
+    [Fact]
     public void IcdLinkLogsTheAgentInAndOutOfItsGroup()
     {
         // 101 is an agent of group 601: the link shows its state, its menu logs it in and out at the phone system.

@@ -113,22 +113,4 @@ public class ScreenTests : IDisposable
         Assert.Equal(MiscTests.Member(MiscTests.Member(T("CA.Main.CConstant"), "GetInstance"), "CA_NOCONNECTION"), calls.Text);
         Assert.False(((Control)MiscTests.Member(m_Screen, "lblSelfExtension")).Visible);
     }
-
-    [Fact]
-    public void HistoryWindowShowsTheMissedCalls()
-    {
-        DataTable history = (DataTable)MiscTests.Member(T("CA.DataBase.CDB_SETTING+CA_DTBL"), "DTBL_HISTORY");
-        DataRow missed = history.NewRow();
-        missed["Type"] = 0;
-        missed["Phone_No"] = "0312345678";
-        missed["Start_Time"] = DateTime.Now;
-        history.Rows.Add(missed);
-        MiscTests.Invoke(m_Screen, "HistoryItemsClicked", "incomingMissedCallsToolStripMenuItem");
-        Form window = (Form)MiscTests.Member(m_Screen, "History");
-        Assert.True(window.Visible);
-        DataGridView rows = (DataGridView)MiscTests.Member(window, "dgvHistory");
-        Assert.Contains(rows.Rows.Cast<DataGridViewRow>(), r => "0312345678".Equals(r.Cells["Phone_No"].Value));
-        Assert.All(rows.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(0, Convert.ToInt32(r.Cells["Type"].Value)));
-        history.Rows.Remove(missed);
-    }
 }
