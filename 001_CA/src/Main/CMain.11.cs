@@ -133,6 +133,14 @@ namespace CA.Main
                         {
                             CDataBuffer.ownExtCommonContactDr = customRow[0];
                         }
+
+                        // Basic mode needs only the own-extension row; the full list is dropped
+                        // and the rest of the processing is skipped, including the PBX copy below.
+                        if (CDataBuffer.CurrentCAMode.Equals(CEnum.CAMode.basic))
+                        {
+                            CDataBuffer.g_dtServerComContactList = null;
+                            return;
+                        }
                     }
 
                     if (CDataBuffer.g_dtServerComContactList == null)
