@@ -94,30 +94,6 @@ public class ContactsTests
         });
     }
 
-    DataRow[] GridRows()
-    {
-        return ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
-            .Where(r => r.DataBoundItem != null).Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
-    }
-
-    [Fact]
-    public void OwnPbxTabListsTheExtensionsWithTheirState()
-    {
-        // The fixture's CA is Basic-Express through the CA server: the server's list brings the PBX's extensions.
-        m_Ca.Ui(() => Tabs.RestorePreviousSelection(1, Components.CCustomTabControl.TabCategorize.OwnPBX));
-        string[] names = m_Ca.Ui(() => GridRows().Where(r => r["PhoneOffice"].ToString().StartsWith("10")).Select(r => r["PhoneOffice"] + " " + r["DisplayName"]).ToArray());
-        Assert.Subset(names.ToHashSet(), new[] { "102 Bob", "103 Carol", "104 Dave", "105 Eve" }.ToHashSet());
-        m_Ca.Pbx.Command("call 104 105");
-        try
-        {
-            m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == "105" && !Equals(r["ExtStatus"], ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle))), 10, "105's ringing not shown");
-        }
-        finally
-        {
-            m_Ca.Pbx.Command("hangup 104");
-        }
-    }
-
     T Item<T>(string name) { return (T)MiscTests.Member(m_Screen, name); }
 
     /// <summary>One personal contact the menu tests share (Basic-Express keeps ten).</summary>
@@ -132,8 +108,8 @@ public class ContactsTests
     public void RowMenuFollowsTheSelectedContact()
     {
         int id = Somebody();
-        // An extension of the server's list first: view only, no delete; then the personal contact.
-        Select(r => r["PhoneOffice"].ToString() == "102");
+        // Nothing selected first: no delete; then the personal contact.
+        m_Ca.Ui(() => ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).ClearSelection());
         Assert.False(m_Ca.Ui(() => Item<ToolStripItem>("deleteContactToolStripMenuItem").Enabled));
         Select(id);
         Assert.True(m_Ca.Ui(() => new[] { "modifyContactToolStripMenuItem", "deleteContactToolStripMenuItem", "callPhoneOfficeToolStripMenuItem" }
@@ -150,20 +126,6 @@ public class ContactsTests
         m_Ca.Ui(() => ((ToolStripItem)MiscTests.Member(popup, "toolStripButton8")).PerformClick());
         m_Ca.Wait(() => m_Ca.Ui(() => more.Visible), 5, "the popup's More menu did not open");
         m_Ca.Ui(() => { more.Close(); popup.Hide(); });
-    }
-
-    [Fact]
-    public void MoreCopiesThePbxExtensionListThroughTheServer()
-    {
-        // 105's row is gone from the server's list in memory (as after the list was filtered); the copy brings it back.
-        DataTable server = CDataBuffer.g_dtServerComContactList;
-        m_Ca.Ui(() => server.Rows.Remove(server.Rows.Find("105")));
-        // Nothing selected: the empty list's right-click copy is offered too.
-        m_Ca.Ui(() => ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).ClearSelection());
-        Assert.True(m_Ca.Ui(() => Item<ToolStripItem>("copyContactListFromPBXExtensionListToolStripMenuItem").Enabled));
-        m_Ca.Ui(() => Item<ToolStripItem>("xExtensionListToolStripMenuItem").PerformClick());
-        m_Ca.Wait(() => m_Ca.Ui(() => server.Rows.Find("105") != null), 15, "105 was not copied");
-        m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("PhoneOffice = '105' AND ContactType = " + (int)CEnum.CAContactType.Common).Length == 1), 15, "105 not in the list");
     }
 
     [Fact]

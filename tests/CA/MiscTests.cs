@@ -214,14 +214,14 @@ public class MiscTests
     /// The example's add-in logged in to CA's service, started again on a free port (another CA on
     /// this machine may hold the configured one); body gets it and the pushes it receives.
     /// </summary>
-    void WithAddIn(Action<AddIn, BlockingCollection<Tuple<string, object[]>>> body)
+    internal static void WithAddIn(ConferenceCa ca, Action<AddIn, BlockingCollection<Tuple<string, object[]>>> body)
     {
-        m_Ca.Ui(() =>
+        ca.Ui(() =>
         {
-            Invoke(m_Ca.Main, "DisconnectOutlookEvents");
-            m_Ca.Main.GetType().GetField("outlookAddin", All).SetValue(m_Ca.Main, null);
+            Invoke(ca.Main, "DisconnectOutlookEvents");
+            ca.Main.GetType().GetField("outlookAddin", All).SetValue(ca.Main, null);
             CAOIServiceAddress.TcpPort = ConferenceCa.FreePort();
-            Invoke(m_Ca.Main, "StartOutlookAddin");
+            Invoke(ca.Main, "StartOutlookAddin");
         });
         var addIn = new AddIn(new List<IContactContextMenu>
         {
@@ -242,23 +242,23 @@ public class MiscTests
         {
             addIn.Stop();
             DataConnectorManager.Instance.LoginConnector.NotifyPushEvent -= onPush;
-            m_Ca.Ui(() =>
+            ca.Ui(() =>
             {
-                Invoke(m_Ca.Main, "DisconnectOutlookEvents");
-                m_Ca.Main.GetType().GetField("outlookAddin", All).SetValue(m_Ca.Main, null);
+                Invoke(ca.Main, "DisconnectOutlookEvents");
+                ca.Main.GetType().GetField("outlookAddin", All).SetValue(ca.Main, null);
             });
         }
     }
 
     /// <summary>Shows CA's first tab of that kind, as the user picks it.</summary>
-    void ShowTab(Components.CCustomTabControl.TabCategorize type)
+    internal static void ShowTab(ConferenceCa ca, Components.CCustomTabControl.TabCategorize type)
     {
-        var tabs = (Components.CCustomTabControl.CCustomTabControl)Member(m_Screen, "tab_MyList");
-        m_Ca.Ui(() => tabs.RestorePreviousSelection(tabs.TabCollection.First(t => t.TabType == type).Index, type));
+        var tabs = (Components.CCustomTabControl.CCustomTabControl)Member(Member(ca.Main, "myCA"), "tab_MyList");
+        ca.Ui(() => tabs.RestorePreviousSelection(tabs.TabCollection.First(t => t.TabType == type).Index, type));
     }
 
     /// <summary>The first push of that name whose arguments match.</summary>
-    static object[] Pushed(BlockingCollection<Tuple<string, object[]>> pushes, string name, Func<object[], bool> match)
+    internal static object[] Pushed(BlockingCollection<Tuple<string, object[]>> pushes, string name, Func<object[], bool> match)
     {
         Tuple<string, object[]> push;
         while (pushes.TryTake(out push, 15000))
@@ -269,7 +269,7 @@ public class MiscTests
     [Fact]
     public void MailClientAddInLogsInLooksUpACallerMakesACallAndReadsPresence()
     {
-        WithAddIn((addIn, pushes) =>
+        WithAddIn(m_Ca, (addIn, pushes) =>
         {
             CDataBuffer.OutlookFindName = string.Empty;
             m_Ca.Pbx.Command("call 201 101");
@@ -277,37 +277,15 @@ public class MiscTests
             m_Ca.Pbx.Command("hangup 101");
 
             // On the My List tab (the tab shown after login) too: the add-in asks on the own server.
-            ShowTab(Components.CCustomTabControl.TabCategorize.MyList);
+            ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.MyList);
             Program.Command(addIn, "call 102");
             m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101") && m_Ca.Pbx.Command("calls").Contains("102"), 10, "CA did not dial for the add-in");
             m_Ca.Pbx.Command("hangup 101");
-            ShowTab(Components.CCustomTabControl.TabCategorize.OwnPBX);
+            ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
 
             // The presence of the asked extension answers (it used to be left unanswered).
             PresenceStatus presence = addIn.Controller.Service.GetPresenceStatus("102");
             Assert.NotNull(presence);
-        });
-    }
-
-    [Fact]
-    public void CaSendsTheAddInItsOwnAndItsContactsPresence()
-    {
-        WithAddIn((addIn, pushes) =>
-        {
-            // On connecting, the add-in gets every extension's presence; then each change, on
-            // whatever tab CA shows (the My List tab, shown after login, may list none).
-            Pushed(pushes, "ContactPresenceDataListUpdatedEvent", a => ((List<ContactPresenceData>)a[0]).Any(p => p.PhoneOffice == "102" && p.PhoneStatus == PhoneStatus.Idle));
-            ShowTab(Components.CCustomTabControl.TabCategorize.MyList);
-            m_Ca.Pbx.Command("call 102 103");
-            Pushed(pushes, "ContactPresenceDataListUpdatedEvent", a => ((List<ContactPresenceData>)a[0]).Any(p => p.PhoneOffice == "102" && p.PhoneStatus == PhoneStatus.Busy));
-            m_Ca.Pbx.Command("hangup 102");
-            ShowTab(Components.CCustomTabControl.TabCategorize.OwnPBX);
-
-            // The own presence, as the user picks it from the function list and CA shows it.
-            ToolStripDropDownItem functions = (ToolStripDropDownItem)Member(m_Screen, "dmFunctionList");
-            m_Ca.Ui(() => functions.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "In a Meeting").PerformClick());
-            PresenceStatus own = (PresenceStatus)Pushed(pushes, "PresenceStatusUpdatedEvent", a => true)[0];
-            Assert.Equal(m_Ca.Ui(() => functions.Text), own.Text);
         });
     }
 
