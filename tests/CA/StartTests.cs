@@ -177,9 +177,10 @@ public class StartTests : CAStartFolder
                 Assert.True(h.Run.SaveTheme(true), "the options did not save");
                 Assert.True(h.Run.Exit(), "the CA did not end");
             }
-            // Mono writes the registry out within seconds (at once when the process ends).
+            // Mono writes the registry out within seconds (at once when the process ends); an earlier
+            // CA's Options may have left Black (0) there.
             DateTime end = DateTime.UtcNow.AddSeconds(20);
-            while (Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\" + ThemeKey, "THEMESETTING", null) == null && DateTime.UtcNow < end) Thread.Sleep(200);
+            while (!Equals(1, Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\" + ThemeKey, "THEMESETTING", null)) && DateTime.UtcNow < end) Thread.Sleep(200);
             // The next start makes its windows in the saved theme.
             using (CAHandle h = CAHandle.Start())
             {
