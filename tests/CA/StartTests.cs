@@ -168,6 +168,7 @@ public class StartTests : CAStartFolder
     [Fact]
     public void ThemeIsKeptOverARestart()
     {
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(ThemeKey, false);
         try
         {
             using (CAHandle h = StartSetUp())
@@ -175,12 +176,12 @@ public class StartTests : CAStartFolder
                 h.Run.Login("101", "1234");
                 Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
                 Assert.True(h.Run.SaveTheme(true), "the options did not save");
+                // Mono writes the registry out within seconds of the change, or when the process
+                // ends; the test's CA ends with its AppDomain, so the test waits for the write first.
+                DateTime end = DateTime.UtcNow.AddSeconds(20);
+                while (!Equals(1, Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\" + ThemeKey, "THEMESETTING", null)) && DateTime.UtcNow < end) Thread.Sleep(200);
                 Assert.True(h.Run.Exit(), "the CA did not end");
             }
-            // Mono writes the registry out within seconds (at once when the process ends); an earlier
-            // CA's Options may have left Black (0) there.
-            DateTime end = DateTime.UtcNow.AddSeconds(20);
-            while (!Equals(1, Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\" + ThemeKey, "THEMESETTING", null)) && DateTime.UtcNow < end) Thread.Sleep(200);
             // The next start makes its windows in the saved theme.
             using (CAHandle h = CAHandle.Start())
             {
