@@ -94,9 +94,10 @@ namespace UMA
                         }
                     }
                 }
-                catch (InvalidOperationException)
+                catch (Exception)
                 {
-                    // The window and with it the pipe are gone.
+                    // The window and with it the pipe are gone (Mono's disposed pipe throws a NullReferenceException
+                    // from a waiting WaitForConnection, an IOException from a read).
                 }
             }) { IsBackground = true }.Start();
         }
