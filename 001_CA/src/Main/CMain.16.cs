@@ -163,13 +163,14 @@ namespace CA.Main
                             }
 
                             // In console mode the call appears only as a console row, never as a
-                            // call control window.
+                            // call control window. While a transfer is going on no window is shown
+                            // either: none was created for a call that came up during it.
                             if (CDataBuffer.CurrentCAMode == CEnum.CAMode.console
                                 || CDataBuffer.CurrentCAMode == CEnum.CAMode.consoletrial)
                             {
                                 //must not show call control window in console mode 
                             }
-                            else
+                            else if (!CDataBuffer.bTrasferOnGoing)
                             {
                                 //DCG-1839
                                 if (CClsCallControl.GetCallControlInstance().IsFromVM(prItem["dcCallExtension"].ToString()) && CDataBuffer.bIsCalltoVM.Equals(true))
