@@ -2,6 +2,7 @@ extern alias CAProgram;
 using System;
 using System.Collections;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -298,6 +299,22 @@ public class CallsTests : IDisposable
         // 102 now rings 103; 101 is out of the call and its windows are closed.
         m_Ca.Wait(() => Pbx("calls").Contains("102 Connected, 103 Alerting") && !Pbx("calls").Contains("101"), 15, "the call was not transferred");
         m_Ca.Wait(() => m_Ca.Ui(() => CMain.htActiveCalls.Count == 0 && Calls("dtblActiveCall").Rows.Count == 0), 10, "the transferred call stayed in CA");
+    }
+
+    [Fact]
+    public void NumberDialledWhileTalkingToAFarCallerTransfersItWithoutAnError()
+    {
+        // Options' auto transfer (on by default): the number dialled while talking takes the call.
+        string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lorvolin", "Communication Assistant", "Log", "Errorlog.txt");
+        int lines = File.ReadAllLines(log).Length;
+        Pbx("call 0312345678 101");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Alerting"), 15, "101 does not ring");
+        Pbx("answer 101");
+        Window("0312345678");
+        Dial("102");
+        m_Ca.Wait(() => Pbx("calls").Contains("0312345678 Connected, 102 Alerting") && !Pbx("calls").Contains("101"), 15, "the call was not transferred");
+        m_Ca.Wait(() => m_Ca.Ui(() => CMain.htActiveCalls.Count == 0 && Calls("dtblActiveCall").Rows.Count == 0), 10, "the transferred call stayed in CA");
+        Assert.DoesNotContain(File.ReadAllLines(log).Skip(lines), l => l.Contains("UpdateCallControlInfo"));
     }
 
     [Fact]
