@@ -4,7 +4,7 @@ namespace KXCstaAPI
 {
     /// <summary>
     /// Base of the unsolicited events handed to EVENTCALLBACK with their EventType. asscID names
-    /// the server (0 the own one) where an event carries it.
+    /// the server (1 the own one, the client engine's serverType.ownServer) where an event carries it.
     /// </summary>
     public abstract class CClsAbstractEvent
     {

@@ -36,7 +36,7 @@ namespace PhoneSystem
             {
                 #region Login and monitor
                 case "CALogin":
-                    Login(s, req, a.S(0), a.S(1), 0);
+                    Login(s, req, a.S(0), a.S(1), 1);
                     break;
                 case "CAServerLogin":
                     s.CAServer = true;

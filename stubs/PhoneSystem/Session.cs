@@ -22,7 +22,7 @@ namespace PhoneSystem
         public readonly int Id = ++s_LastId;
         /// <summary>The extension logged in on this link (null before a login succeeds).</summary>
         public string Ext;
-        /// <summary>Association id the client gave at login (own server 0 unless it says otherwise).</summary>
+        /// <summary>Association id the client gave at login (a PBX login gives none: the own server's, 1).</summary>
         public int AscId;
         public bool CAServer;
         public readonly HashSet<string> Monitored = new HashSet<string>();

@@ -181,6 +181,16 @@ public sealed class EngineClient : MarshalByRefObject
         }
     }
 
+    /// <summary>What 001's acquisition gives the engine before its monitor starts, and the engine decodes line
+    /// states with: the PBX type (of the system information) and the own PBX's extension list.</summary>
+    public void Acquire()
+    {
+        Assert.True(CClientEngineClientIF.GetSystemInformation());
+        CDataStrucPBXEvent.SetPBXType(JsonConvert.DeserializeObject<CDataStrucPBXControl.GetSystemInformation>(Next("GetSystemInformation_Result", 15000), Json).pbxType);
+        Assert.True(CClientEngineClientIF.GetExtensionGroupMember(-1));
+        CClientEngineClientIF.RegisterDeviceExtension(JsonConvert.DeserializeObject<CDataStructGetListMember.GetExtensionGroupMember>(Next("GetExtensionGroupMember_Result", 15000), Json).listExtensionGroupMemberList, CDataStrucServerInfor.serverType.ownServer);
+    }
+
     public void Close()
     {
         KXCstaAPI.CSTA_APIAdapter.Disconnect();
@@ -218,13 +228,15 @@ public sealed class EngineClient : MarshalByRefObject
             return JObject.Parse(m_Client.Next(setter, 15000));
         }
 
-        /// <summary>Logs ext in at the stand-in and monitors its device; returns the login answer.</summary>
+        /// <summary>Logs ext in at the stand-in, acquires what the engine needs and monitors its device; returns the
+        /// login answer.</summary>
         public JObject Login(PhoneSystemProcess pbx, string ext, string password)
         {
             Assert.True(Call("CALogin", ext, password, CDataStrucMain.AppTitle.CA, "127.0.0.1", pbx.Port, 0));
             JObject login = Next("CALogin_Result");
             if ((string)login["enumLoginResult"] == "PBXConnected")
             {
+                m_Client.Acquire();
                 Assert.True(Call("StartMonitor", ext));
                 Assert.Equal("RequestComplete", (string)Next("StartMonitor_Result")["reqResult"]);
             }

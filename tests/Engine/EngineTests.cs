@@ -120,6 +120,21 @@ public class EngineTests
     }
 
     [Fact]
+    public void LineStateOfACalledExtensionIsReportedWithItsNumber()
+    {
+        using (var pbx = new PhoneSystemProcess())
+        using (var a = EngineClient.Start("a"))
+        {
+            a.Login(pbx, "101", "1234");
+            Assert.True(a.Call("MakeCall", "101", "102", "", ""));
+            JObject status;
+            do
+                status = a.Next("DeviceLineStatusEvent_Event");
+            while (!status["listLineStatusEvent"].Any(m => (string)m["extNumber"] == "102" && (string)m["lineStatusInfo"] == "Ringing"));
+        }
+    }
+
+    [Fact]
     public void ConferenceGroupCallRingsTheMembersSetAndFollowsTheirFlowUntilTheLastLeaves()
     {
         using (var pbx = new PhoneSystemProcess())
