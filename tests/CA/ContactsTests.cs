@@ -391,6 +391,7 @@ public class ContactsTests
                 stale["contactID"] = 990;
                 stale["ContactType"] = CEnum.CAContactType.Common;
                 stale["PhoneOffice"] = "990";
+                stale["PBXAssocId"] = CDataBuffer.OwnServerAscId;
                 main.Rows.Add(stale);
                 CDataBuffer.boIsServerMode = true;
                 CDataBuffer.boUpdateAbsent = true;

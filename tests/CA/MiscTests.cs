@@ -299,14 +299,11 @@ public class MiscTests
         Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         try
         {
-            // A contact of the personal list, as the screen selects it.
-            DataTable contacts = CDataBuffer.dtblContactList.Clone();
-            if (!contacts.Columns.Contains("Email")) contacts.Columns.Add("Email");
-            if (!contacts.Columns.Contains("PBXAssocId")) contacts.Columns.Add("PBXAssocId", typeof(int));
-            DataRow contact = contacts.NewRow();
+            // A contact of the personal list, as the screen selects it (the row RetrieveCurrentContact builds).
+            var contact = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            contact["Contact_Type"] = 0;
             contact["Email"] = "carol@example.com";
             contact["PBXAssocId"] = CDataBuffer.OwnServerAscId;
-            contacts.Rows.Add(contact);
             m_Ca.Ui(() =>
             {
                 m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, contact, null);
