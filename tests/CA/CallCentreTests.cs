@@ -141,7 +141,7 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
     {
         m_Ca.Ui(() =>
         {
-            var row = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            var row = (DataRow)MiscTests.Member(typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema"), "CurrentContactStructure");
             row["Contact_Type"] = 0;
             row["Contact_Name"] = "Bob";
             row["Phone_Office"] = "102";

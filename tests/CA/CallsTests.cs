@@ -220,7 +220,7 @@ public class CallsTests : IDisposable
             stored["Contact_Type"] = 0;
             stored["Phone_Office"] = "103";
             CDataBuffer.dtblContactList.Rows.Add(stored);
-            var shown = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            var shown = (DataRow)MiscTests.Member(typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema"), "CurrentContactStructure");
             foreach (DataColumn column in CDataBuffer.dtblContactList.Columns)
                 shown[column.ColumnName] = stored[column];
             m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, shown, null);

@@ -300,7 +300,7 @@ public class MiscTests
         try
         {
             // A contact of the personal list, as the screen selects it (the row RetrieveCurrentContact builds).
-            var contact = (DataRow)typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema").GetProperty("CurrentContactStructure", All).GetValue(null, null);
+            var contact = (DataRow)Member(typeof(CMain).Assembly.GetType("CA.DataBase.CDtblSchema"), "CurrentContactStructure");
             contact["Contact_Type"] = 0;
             contact["Email"] = "carol@example.com";
             contact["PBXAssocId"] = CDataBuffer.OwnServerAscId;
