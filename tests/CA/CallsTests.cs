@@ -186,11 +186,16 @@ public class CallsTests : IDisposable
     [Fact]
     public void HistoryOpensFromItsButtonShowingTheViewsColumns()
     {
+        DataRow row = m_Ca.Ui(() => { DataRow r = History().NewRow(); r["Type"] = 1; r["Phone_No"] = "102"; r["Start_Time"] = DateTime.Now; History().Rows.Add(r); return r; });
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(m_Screen, "allCallsButton")).PerformClick());
         Form history = m_Ca.OpenForm<CAProgram::CA.History.CHistory>(10);
         var grid = (DataGridView)ConferenceCa.Field(history, "dgvHistory");
-        Assert.Equal(new[] { "Start_Time", "Phone_No", "Name", "Duration" }, m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToArray()));
-        m_Ca.Ui(() => history.Close());
+        DataGridViewColumn[] shown = m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToArray());
+        Assert.Equal(new[] { "Start_Time", "Phone_No", "Name", "Duration" }, shown.Select(c => c.Name));
+        // Headed by the program's texts, each column as wide as its header and values.
+        Assert.Equal(new[] { "Start Time", "Phone No.", "Contact Name", "Duration" }, shown.Select(c => c.HeaderText));
+        Assert.All(shown, c => Assert.True(m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[c.Index]).Concat(new[] { c.HeaderCell }).All(cell => cell.PreferredSize.Width <= c.Width)), c.Name + " is cut off"));
+        m_Ca.Ui(() => { history.Close(); History().Rows.Remove(row); });
     }
 
     [Fact]

@@ -265,6 +265,7 @@ namespace CA.Main
         public string LBL_ONPHONE = T("On the phone");
         public string LBL_PHONESECRETARY = T("Phone (Secretary)");
         public string LBL_SENSOR = T("Sensor");
+        public string LBL_STARTTIME = T("Start Time");
         public string LB_1URL = T("1st URL");
         public string LB_2URL = T("2nd URL");
         public string LB_3URL = T("3rd URL");

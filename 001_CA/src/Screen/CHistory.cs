@@ -29,6 +29,9 @@ namespace CA.History
 
         /// <summary>Type values of the history rows, in the order of the views 1..4.</summary>
         private static readonly int[] ViewTypes = { -1, 0, 1, 2, 3 };
+        /// <summary>The columns a view shows, with their widths (the start time in full).</summary>
+        private static readonly string[] ShownColumns = { CEnum.DB_HISTORY.Start_Time, CEnum.DB_HISTORY.Phone_No, CEnum.DB_HISTORY.Name, CEnum.DB_HISTORY.Duration };
+        private static readonly int[] ShownWidths = { 140, 95, 125, 85 };
         private static readonly string[] ViewNames = { "All calls", "Incoming missed calls", "Incoming received calls", "Outgoing unanswered calls", "Outgoing answered calls" };
 
         private CFunctionKey m_FunctionKey;
@@ -68,10 +71,14 @@ namespace CA.History
             dv.RowFilter = ViewTypes[iMode] < 0 ? string.Empty : CEnum.DB_HISTORY.Type + " = " + ViewTypes[iMode];
             dv.Sort = CEnum.DB_HISTORY.Start_Time + " DESC";
             dgvHistory.DataSource = dv;
+            string[] shownTexts = { CConstant.GetInstance.LBL_STARTTIME, CConstant.GetInstance.CB_PN, CConstant.GetInstance.CA_CONTACTNAME, CConstant.GetInstance.LBL_DURATION };
             foreach (DataGridViewColumn col in dgvHistory.Columns)
             {
-                col.Visible = col.Name == CEnum.DB_HISTORY.Start_Time || col.Name == CEnum.DB_HISTORY.Phone_No
-                    || col.Name == CEnum.DB_HISTORY.Name || col.Name == CEnum.DB_HISTORY.Duration;
+                int iShown = Array.IndexOf(ShownColumns, col.Name);
+                col.Visible = iShown >= 0;
+                if (!col.Visible) continue;
+                col.HeaderText = shownTexts[iShown];
+                col.Width = ShownWidths[iShown];
             }
             // Looking at the missed calls clears the badge of the main screen.
             if (ViewTypes[iMode] == 0 && UpdateMainScreen != null) UpdateMainScreen(this, new EventArgs<int>(0));
