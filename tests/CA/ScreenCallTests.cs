@@ -82,6 +82,37 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void AFunctionKeySetFromItsMenuDialsAndTheBarCloses()
+    {
+        m_Ca.Ui(() => ((ToolStripItem)Get("functionKeysToolStripMenuItem")).PerformClick());
+        Form bar = m_Ca.OpenForm<CAProgram::CA.Function_Key.CFunctionKey>(10);
+        Button key = m_Ca.Ui(() => (Button)bar.Controls.Find("btnKey12", true)[0]);
+        ContextMenuStrip menu = m_Ca.Ui(() => key.ContextMenuStrip);
+        // The key's menu (right click): a one-touch dial, its number and label asked for.
+        m_Ca.Ui(() => menu.Show(key, new Point(5, 5)));
+        m_Ca.Main.BeginInvoke(new Action(() => menu.Items["OneTouchDial"].PerformClick()));
+        foreach (string value in new[] { "103", "Carol" })
+        {
+            Form box = m_Ca.OpenForm<CInputBox>(10);
+            m_Ca.Ui(() => { ((Control)MiscTests.Member(box, "tbValue")).Text = value; ((Button)MiscTests.Member(box, "btnOK")).PerformClick(); });
+            m_Ca.Wait(() => m_Ca.Ui(() => !box.Visible), 10, "the input did not close");
+        }
+        Assert.Equal("Carol", m_Ca.Ui(() => key.Text));
+        try
+        {
+            m_Ca.Ui(() => key.PerformClick());
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("103 Alerting"), 15, "the key did not call 103");
+        }
+        finally
+        {
+            m_Ca.Pbx.Command("hangup 103");
+            m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("103"), 15, "the call did not end");
+        }
+        m_Ca.Ui(() => ((Button)MiscTests.Member(bar, "btnClose")).PerformClick());
+        Assert.True(m_Ca.Ui(() => bar.IsDisposed && ((ToolStripItem)Get("functionKeysToolStripMenuItem")).Enabled), "the bar did not close");
+    }
+
+    [Fact]
     public void HistorysMissedCallsItemListsTheMissedCalls()
     {
         DataTable history = (DataTable)MiscTests.Member(typeof(CMain).Assembly.GetType("CA.DataBase.CDB_SETTING+CA_DTBL"), "DTBL_HISTORY");

@@ -262,6 +262,8 @@ namespace CA.Main
         public string LBL_DURATION = T("Duration");
         public string LBL_MOVEDOWN = T("Move Down");
         public string LBL_NEW = T("New");
+        public string LBL_NONE = T("None");
+        public string LBL_ONETOUCHDIAL = T("One-Touch Dial");
         public string LBL_ONPHONE = T("On the phone");
         public string LBL_PHONESECRETARY = T("Phone (Secretary)");
         public string LBL_SENSOR = T("Sensor");

@@ -18,7 +18,8 @@ namespace CA.Function_Key
     /// The function key bar: twelve keys kept in the function key table (cadb_functionKey). Row 0
     /// holds the bar itself (Parameter: open at start, Label: docked at the top or bottom of the
     /// screen); rows 1..12 are the keys with their kind (Type), number (Parameter) and caption
-    /// (Label). An extension key shows the extension's phone status.
+    /// (Label). An extension key shows the extension's phone status. A key is set from its menu
+    /// (right click): its kind, then its number and label.
     /// </summary>
     public class CFunctionKey : CABaseForm
     {
@@ -65,6 +66,7 @@ namespace CA.Function_Key
         private const int KEY_COUNT = 12;
         private readonly Button[] m_Keys = new Button[KEY_COUNT];
         private FlowLayoutPanel pnlKeys;
+        private Button btnClose;
         private ImageList m_ImageList;
         private CScreen m_Screen;
         private int m_ContactGroup;
@@ -129,8 +131,9 @@ namespace CA.Function_Key
                 Button btn = m_Keys[i];
                 btn.Tag = dr;
                 btn.Text = dr == null ? string.Empty : dr["Label"].ToString();
-                if (dr != null && string.IsNullOrEmpty(btn.Text)) btn.Text = dr["Parameter"].ToString();
-                btn.Enabled = dr != null && KeyType(dr) != FunctionKeyType.None && (KeyType(dr) != FunctionKeyType.Door || m_bDoorphone);
+                if (dr != null && string.IsNullOrEmpty(btn.Text)) btn.Text = (KindText(KeyType(dr)) + " " + dr["Parameter"]).Trim();
+                // A key of no kind stays enabled: it is set from its menu.
+                btn.Enabled = dr != null && (KeyType(dr) != FunctionKeyType.Door || m_bDoorphone);
                 UpdateKeyStatus(btn);
             }
         }
@@ -146,6 +149,56 @@ namespace CA.Function_Key
         {
             int iType = dr["Type"] == DBNull.Value ? (int)FunctionKeyType.None : Convert.ToInt32(dr["Type"]);
             return Enum.IsDefined(typeof(FunctionKeyType), iType) ? (FunctionKeyType)iType : FunctionKeyType.None;
+        }
+
+        /// <summary>The name of a kind of key, shown on a key without a label and in the key menu.</summary>
+        private static string KindText(FunctionKeyType type)
+        {
+            CConstant c = CConstant.GetInstance;
+            string[] texts = { string.Empty, c.ES_EXTENSION.Trim(), c.LBL_ONETOUCHDIAL, c.DG_KEYMAKECALL, c.DG_KEYPARKRETRIEVE, c.DG_KEYGROUPPAGE, c.DG_KEYACCOUNT,
+                c.DG_KEYDOOR, c.chkbox_ICDGroup, c.DG_KEYANSWER, c.DG_KEYRELEASE, c.DG_KEYHOLD, c.DG_KEYTRANSFER, c.DG_KEYCONFERENCE, c.DG_KEYREDIAL, c.LBL_NONE };
+            return texts[(int)type];
+        }
+
+        /// <summary>The menu of a key (right click): the kinds it can be set to.</summary>
+        private ContextMenuStrip KindMenu(Button btn)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            foreach (FunctionKeyType type in Enum.GetValues(typeof(FunctionKeyType)))
+            {
+                if (type == FunctionKeyType.Bar) continue;
+                ToolStripItem item = menu.Items.Add(KindText(type));
+                item.Name = type.ToString();
+                item.Click += (s, e) => SetKey(btn, type);
+            }
+            return menu;
+        }
+
+        /// <summary>
+        /// A kind was picked in the menu of a key: the key gets it, with the number (for the kinds
+        /// that call or show one) and the label asked for; the table is saved when the bar closes.
+        /// </summary>
+        private void SetKey(Button btn, FunctionKeyType type)
+        {
+            DataRow dr = btn.Tag as DataRow;
+            if (dr == null) return;
+            string strTitle = KindText(type);
+            string strParameter = string.Empty, strLabel = string.Empty;
+            if (type <= FunctionKeyType.DialBox || type == FunctionKeyType.GroupPage || type == FunctionKeyType.ICDGroup)
+            {
+                strParameter = CFunctionKeyActions.Ask(strTitle, CConstant.GetInstance.CONF_AGM_NUMBER, KeyType(dr) == type ? dr["Parameter"].ToString() : string.Empty);
+                if (strParameter == null) return;
+            }
+            if (type != FunctionKeyType.None)
+            {
+                strLabel = CFunctionKeyActions.Ask(strTitle, CConstant.GetInstance.CONF_AGM_NAME, KeyType(dr) == type ? dr["Label"].ToString() : string.Empty);
+                if (strLabel == null) return;
+            }
+            dr["Type"] = (int)type;
+            dr["Parameter"] = strParameter.Trim();
+            dr["Label"] = strLabel.Trim();
+            CDebugLog.writeInfo("[CFunctionKey] Key " + dr["Position"] + " set to " + type + " " + dr["Parameter"]);
+            LoadKeys();
         }
 
         /// <summary>An extension key shows the phone status icon of its extension.</summary>
@@ -283,6 +336,7 @@ namespace CA.Function_Key
         private void InitializeComponent()
         {
             this.pnlKeys = new System.Windows.Forms.FlowLayoutPanel();
+            this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // pnlKeys
@@ -297,14 +351,24 @@ namespace CA.Function_Key
                 btn.Size = new System.Drawing.Size(96, 26);
                 btn.Margin = new System.Windows.Forms.Padding(1);
                 btn.Click += new System.EventHandler(this.Key_Click);
+                btn.ContextMenuStrip = this.KindMenu(btn);
                 this.m_Keys[i] = btn;
                 this.pnlKeys.Controls.Add(btn);
             }
+            // 
+            // btnClose
+            // 
+            this.btnClose.Dock = System.Windows.Forms.DockStyle.Right;
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(60, 32);
+            this.btnClose.Text = CConstant.GetInstance.MBX_CLOSE;
+            this.btnClose.Click += new System.EventHandler((s, e) => this.Close());
             // 
             // CFunctionKey
             // 
             this.ClientSize = new System.Drawing.Size(1200, 32);
             this.Controls.Add(this.pnlKeys);
+            this.Controls.Add(this.btnClose);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "CFunctionKey";
             this.ShowInTaskbar = false;
@@ -329,7 +393,7 @@ namespace CA.Function_Key
             if (m_OpenDialog != null && !m_OpenDialog.IsDisposed) m_OpenDialog.Close();
         }
 
-        private static string Ask(string strTitle, string strPrompt, string strDefault)
+        internal static string Ask(string strTitle, string strPrompt, string strDefault)
         {
             using (m_OpenDialog = new CInputBox(strTitle, strPrompt, strDefault))
             {
