@@ -856,7 +856,7 @@ namespace CA.ExtensionSetting
         }
         public override bool Execute()
         {
-            _invokeId = CClientEngineClientIF.SetFwdDnd(_info.strExt, CDataStrucMain.RequestType.UpdateIndividual, _info.intType, _info.intDialNumber, _info.intFwdStatus, _info.extType, _info.extDialNumber, _info.extFwdStatus);
+            _invokeId = CClientEngineClientIF.SetFwdDnd(_info.strExt, CDataStrucMain.RequestType.FROM_USER, _info.intType, _info.intDialNumber, _info.intFwdStatus, _info.extType, _info.extDialNumber, _info.extFwdStatus);
 
             // An invoke id of 0 or less means the request was not sent. The queue then goes to
             // Fail straight away.

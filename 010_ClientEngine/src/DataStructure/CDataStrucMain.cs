@@ -182,7 +182,6 @@ namespace ClientEngine.DataStructure
             Normal,
             MakeCall,
             SendDTMF,
-            UpdateIndividual,
             FROM_SYSTEM,
             FROM_USER,
             RQ_Outbound
