@@ -116,10 +116,10 @@ namespace CA.ExtensionSetting
         {
             try
             {
-                // UpdateData is true once the screen has been shown. After that point a member
-                // list is a live change and only renames rows in place, keeping the user's
-                // selected rows. While it is false, the list is a fresh load for the selected
-                // group.
+                // UpdateData is true once the screen has been shown, until another group is
+                // picked. Meanwhile a member list is a live change and only renames rows in place,
+                // keeping the user's selected rows. While it is false, the list is a fresh load
+                // for the selected group.
                 if (UpdateData) //To update data received from server
                 {
                     // The lock keeps the save, change and restore steps of one update from
@@ -634,6 +634,7 @@ namespace CA.ExtensionSetting
             //For Some Api may get Success when open, but failed when select other
             SuccessGetData = false;
             m_bFailGetData = false;
+            UpdateData = false;
             OpenExtGroupMember();
         }
         /// <summary>

@@ -95,19 +95,15 @@ namespace CA.ExtensionSetting
                 m_ExtensionGroupMember = value ?? new List<CDataStructGetListMember.ExtensionGroupMember>();
                 lock (m_Locker)
                 {
-                    // The members carry their group, which is the group the PBX answered for
-                    // (asking with -1 gives the last selected group of the PBX).
-                    if (m_ExtensionGroupMember.Count > 0)
-                    {
-                        m_LastSelectedGroup = m_ExtensionGroupMember[0].extGroupNo;
-                    }
+                    // Asked with -1 the PBX answers the members of every group (as the login needs
+                    // them); the table holds only those of the last selected group.
                     string strTable = m_LastSelectedGroup.ToString();
                     if (m_DtSetExtGroup.Tables.Contains(strTable))
                     {
                         m_DtSetExtGroup.Tables.Remove(strTable);
                     }
                     DataTable dtbl = CreateGroupTable(strTable);
-                    foreach (CDataStructGetListMember.ExtensionGroupMember member in m_ExtensionGroupMember)
+                    foreach (CDataStructGetListMember.ExtensionGroupMember member in m_ExtensionGroupMember.FindAll(m => m.extGroupNo == m_LastSelectedGroup))
                     {
                         DataRow row = dtbl.NewRow();
                         row[COL_EXT] = member.deviceNumber;
