@@ -462,6 +462,9 @@ namespace PhoneSystem
                 case "SetSystemDataInfoWakeUp":
                     Data.Put("GetSystemDataInfoWakeUp", "extNumber", a.S(0), a.O<GetSystemDataInfoWakeUp>(1));
                     Ack(s, req);
+                    // As for a forward: the monitoring clients hear of the change (device data 10, WakeUp) and read it again.
+                    foreach (Session other in Sessions.Where(o => o.Ext != null))
+                        other.Event(EventType.eventType_SystemDataChangedEvent, new SystemDataChangedEvent { changedType = 1, deviceData = 10, dialingNumber = a.S(0), asscID = other.AscId });
                     break;
                 case "GetAllWakeup":
                     {
@@ -486,6 +489,9 @@ namespace PhoneSystem
                 case "SetSystemDataInfoRemoteLock":
                     Data.Put("GetSystemDataInfoRemoteLock", "extNumber", a.S(0), null, "iLock", a.I(1).ToString());
                     Ack(s, req);
+                    // Device data 8, RemoteLock.
+                    foreach (Session other in Sessions.Where(o => o.Ext != null))
+                        other.Event(EventType.eventType_SystemDataChangedEvent, new SystemDataChangedEvent { changedType = 1, deviceData = 8, dialingNumber = a.S(0), asscID = other.AscId });
                     break;
                 case "GetAllRemoteLock":
                     {

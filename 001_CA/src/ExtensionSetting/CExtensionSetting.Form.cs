@@ -49,14 +49,9 @@ namespace CA.ExtensionSetting
         {
             m_FunctionKey = functionKey;
             InitializeComponent();
-            foreach (CDataStrucMain.IntFwdDNDType type in Enum.GetValues(typeof(CDataStrucMain.IntFwdDNDType)))
-            {
-                cboIntFwdType.Items.Add(type);
-            }
-            foreach (CDataStrucMain.ExtFwdDNDType type in Enum.GetValues(typeof(CDataStrucMain.ExtFwdDNDType)))
-            {
-                cboExtFwdType.Items.Add(type);
-            }
+            // The kinds in the order of both forward types' values, so an index is the type.
+            cboIntFwdType.Items.AddRange(FwdTypeTexts());
+            cboExtFwdType.Items.AddRange(FwdTypeTexts());
             cboIntFwdType.SelectedIndex = 0;
             cboExtFwdType.SelectedIndex = 0;
             cboWakeUpSchedule.SelectedIndex = 0;
@@ -212,8 +207,8 @@ namespace CA.ExtensionSetting
             string strOff = lang.GetText("Off");
             gridRow.Cells[colExt.Index].Value = row[CExtensionSettingDataManager.COL_EXT];
             gridRow.Cells[colName.Index].Value = row[CExtensionSettingDataManager.COL_NAME];
-            gridRow.Cells[colIntFwd.Index].Value = FwdText((bool)row[CExtensionSettingDataManager.COL_INTSTATUS], row[CExtensionSettingDataManager.COL_INTTYPE].ToString(), row[CExtensionSettingDataManager.COL_INTNO].ToString());
-            gridRow.Cells[colExtFwd.Index].Value = FwdText((bool)row[CExtensionSettingDataManager.COL_EXTSTATUS], row[CExtensionSettingDataManager.COL_EXTTYPE].ToString(), row[CExtensionSettingDataManager.COL_EXTNO].ToString());
+            gridRow.Cells[colIntFwd.Index].Value = FwdText((bool)row[CExtensionSettingDataManager.COL_INTSTATUS], Convert.ToInt32(row[CExtensionSettingDataManager.COL_INTTYPE]), row[CExtensionSettingDataManager.COL_INTNO].ToString());
+            gridRow.Cells[colExtFwd.Index].Value = FwdText((bool)row[CExtensionSettingDataManager.COL_EXTSTATUS], Convert.ToInt32(row[CExtensionSettingDataManager.COL_EXTTYPE]), row[CExtensionSettingDataManager.COL_EXTNO].ToString());
             gridRow.Cells[colAbsent.Index].Value = row[CExtensionSettingDataManager.COL_ABSENT];
             gridRow.Cells[colMW.Index].Value = (bool)row[CExtensionSettingDataManager.COL_MW] ? strOn : strOff;
             gridRow.Cells[colDisplayLock.Index].Value = (bool)row[CExtensionSettingDataManager.COL_DISPLAYLOCK] ? strOn : strOff;
@@ -224,13 +219,23 @@ namespace CA.ExtensionSetting
             gridRow.Tag = row;
         }
 
-        private static string FwdText(bool bStatus, string strType, string strNumber)
+        /// <summary>
+        /// The program's texts of the forward kinds (the main screen's), in the order of the values
+        /// of IntFwdDNDType and ExtFwdDNDType up to DND.
+        /// </summary>
+        private static string[] FwdTypeTexts()
         {
-            if (!bStatus || strType == "None")
+            CConstant c = CConstant.GetInstance;
+            return new string[] { c.FS_NOFWDDND, c.FS_FWDALL, c.FS_FWDBUSY, c.FS_FWDNOANSWER, c.FS_FWDBUSYNOANSWER, c.FS_DONOTDISTURB };
+        }
+
+        private static string FwdText(bool bStatus, int iType, string strNumber)
+        {
+            if (!bStatus || iType == 0)
             {
                 return LanguageControllerMain.GetInstance.GetText("Off");
             }
-            string strText = LanguageControllerMain.GetInstance.GetText(strType);
+            string strText = iType < FwdTypeTexts().Length ? FwdTypeTexts()[iType] : string.Empty;
             return string.IsNullOrEmpty(strNumber) ? strText : strText + " " + strNumber;
         }
 
@@ -314,8 +319,8 @@ namespace CA.ExtensionSetting
 
         private void btnSetFwdDnd_Click(object sender, EventArgs e)
         {
-            CDataStrucMain.IntFwdDNDType intType = (CDataStrucMain.IntFwdDNDType)cboIntFwdType.SelectedItem;
-            CDataStrucMain.ExtFwdDNDType extType = (CDataStrucMain.ExtFwdDNDType)cboExtFwdType.SelectedItem;
+            CDataStrucMain.IntFwdDNDType intType = (CDataStrucMain.IntFwdDNDType)cboIntFwdType.SelectedIndex;
+            CDataStrucMain.ExtFwdDNDType extType = (CDataStrucMain.ExtFwdDNDType)cboExtFwdType.SelectedIndex;
             foreach (string strExt in GetSelectedExtensions())
             {
                 FwdDndInfo info = new FwdDndInfo();
@@ -338,12 +343,23 @@ namespace CA.ExtensionSetting
                 CDataStrucServerInfor.GetSystemDataInfoWakeUp info = new CDataStrucServerInfor.GetSystemDataInfoWakeUp();
                 info.extNumber = strExt;
                 info.bltime = chkWakeUp.Checked;
-                info.hour = (int)nudHour.Value;
-                info.minute = (int)nudMinute.Value;
+                info.hour = BoxValue(nudHour);
+                info.minute = BoxValue(nudMinute);
                 info.schedule = cboWakeUpSchedule.SelectedIndex;
                 SetExtensionSettingData.RegisterRequest(new SetWakeUpCall(CDataBuffer.OwnServerAscId, info));
             }
             StartRequests();
+        }
+
+        /// <summary>
+        /// The number a time box shows. Mono's NumericUpDown can keep a typed number as text only
+        /// (once it has rewritten its text unchanged, it takes the next edit for its own), so the
+        /// text is read, kept within the box's range.
+        /// </summary>
+        private static int BoxValue(NumericUpDown nud)
+        {
+            decimal dValue;
+            return (int)(decimal.TryParse(nud.Text, out dValue) ? Math.Max(nud.Minimum, Math.Min(nud.Maximum, dValue)) : nud.Value);
         }
 
         private void btnDialLock_Click(object sender, EventArgs e)
