@@ -56,6 +56,11 @@ public class ConsoleTests : IClassFixture<ConsoleCa>
             .Select(r => string.Join(";", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).FirstOrDefault();
     }
 
+    static string Members(DataGridView grid)
+    {
+        return string.Join(";", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+    }
+
     [Fact]
     public void ConsoleModeLoginShowsTheConsoleInTheLeftWindowWithTheCalls()
     {
@@ -73,28 +78,78 @@ public class ConsoleTests : IClassFixture<ConsoleCa>
         m_Ca.Wait(() => m_Ca.Ui(() => calls.Rows.Count) == 0, 10, "the ended call stayed in the console");
     }
 
+    /// <summary>Opens the Extension Setting screen on its first group, 1 : Sales, and selects the row of ext.</summary>
+    Form ExtensionSetting(string ext, out DataGridView grid)
+    {
+        Menu("extensionSettingToolStripMenuItem");
+        Form form = Open("CExtensionSetting");
+        var rows = grid = (DataGridView)ConferenceCa.Field(form, "dgvExtSetting");
+        m_Ca.Wait(() => m_Ca.Ui(() => Row(rows, ext)) != null, 10, "no member " + ext);
+        // Only the group's members: 104 and 105 are in 2 : Support.
+        Assert.Equal("101;102;103", m_Ca.Ui(() => Members(rows)));
+        m_Ca.Ui(() =>
+        {
+            rows.ClearSelection();
+            rows.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == ext).Selected = true;
+        });
+        return form;
+    }
+
+    /// <summary>Presses a Set button of the Extension Setting screen; its queue ends on the phone system's reply.</summary>
+    void Set(Form ext, string button)
+    {
+        m_Ca.Click((Control)ConferenceCa.Field(ext, button));
+        var queue = ConferenceCa.Field(ext, "SetExtensionSettingData");
+        m_Ca.Wait(() => m_Ca.Ui(() => Convert.ToString(queue.GetType().GetProperty("GetCurrentState").GetValue(queue))) == "End", 8, "the setting's reply did not end the queue");
+    }
+
     [Fact]
     public void ExtensionSettingShowsTheGroupsMembersAndSetsForwardThroughTheQueue()
     {
-        Menu("extensionSettingToolStripMenuItem");
-        Form ext = Open("CExtensionSetting");
-        var grid = (DataGridView)ConferenceCa.Field(ext, "dgvExtSetting");
-        var groups = (ComboBox)ConferenceCa.Field(ext, "cboExtGroup");
-        m_Ca.Wait(() => m_Ca.Ui(() => groups.Items.Count == 2 && Row(grid, "102") != null), 10, "no groups or members");
+        DataGridView grid;
+        Form ext = ExtensionSetting("102", out grid);
         Assert.StartsWith("102;Bob;Off;", m_Ca.Ui(() => Row(grid, "102")));
 
         m_Ca.Ui(() =>
         {
-            grid.ClearSelection();
-            grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "102").Selected = true;
-            var type = (ComboBox)ConferenceCa.Field(ext, "cboIntFwdType");
-            type.SelectedItem = ClientEngine.DataStructure.CDataStrucMain.IntFwdDNDType.FwdAll;
+            ((ComboBox)ConferenceCa.Field(ext, "cboIntFwdType")).SelectedItem = CConstant.GetInstance.FS_FWDALL;
             ((TextBox)ConferenceCa.Field(ext, "txtIntFwdNo")).Text = "103";
         });
-        m_Ca.Click((Control)ConferenceCa.Field(ext, "btnSetFwdDnd"));
+        Set(ext, "btnSetFwdDnd");
         // The phone system's change event: the row is read again and shows the forward.
-        m_Ca.Wait(() => !m_Ca.Ui(() => Row(grid, "102")).StartsWith("102;Bob;Off;"), 10, "the forward was not shown: " + m_Ca.Ui(() => Row(grid, "102")));
-        Assert.Contains("103", m_Ca.Ui(() => Row(grid, "102")));
+        m_Ca.Wait(() => m_Ca.Ui(() => Row(grid, "102")).StartsWith("102;Bob;FWD All Calls 103;Off;"), 10, "the forward was not shown: " + m_Ca.Ui(() => Row(grid, "102")));
+        m_Ca.Ui(() => ext.Close());
+    }
+
+    [Fact]
+    public void ExtensionSettingSetsTheTypedWakeUpTime()
+    {
+        DataGridView grid;
+        Form ext = ExtensionSetting("103", out grid);
+        m_Ca.Ui(() =>
+        {
+            ((CheckBox)ConferenceCa.Field(ext, "chkWakeUp")).Checked = true;
+            // The hour typed into its box, then Tab to the minute (no key reaches a window under a bare X server).
+            ((Control)ConferenceCa.Field(ext, "nudHour")).Text = "7";
+            ((Control)ConferenceCa.Field(ext, "nudMinute")).Focus();
+        });
+        Set(ext, "btnSetWakeUp");
+        m_Ca.Wait(() => m_Ca.Ui(() => Row(grid, "103")).EndsWith(";07:00"), 10, "the wake-up was not shown: " + m_Ca.Ui(() => Row(grid, "103")));
+        m_Ca.Ui(() => ext.Close());
+    }
+
+    [Fact]
+    public void ExtensionSettingGroupBoxShowsTheChosenGroup()
+    {
+        DataGridView grid;
+        Form ext = ExtensionSetting("101", out grid);
+        var groups = (ComboBox)ConferenceCa.Field(ext, "cboExtGroup");
+        foreach (var pick in new[] { Tuple.Create(1, "104;105"), Tuple.Create(0, "101;102;103") })
+        {
+            // Posted: the progress shown while the members load is modal.
+            m_Ca.Main.BeginInvoke(new Action(() => groups.SelectedIndex = pick.Item1));
+            m_Ca.Wait(() => m_Ca.Ui(() => Members(grid) == pick.Item2 && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "UpdateProgress" && f.Visible)), 10, "group " + pick.Item1 + " was not shown: " + m_Ca.Ui(() => Rows(grid)));
+        }
         m_Ca.Ui(() => ext.Close());
     }
 
