@@ -296,7 +296,7 @@ namespace PhoneSystem
                 case "GetExtensionGroupList": ReplyList<GetExtensionGroupListResult>(s, req, ReplyType.replyType_GetExtensionGroupList); break;
                 case "GetExtensionGroupMember": ReplyList<GetExtensionGroupMemberResult>(s, req, ReplyType.replyType_GetExtensionGroupMember, a.I(0) < 0 ? null : "extGroupNo", a.I(0)); break;
                 case "GetIncomingGroupList": ReplyList<GetIncomingGroupListResult>(s, req, ReplyType.replyType_GetIncomingGroupList); break;
-                case "GetIncomingGroupMember": ReplyList<GetIncomingGroupMemberResult>(s, req, ReplyType.replyType_GetIncomingGroupMember, "groupDeviceNumber", a.I(0)); break;
+                case "GetIncomingGroupMember": ReplyList<GetIncomingGroupMemberResult>(s, req, ReplyType.replyType_GetIncomingGroupMember, "groupDeviceNumber", Data.Find("IncomingGroupList", "groupDeviceNumber", a.S(0))?["extNumber"]); break;
                 case "GetVMGroupList": ReplyList<GetVMGroupListResult>(s, req, ReplyType.replyType_GetVMGroupList); break;
                 case "GetVMGroupMember": ReplyList<GetVMGroupMemberResult>(s, req, ReplyType.replyType_GetVMGroupMember, "grpDiallingNumber", a.S(0)); break;
                 case "GetUMGroupList": ReplyList<GetUMGroupListResult>(s, req, ReplyType.replyType_GetUMGroupList); break;
@@ -548,9 +548,9 @@ namespace PhoneSystem
                     Ack(s, req);
                     break;
                 case "ResetReportICDGroup":
+                    // The counts start anew; the report itself is sent when asked (GetSupervisorReport).
                     Ack(s, req);
                     m_Icd[a.S(0)] = new IcdGroup(Icd(a.S(0)).Queue);
-                    SendIcdReport(s, a.S(0));
                     break;
                 case "GetSupervisorReport":
                     // The request is accepted; the report itself follows as the group's report event.
@@ -832,7 +832,7 @@ namespace PhoneSystem
         {
             foreach (var member in Data.Section("IncomingGroupMember").Where(r => r["extNumber"] == ext))
             {
-                var group = Data.Find("IncomingGroupList", "groupDeviceNumber", member["groupDeviceNumber"]);
+                var group = Data.Find("IncomingGroupList", "extNumber", member["groupDeviceNumber"]);
                 if (group != null)
                     yield return group["extNumber"];
             }
@@ -840,9 +840,7 @@ namespace PhoneSystem
 
         IEnumerable<string> IcdMembersOf(string groupDialNumber)
         {
-            var group = Data.Find("IncomingGroupList", "extNumber", groupDialNumber);
-            return group == null ? Enumerable.Empty<string>()
-                : Data.Section("IncomingGroupMember").Where(r => r["groupDeviceNumber"] == group["groupDeviceNumber"]).Select(r => r["extNumber"]).ToList();
+            return Data.Section("IncomingGroupMember").Where(r => r["groupDeviceNumber"] == groupDialNumber).Select(r => r["extNumber"]).ToList();
         }
 
         /// <summary>An ICD group's queue (the calls ringing at the group, by call id, with the time each came) and its

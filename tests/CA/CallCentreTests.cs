@@ -65,6 +65,7 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
     {
         Assert.Equal(CEnum.CAMode.supervisor, CAProgram::CA.Login.CLogin.CAUserMode);
         Assert.True(m_Ca.Ui(() => ScreenControl("lnkICDGroup").Visible));
+        Assert.Equal("ICD Group", m_Ca.Ui(() => ScreenControl("lblICDGroup").Text));
 
         IcdMenu("More");
         Form full = Open("ICD_Group");
@@ -122,6 +123,7 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         m_Ca.Wait(() => shown("lblWaiting") == "1", 10, "the waiting call was not shown");
         Assert.Equal("ok", m_Ca.Pbx.Command("answer 101"));
         m_Ca.Wait(() => shown("lblWaiting") == "0", 10, "the answered call still waits");
+        m_Ca.Wait(() => shown("lblTalking") == "1", 10, "the agent on the call is not counted as talking");
         m_Ca.Pbx.Command("hangup 0301234");
         m_Ca.Pbx.Command("call 0307654 601");
         m_Ca.Wait(() => shown("lblWaiting") == "1", 10, "the second waiting call was not shown");
@@ -134,6 +136,21 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         m_Ca.Click(report);
         m_Ca.Wait(() => shown("lblTotal") == (total + 2).ToString() && shown("lblLost") == (lost + 1).ToString(), 10,
             "the report was not refreshed: " + shown("lblTotal") + " calls, " + shown("lblLost") + " lost");
+    }
+
+    [Fact]
+    public void SupervisorResetsTheGroupsReport()
+    {
+        var sp = (Form)ConferenceCa.Field(m_Ca.Main, "mySupervisor");
+        Func<string, string> shown = name => m_Ca.Ui(() => ((Control)ConferenceCa.Field(sp, name)).Text);
+        // A caller gives up on the group: the report counts a lost call.
+        m_Ca.Pbx.Command("call 0305555 601");
+        m_Ca.Pbx.Command("hangup 0305555");
+        m_Ca.Click((Control)ConferenceCa.Field(sp, "btnReport"));
+        m_Ca.Wait(() => shown("lblLost") != "0" && shown("lblLost") != "-", 10, "no lost call in the report");
+
+        m_Ca.Click((Control)ConferenceCa.Field(sp, "btnReset"));
+        m_Ca.Wait(() => shown("lblTotal") == "0" && shown("lblLost") == "0", 10, "the report was not shown anew after the reset");
     }
 
     /// <summary>The grid's current contact: agent 102 of the supervised group.</summary>
@@ -151,19 +168,57 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         });
     }
 
-    [Fact]
-    public void SupervisorListensInOverridesAndTakesOverAnAgentsCall()
+    /// <summary>Selects agent 102's row of the list, as a click does; the row menu's item then.</summary>
+    ToolStripItem AgentMenu(string item)
     {
+        return m_Ca.Ui(() =>
+        {
+            var grid = (DataGridView)MiscTests.Member(ScreenControl("dgvContactList"), "dgvGrid");
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["PhoneOffice"].Equals("102"));
+            grid.ClearSelection();
+            grid.CurrentCell = row.Cells["Contact"];
+            row.Selected = true;
+            return (ToolStripItem)MiscTests.Member(m_Screen, item);
+        });
+    }
+
+    /// <summary>Opens the row menu and clicks its item with the mouse (Mono's PerformClick raises no ItemClicked).</summary>
+    void Press(ToolStripItem item)
+    {
+        m_Ca.Ui(() =>
+        {
+            ((ContextMenuStrip)item.Owner).Show(m_Screen, 0, 0);
+            foreach (string mouse in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+                MiscTests.Invoke(item.Owner, mouse, new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 5, item.Bounds.Y + 5, 0));
+        });
+    }
+
+    [Fact]
+    public void TickedListShowsTheGroupsAgentsWhoseRowMenuActsOnThem()
+    {
+        var grid = (DataGridView)MiscTests.Member(ScreenControl("dgvContactList"), "dgvGrid");
+        m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = true);
+        m_Ca.Wait(() => m_Ca.Ui(() => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row["PhoneOffice"]).OrderBy(n => n))) == "101,102", 10, "the group's agents are not listed");
+
+        // The idle agent: logged in and out from its row menu; nothing to listen in on.
+        Assert.False(m_Ca.Ui(() => AgentMenu("listenInToolStripMenuItem").Enabled));
+        Press(AgentMenu("loginToolStripMenuItem"));
+        m_Ca.Wait(() => m_Ca.Ui(() => AgentMenu("logoutToolStripMenuItem").Enabled), 10, "the agent was not logged in");
+        Press(AgentMenu("logoutToolStripMenuItem"));
+        m_Ca.Wait(() => m_Ca.Ui(() => AgentMenu("loginToolStripMenuItem").Enabled), 10, "the agent was not logged out");
+
+        // The agent on a call: the supervisor joins it by each item.
         m_Ca.Pbx.Command("call 102 103");
         m_Ca.Pbx.Command("answer 103");
-        Agent();
-        foreach (int operation in new[] { 11, 12, 13 })
+        foreach (string item in new[] { "listenInToolStripMenuItem", "overrideToolStripMenuItem", "takeOverToolStripMenuItem" })
         {
-            m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "ExecuteICDOperation", operation));
-            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 10, "operation " + operation + " did not join the call");
+            m_Ca.Wait(() => m_Ca.Ui(() => AgentMenu(item).Enabled), 10, item + " is not offered");
+            Press(AgentMenu(item));
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 10, item + " did not join the call");
             m_Ca.Pbx.Command("hangup 101");
         }
         m_Ca.Pbx.Command("hangup 102");
+        m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = false);
     }
 
     [Fact]

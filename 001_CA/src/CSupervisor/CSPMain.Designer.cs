@@ -31,6 +31,7 @@ namespace CA.CSupervisor
             this.lblGroup = new System.Windows.Forms.Label();
             this.cboGroup = new System.Windows.Forms.ComboBox();
             this.btnReport = new Components.CCustomButton.CustomButton();
+            this.btnReset = new Components.CCustomButton.CustomButton();
             this.lblLoginCaption = new System.Windows.Forms.Label();
             this.lblLogin = new System.Windows.Forms.Label();
             this.lblNotReadyCaption = new System.Windows.Forms.Label();
@@ -219,6 +220,14 @@ namespace CA.CSupervisor
             this.btnReport.TabIndex = 20;
             this.btnReport.Click += new System.EventHandler(this.btnReport_Click);
             // 
+            // btnReset
+            // 
+            this.btnReset.Location = new System.Drawing.Point(14, 296);
+            this.btnReset.Name = "btnReset";
+            this.btnReset.Size = new System.Drawing.Size(120, 26);
+            this.btnReset.TabIndex = 21;
+            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+            // 
             // CSPMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -245,6 +254,7 @@ namespace CA.CSupervisor
             this.Controls.Add(this.lblAverageCaption);
             this.Controls.Add(this.lblAverage);
             this.Controls.Add(this.btnReport);
+            this.Controls.Add(this.btnReset);
             this.Font = new System.Drawing.Font(Components.CForm.CABaseForm.FontType, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "CSPMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -259,6 +269,7 @@ namespace CA.CSupervisor
         private System.Windows.Forms.Label lblGroup;
         private System.Windows.Forms.ComboBox cboGroup;
         private Components.CCustomButton.CustomButton btnReport;
+        private Components.CCustomButton.CustomButton btnReset;
         private System.Windows.Forms.Label lblLoginCaption;
         private System.Windows.Forms.Label lblLogin;
         private System.Windows.Forms.Label lblNotReadyCaption;

@@ -70,6 +70,7 @@ namespace CA.CSupervisor
             lblLostCaption.Text = lang.GetText("Lost calls");
             lblAverageCaption.Text = lang.GetText("Average answer time (s)");
             btnReport.Text = lang.GetText("Refresh Report");
+            btnReset.Text = lang.GetText("Reset Report");
         }
 
         private string SelectedGroup
@@ -114,7 +115,8 @@ namespace CA.CSupervisor
                     }
                     switch (status)
                     {
-                        case CDataStrucMain.AgentLoginStatus.Login: iLogin++; break;
+                        // A logged-in agent whose line is busy is on a call: counted as talking.
+                        case CDataStrucMain.AgentLoginStatus.Login: if (row["ExtStatus"] != DBNull.Value && (CDataStrucMain.LineStatus)row["ExtStatus"] == CDataStrucMain.LineStatus.Busy) iTalking++; else iLogin++; break;
                         case CDataStrucMain.AgentLoginStatus.NotReady: iNotReady++; break;
                         case CDataStrucMain.AgentLoginStatus.Talking: iTalking++; break;
                         case CDataStrucMain.AgentLoginStatus.Logout: iLogout++; break;
@@ -212,6 +214,7 @@ namespace CA.CSupervisor
             }
             m_bLANConnected = false;
             btnReport.Enabled = false;
+            btnReset.Enabled = false;
             cboGroup.Enabled = false;
         }
 
@@ -246,6 +249,33 @@ namespace CA.CSupervisor
 
         private void btnReport_Click(object sender, EventArgs e)
         {
+            RequestReport();
+        }
+
+        private void btnReset_Click(object sender, EventArgs e)
+        {
+            string strGroup = SelectedGroup;
+            if (!string.IsNullOrEmpty(strGroup) && m_bLANConnected)
+            {
+                btnReset.Enabled = !CClientEngineClientIF.ResetReportICDGroup(strGroup);
+            }
+        }
+
+        /// <summary>
+        /// The phone system answered the reset: the report, counted anew, is asked for.
+        /// </summary>
+        public void ResponseResetReport(CDataStrucICDGroup.ResetReportICDGroup result)
+        {
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<CDataStrucICDGroup.ResetReportICDGroup>(ResponseResetReport), result);
+                return;
+            }
+            btnReset.Enabled = m_bLANConnected;
             RequestReport();
         }
 

@@ -256,7 +256,7 @@ namespace CA.Main
         public string FT_CSVFILEIMPORT = T("CSV files");
         public string FT_SOUND = T("Sound files");
         public string GB_CONTACTLISTGROUP = T("Contact list group");
-        public string ICD_INCOMING_GROUP = "ICD_INCOMING_GROUP";
+        public string ICD_INCOMING_GROUP = T("ICD Group");
         public string LBL_CONTACTLISTGROUP = T("Contact list group");
         public string LBL_DOOR = T("Door");
         public string LBL_DURATION = T("Duration");

@@ -608,7 +608,10 @@ namespace CA.Main
 
         public void Response_ResetReportICDGroup(CDataStrucICDGroup.ResetReportICDGroup result)
         {
-          
+            if (mySupervisor != null)
+            {
+                mySupervisor.ResponseResetReport(result);
+            }
         }
 
         public void Response_SetWrapUp(CDataStrucICDGroup.SetWrapUp result)

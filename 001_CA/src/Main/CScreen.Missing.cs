@@ -318,7 +318,8 @@ namespace CA.Main
         {
             if (drComContact == null) return null;
             DataRow dr = CDtblSchema.CurrentContactStructure;
-            dr["ContactID"] = -1;
+            // The grid's common and network rows have the office number as contactID.
+            dr["ContactID"] = drComContact["phoneOffice"];
             dr["Ext_Flag"] = 0;
             dr["Contact_Type"] = 0;
             dr["Contact_Name"] = GetDisplayName(drComContact, CEnum.CAContactType.Common);
@@ -344,6 +345,9 @@ namespace CA.Main
             dr["VmNo"] = drComContact["vmNo"].ToString();
             dr["PBXAssocId"] = pbxAssocId;
             dr["ContactType"] = IsNetworkServer(pbxAssocId) ? CEnum.CAContactType.Network : CEnum.CAContactType.Common;
+            // An own-PBX extension's ICD membership and agent state, as the grid's rows carry them.
+            dr["IsICDGroup"] = !IsNetworkServer(pbxAssocId) && ICDGroupMemberUpdate(dr["Phone_Office"].ToString());
+            dr["IsICDLogin"] = ContactStatusCtrl.m_singleton.GetLoginLogoutStatus(dr["Phone_Office"].ToString());
             return dr;
         }
 
