@@ -1013,6 +1013,22 @@ namespace UMA
                 this.Close();
             }
         }
+        /// <summary>
+        /// Closes the enabled windows once the session has ended (IsExit) with a dialog open. Mono ignores the close
+        /// of a window a dialog disables, and Application.ExitThread would end only the dialog's loop, so the caller
+        /// of each dialog calls this again once the dialog is over (UMAPlayer.TransferToMailboxClick,
+        /// ErrorHandler.DisplayMessage): this window closes last and ends UMA (UMAFormClosing).
+        /// </summary>
+        internal static void CloseWindows()
+        {
+            foreach (BaseForm form in FormCollector.lstBaseForm.ToArray())
+            {
+                if (form.Enabled)
+                {
+                    form.Close();
+                }
+            }
+        }
         #endregion Player Helpers
 
         #region Player Events
@@ -1156,8 +1172,16 @@ namespace UMA
                 Wrapper.CWrapperClass.VMAPI_Logout(ref m_ErrInfo);
                 cPlayer.StopTimer();
                 IsExit = true;
-                CloseForm();
-                Application.ExitThread();
+                if (Enabled)
+                {
+                    CloseForm();
+                    Application.ExitThread();
+                }
+                else
+                {
+                    // A dialog is open: it closes, and this window once the dialog's loop is over.
+                    CloseWindows();
+                }
             }
 
             // Log End

@@ -148,7 +148,13 @@ namespace UMA
                     }
                 }
                 MessageDlg.Message = strMsg.ToString();
-                return MessageDlg.ShowDialog();
+                DialogResult result = MessageDlg.ShowDialog();
+                // The session ended while the message was open (CUMA.AppInactive).
+                if (CUMA.IsExit)
+                {
+                    CUMA.CloseWindows();
+                }
+                return result;
             }
         }
 

@@ -1071,6 +1071,11 @@ namespace UMA
             TransferMailbox dlgTransferMailbox = new TransferMailbox(uma.CurPlayMsg.MsgId);
             dlgTransferMailbox.ShowDialog();
             dlgTransferMailbox.Dispose();
+            // The session ended while the dialog was open (CUMA.AppInactive).
+            if (CUMA.IsExit)
+            {
+                CUMA.CloseWindows();
+            }
 
             this.Cursor = Cursors.Default;
             Tracer.WriteLine(GetType(), string.Format("{0}:END", System.Reflection.MethodBase.GetCurrentMethod().Name));

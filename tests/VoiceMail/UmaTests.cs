@@ -280,6 +280,19 @@ public class UmaTests : IDisposable
     }
 
     [Fact]
+    public void IdleTimeWithTheTransferDialogOpenLogsOutAndEnds()
+    {
+        Start("127.0.0.1", "101", "1234", "2", "Message", "EnglishUS", "0");
+        CUMA uma = Shows();
+        Open(uma, Message1);
+        uma.Invoke(new Action(((Button)uma.Controls.Find("btnPause", true)[0]).PerformClick));
+        uma.BeginInvoke(new Action(((Button)uma.Controls.Find("btnTransferToMailbox", true)[0]).PerformClick));
+        Until(() => FormCollector.lstBaseForm.ToArray().OfType<TransferMailbox>().Any(d => d.Visible), 1500, "no transfer dialog");
+        Assert.True(Ended(8000));
+        Assert.Empty(Shown());
+    }
+
+    [Fact]
     public void LosingTheServerShowsG000009AndEnds()
     {
         Start("127.0.0.1", "101", "1234", "300", "Message", "EnglishUS", "0");
