@@ -51,13 +51,22 @@ namespace MailClientAddIn
 
         /// <summary>
         /// Asks the assistant to dial number on its server: an extension's own, else the own
-        /// server's, so that the call is made whatever list the assistant shows.
+        /// server's, so that the call is made whatever list the assistant shows. An assistant that
+        /// has gone is not told of by Mono's net.tcp channel: the first request waits out its
+        /// timeout, the next finds the link shut.
         /// </summary>
         public void Call(string number)
         {
             int asscId;
             bool extension = extensionAsscIds.TryGetValue(number, out asscId);
-            Controller.Service.MakeCall(extension ? asscId : OwnServerAsscId, extension ? PhoneType.Extension : PhoneType.External, number, NameOf(number));
+            try
+            {
+                Controller.Service.MakeCall(extension ? asscId : OwnServerAsscId, extension ? PhoneType.Extension : PhoneType.External, number, NameOf(number));
+            }
+            catch (Exception ex) when (ex is TimeoutException || ex is IOException)
+            {
+                Console.WriteLine("The assistant did not answer");
+            }
         }
 
         /// <summary>

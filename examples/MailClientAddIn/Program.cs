@@ -48,12 +48,22 @@ namespace MailClientAddIn
             string[] words = line.Split(new[] { ' ' }, 2);
             if (words[0] == "call" && words.Length == 2)
             {
-                addIn.Call(words[1]);
                 Console.WriteLine("Asked the assistant to call " + words[1]);
+                addIn.Call(words[1]);
             }
             else if (words[0] == "menu" && words.Length == 2)
             {
-                menu.LoadXml(((RibbonContactMenu)addIn.ContactMenuManager.PopulateContactMenu(new MailAddress(words[1]))).GetContent());
+                MailAddress sender;
+                try
+                {
+                    sender = new MailAddress(words[1]);
+                }
+                catch (FormatException)
+                {
+                    Console.WriteLine(words[1] + " is not a mail address");
+                    return;
+                }
+                menu.LoadXml(((RibbonContactMenu)addIn.ContactMenuManager.PopulateContactMenu(sender)).GetContent());
                 Console.WriteLine(menu.OuterXml);
             }
             else if (words[0] == "click" && words.Length == 2)
@@ -62,8 +72,8 @@ namespace MailClientAddIn
                 XmlElement button = menu.SelectSingleNode("//*[@id='" + words[1] + "']") as XmlElement;
                 if (button != null && button.GetAttribute("onAction") == RibbonXControls.CallRibbonMenuItemClick)
                 {
-                    addIn.CallRibbonMenuItemClicked(button.GetAttribute("tag"));
                     Console.WriteLine("Asked the assistant to call " + button.GetAttribute("tag"));
+                    addIn.CallRibbonMenuItemClicked(button.GetAttribute("tag"));
                 }
             }
         }

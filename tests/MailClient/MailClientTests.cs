@@ -115,6 +115,7 @@ public class MailClientTests : IClassFixture<MailClientFixture>
         ca.CallManager.OnMakeCall += onMakeCall;
 
         Program.Command(f.AddIn, "menu Alice <ALICE@example.com>");
+        Program.Command(f.AddIn, "menu not-an-address");   // told it is none, the menu shown stays
         Program.Command(f.AddIn, "click button0");
 
         string call;
