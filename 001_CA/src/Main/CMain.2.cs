@@ -542,8 +542,7 @@ namespace CA.Main
 
                 CALogin.Enabled = true;
                 this.MaximumSize = new System.Drawing.Size(0, 0);
-                CALogin.Show();
-                CALogin.ShowDefault();
+                DisplayLoginScreen();
 
                 SetupDisplayResizeEnable(false);
                 HideDropDownMenu();

@@ -942,6 +942,8 @@ namespace CA.Main
             }
 
             panelMenu.Visible = false;
+            // The main screen's modes set the panel's own minimum (normal mode: height 0); the login's is the layout's.
+            pnl_top.MinimumSize = new Size(m_ProDefaultWidth, 685);
 
             this.AutoSize = true;
             this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
