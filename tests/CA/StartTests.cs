@@ -163,6 +163,64 @@ public class StartTests : CAStartFolder
         }
     }
 
+    /// <summary>Two reconnection tries a second apart (config.xml as the CA writes it, read at its start).</summary>
+    void QuickReconnection()
+    {
+        string dir = Path.Combine(m_Config, "Lorvolin", "Communication Assistant");
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "config.xml"), "<config><DebugLog>0</DebugLog><ChatPort>42525</ChatPort><MemoCount>20</MemoCount><CommonContactMode>1</CommonContactMode><MaxMyListGroup>5</MaxMyListGroup><MaxMyListContact>128</MaxMyListContact><ReconnectionInterval>1</ReconnectionInterval><ReconnectionRetry>2</ReconnectionRetry><ContactNameUpdateTimeInterval>5</ContactNameUpdateTimeInterval></config>");
+    }
+
+    [Fact]
+    public void ReconnectionGivenUpShowsTheLoginScreenAgain()
+    {
+        QuickReconnection();
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            string loginSize = ca.SizeTo(-1, -1);
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            m_Pbx.Dispose();
+            Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            while (ca.Screen() != "Login" && DateTime.UtcNow < end) Thread.Sleep(200);
+            Assert.Equal("Login", ca.Screen());
+            Assert.Equal(loginSize, ca.SizeTo(-1, -1));
+            // The phone system is back (on another port): a login from that screen.
+            using (PhoneSystemProcess pbx = new PhoneSystemProcess())
+            {
+                ca.Login("101", "1234", false, pbx.Port);
+                Assert.True(ca.WaitMainScreen(40000), "no login from the login screen");
+                Assert.True(ca.Exit(), "the CA did not end");
+            }
+        }
+    }
+
+    [Fact]
+    public void GroupChosenOnTheHeadOfficeTabIsKeptOverAReconnection()
+    {
+        m_Pbx.Command("mode 101 pro");
+        QuickReconnection();
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("OwnPBX", ca.Tab("OwnPBX"));
+            Assert.Equal("Private", ca.ContactGroup("Private"));
+            m_Pbx.Command("drop 101");
+            Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
+            Assert.True(ca.WaitReconnecting(false, 30000), "no reconnection");
+            // The new session's screen is set up when its acquisition ends.
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            while (!ca.Loaded() && DateTime.UtcNow < end) Thread.Sleep(200);
+            Assert.True(ca.Loaded(), "the acquisition did not end");
+            Assert.Equal("Private", ca.ContactGroup(null));
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
     const string ThemeKey = "SOFTWARE\\Lorvolin\\THEMESETTING";
 
     [Fact]
@@ -498,17 +556,24 @@ public sealed class CARun : MarshalByRefObject
         return UI(() => ((Control)MiscTests.Member(MiscTests.Member(m_Main, "CALogin"), "lblMessage")).Text);
     }
 
-    public void Login(string ext, string password, bool automatic = false)
+    public void Login(string ext, string password, bool automatic = false, int port = 0)
     {
         UI(() =>
         {
             object login = MiscTests.Member(m_Main, "CALogin");
+            if (port > 0) ((Control)MiscTests.Member(login, "txtPort")).Text = port.ToString();
             ((Control)MiscTests.Member(login, "txtExtension")).Text = ext;
             ((Control)MiscTests.Member(login, "txtPassword")).Text = password;
             ((CheckBox)MiscTests.Member(login, "chkAutoLogin")).Checked = automatic;
             ((Button)MiscTests.Member(login, "btnLogin")).PerformClick();
             return 0;
         });
+    }
+
+    /// <summary>Whether the session's acquisition has ended (CMain's bIsload, cleared when the link is lost).</summary>
+    public bool Loaded()
+    {
+        return UI(() => (bool)MiscTests.Member(m_Main, "bIsload"));
     }
 
     public bool AcquisitionDone()
@@ -613,6 +678,21 @@ public sealed class CARun : MarshalByRefObject
             Components.CCustomTabControl.TabProperties tab = tabs.TabCollection.FirstOrDefault(t => t.TabType.ToString() == kind);
             if (tab != null) tabs.RestorePreviousSelection(tab.Index, tab.TabType);
             return tabs.ActiveTab.TabType.ToString();
+        });
+    }
+
+    /// <summary>Picks the group of this name in the box above the tabs as the user does (null: no pick); gives the box's text.</summary>
+    public string ContactGroup(string name)
+    {
+        return UI(() =>
+        {
+            var box = (ComboBox)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "cb_ContactListGroup");
+            if (name != null)
+            {
+                box.Focus();
+                box.SelectedIndex = box.Items.IndexOf(name);
+            }
+            return box.Text;
         });
     }
 

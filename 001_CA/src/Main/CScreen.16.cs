@@ -201,6 +201,7 @@ namespace CA.Main
                     intTabIndex = clsNetworkOperationData.m_singleton.GetNetworkAscId(strTabServerId);
                 }
                 tab_MyList.RestorePreviousSelection(intTabIndex, iTab_Type);
+                RestoreContactListGroup();
             }
         }
         #endregion
