@@ -325,12 +325,25 @@ public class ContactsTests
     }
 
     [Theory]
-    [InlineData(CEnum.DocumentType.CSV, "Erin Export")]
-    [InlineData(CEnum.DocumentType.XML, "Xena Export")]
-    public void ContactsAreExportedAndImportedBack(CEnum.DocumentType type, string name)
+    [InlineData(CEnum.DocumentType.CSV, "Erin Export", "0305551", false)]
+    [InlineData(CEnum.DocumentType.XML, "Xena Export", "0305551", false)]
+    // Put on a My List tab (More - Add to My List), exported and imported there.
+    [InlineData(CEnum.DocumentType.CSV, "Mira Export", "0305552", true)]
+    [InlineData(CEnum.DocumentType.XML, "Milo Export", "0305553", true)]
+    public void ContactsAreExportedAndImportedBack(CEnum.DocumentType type, string name, string phone, bool myList)
     {
         string file = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid().ToString("N") + "." + type.ToString().ToLower());
-        int id = AddContact(name, "0305551");
+        int id = AddContact(name, phone);
+        Func<DataRow[]> listed = () => Named(name);
+        if (myList)
+        {
+            Select(id);
+            ToolStripMenuItem add = Item<ToolStripMenuItem>("addtoMyListMoreMenuItem");
+            m_Ca.Ui(() => (add.DropDownItems.Count > 0 ? add.DropDownItems[0] : add).PerformClick());
+            int group = m_Ca.Ui(() => (int)CDataBuffer.dtblMyList.Select("Contact_Name = '" + name + "'").First()["Tab_Group"]);
+            m_Ca.Ui(() => Tabs.RestorePreviousSelection(group, Components.CCustomTabControl.TabCategorize.MyList));
+            listed = () => m_Ca.Ui(() => CDataBuffer.dtblMyList.Select("Contact_Name = '" + name + "' AND Tab_Group = " + group));
+        }
         try
         {
             // Export: what the save dialog's OK runs (the file name is the dialog's).
@@ -345,9 +358,9 @@ public class ContactsTests
             m_Ca.Answer(CConstant.GetInstance.MBX_CSVEXPORTSUCCESS, DialogResult.OK);
             Assert.Contains(name, File.ReadAllText(file));
 
-            Post("DeleteContactOperation", Select(id), false);
+            Post("DeleteContactOperation", myList ? Select(r => r["DisplayName"].Equals(name)) : Select(id), false);
             m_Ca.Answer(DialogResult.Yes);
-            m_Ca.Wait(() => Named(name).Length == 0, 10, "contact not deleted");
+            m_Ca.Wait(() => listed().Length == 0, 10, "contact not deleted");
 
             // Import: the open dialog gets the file, the confirmation is accepted.
             Post("ImportToCSVTask", type);
@@ -360,8 +373,8 @@ public class ContactsTests
                 ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(open)).PerformClick();
             });
             m_Ca.Answer(CConstant.GetInstance.MBX_CSVIMPORTCONFIRMATION, DialogResult.OK);
-            m_Ca.Wait(() => Named(name).Length == 1, 10, "contact not imported");
-            Assert.Equal("0305551", Named(name)[0]["Phone_Office"]);
+            m_Ca.Wait(() => listed().Length == 1, 10, "contact not imported");
+            Assert.Equal(phone, listed()[0]["Phone_Office"]);
         }
         finally
         {

@@ -277,7 +277,7 @@ namespace CA.DataBase
             { "cadb_keymapping_v2info", new[] { "ID INT", "DBVersion TEXT" } },
             { "cadb_ConferenceGroup", new[] { "ExtNo TEXT", "GroupName TEXT", "PIN TEXT", "AllowJoin BOOLEAN" } },
             { "cadb_ConferenceGroupMember", new[] { "GroupID INT", "ExtNo TEXT", "OfficePhone TEXT", "MobilePhone TEXT", "HomePhone TEXT", "ExternalPhone TEXT", "ExternalPhoneName TEXT", "SelectedIndex INT", "ExtensionFlag INT", "SERVERTYPE INT", "CAContactType INT", "ContactIndex INT", "PBXCode TEXT", "ServerID TEXT" } },
-            { "cadb_myListContact", new[] { "Tab_Group INT", "ServerID TEXT", "BIsReqRequired BOOLEAN", "ContactListGroup INT" } },
+            { "cadb_myListContact", new[] { "Tab_Group INT", "ServerID TEXT", "BIsReqRequired BOOLEAN" } },
             { "cadb_MyListTab", new[] { "Group_Name TEXT", "Sequence INT", "ContactListGroup INT" } },
             { "cadb_NetworkConnection", new[] { "IP_Address TEXT", "PortNo INT", "PbxName TEXT", "BIsConnected BOOLEAN", "Tab_Group INT", "ContactListGroup TEXT" } },
             { "cadb_MYListContactGroup", new[] { "Group_Name TEXT", "Sequence INT", "ContactListGroup INT" } },
@@ -342,8 +342,9 @@ namespace CA.DataBase
             {
                 string strTable = m_UserTables[i];
                 List<string> columns = new List<string>();
-                // My List rows are contacts (the caller-name search filters them by Contact_Type and phone).
-                DataTable schema = CDtblSchema.Schema(i == (int)CEnum.DBTBL_INTEGER.db_myList ? CEnum.DBTBL_INTEGER.db_contactlist : (CEnum.DBTBL_INTEGER)i, true);
+                // My List rows are contacts (the caller-name search filters them by Contact_Type and phone), without the
+                // personal list's ContactID and STATUS, which My List's export (RemoveExtraColumn) does not take out.
+                DataTable schema = CDtblSchema.Schema(i == (int)CEnum.DBTBL_INTEGER.db_myList ? CEnum.DBTBL_INTEGER.db_contactlist : (CEnum.DBTBL_INTEGER)i, i != (int)CEnum.DBTBL_INTEGER.db_myList);
                 if (schema != null)
                 {
                     foreach (DataColumn column in schema.Columns)

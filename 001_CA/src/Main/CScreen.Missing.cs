@@ -336,8 +336,8 @@ namespace CA.Main
             dr["Image_URL"] = drComContact["imageFileName"];
             dr["Ring_URL"] = drComContact["ringFileName"];
             dr["Contact_Group"] = 0;
-            dr["Door_No"] = 0;
-            dr["Sensor_No"] = 0;
+            dr["Door_No"] = string.Empty;
+            dr["Sensor_No"] = string.Empty;
             dr["Voice_Mail"] = string.Empty;
             dr["IsCentralizedVM"] = false;
             dr["IsManualKeyInVM"] = false;
