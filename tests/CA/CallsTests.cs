@@ -289,6 +289,22 @@ public class CallsTests : IDisposable
     }
 
     [Fact]
+    public void APadKeyIsSentOnceThoughSendIsPressedAfterIt()
+    {
+        CCallControl win = Talk("102");
+        m_Ca.Main.BeginInvoke(new Action(() => ((ToolStripItem)ConferenceCa.Field(win, "tsSendDTMF")).PerformClick()));
+        CSendDTMF dialog = m_Ca.OpenForm<CSendDTMF>(10);
+        int before;
+        lock (m_Ca.Pbx.Output) before = m_Ca.Pbx.Output.Count;
+        foreach (string button in new[] { "btnKey4", "btnSend", "btnKey7" })
+            m_Ca.Ui(() => ((Button)ConferenceCa.Field(dialog, button)).PerformClick());
+        m_Ca.Wait(() => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Any(l => l.StartsWith("dtmf 102") && l.EndsWith(": 7")); }, 10, "the far party heard no 7");
+        lock (m_Ca.Pbx.Output)
+            Assert.Equal(new[] { ": 4", ": 7" }, m_Ca.Pbx.Output.Skip(before).Where(l => l.StartsWith("dtmf 102")).Select(l => l.Substring(l.LastIndexOf(':'))).ToArray());
+        m_Ca.Ui(() => dialog.Close());
+    }
+
+    [Fact]
     public void TransferFromTheWindowToANumberFromTheDialBox()
     {
         CCallControl win = Talk("102");

@@ -44,11 +44,10 @@ namespace CA.CallControl
             }
         }
 
-        /// <summary>A key of the pad sends its tone at once and is shown in the box.</summary>
+        /// <summary>A key of the pad sends its tone at once (the box keeps only the digits typed for Send).</summary>
         private void Key_Click(object sender, EventArgs e)
         {
             string strKey = ((Button)sender).Text;
-            this.txtDigits.AppendText(strKey);
             SendDigits(strKey);
         }
 
