@@ -56,6 +56,21 @@ public class NetworkTests : CAStartFolder
             Assert.True(h.Run.Exit(), "the CA did not end");
         }
     }
+
+    [Fact]
+    public void UseNetworkLoginOffersChatOnAnOwnExtensionsCard()
+    {
+        m_Pbx.Command("mode 101 pro");
+        using (CAHandle h = CAHandle.Start())
+        {
+            h.Run.SaveFirstSetting("127.0.0.1", m_Pbx.Port, "101");
+            NetworkDriver ca = Driver(h);
+            ca.Login("1234", true);
+            Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("Start Chat:True", ca.CardChat("102"));
+            Assert.True(h.Run.Exit(), "the CA did not end");
+        }
+    }
 }
 
 /// <summary>Acts on the CA's windows in its AppDomain, on their thread.</summary>
@@ -117,6 +132,39 @@ public sealed class NetworkDriver : MarshalByRefObject
         for (int i = 0; i < 50 && UI(() => op.Visible); i++)
             Thread.Sleep(200);
         return UI(() => op.Visible) ? "Options did not close" : before;
+    }
+
+    /// <summary>The card of the own PBX's extension (its row on the Head office tab clicked): its chat button's text and whether it is enabled.</summary>
+    public string CardChat(string ext)
+    {
+        object screen = MiscTests.Member(Main, "myCA");
+        UI(() =>
+        {
+            object tabs = MiscTests.Member(screen, "tab_MyList");
+            MiscTests.Invoke(tabs, "RestorePreviousSelection", 1, Enum.Parse(tabs.GetType().Assembly.GetType("Components.CCustomTabControl.TabCategorize"), "OwnPBX"));
+            var list = MiscTests.Member(screen, "dgvContactList");
+            var grid = (DataGridView)list.GetType().GetProperty("ContactGridView").GetValue(list, null);
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((System.Data.DataRowView)r.DataBoundItem).Row["PhoneOffice"].ToString() == ext);
+            grid.ClearSelection();
+            grid.CurrentCell = row.Cells["Contact"];
+            row.Selected = true;
+            return MiscTests.Invoke(screen, "ShowContactPopup");
+        });
+        Form card = null;
+        for (int i = 0; i < 50 && card == null; i++)
+        {
+            Thread.Sleep(200);
+            card = UI(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "CContactListPopup" && f.Visible));
+        }
+        if (card == null)
+            return "no card";
+        return UI(() =>
+        {
+            var chat = (ToolStripItem)MiscTests.Member(card, "toolStripButton7");
+            string state = chat.ToolTipText + ":" + chat.Enabled;
+            card.Hide();
+            return state;
+        });
     }
 
     /// <summary>The contact names the network tab of server 2 shows when clicked; null while it has no enabled tab.</summary>

@@ -193,7 +193,7 @@ namespace CA.DataAccess
                 {
                     // Only servers that are logged in are searched. The own server is skipped
                     // because its members are not kept in the network store.
-                    if ((OtherCAServersItem.AscId == CDataBuffer.OwnServerAscId) || (OtherCAServersItem.Status != CDataStrucServerInfor.NetworkStatus.LOGGED_IN))
+                    if ((OtherCAServersItem.AscId == CDataBuffer.OwnServerAscId) || (OtherCAServersItem.Status != CDataStrucServerInfor.NetworkStatus.Connected))
                         continue;
 
                     List<CDataStructGetListMember.ExtensionGroupMember> m_ExtGroupMemberList = (List<CDataStructGetListMember.ExtensionGroupMember>)CBaseNetworkDataInfo.m_Singleton.Get(OtherCAServersItem.AscId, CstaAPICallType.ExtensionGroupMember);
@@ -244,7 +244,7 @@ namespace CA.DataAccess
             {
                 foreach (CDataStrucServerInfor.OtherCAServersInfo OtherCAServersItem in CDataBuffer.g_lstOtherCAServersInfoList)
                 {
-                    if ((OtherCAServersItem.AscId == CDataBuffer.OwnServerAscId) || (OtherCAServersItem.Status != CDataStrucServerInfor.NetworkStatus.LOGGED_IN))
+                    if ((OtherCAServersItem.AscId == CDataBuffer.OwnServerAscId) || (OtherCAServersItem.Status != CDataStrucServerInfor.NetworkStatus.Connected))
                         continue;
 
                     List<CDataStructGetListMember.ExtensionGroupMember> m_ExtGroupMemberList = (List<CDataStructGetListMember.ExtensionGroupMember>)CBaseNetworkDataInfo.m_Singleton.Get(OtherCAServersItem.AscId, CstaAPICallType.ExtensionGroupMember);
@@ -293,7 +293,7 @@ namespace CA.DataAccess
                 {
                     // The own server may appear in the list. Only the logged-in status of other
                     // servers counts as a network login.
-                    if ((OtherCAServersInfoItem.AscId != CDataBuffer.OwnServerAscId) && (OtherCAServersInfoItem.Status == CDataStrucServerInfor.NetworkStatus.LOGGED_IN))
+                    if ((OtherCAServersInfoItem.AscId != CDataBuffer.OwnServerAscId) && (OtherCAServersInfoItem.Status == CDataStrucServerInfor.NetworkStatus.Connected))
                     {
                         return true;
                     }
@@ -418,7 +418,7 @@ namespace CA.DataAccess
                 // prefix can never be chosen here, because there is nothing to strip.
                 if ((m_owner.AscId != CDataBuffer.OwnServerAscId) &&
                     (m_owner.bCAServerFeatureNo) &&
-                    (m_owner.Status == CDataStrucServerInfor.NetworkStatus.LOGGED_IN))
+                    (m_owner.Status == CDataStrucServerInfor.NetworkStatus.Connected))
                 {
                     // Servers are checked in list order, and the first prefix match wins. If one
                     // server's prefix is the start of another's (for example "8" and "81"), the
@@ -683,7 +683,7 @@ namespace CA.DataAccess
 
             bool bConn = false;
             CDataStrucServerInfor.OtherCAServersInfo sev = CDataBuffer.g_lstOtherCAServersInfoList.Find((s => s.AscId == ascId));
-            if (sev != null && sev.Status == CDataStrucServerInfor.NetworkStatus.LOGGED_IN)
+            if (sev != null && sev.Status == CDataStrucServerInfor.NetworkStatus.Connected)
             {
                 bConn = true;
             }
@@ -869,7 +869,7 @@ namespace CA.DataAccess
             }
 
             // An id that belongs to a server that is not logged in is treated as not found.
-            CDataStrucServerInfor.OtherCAServersInfo sev = CDataBuffer.g_lstOtherCAServersInfoList.Find((s => s.ServerID == strServerID && s.Status == CDataStrucServerInfor.NetworkStatus.LOGGED_IN));
+            CDataStrucServerInfor.OtherCAServersInfo sev = CDataBuffer.g_lstOtherCAServersInfoList.Find((s => s.ServerID == strServerID && s.Status == CDataStrucServerInfor.NetworkStatus.Connected));
             if (sev != null)
             {
                 return sev.AscId;

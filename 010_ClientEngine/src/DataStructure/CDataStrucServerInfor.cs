@@ -54,7 +54,6 @@ namespace ClientEngine.DataStructure
         {
             Unconnected,
             Connected,
-            LOGGED_IN,
             DISCONNECTED,
             Offline
         }
