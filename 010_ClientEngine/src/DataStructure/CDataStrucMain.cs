@@ -182,6 +182,7 @@ namespace ClientEngine.DataStructure
             Normal,
             MakeCall,
             SendDTMF,
+            UpdateIndividual,
             FROM_SYSTEM,
             FROM_USER,
             RQ_Outbound

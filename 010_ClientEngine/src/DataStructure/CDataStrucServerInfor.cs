@@ -54,6 +54,7 @@ namespace ClientEngine.DataStructure
         {
             Unconnected,
             Connected,
+            LOGGED_IN,
             DISCONNECTED,
             Offline
         }
