@@ -242,8 +242,14 @@ public class ScreenCallTests
         Assert.NotEqual(m_Ca.Ui(() => status.DropDown.BackColor.ToArgb()), m_Ca.Ui(() => preset.ForeColor.ToArgb()));
         m_Ca.Ui(() => preset.PerformClick());
         m_Ca.Wait(() => "Will Return Soon".Equals(m_Ca.Ui(() => status.Tag)), 15, "the preset's name was not read back");
+        int sent;
+        lock (m_Ca.Pbx.Output) sent = m_Ca.Pbx.Output.Count;
         m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Available").PerformClick());
         m_Ca.Wait(() => !"Will Return Soon".Equals(m_Ca.Ui(() => status.Tag)), 15, "Available did not clear the message");
+        // Its modes of -1 are no forward / DND.
+        Func<string> fwd = () => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Skip(sent).FirstOrDefault(l => l.Contains(" SetFwdDnd ")); };
+        m_Ca.Wait(() => fwd() != null, 15, "Available sent no forward / DND setting");
+        Assert.EndsWith("[\"101\",0,\"\",false,0,\"\",false]", fwd());
     }
 
     [Fact]

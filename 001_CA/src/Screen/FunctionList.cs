@@ -304,8 +304,9 @@ namespace CA.Functionlist
             SetAbsentMessage(CDataBuffer.strExt, GetAbsentMessage(drFunction), CDataBuffer.UMPresenceNo);
             if (drFunction["FD_Mode"] != DBNull.Value && (bool)drFunction["FD_Mode"])
             {
-                CDataStrucMain.IntFwdDNDType intType = drFunction["Internal_Mode"] == DBNull.Value ? CDataStrucMain.IntFwdDNDType.None : (CDataStrucMain.IntFwdDNDType)(int)drFunction["Internal_Mode"];
-                CDataStrucMain.ExtFwdDNDType extType = drFunction["External_Mode"] == DBNull.Value ? CDataStrucMain.ExtFwdDNDType.None : (CDataStrucMain.ExtFwdDNDType)(int)drFunction["External_Mode"];
+                // A mode of -1 (the first preset's) is no forward / do-not-disturb.
+                CDataStrucMain.IntFwdDNDType intType = drFunction["Internal_Mode"] == DBNull.Value || (int)drFunction["Internal_Mode"] < 0 ? CDataStrucMain.IntFwdDNDType.None : (CDataStrucMain.IntFwdDNDType)(int)drFunction["Internal_Mode"];
+                CDataStrucMain.ExtFwdDNDType extType = drFunction["External_Mode"] == DBNull.Value || (int)drFunction["External_Mode"] < 0 ? CDataStrucMain.ExtFwdDNDType.None : (CDataStrucMain.ExtFwdDNDType)(int)drFunction["External_Mode"];
                 SetForwardDND(intType, drFunction["Internal_Number"].ToString(), extType, drFunction["External_Number"].ToString());
             }
             SetActiveFunction((int)drFunction["Sequence"]);
