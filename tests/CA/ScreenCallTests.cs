@@ -108,24 +108,53 @@ public class ScreenCallTests
         }
     }
 
-    [Fact]
-    public void AKeyMappedToAnswerAnswersTheRingingCall()
+    /// <summary>A key press as the message loop hands it to the focused control: pre-processed, then to its window.</summary>
+    void PressKey(Keys key)
     {
+        m_Ca.Ui(() =>
+        {
+            Control c = Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).First(x => x.Focused);
+            Message m = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                c.WindowTarget.OnMessage(ref m);
+        });
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+    {
+        return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Descendants));
+    }
+
+    [Fact]
+    public void AKeyMappedToAnswerAnswersOnceFromTheClickedRowAndFromTheDialBox()
+    {
+        // A click on a row gives the focus to the contact's card; the dial box hands a key on to its text box.
         clsKeyMapping answer = CData.KeyMappingData.GetKeyMappings().First(m => m.KeyName.Trim() == "Answer");
         string kept = answer.KeyID;
         answer.KeyID = "F9";
+        var grid = m_Ca.Ui(() => (DataGridView)MiscTests.Member(Get("dgvContactList"), "dgvGrid"));
+        Func<int> answers = () => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Count(l => l.Contains(" AnswerCall ")); };
+        int before = answers();
         try
         {
-            m_Ca.Pbx.Command("call 102 101");
-            m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
-            m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.F9)));
-            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 15, "the key did not answer the call");
+            foreach (Action focus in new Action[] {
+                () => MouseClick(grid, m_Ca.Ui(() => { Rectangle r = grid.GetRowDisplayRectangle(0, true); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); })),
+                () => m_Ca.Ui(() => ((Control)Get("cbDialBox")).Focus()) })
+            {
+                m_Ca.Pbx.Command("call 102 101");
+                m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
+                focus();
+                PressKey(Keys.F9);
+                m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 15, "the key did not answer the call");
+                m_Ca.Pbx.Command("hangup 102");
+                m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
+            }
+            Assert.Equal(before + 2, answers());
         }
         finally
         {
             answer.KeyID = kept;
-            m_Ca.Pbx.Command("hangup 102");
-            m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
+            if (m_Ca.Pbx.Command("calls").Contains("102")) m_Ca.Pbx.Command("hangup 102");
         }
     }
 

@@ -747,9 +747,12 @@ namespace CA.Main
                     switch (KeyMappingItem.KeyName.Trim())
                     {
                         case "Answer":
-                            // The ringing call is answered whichever box has the focus.
+                            // The ringing call is answered whichever box has the focus. The key is
+                            // taken here: Mono's combo box hands an untaken key on to its text box,
+                            // whose preview would reach this handler and answer a second time.
                             CDebugLog.writeInfo("[CScreen_KeyDown] KeyAnswer");
                             KeyMapping_CallControlFunction(KeyMappingItem.KeyName.Trim(), string.Empty, string.Empty);
+                            e.Handled = true;
                             break;
 
                         case "Release":

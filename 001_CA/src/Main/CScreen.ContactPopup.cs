@@ -28,6 +28,10 @@ namespace CA.Main
             cContactListPopup.OpMenuStripClickEvent += (s, e) => setAddtoMyListItems(e.Value3, cContactListPopup);
             cContactListPopup.OpMenuCloseEvent += (s, e) => { };
             cContactListPopup.OpAddtoMyListEvent += (s, e) => AddContactToMyList(e.Value1, CurrentContactPopupData);
+            // A click on a row shows the card, which takes the focus from the grid: the screen's
+            // hot keys act from it as they do from the grid.
+            cContactListPopup.KeyPreview = true;
+            cContactListPopup.KeyDown += new KeyEventHandler(CScreen_KeyDown);
         }
 
         /// <summary>Shows the popup card of the selected contact.</summary>
