@@ -245,5 +245,7 @@ public class OptionsTests
         // Back to the preset language.
         m_Ca.Ui(() => Control<RadioButton>(op, "rdoPreLanguage").Checked = true);
         Close(op, true);
+        // The screen's FWD/DND line reads as its state (no forward / DND on either side: one line).
+        Assert.Equal(CConstant.GetInstance.FS_FWDDND, m_Ca.Ui(() => ((Control)ConferenceCa.Field(m_Screen, "lblExternalCalls")).Text));
     }
 }

@@ -231,8 +231,8 @@ namespace CA.Main
             HdrSecretaryToolStripMenuItem.Text = CConstant.GetInstance.CA_HDRPHONESECRETARY;
             HdrEmailToolStripMenuItem.Text = CConstant.GetInstance.CA_HDREMAIL;
             HdrEmailToSMSToolStripMenuItem.Text = CConstant.GetInstance.CA_HDREMAILTOSMS;
-            lblInternalCalls.Text = CConstant.GetInstance.FS_INTERNALCALLS;
-            lblExternalCalls.Text = CConstant.GetInstance.FS_EXTERNALCALLS;
+            // The FWD/DND line's labels read as its state does.
+            UpdateSelfFwdDND();
             lbl_ContactGroupName.Text = CConstant.GetInstance.CB_ALL;
         }
 
