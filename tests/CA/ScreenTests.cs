@@ -58,9 +58,15 @@ public class ScreenTests : IDisposable
         // The mode button switches to compact mode and, still shown there, back.
         Control grid = (Control)MiscTests.Member(m_Screen, "dgvContactList");
         Button mode = (Button)MiscTests.Member(m_Screen, "btnCAMode");
+        // Its image and tooltip (the next layout), as the screen's other image buttons have.
+        ToolTip tip = (ToolTip)MiscTests.Member(typeof(Components.CCustomItems.CCustomToolTip), "newtoolTip");
+        Func<string, object> text = name => MiscTests.Member(MiscTests.Member(T("CA.Main.CConstant"), "GetInstance"), name);
+        Assert.NotNull(mode.BackgroundImage);
+        Assert.Equal(text("CA_COMPACT"), tip.GetToolTip(mode));
         mode.PerformClick();
         Assert.Contains(m_Events, e => e.StartsWith("CompactModeEvent:"));
         Assert.False(grid.Visible);
+        Assert.Equal(text("CA_FULL"), tip.GetToolTip(mode));
         mode.PerformClick();
         Assert.Contains(m_Events, e => e.StartsWith("NormalModeEvent:"));
         Assert.True(grid.Visible);

@@ -94,8 +94,10 @@ namespace CA.Main
         public string CALLPHONESECRETARY = T("Call Phone (Secretary)");
         public string CA_APPNAME = T("Communication Assistant");
         public string CA_CLOSEWARNING = T("Do you want to exit the Communication Assistant?");
+        public string CA_COMPACT = T("Compact");
         public string CA_CONTACTNAME = T("Contact Name");
         public string CA_DISCONNECT = T("Disconnected");
+        public string CA_FULL = T("Full");
         public string CA_HDREMAIL = T("E-mail");
         public string CA_HDREMAILTOSMS = T("E-mail to SMS");
         public string CA_HDRLOCATION = T("Location");

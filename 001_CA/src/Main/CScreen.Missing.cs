@@ -245,6 +245,7 @@ namespace CA.Main
             btnMissedCalls.Image = Properties.Resources.ca_misscall;
             btnMissedCalls.ImageAlign = ContentAlignment.MiddleLeft;
             btnHideLeftWindow.BackgroundImage = bWhite ? Properties.Resources.Previous_Page_white : Properties.Resources.Previous_Page_Black;
+            btnCAMode.BackgroundImage = bWhite ? Properties.Resources.compact2b_hide_white : Properties.Resources.compact2b_hide_Black;
             btnMSW.BackgroundImage = bWhite ? Properties.Resources.voice_message_new : Properties.Resources.b_voice_message;
         }
 

@@ -625,6 +625,7 @@ namespace CA.Main
                 dgvContactList.Visible = false;
                 tblpChangeButton.Visible = false;
                 cb_ContactListGroup.Enabled = false;
+                CCustomToolTip.AttachToolTips(btnCAMode, CConstant.GetInstance.CA_FULL);
             }
             else
             {
@@ -637,6 +638,7 @@ namespace CA.Main
                 // layout.
                 UpdateButtonMode(!bLargeMode);
                 cb_ContactListGroup.Enabled = true;
+                CCustomToolTip.AttachToolTips(btnCAMode, CConstant.GetInstance.CA_COMPACT);
             }
         }
 

@@ -939,6 +939,7 @@ namespace CA.Main
             Components.CCustomItems.CCustomToolTip.AttachToolTips(copyDialButton, CConstant.GetInstance.MB_CALLCLIPBOARD.Replace("&", ""));
             Components.CCustomItems.CCustomToolTip.AttachToolTips(goToButton, CConstant.GetInstance.MB_GOTO.Replace("&", ""));
             Components.CCustomItems.CCustomToolTip.AttachToolTips(btnOnHook1, CConstant.GetInstance.CA_DISCONNECT);
+            Components.CCustomItems.CCustomToolTip.AttachToolTips(btnCAMode, bNormalMode ? CConstant.GetInstance.CA_COMPACT : CConstant.GetInstance.CA_FULL);
 
             //Missed Call Tooltips
             String strMissedCall = CConstant.GetInstance.CA_MISSEDCALLS;
