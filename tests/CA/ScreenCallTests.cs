@@ -37,21 +37,22 @@ public class ScreenCallTests
         m_Ca.Ui(() => { m_Screen.GetType().GetMethod(name, All, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(m_Screen, args); });
     }
 
-    /// <summary>A left click at a point of the control, as the mouse gives it to the control.</summary>
-    void MouseClick(Control c, Point at)
+    /// <summary>A left click at a point of the control, as the mouse gives it to the control (posted: a dialog it opens does not hold up the test).</summary>
+    void MouseClick(Control c, Point at, bool post = false)
     {
         var e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
-        m_Ca.Ui(() => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); });
+        Action click = () => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); };
+        if (post) m_Ca.Main.BeginInvoke(click); else m_Ca.Ui(click);
     }
 
     /// <summary>Clicks the link label's text, then the item of the menu it opens.</summary>
-    void ClickLinkAndItem(string link, ContextMenuStrip menu, string item)
+    void ClickLinkAndItem(string link, ContextMenuStrip menu, string item, bool post = false)
     {
         var label = m_Ca.Ui(() => (Control)Get(link));
         MouseClick(label, new Point(2, m_Ca.Ui(() => label.Height) / 2));
         m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of " + link + " did not open");
         Rectangle r = m_Ca.Ui(() => menu.Items[item].Bounds);
-        MouseClick(menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+        MouseClick(menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), post);
     }
 
     [Fact]
@@ -220,6 +221,30 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void AdvancedFwdDndListsTheKindsByNameAndTheLinkShowsTheNumberApart()
+    {
+        var menu = m_Ca.Ui(() => (ContextMenuStrip)Get("fwdDndMenu"));
+        var link = m_Ca.Ui(() => (Control)Get("lblExternalFwdDND"));
+        ClickLinkAndItem("lblExternalFwdDND", menu, "advancedSettingToolStripMenuItem", true);
+        var dialog = m_Ca.OpenForm<CAProgram::CA.Functionlist.FwdDNDPopup>(10);
+        m_Ca.Ui(() =>
+        {
+            foreach (string side in new[] { "Internal", "External" })
+            {
+                var kind = (ComboBox)MiscTests.Member(dialog, "cb" + side);
+                Assert.Equal(new object[] { CConstant.GetInstance.FS_NOFWDDND, CConstant.GetInstance.FS_FWDALL, CConstant.GetInstance.FS_FWDBUSY,
+                    CConstant.GetInstance.FS_FWDNOANSWER, CConstant.GetInstance.FS_FWDBUSYNOANSWER, CConstant.GetInstance.FS_DONOTDISTURB }, kind.Items.Cast<object>().ToArray());
+                kind.SelectedIndex = 1;
+                ((Control)MiscTests.Member(dialog, "tb" + side)).Text = "500";
+            }
+        });
+        m_Ca.Click((Control)MiscTests.Member(dialog, "btnOK"));
+        m_Ca.Wait(() => m_Ca.Ui(() => link.Text) == CConstant.GetInstance.FS_FWDALL + " 500", 15, "the forward was not shown with its number");
+        ClickLinkAndItem("lblExternalFwdDND", menu, "clearForwardDoNotDisturbToolStripMenuItem");
+        m_Ca.Wait(() => m_Ca.Ui(() => link.Text) == CConstant.GetInstance.FS_NOFWDDND, 15, "the forward was not cleared");
+    }
+
+    [Fact]
     public void MessageWaitingLampShowsTheVoiceMailButton()
     {
         m_Ca.Pbx.Command("mw 101 on 102");
@@ -289,6 +314,7 @@ public class ScreenCallTests
         DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
+        Assert.DoesNotContain(m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray()), h => h.Contains("_"));
         int all = shown().Length;
         m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "door"; });
         m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");

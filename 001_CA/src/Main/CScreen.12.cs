@@ -438,6 +438,7 @@ namespace CA.Main
             dgvContactList.Columns["DisplayName"].Visible = false;
             dgvContactList.Columns["contactID"].Visible = false;
             dgvContactList.Columns["ExtFlag"].Visible = false;
+            dgvContactList.Columns["Ext_Flag"].Visible = false;
             dgvContactList.Columns["AbsentMsg"].Visible = false;
             dgvContactList.Columns["FwdDND"].Visible = false;
             dgvContactList.Columns["CAStatus"].Visible = false;
@@ -537,6 +538,7 @@ namespace CA.Main
 
             dgvContactList.Columns["PBXAssocId"].Visible = false;
             dgvContactList.Columns["TabGroupIndex"].Visible = false;
+            dgvContactList.Columns["Tab_Group"].Visible = false;
             dgvContactList.Columns["ServerID"].Visible = false;
 
             dgvContactList.Columns["Contact"].HeaderText = CConstant.GetInstance.CA_CONTACTNAME;

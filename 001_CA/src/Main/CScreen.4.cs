@@ -813,22 +813,22 @@ namespace CA.Main
                         case CDataStrucMain.IntFwdDNDType.FwdBusy:
 
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSY;
-                            internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
+                            internalFwdDNDDial += " " + currentFwdDNDInfo.intDialNumber;
                             break;
                         case CDataStrucMain.IntFwdDNDType.FwdAll:
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDALL;
-                            internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
+                            internalFwdDNDDial += " " + currentFwdDNDInfo.intDialNumber;
                             break;
                         case CDataStrucMain.IntFwdDNDType.FwdNoAns:
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDNOANSWER;
-                            internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
+                            internalFwdDNDDial += " " + currentFwdDNDInfo.intDialNumber;
                             break;
                         case CDataStrucMain.IntFwdDNDType.None:
                             internalFwdDNDDial = CConstant.GetInstance.FS_NOFWDDND;
                             break;
                         case CDataStrucMain.IntFwdDNDType.ToBusyAndNoAnswer:
                             internalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSYNOANSWER;
-                            internalFwdDNDDial += currentFwdDNDInfo.intDialNumber;
+                            internalFwdDNDDial += " " + currentFwdDNDInfo.intDialNumber;
                             break;
                         case CDataStrucMain.IntFwdDNDType.DNDAll:
                             internalFwdDNDDial = CConstant.GetInstance.FS_DONOTDISTURB;
@@ -850,18 +850,18 @@ namespace CA.Main
                         case CDataStrucMain.ExtFwdDNDType.FwdBusy:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSY;
-                            externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
+                            externalFwdDNDDial += " " + currentFwdDNDInfo.extDialNumber;
                             break;
                         case CDataStrucMain.ExtFwdDNDType.FwdExternalAll:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDALL;
-                            externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
+                            externalFwdDNDDial += " " + currentFwdDNDInfo.extDialNumber;
 
                             break;
                         case CDataStrucMain.ExtFwdDNDType.FwdNoAns:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDNOANSWER;
-                            externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
+                            externalFwdDNDDial += " " + currentFwdDNDInfo.extDialNumber;
                             break;
                         case CDataStrucMain.ExtFwdDNDType.None:
                             externalFwdDNDDial = CConstant.GetInstance.FS_NOFWDDND;
@@ -869,7 +869,7 @@ namespace CA.Main
                         case CDataStrucMain.ExtFwdDNDType.ToBusyAndNoAnswer:
 
                             externalFwdDNDDial = CConstant.GetInstance.FS_FWDBUSYNOANSWER;
-                            externalFwdDNDDial += currentFwdDNDInfo.extDialNumber;
+                            externalFwdDNDDial += " " + currentFwdDNDInfo.extDialNumber;
 
                             break;
                         case CDataStrucMain.ExtFwdDNDType.DNDExternalAll:

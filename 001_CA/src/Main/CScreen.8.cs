@@ -344,7 +344,7 @@ namespace CA.Main
                     {
                         // The voicemail group number is shown after the label so the user can see
                         // where calls will go.
-                        forwardVMToolStripMenuItem.Text = forwardVMToolStripMenuItem.Text + CClsCallControl.GetCallControlInstance().GetVMGroup();
+                        forwardVMToolStripMenuItem.Text = forwardVMToolStripMenuItem.Text + " " + CClsCallControl.GetCallControlInstance().GetVMGroup();
                         forwardVMToolStripMenuItem.Enabled = true;
                     }
 
@@ -352,17 +352,17 @@ namespace CA.Main
                     {
                         if (!string.IsNullOrEmpty(drRows["PhoneHome"].ToString()))
                         {
-                            this.forwardPhoneHomeToolStripMenuItem.Text += drRows["PhoneHome"];
+                            this.forwardPhoneHomeToolStripMenuItem.Text += " " + drRows["PhoneHome"];
                             forwardPhoneHomeToolStripMenuItem.Enabled = true;
                         }
                         if (!string.IsNullOrEmpty(drRows["PhoneMobile"].ToString()))
                         {
-                            this.forwardPhoneMobileToolStripMenuItem.Text += drRows["PhoneMobile"];
+                            this.forwardPhoneMobileToolStripMenuItem.Text += " " + drRows["PhoneMobile"];
                             forwardPhoneMobileToolStripMenuItem.Enabled = true;
                         }
                         if (!string.IsNullOrEmpty(drRows["PhoneSecretary"].ToString()))
                         {
-                            this.forwardPhoneSecretaryToolStripMenuItem.Text += drRows["PhoneSecretary"];
+                            this.forwardPhoneSecretaryToolStripMenuItem.Text += " " + drRows["PhoneSecretary"];
                             forwardPhoneSecretaryToolStripMenuItem.Enabled = true;
                         }
                     }
@@ -397,7 +397,7 @@ namespace CA.Main
             // the availability flag says.
             if (!string.IsNullOrEmpty(getRecord.phoneHome))
             {
-                this.forwardPhoneHomeToolStripMenuItem.Text += getRecord.phoneHome;
+                this.forwardPhoneHomeToolStripMenuItem.Text += " " + getRecord.phoneHome;
                 if (pHomeAvail)
                     forwardPhoneHomeToolStripMenuItem.Enabled = true;
                 else
@@ -406,7 +406,7 @@ namespace CA.Main
 
             if (!string.IsNullOrEmpty(getRecord.phoneMobile))
             {
-                this.forwardPhoneMobileToolStripMenuItem.Text += getRecord.phoneMobile;
+                this.forwardPhoneMobileToolStripMenuItem.Text += " " + getRecord.phoneMobile;
                 if (pMobileAvail)
                     forwardPhoneMobileToolStripMenuItem.Enabled = true;
                 else
@@ -415,7 +415,7 @@ namespace CA.Main
 
             if (!string.IsNullOrEmpty(getRecord.phoneSecretary))
             {
-                this.forwardPhoneSecretaryToolStripMenuItem.Text += getRecord.phoneSecretary;
+                this.forwardPhoneSecretaryToolStripMenuItem.Text += " " + getRecord.phoneSecretary;
                 if (pSecretaryAvail)
                     forwardPhoneSecretaryToolStripMenuItem.Enabled = true;
                 else
@@ -426,7 +426,7 @@ namespace CA.Main
             // A voicemail group made only of spaces counts as absent, so the item stays disabled.
             if (null != vmGroup && !string.IsNullOrEmpty(vmGroup.Trim()))
             {
-                forwardVMToolStripMenuItem.Text = forwardVMToolStripMenuItem.Text + vmGroup;
+                forwardVMToolStripMenuItem.Text = forwardVMToolStripMenuItem.Text + " " + vmGroup;
                 forwardVMToolStripMenuItem.Enabled = true;
             }
         }

@@ -34,8 +34,10 @@ namespace CA.Functionlist
         {
             m_Info = info ?? new FwdDNDInfo();
             InitializeComponent();
-            foreach (string name in Enum.GetNames(typeof(CDataStrucMain.IntFwdDNDType))) cbInternal.Items.Add(name);
-            foreach (string name in Enum.GetNames(typeof(CDataStrucMain.ExtFwdDNDType))) cbExternal.Items.Add(name);
+            // The kinds in the order of both FWD/DND types (None to DND), as the screen's FWD/DND line names them.
+            string[] kinds = { CConstant.GetInstance.FS_NOFWDDND, CConstant.GetInstance.FS_FWDALL, CConstant.GetInstance.FS_FWDBUSY, CConstant.GetInstance.FS_FWDNOANSWER, CConstant.GetInstance.FS_FWDBUSYNOANSWER, CConstant.GetInstance.FS_DONOTDISTURB };
+            cbInternal.Items.AddRange(kinds);
+            cbExternal.Items.AddRange(kinds);
             cbInternal.SelectedIndex = m_Info.intFwdStatus ? (int)m_Info.intType : 0;
             cbExternal.SelectedIndex = m_Info.extFwdStatus ? (int)m_Info.extType : 0;
             tbInternal.Text = m_Info.intDialNumber;
