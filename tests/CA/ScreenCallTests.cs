@@ -315,6 +315,8 @@ public class ScreenCallTests
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
         Assert.DoesNotContain(m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray()), h => h.Contains("_"));
+        // The columns fit: the grid is not left scrolled from its narrow start.
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.HorizontalScrollingOffset) == 0, 10, "the grid stays scrolled sideways");
         int all = shown().Length;
         m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "door"; });
         m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");

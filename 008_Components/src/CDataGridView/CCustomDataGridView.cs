@@ -116,6 +116,14 @@ namespace Components.CDataGridView
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // Mono hides the horizontal scroll bar here once the columns fit (after a column is
+            // hidden or the grid widened) but keeps its offset, so the columns stay drawn shifted left.
+            if (!HorizontalScrollBar.Visible && HorizontalScrollBar.Value != 0)
+            {
+                // Its resize handling scrolls the grid to the bar's value.
+                HorizontalScrollBar.Value = 0;
+                OnResize(EventArgs.Empty);
+            }
             using (Pen pen = new Pen(m_BorderColor))
             {
                 e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
