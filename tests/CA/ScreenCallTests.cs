@@ -37,21 +37,22 @@ public class ScreenCallTests
         m_Ca.Ui(() => { m_Screen.GetType().GetMethod(name, All, null, Array.ConvertAll(args, a => a.GetType()), null).Invoke(m_Screen, args); });
     }
 
-    /// <summary>A left click at a point of the control, as the mouse gives it to the control.</summary>
-    void MouseClick(Control c, Point at)
+    /// <summary>A left click at a point of the control, as the mouse gives it to the control (posted: a dialog it opens does not hold up the test).</summary>
+    void MouseClick(Control c, Point at, bool post = false)
     {
         var e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
-        m_Ca.Ui(() => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); });
+        Action click = () => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); };
+        if (post) m_Ca.Main.BeginInvoke(click); else m_Ca.Ui(click);
     }
 
     /// <summary>Clicks the link label's text, then the item of the menu it opens.</summary>
-    void ClickLinkAndItem(string link, ContextMenuStrip menu, string item)
+    void ClickLinkAndItem(string link, ContextMenuStrip menu, string item, bool post = false)
     {
         var label = m_Ca.Ui(() => (Control)Get(link));
         MouseClick(label, new Point(2, m_Ca.Ui(() => label.Height) / 2));
         m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of " + link + " did not open");
         Rectangle r = m_Ca.Ui(() => menu.Items[item].Bounds);
-        MouseClick(menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+        MouseClick(menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), post);
     }
 
     [Fact]
@@ -139,24 +140,53 @@ public class ScreenCallTests
         }
     }
 
-    [Fact]
-    public void AKeyMappedToAnswerAnswersTheRingingCall()
+    /// <summary>A key press as the message loop hands it to the focused control: pre-processed, then to its window.</summary>
+    void PressKey(Keys key)
     {
+        m_Ca.Ui(() =>
+        {
+            Control c = Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).First(x => x.Focused);
+            Message m = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                c.WindowTarget.OnMessage(ref m);
+        });
+    }
+
+    static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
+    {
+        return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Descendants));
+    }
+
+    [Fact]
+    public void AKeyMappedToAnswerAnswersOnceFromTheClickedRowAndFromTheDialBox()
+    {
+        // A click on a row gives the focus to the contact's card; the dial box hands a key on to its text box.
         clsKeyMapping answer = CData.KeyMappingData.GetKeyMappings().First(m => m.KeyName.Trim() == "Answer");
         string kept = answer.KeyID;
         answer.KeyID = "F9";
+        var grid = m_Ca.Ui(() => (DataGridView)MiscTests.Member(Get("dgvContactList"), "dgvGrid"));
+        Func<int> answers = () => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Count(l => l.Contains(" AnswerCall ")); };
+        int before = answers();
         try
         {
-            m_Ca.Pbx.Command("call 102 101");
-            m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
-            m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.F9)));
-            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 15, "the key did not answer the call");
+            foreach (Action focus in new Action[] {
+                () => MouseClick(grid, m_Ca.Ui(() => { Rectangle r = grid.GetRowDisplayRectangle(0, true); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); })),
+                () => m_Ca.Ui(() => ((Control)Get("cbDialBox")).Focus()) })
+            {
+                m_Ca.Pbx.Command("call 102 101");
+                m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
+                focus();
+                PressKey(Keys.F9);
+                m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 15, "the key did not answer the call");
+                m_Ca.Pbx.Command("hangup 102");
+                m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
+            }
+            Assert.Equal(before + 2, answers());
         }
         finally
         {
             answer.KeyID = kept;
-            m_Ca.Pbx.Command("hangup 102");
-            m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
+            if (m_Ca.Pbx.Command("calls").Contains("102")) m_Ca.Pbx.Command("hangup 102");
         }
     }
 
@@ -222,6 +252,30 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void AdvancedFwdDndListsTheKindsByNameAndTheLinkShowsTheNumberApart()
+    {
+        var menu = m_Ca.Ui(() => (ContextMenuStrip)Get("fwdDndMenu"));
+        var link = m_Ca.Ui(() => (Control)Get("lblExternalFwdDND"));
+        ClickLinkAndItem("lblExternalFwdDND", menu, "advancedSettingToolStripMenuItem", true);
+        var dialog = m_Ca.OpenForm<CAProgram::CA.Functionlist.FwdDNDPopup>(10);
+        m_Ca.Ui(() =>
+        {
+            foreach (string side in new[] { "Internal", "External" })
+            {
+                var kind = (ComboBox)MiscTests.Member(dialog, "cb" + side);
+                Assert.Equal(new object[] { CConstant.GetInstance.FS_NOFWDDND, CConstant.GetInstance.FS_FWDALL, CConstant.GetInstance.FS_FWDBUSY,
+                    CConstant.GetInstance.FS_FWDNOANSWER, CConstant.GetInstance.FS_FWDBUSYNOANSWER, CConstant.GetInstance.FS_DONOTDISTURB }, kind.Items.Cast<object>().ToArray());
+                kind.SelectedIndex = 1;
+                ((Control)MiscTests.Member(dialog, "tb" + side)).Text = "500";
+            }
+        });
+        m_Ca.Click((Control)MiscTests.Member(dialog, "btnOK"));
+        m_Ca.Wait(() => m_Ca.Ui(() => link.Text) == CConstant.GetInstance.FS_FWDALL + " 500", 15, "the forward was not shown with its number");
+        ClickLinkAndItem("lblExternalFwdDND", menu, "clearForwardDoNotDisturbToolStripMenuItem");
+        m_Ca.Wait(() => m_Ca.Ui(() => link.Text) == CConstant.GetInstance.FS_NOFWDDND, 15, "the forward was not cleared");
+    }
+
+    [Fact]
     public void MessageWaitingLampShowsTheVoiceMailButton()
     {
         m_Ca.Pbx.Command("mw 101 on 102");
@@ -273,8 +327,14 @@ public class ScreenCallTests
         Assert.NotEqual(m_Ca.Ui(() => status.DropDown.BackColor.ToArgb()), m_Ca.Ui(() => preset.ForeColor.ToArgb()));
         m_Ca.Ui(() => preset.PerformClick());
         m_Ca.Wait(() => "Will Return Soon".Equals(m_Ca.Ui(() => status.Tag)), 15, "the preset's name was not read back");
+        int sent;
+        lock (m_Ca.Pbx.Output) sent = m_Ca.Pbx.Output.Count;
         m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Available").PerformClick());
         m_Ca.Wait(() => !"Will Return Soon".Equals(m_Ca.Ui(() => status.Tag)), 15, "Available did not clear the message");
+        // Its modes of -1 are no forward / DND.
+        Func<string> fwd = () => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Skip(sent).FirstOrDefault(l => l.Contains(" SetFwdDnd ")); };
+        m_Ca.Wait(() => fwd() != null, 15, "Available sent no forward / DND setting");
+        Assert.EndsWith("[\"101\",0,\"\",false,0,\"\",false]", fwd());
     }
 
     [Fact]
@@ -285,6 +345,9 @@ public class ScreenCallTests
         DataGridView grid = m_Ca.Ui(() => (DataGridView)Get("dgvContactList").GetType().GetProperty("ContactGridView").GetValue(Get("dgvContactList"), null));
         Func<string[]> shown = () => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["DisplayName"].Value.ToString()).ToArray());
         m_Ca.Wait(() => shown().Contains("Front door") && shown().Contains("Window sensor"), 15, "the door phone and sensor are not listed");
+        Assert.DoesNotContain(m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).ToArray()), h => h.Contains("_"));
+        // The columns fit: the grid is not left scrolled from its narrow start.
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.HorizontalScrollingOffset) == 0, 10, "the grid stays scrolled sideways");
         int all = shown().Length;
         m_Ca.Ui(() => { ((Control)Get("cbDialBox")).Text = "door"; });
         m_Ca.Wait(() => shown().SequenceEqual(new[] { "Front door" }), 10, "the search did not filter the list");

@@ -231,8 +231,8 @@ namespace CA.Main
             HdrSecretaryToolStripMenuItem.Text = CConstant.GetInstance.CA_HDRPHONESECRETARY;
             HdrEmailToolStripMenuItem.Text = CConstant.GetInstance.CA_HDREMAIL;
             HdrEmailToSMSToolStripMenuItem.Text = CConstant.GetInstance.CA_HDREMAILTOSMS;
-            lblInternalCalls.Text = CConstant.GetInstance.FS_INTERNALCALLS;
-            lblExternalCalls.Text = CConstant.GetInstance.FS_EXTERNALCALLS;
+            // The FWD/DND line's labels read as its state does.
+            UpdateSelfFwdDND();
             lbl_ContactGroupName.Text = CConstant.GetInstance.CB_ALL;
         }
 
@@ -245,6 +245,7 @@ namespace CA.Main
             btnMissedCalls.Image = Properties.Resources.ca_misscall;
             btnMissedCalls.ImageAlign = ContentAlignment.MiddleLeft;
             btnHideLeftWindow.BackgroundImage = bWhite ? Properties.Resources.Previous_Page_white : Properties.Resources.Previous_Page_Black;
+            btnCAMode.BackgroundImage = bWhite ? Properties.Resources.compact2b_hide_white : Properties.Resources.compact2b_hide_Black;
             btnMSW.BackgroundImage = bWhite ? Properties.Resources.voice_message_new : Properties.Resources.b_voice_message;
         }
 
