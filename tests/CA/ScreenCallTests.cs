@@ -181,6 +181,8 @@ public class ScreenCallTests
                 m_Ca.Pbx.Command("hangup 102");
                 m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
             }
+            // The stand-in's console lines come apart from its control answers: the second answer's line may come last.
+            m_Ca.Wait(() => answers() >= before + 2, 15, "the key did not answer");
             Assert.Equal(before + 2, answers());
         }
         finally
@@ -264,7 +266,7 @@ public class ScreenCallTests
             {
                 var kind = (ComboBox)MiscTests.Member(dialog, "cb" + side);
                 Assert.Equal(new object[] { CConstant.GetInstance.FS_NOFWDDND, CConstant.GetInstance.FS_FWDALL, CConstant.GetInstance.FS_FWDBUSY,
-                    CConstant.GetInstance.FS_FWDNOANSWER, CConstant.GetInstance.FS_FWDBUSYNOANSWER, CConstant.GetInstance.FS_DONOTDISTURB }, kind.Items.Cast<object>().ToArray());
+                    CConstant.GetInstance.FS_FWDNOANSWER, CConstant.GetInstance.FS_FWDBUSYNOANSWER, CConstant.GetInstance.FS_DONOTDISTURB, CConstant.GetInstance.FS_FWDCALLDELAY }, kind.Items.Cast<object>().ToArray());
                 kind.SelectedIndex = 1;
                 ((Control)MiscTests.Member(dialog, "tb" + side)).Text = "500";
             }

@@ -246,6 +246,7 @@ namespace CA.Main
         public string FS_FWDALL = T("FWD All Calls");
         public string FS_FWDBUSY = T("FWD Busy");
         public string FS_FWDBUSYNOANSWER = T("FWD Busy/No Answer");
+        public string FS_FWDCALLDELAY = T("FWD after Delay");
         public string FS_FWDDND = T("FWD/DND");
         public string FS_FWDNOANSWER = T("FWD No Answer");
         public string FS_FWDPHONEHOME = T("FWD to Phone (Home)");

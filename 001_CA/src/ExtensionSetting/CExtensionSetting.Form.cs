@@ -221,12 +221,12 @@ namespace CA.ExtensionSetting
 
         /// <summary>
         /// The program's texts of the forward kinds (the main screen's), in the order of the values
-        /// of IntFwdDNDType and ExtFwdDNDType up to DND.
+        /// of IntFwdDNDType and ExtFwdDNDType (also the main screen's Advanced FWD/DND dialog's).
         /// </summary>
-        private static string[] FwdTypeTexts()
+        internal static string[] FwdTypeTexts()
         {
             CConstant c = CConstant.GetInstance;
-            return new string[] { c.FS_NOFWDDND, c.FS_FWDALL, c.FS_FWDBUSY, c.FS_FWDNOANSWER, c.FS_FWDBUSYNOANSWER, c.FS_DONOTDISTURB };
+            return new string[] { c.FS_NOFWDDND, c.FS_FWDALL, c.FS_FWDBUSY, c.FS_FWDNOANSWER, c.FS_FWDBUSYNOANSWER, c.FS_DONOTDISTURB, c.FS_FWDCALLDELAY };
         }
 
         private static string FwdText(bool bStatus, int iType, string strNumber)

@@ -34,8 +34,8 @@ namespace CA.Functionlist
         {
             m_Info = info ?? new FwdDNDInfo();
             InitializeComponent();
-            // The kinds in the order of both FWD/DND types (None to DND), as the screen's FWD/DND line names them.
-            string[] kinds = { CConstant.GetInstance.FS_NOFWDDND, CConstant.GetInstance.FS_FWDALL, CConstant.GetInstance.FS_FWDBUSY, CConstant.GetInstance.FS_FWDNOANSWER, CConstant.GetInstance.FS_FWDBUSYNOANSWER, CConstant.GetInstance.FS_DONOTDISTURB };
+            // The kinds in the order of both FWD/DND types' values, as the screen's FWD/DND line names them.
+            string[] kinds = CA.ExtensionSetting.CExtensionSetting.FwdTypeTexts();
             cbInternal.Items.AddRange(kinds);
             cbExternal.Items.AddRange(kinds);
             cbInternal.SelectedIndex = m_Info.intFwdStatus ? (int)m_Info.intType : 0;
