@@ -235,7 +235,8 @@ namespace CA.ExtensionSetting
             {
                 return LanguageControllerMain.GetInstance.GetText("Off");
             }
-            string strText = iType < FwdTypeTexts().Length ? FwdTypeTexts()[iType] : string.Empty;
+            string[] texts = FwdTypeTexts();
+            string strText = iType < texts.Length ? texts[iType] : string.Empty;
             return string.IsNullOrEmpty(strNumber) ? strText : strText + " " + strNumber;
         }
 
