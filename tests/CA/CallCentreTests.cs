@@ -214,8 +214,9 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         {
             m_Ca.Wait(() => m_Ca.Ui(() => AgentMenu(item).Enabled), 10, item + " is not offered");
             Press(AgentMenu(item));
-            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 10, item + " did not join the call");
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected") && m_Ca.Ui(() => CMain.htActiveCalls.Count) == 1, 10, item + " did not join the call");
             m_Ca.Pbx.Command("hangup 101");
+            m_Ca.Wait(() => m_Ca.Ui(() => CMain.htActiveCalls.Count) == 0, 10, "the supervisor's call did not end");
         }
         m_Ca.Pbx.Command("hangup 102");
         m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = false);
