@@ -168,16 +168,19 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         });
     }
 
-    /// <summary>Selects agent 102's row of the list, as a click does; the row menu's item then.</summary>
+    /// <summary>Selects agent 102's row of the list, as a click does, unless it is selected; the row menu's item then.</summary>
     ToolStripItem AgentMenu(string item)
     {
         return m_Ca.Ui(() =>
         {
             var grid = (DataGridView)MiscTests.Member(ScreenControl("dgvContactList"), "dgvGrid");
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["PhoneOffice"].Equals("102"));
-            grid.ClearSelection();
-            grid.CurrentCell = row.Cells["Contact"];
-            row.Selected = true;
+            if (!row.Selected)
+            {
+                grid.ClearSelection();
+                grid.CurrentCell = row.Cells["Contact"];
+                row.Selected = true;
+            }
             return (ToolStripItem)MiscTests.Member(m_Screen, item);
         });
     }

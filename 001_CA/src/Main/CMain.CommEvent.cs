@@ -338,6 +338,11 @@ namespace CA.Main
 
                     UpdateRetrieveButton();
                     UpdateSplitCallButton();
+                    // The agents' row menu reads the own call state set above; their line events can come before this clear.
+                    if (CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor)
+                    {
+                        myCA.UpdateICDOperationButton(false);
+                    }
 
                     // The operation toolbar is reset only when no active or incoming calls remain.
                     if (CClsCallControl.dtblActiveCall.Rows.Count == 0 && CClsCallControl.dtblIncomingCall.Rows.Count == 0)

@@ -12,7 +12,7 @@ namespace CA.Main
 {
     internal partial class CScreen : Components.CForm.CPanelForm
     {
-        private void UpdateICDOperationButton(bool bDisableAll)
+        internal void UpdateICDOperationButton(bool bDisableAll)
         {
             if (this.InvokeRequired)
             {
