@@ -143,9 +143,11 @@ public class ScreenCallTests
     /// <summary>A key press as the message loop hands it to the focused control: pre-processed, then to its window.</summary>
     void PressKey(Keys key)
     {
+        Func<Control> focused = () => Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).FirstOrDefault(x => x.Focused);
+        m_Ca.Wait(() => m_Ca.Ui(focused) != null, 10, "no control has the focus");
         m_Ca.Ui(() =>
         {
-            Control c = Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).First(x => x.Focused);
+            Control c = focused();
             Message m = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
             if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
                 c.WindowTarget.OnMessage(ref m);
@@ -171,7 +173,7 @@ public class ScreenCallTests
         {
             foreach (Action focus in new Action[] {
                 () => MouseClick(grid, m_Ca.Ui(() => { Rectangle r = grid.GetRowDisplayRectangle(0, true); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); })),
-                () => m_Ca.Ui(() => ((Control)Get("cbDialBox")).Focus()) })
+                () => m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("cbDialBox")).Focus() && ((Control)Get("cbDialBox")).ContainsFocus), 10, "the dial box took no focus") })
             {
                 m_Ca.Pbx.Command("call 102 101");
                 m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Ringing", 15, "101 did not ring");
