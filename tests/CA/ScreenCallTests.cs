@@ -140,10 +140,10 @@ public class ScreenCallTests
         }
     }
 
-    /// <summary>A key press as the message loop hands it to the focused control: pre-processed, then to its window.</summary>
+    /// <summary>A key press as the message loop hands it to the window with the focus (which may be a control's inner box): pre-processed, then to its window.</summary>
     void PressKey(Keys key)
     {
-        Func<Control> focused = () => Application.OpenForms.Cast<Form>().SelectMany(f => Descendants(f)).FirstOrDefault(x => x.Focused);
+        Func<Control> focused = () => Control.FromHandle((IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", All).Invoke(null, null));
         m_Ca.Wait(() => m_Ca.Ui(focused) != null, 10, "no control has the focus");
         m_Ca.Ui(() =>
         {
@@ -152,11 +152,6 @@ public class ScreenCallTests
             if (c.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
                 c.WindowTarget.OnMessage(ref m);
         });
-    }
-
-    static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
-    {
-        return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Descendants));
     }
 
     [Fact]
@@ -181,7 +176,7 @@ public class ScreenCallTests
                 PressKey(Keys.F9);
                 m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected"), 15, "the key did not answer the call");
                 m_Ca.Pbx.Command("hangup 102");
-                m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102"), 15, "the call did not end");
+                m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102") && m_Ca.Ui(() => CMain.htActiveCalls.Count) == 0, 15, "the call did not end");
             }
             // The stand-in's console lines come apart from its control answers: the second answer's line may come last.
             m_Ca.Wait(() => answers() >= before + 2, 15, "the key did not answer");
