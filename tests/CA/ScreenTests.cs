@@ -120,3 +120,42 @@ public class ScreenTests : IDisposable
         Assert.False(((Control)MiscTests.Member(m_Screen, "lblSelfExtension")).Visible);
     }
 }
+
+/// <summary>The main screen of a Basic-Express login: the CA of the "CA" collection, logged in as 101 to the stand-in.</summary>
+[Collection("CA")]
+public class ScreenBasicExpressTests
+{
+    readonly ConferenceCa m_Ca;
+
+    public ScreenBasicExpressTests(ConferenceCa ca)
+    {
+        m_Ca = ca;
+    }
+
+    [Fact]
+    public void RowMenuOffersNoSupervisorActions()
+    {
+        Form screen = (Form)ConferenceCa.Field(m_Ca.Main, "myCA");
+        var grid = (DataGridView)MiscTests.Member(MiscTests.Member(screen, "dgvContactList"), "dgvGrid");
+        m_Ca.Ui(() => ((Components.CCustomTabControl.CCustomTabControl)MiscTests.Member(screen, "tab_MyList")).RestorePreviousSelection(CAProgram::CA.Main.CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) > 0, 10, "the own PBX's list is empty");
+        // The first row selected, then a right-click on it as the mouse gives it to the list: the row menu opens.
+        m_Ca.Ui(() =>
+        {
+            DataGridViewRow row = grid.Rows[0];
+            grid.ClearSelection();
+            grid.CurrentCell = row.Cells["Contact"];
+            row.Selected = true;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(row.Cells["Contact"].ColumnIndex, row.Index, false);
+            var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
+            MiscTests.Invoke(grid, "OnMouseDown", e);
+            MiscTests.Invoke(grid, "OnMouseUp", e);
+        });
+        var menu = (ContextMenuStrip)MiscTests.Member(screen, "ContactRightMenu");
+        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
+        string[] offered = m_Ca.Ui(() => new[] { "redirectToolStripMenuItem", "loginToolStripMenuItem", "logoutToolStripMenuItem", "listenInToolStripMenuItem", "overrideToolStripMenuItem", "takeOverToolStripMenuItem" }
+            .Where(n => ((ToolStripItem)MiscTests.Member(screen, n)).Available && ((ToolStripItem)MiscTests.Member(screen, n)).Enabled).ToArray());
+        m_Ca.Ui(() => menu.Close());
+        Assert.Empty(offered);
+    }
+}

@@ -612,6 +612,9 @@ namespace CA.Main
         {
             foreach (ToolStripItem item in ContactRightMenu.Items) item.Visible = true;
             deletemulcontactstoolStripMenuItem.Visible = false;
+            // The ICD actions are the supervisor's (UpdateICDOperationButton runs only in its mode), as its ICD panel is.
+            toolStripSeparator3.Visible = redirectToolStripMenuItem.Visible = loginToolStripMenuItem.Visible = logoutToolStripMenuItem.Visible
+                = listenInToolStripMenuItem.Visible = overrideToolStripMenuItem.Visible = takeOverToolStripMenuItem.Visible = CDataBuffer.CurrentCAMode == CEnum.CAMode.supervisor;
             EnablingRightClickMenu(bEnable);
             setRightClickAddMyList(CEnum.ContactMenuStrip.RCM);
         }
