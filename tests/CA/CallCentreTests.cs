@@ -61,6 +61,19 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
     }
 
     [Fact]
+    public void OwnRowsLoginAndLogoutShowOnTheIcdLinkAtOnce()
+    {
+        var grid = (DataGridView)MiscTests.Member(ScreenControl("dgvContactList"), "dgvGrid");
+        m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = true);
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Any(r => ((DataRowView)r.DataBoundItem).Row["PhoneOffice"].Equals("101"))), 10, "the own row is not listed");
+        Press(AgentMenu("loginToolStripMenuItem", "101"));
+        m_Ca.Wait(() => m_Ca.Ui(() => ScreenControl("lnkICDGroup").Text) == CConstant.GetInstance.btn_Login, 10, "the ICD link did not show the login");
+        Press(AgentMenu("logoutToolStripMenuItem", "101"));
+        m_Ca.Wait(() => m_Ca.Ui(() => ScreenControl("lnkICDGroup").Text) == CConstant.GetInstance.btn_Logout, 10, "the ICD link did not show the logout");
+        m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = false);
+    }
+
+    [Fact]
     public void IcdGroupPanelOpensFullAndCompact()
     {
         Assert.Equal(CEnum.CAMode.supervisor, CAProgram::CA.Login.CLogin.CAUserMode);
@@ -168,13 +181,13 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         });
     }
 
-    /// <summary>Selects agent 102's row of the list, as a click does, unless it is selected; the row menu's item then.</summary>
-    ToolStripItem AgentMenu(string item)
+    /// <summary>Selects agent ext's row of the list, as a click does, unless it is selected; the row menu's item then.</summary>
+    ToolStripItem AgentMenu(string item, string ext = "102")
     {
         return m_Ca.Ui(() =>
         {
             var grid = (DataGridView)MiscTests.Member(ScreenControl("dgvContactList"), "dgvGrid");
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["PhoneOffice"].Equals("102"));
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row["PhoneOffice"].Equals(ext));
             if (!row.Selected)
             {
                 grid.ClearSelection();

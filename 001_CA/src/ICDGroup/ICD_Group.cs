@@ -231,10 +231,11 @@ namespace CA.ICDGroup
         }
 
         /// <summary>
-        /// An agent event for the group (own extension: the list is updated by the caller).
+        /// An agent event for the group: the own extension's change is recorded before the redraw.
         /// </summary>
         public void setupICDGroupStatus(bool bICDGroupStatus, string strICDGroupNumber)
         {
+            updateAgentList(strICDGroupNumber, bICDGroupStatus);
             UpdateICDGroupStatus();
         }
 
