@@ -78,6 +78,19 @@ public class ConsoleTests : IClassFixture<ConsoleCa>
         m_Ca.Wait(() => m_Ca.Ui(() => calls.Rows.Count) == 0, 10, "the ended call stayed in the console");
     }
 
+    [Fact]
+    public void ConsoleShowsTheCallsStateInTheCallWindowsTexts()
+    {
+        var calls = (DataGridView)ConferenceCa.Field(m_Ca.Ui(() => (Form)ConferenceCa.Field(m_Ca.Main, "myConsole")), "dgvCalls");
+        Func<string> state = () => m_Ca.Ui(() => calls.Rows.Count == 1 ? Convert.ToString(calls.Rows[0].Cells["colState"].Value) : "");
+        m_Ca.Pbx.Command("call 102 101");
+        m_Ca.Wait(() => state().StartsWith(CConstant.GetInstance.LB_RINGING), 10, "the ringing call did not show Ringing");
+        m_Ca.Pbx.Command("answer 101");
+        m_Ca.Wait(() => state().StartsWith(CConstant.GetInstance.LB_ONTHEPHONE), 10, "the answered call did not show On the phone");
+        m_Ca.Pbx.Command("hangup 102");
+        m_Ca.Wait(() => m_Ca.Ui(() => calls.Rows.Count) == 0, 10, "the ended call stayed in the console");
+    }
+
     /// <summary>Opens the Extension Setting screen on its first group, 1 : Sales, and selects the row of ext.</summary>
     Form ExtensionSetting(string ext, out DataGridView grid)
     {

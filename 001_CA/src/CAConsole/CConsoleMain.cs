@@ -146,11 +146,33 @@ namespace CA.CAConsole
             {
                 row.Cells[colName.Index].Value = name;
             }
-            row.Cells[colState.Index].Value = string.IsNullOrEmpty(strEventCause) ? Column(call, "dcCallState") : Column(call, "dcCallState") + " (" + strEventCause + ")";
+            string state = StateText(Column(call, "dcCallState"));
+            row.Cells[colState.Index].Value = string.IsNullOrEmpty(strEventCause) ? state : state + " (" + strEventCause + ")";
             string callFor = Column(call, "dcCallfor");
             if (!string.IsNullOrEmpty(callFor))
             {
                 row.Cells[colCallFor.Index].Value = callFor;
+            }
+        }
+
+        /// <summary>
+        /// The call state in the texts the call window shows for it (CCallControl.UpdateGUI); a
+        /// state it shows no text for (OffHook) stays as it is.
+        /// </summary>
+        private static string StateText(string state)
+        {
+            switch (state)
+            {
+                case "Ringing":
+                case "Incoming_Ringing": return CA.Main.CConstant.GetInstance.LB_RINGING;
+                case "Talking":
+                case "Conferenced": return CA.Main.CConstant.GetInstance.LB_ONTHEPHONE;
+                case "Hold": return CA.Main.CConstant.GetInstance.LB_ONHOLD;
+                case "DND": return CA.Main.CConstant.GetInstance.LB_DONOTDISTURB;
+                case "Busy":
+                case "COBusy": return CA.Main.CConstant.GetInstance.LBL_ONPHONE;
+                case "NotValid": return CA.Main.CConstant.GetInstance.LB_DIALINCORRECT;
+                default: return state;
             }
         }
 
