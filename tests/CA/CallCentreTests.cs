@@ -237,4 +237,24 @@ public class CallCentreTests : IClassFixture<SupervisorCa>
         m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("0901234"), 10, "the call was not redirected: " + m_Ca.Pbx.Command("calls"));
         m_Ca.Pbx.Command("hangup 0301234");
     }
+
+    [Fact]
+    public void SupervisorEndsEachJoinOfTheSameCallByHangUp()
+    {
+        var grid = (DataGridView)MiscTests.Member(ScreenControl("dgvContactList"), "dgvGrid");
+        m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = true);
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) == 2, 10, "the group's agents are not listed");
+        m_Ca.Pbx.Command("call 102 103");
+        m_Ca.Pbx.Command("answer 103");
+        foreach (string item in new[] { "listenInToolStripMenuItem", "overrideToolStripMenuItem" })
+        {
+            m_Ca.Wait(() => m_Ca.Ui(() => AgentMenu(item).Enabled), 10, item + " is not offered");
+            Press(AgentMenu(item));
+            m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected") && m_Ca.Ui(() => CMain.htActiveCalls.Count) == 1, 10, item + " did not join the call");
+            m_Ca.Ui(() => ((ToolStripItem)ConferenceCa.Field(CMain.htActiveCalls.Values.Cast<Form>().Single(), "tsHangUp")).PerformClick());
+            m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("101 ") && m_Ca.Ui(() => CMain.htActiveCalls.Count) == 0, 10, "Hang Up did not end the " + item);
+        }
+        m_Ca.Pbx.Command("hangup 102");
+        m_Ca.Ui(() => ((CheckBox)ScreenControl("chkbox_ICDDisplay")).Checked = false);
+    }
 }

@@ -25,6 +25,10 @@ namespace CA.Main
                 // Cleared on every connection-cleared event before any other check, including the
                 // early returns below.
                 ignoreListenInID = "";
+                // This extension's leg of the call is gone: a later join of the same call (the same
+                // call id) is cleared again by its hang-up.
+                if (result.releasingDevice == CDataBuffer.strExt && result.dropCallID == CClientEngineClientIF.strRequestCallID)
+                    CClientEngineClientIF.strRequestCallID = null;
 
                 // Each conference flag is reset only when the dropped call is the one that set it.
                 // Clears for unrelated calls leave the flag in place.

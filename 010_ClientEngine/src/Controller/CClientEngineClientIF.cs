@@ -1613,8 +1613,8 @@ namespace ClientEngine.Controller
         /// </summary>
         private static object locker = new object();
         /// <summary>
-        /// Call id of the last ClearConnection that was actually sent. It is shared by both
-        /// ClearConnection overloads.
+        /// Call id of the last ClearConnection that was actually sent, until CA takes in the
+        /// clearing of its own leg of that call. It is shared by both ClearConnection overloads.
         /// </summary>
         public static string strRequestCallID = null;
 
@@ -1643,8 +1643,8 @@ namespace ClientEngine.Controller
             lock (locker)
             {
                 // A second ClearConnection for the same call id as the previous one is not sent
-                // again. For example, clearing "A" then "A" sends once, while clearing "A", "B",
-                // "A" sends three times.
+                // again until CA has taken in the clearing of its own leg of that call. For example,
+                // clearing "A" then "A" sends once, while clearing "A", "B", "A" sends three times.
                 if (string.IsNullOrEmpty(strRequestCallID) || callID != strRequestCallID)
                 {
                     strRequestCallID = callID;
