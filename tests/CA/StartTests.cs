@@ -181,6 +181,7 @@ public class StartTests : CAStartFolder
             string loginSize = ca.SizeTo(-1, -1);
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("340x800", ca.SizeTo(340, 800));
             m_Pbx.Dispose();
             Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
             DateTime end = DateTime.UtcNow.AddSeconds(30);
@@ -192,6 +193,7 @@ public class StartTests : CAStartFolder
             {
                 ca.Login("101", "1234", false, pbx.Port);
                 Assert.True(ca.WaitMainScreen(40000), "no login from the login screen");
+                Assert.Equal("340x800", ca.SizeTo(-1, -1));
                 Assert.True(ca.Exit(), "the CA did not end");
             }
         }

@@ -521,9 +521,6 @@ namespace CA.Main
 
             DisconnectNetworkServer(true);
 
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
             base.FormBorderStyle = FormBorderStyle.None;
 
             this.ResizeAble = false;
