@@ -775,6 +775,8 @@ namespace CA.Main
                     
                 ////Advanced Setting
                 case "advancedSettingToolStripMenuItem":
+                        // The menu closes before the modal dialog opens, as after any other item.
+                        fwdDndMenu.Close();
                         ExecuteFwdDndFunction(6);
                         break;
                 #endregion 
