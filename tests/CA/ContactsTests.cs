@@ -525,4 +525,31 @@ public class ContactsTests
         m_Ca.Ui(() => ((Button)MiscTests.Member(ask, "btn_OK")).PerformClick());
         m_Ca.Wait(() => GroupNames().Contains(name) || m_Ca.Ui(() => ask.IsDisposed), 10, "name dialog did not close");
     }
+
+    /// <summary>The supervisor's ICD actions are not in a Basic-Express login's row menu.</summary>
+    [Fact]
+    public void RowMenuOffersNoSupervisorActions()
+    {
+        var grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        m_Ca.Ui(() => Tabs.RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) > 0, 10, "the own PBX's list is empty");
+        // The first row selected, then a right-click on it as the mouse gives it to the list: the row menu opens.
+        m_Ca.Ui(() =>
+        {
+            DataGridViewRow row = grid.Rows[0];
+            grid.ClearSelection();
+            grid.CurrentCell = row.Cells["Contact"];
+            row.Selected = true;
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(row.Cells["Contact"].ColumnIndex, row.Index, false);
+            var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
+            MiscTests.Invoke(grid, "OnMouseDown", e);
+            MiscTests.Invoke(grid, "OnMouseUp", e);
+        });
+        var menu = (ContextMenuStrip)MiscTests.Member(m_Screen, "ContactRightMenu");
+        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
+        string[] offered = m_Ca.Ui(() => new[] { "redirectToolStripMenuItem", "loginToolStripMenuItem", "logoutToolStripMenuItem", "listenInToolStripMenuItem", "overrideToolStripMenuItem", "takeOverToolStripMenuItem" }
+            .Where(n => ((ToolStripItem)MiscTests.Member(m_Screen, n)).Available && ((ToolStripItem)MiscTests.Member(m_Screen, n)).Enabled).ToArray());
+        m_Ca.Ui(() => menu.Close());
+        Assert.Empty(offered);
+    }
 }
