@@ -120,4 +120,3 @@ public class ScreenTests : IDisposable
         Assert.False(((Control)MiscTests.Member(m_Screen, "lblSelfExtension")).Visible);
     }
 }
-
