@@ -55,6 +55,20 @@ public class ContactsProTests : IClassFixture<ProCa>
     }
 
     [Fact]
+    public void ContactGridShowsTheContactNamesWholeWithTheFillColumnLast()
+    {
+        DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        foreach (var tab in new[] { Components.CCustomTabControl.TabCategorize.MyList, Components.CCustomTabControl.TabCategorize.OwnPBX })
+        {
+            MiscTests.ShowTab(m_Ca, tab);
+            // The fill column takes the space right of the real columns; the contact column is as wide as its header and names.
+            m_Ca.Wait(() => m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Last().Name == "Dummy"), 10, tab + ": the fill column is not last");
+            DataGridViewColumn contact = m_Ca.Ui(() => grid.Columns["Contact"]);
+            Assert.True(m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[contact.Index]).Concat(new[] { contact.HeaderCell }).All(c => c.PreferredSize.Width <= contact.Width)), tab + ": the contact names are cut off");
+        }
+    }
+
+    [Fact]
     public void MoreCopiesThePbxExtensionListThroughTheServer()
     {
         // 105's row is gone from the server's list in memory (as after the list was filtered); the copy brings it back.

@@ -530,7 +530,8 @@ namespace CA.Main
             dgvContactList.Columns["Sensor"].Visible = false;
 
             // The Dummy column has a width of 0 and Fill mode, so it takes up the leftover space
-            // to the right of the real columns.
+            // to the right of the real columns (shown last: the designer adds it before the bound ones).
+            dgvContactList.Columns["Dummy"].DisplayIndex = dgvContactList.Columns.Count - 1;
             dgvContactList.Columns["Dummy"].Width = dgvContactList.Columns["Dummy"].MinimumWidth; // narrowest width (Mono throws below it)
             dgvContactList.Columns["Dummy"].SortMode = DataGridViewColumnSortMode.NotSortable;
             dgvContactList.Columns["Dummy"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;

@@ -241,6 +241,9 @@ namespace CA.Main
                 // AbsentMsgIcon 40 and a phone width of 60 gives 500 - 125 - 60 = 315.
                 if (ClsLoginState.GetInstance.UpdateFromOldCAversionBelow3 || CDataBuffer.dtblLoginInfo.Rows[0]["ContactColWidth"] == DBNull.Value)
                 {
+                    // The screen is not shown yet and its table not laid out: laid out first, the grid
+                    // has the screen's width (else the designer's, which left the contact 39 pixels).
+                    PerformLayout();
                     int totalGridWidth = dgvContactList.ContactGridView.Width;
                     int contactColWidth = 0;
 
