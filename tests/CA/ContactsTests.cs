@@ -186,7 +186,7 @@ public class ContactsTests
             ((Control)MiscTests.Member(sd, "tbNumber")).Text = "0307777";
             ((Button)MiscTests.Member(sd, "btnAdd")).PerformClick();
         });
-        Assert.Equal(new[] { "SDName", "Phone_No", "SpeedDial" }, m_Ca.Ui(() => personal.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToArray()));
+        Assert.Equal(new[] { "SDName Name", "Phone_No Number", "SpeedDial No." }, m_Ca.Ui(() => personal.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name + " " + c.HeaderText).ToArray()));
         // Kept: a new window reads it back from the user database.
         m_Ca.Ui(() => sd.Close());
         m_Ca.Ui(() => Item<Button>("speedDialButton").PerformClick());
@@ -203,6 +203,18 @@ public class ContactsTests
         m_Ca.Ui(() => ((Button)MiscTests.Member(sd, "btnDelete")).PerformClick());
         Assert.DoesNotContain("Pizza", m_Ca.Ui(() => personal.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SDName"].Value).ToArray()));
         m_Ca.Ui(() => sd.Close());
+    }
+
+    [Fact]
+    public void PresetsModifyListShowsItsColumnsUnderTheProgramsTexts()
+    {
+        // Modify opens a modal dialog: posted, so the test goes on.
+        m_Screen.BeginInvoke(new Action(() => Item<ToolStripItem>("modifyToolStripMenuItem").PerformClick()));
+        Form manager = m_Ca.OpenForm<CAProgram::CA.Functionlist.FunctionPresetManager>(10);
+        DataGridView grid = (DataGridView)MiscTests.Member(manager, "dgvFunctions");
+        Assert.Equal(new[] { "FN_Name Name", "AM_Message Absent Message", "Sequence No.", "Active Active" }, m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name + " " + c.HeaderText).ToArray()));
+        m_Ca.Ui(() => ((Button)MiscTests.Member(manager, "btnClose")).PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => !manager.Visible), 10, "the presets' list did not close");
     }
 
     [Fact]

@@ -240,7 +240,14 @@ namespace CA.SpeedDial
             this.dgvPersonal.RowHeadersVisible = false;
             this.dgvPersonal.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvPersonal.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler((s, e) => this.Dial());
-            this.dgvPersonal.DataBindingComplete += (s, e) => this.dgvPersonal.Columns["ID"].Visible = this.dgvPersonal.Columns["STATUS"].Visible = false;
+            this.dgvPersonal.DataBindingComplete += (s, e) =>
+            {
+                this.dgvPersonal.Columns["ID"].Visible = this.dgvPersonal.Columns["STATUS"].Visible = false;
+                // Headed as the system list's columns.
+                this.dgvPersonal.Columns["SDName"].HeaderText = "Name";
+                this.dgvPersonal.Columns["Phone_No"].HeaderText = "Number";
+                this.dgvPersonal.Columns["SpeedDial"].HeaderText = "No.";
+            };
             // 
             // lblName
             // 

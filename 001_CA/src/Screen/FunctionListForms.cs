@@ -141,11 +141,22 @@ namespace CA.Functionlist
         {
             DataView dv = CDataBuffer.dtblFunctionList == null ? null : new DataView(CDataBuffer.dtblFunctionList, string.Empty, "Sequence", DataViewRowState.CurrentRows);
             dgvFunctions.DataSource = dv;
-            if (dv == null) return;
+        }
+
+        /// <summary>
+        /// Shows the function's name, absent message, number and state under the program's texts;
+        /// set once the columns are made (under Mono that is when the grid is shown).
+        /// </summary>
+        private void dgvFunctions_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            string[] shown = { "FN_Name", "AM_Message", "Sequence", "Active" };
+            string[] texts = { "Name", "Absent Message", "No.", "Active" };
             foreach (DataGridViewColumn col in dgvFunctions.Columns)
             {
-                col.Visible = col.Name == "FN_Name" || col.Name == "AM_Message" || col.Name == "Sequence" || col.Name == "Active";
+                int iShown = Array.IndexOf(shown, col.Name);
+                col.Visible = iShown >= 0;
                 col.ReadOnly = col.Name != "FN_Name" && col.Name != "AM_Message";
+                if (col.Visible) col.HeaderText = LanguageController.LanguageControllerMain.GetInstance.GetText(texts[iShown]);
             }
         }
 
@@ -202,6 +213,7 @@ namespace CA.Functionlist
             this.dgvFunctions.RowHeadersVisible = false;
             this.dgvFunctions.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvFunctions.Size = new System.Drawing.Size(420, 240);
+            this.dgvFunctions.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvFunctions_DataBindingComplete);
             this.btnRun.Location = new System.Drawing.Point(12, 260);
             this.btnRun.Name = "btnRun";
             this.btnRun.Size = new System.Drawing.Size(75, 23);
