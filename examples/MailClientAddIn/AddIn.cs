@@ -53,7 +53,7 @@ namespace MailClientAddIn
         /// Asks the assistant to dial number on its server: an extension's own, else the own
         /// server's, so that the call is made whatever list the assistant shows. An assistant that
         /// has gone is not told of by Mono's net.tcp channel: the first request waits out its
-        /// timeout, the next finds the link shut.
+        /// timeout, the next finds the link shut. While none is connected there is no channel.
         /// </summary>
         public void Call(string number)
         {
@@ -63,7 +63,7 @@ namespace MailClientAddIn
             {
                 Controller.Service.MakeCall(extension ? asscId : OwnServerAsscId, extension ? PhoneType.Extension : PhoneType.External, number, NameOf(number));
             }
-            catch (Exception ex) when (ex is TimeoutException || ex is IOException)
+            catch (Exception ex) when (ex is TimeoutException || ex is IOException || Controller.Service == null)
             {
                 Console.WriteLine("The assistant did not answer");
             }

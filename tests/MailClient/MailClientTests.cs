@@ -249,6 +249,24 @@ public class MailClientRuleTests
     }
 
     [Fact]
+    public void ACallWhileNoAssistantIsConnectedIsReportedUnanswered()
+    {
+        // The add-in's connector has no channel (no assistant ran when it started): the call is told unanswered.
+        System.IO.TextWriter console = Console.Out;
+        var output = new System.IO.StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Program.Command(new AddIn(new List<IContactContextMenu>()), "call 102");
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        Assert.Contains("The assistant did not answer", output.ToString());
+    }
+
+    [Fact]
     public void PhoneNumbersCompareByTheirDigits()
     {
         PhoneResolver r = PhoneResolver.Instance;
