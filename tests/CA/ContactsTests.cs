@@ -543,7 +543,7 @@ public class ContactsTests
     public void RowMenuOffersNoSupervisorActions()
     {
         var grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
-        m_Ca.Ui(() => Tabs.RestorePreviousSelection(CDataBuffer.OwnServerAscId, Components.CCustomTabControl.TabCategorize.OwnPBX));
+        MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
         m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) > 0, 10, "the own PBX's list is empty");
         // The first row selected, then a right-click on it as the mouse gives it to the list: the row menu opens.
         m_Ca.Ui(() =>

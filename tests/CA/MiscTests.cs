@@ -431,22 +431,4 @@ public class MiscTests
             m_Ca.Wait(() => (CDataStrucMain.ExtensionStatus)Invoke(ctrl, "GetCALoginStatus", "104") == CDataStrucMain.ExtensionStatus.logout, 10, "the logout of 104 was not seen");
         }
     }
-
-    [Fact]
-    public void FwdDndMenuClosesWhenItsAdvancedSettingIsChosen()
-    {
-        var menu = m_Ca.Ui(() => (ContextMenuStrip)Member(m_Screen, "fwdDndMenu"));
-        var link = m_Ca.Ui(() => (Control)Member(m_Screen, "lblExternalFwdDND"));
-        // The link's text, then the item, clicked as the mouse gives it to the control (the item's click posted: its dialog is modal).
-        Action<Control, System.Drawing.Point> click = (c, p) => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) Invoke(c, step, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)); };
-        m_Ca.Ui(() => click(link, new System.Drawing.Point(2, link.Height / 2)));
-        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the FWD/DND menu did not open");
-        System.Drawing.Rectangle item = m_Ca.Ui(() => menu.Items["advancedSettingToolStripMenuItem"].Bounds);
-        m_Ca.Main.BeginInvoke(new Action(() => click(menu, new System.Drawing.Point(item.X + item.Width / 2, item.Y + item.Height / 2))));
-        var dialog = m_Ca.OpenForm<CAProgram::CA.Functionlist.FwdDNDPopup>(10);
-        // The pointer leaves the menu for the dialog's Cancel.
-        m_Ca.Ui(() => Invoke(menu, "OnMouseLeave", EventArgs.Empty));
-        m_Ca.Click((Control)Member(dialog, "btnCancel"));
-        m_Ca.Wait(() => m_Ca.Ui(() => !dialog.Visible && !menu.Visible), 10, "the FWD/DND menu stayed open after its dialog");
-    }
 }

@@ -257,6 +257,8 @@ public class ScreenCallTests
         var link = m_Ca.Ui(() => (Control)Get("lblExternalFwdDND"));
         ClickLinkAndItem("lblExternalFwdDND", menu, "advancedSettingToolStripMenuItem", true);
         var dialog = m_Ca.OpenForm<CAProgram::CA.Functionlist.FwdDNDPopup>(10);
+        // The pointer leaves the menu for the dialog; the menu is closed all the same, as after any other item.
+        m_Ca.Ui(() => MiscTests.Invoke(menu, "OnMouseLeave", EventArgs.Empty));
         m_Ca.Ui(() =>
         {
             foreach (string side in new[] { "Internal", "External" })
@@ -270,6 +272,7 @@ public class ScreenCallTests
         });
         m_Ca.Click((Control)MiscTests.Member(dialog, "btnOK"));
         m_Ca.Wait(() => m_Ca.Ui(() => link.Text) == CConstant.GetInstance.FS_FWDALL + " 500", 15, "the forward was not shown with its number");
+        Assert.False(m_Ca.Ui(() => menu.Visible), "the FWD/DND menu stayed open after its dialog");
         ClickLinkAndItem("lblExternalFwdDND", menu, "clearForwardDoNotDisturbToolStripMenuItem");
         m_Ca.Wait(() => m_Ca.Ui(() => link.Text) == CConstant.GetInstance.FS_NOFWDDND, 15, "the forward was not cleared");
     }
