@@ -208,9 +208,11 @@ public class ContactsTests
     [Fact]
     public void PresetsModifyListShowsItsColumnsUnderTheProgramsTexts()
     {
-        // Modify opens a modal dialog: posted, so the test goes on.
-        m_Screen.BeginInvoke(new Action(() => Item<ToolStripItem>("modifyToolStripMenuItem").PerformClick()));
+        // Status, then Modify, clicked as the mouse gives them (posted: its dialog is modal); the menu closes before the dialog.
+        ToolStripDropDown menu = Item<ToolStripMenuItem>("dmFunctionList").DropDown;
+        ScreenCallTests.ClickLinkAndItem(m_Ca, m_Screen, "msFunctionList", menu, "modifyToolStripMenuItem", true);
         Form manager = m_Ca.OpenForm<CAProgram::CA.Functionlist.FunctionPresetManager>(10);
+        Assert.False(m_Ca.Ui(() => menu.Visible), "the Status menu stayed open over its dialog");
         DataGridView grid = (DataGridView)MiscTests.Member(manager, "dgvFunctions");
         Assert.Equal(new[] { "FN_Name Name", "AM_Message Absent Message", "Sequence No.", "Active Active" }, m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name + " " + c.HeaderText).ToArray()));
         m_Ca.Ui(() => ((Button)MiscTests.Member(manager, "btnClose")).PerformClick());

@@ -38,21 +38,26 @@ public class ScreenCallTests
     }
 
     /// <summary>A left click at a point of the control, as the mouse gives it to the control (posted: a dialog it opens does not hold up the test).</summary>
-    void MouseClick(Control c, Point at, bool post = false)
+    static void MouseClick(ConferenceCa ca, Control c, Point at, bool post = false)
     {
         var e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
         Action click = () => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); };
-        if (post) m_Ca.Main.BeginInvoke(click); else m_Ca.Ui(click);
+        if (post) ca.Main.BeginInvoke(click); else ca.Ui(click);
     }
 
-    /// <summary>Clicks the link label's text, then the item of the menu it opens.</summary>
-    void ClickLinkAndItem(string link, ContextMenuStrip menu, string item, bool post = false)
+    /// <summary>Clicks the link label's text (or the menu row's first item), then the item of the menu it opens.</summary>
+    internal static void ClickLinkAndItem(ConferenceCa ca, Form screen, string link, ToolStripDropDown menu, string item, bool post = false)
     {
-        var label = m_Ca.Ui(() => (Control)Get(link));
-        MouseClick(label, new Point(2, m_Ca.Ui(() => label.Height) / 2));
-        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of " + link + " did not open");
-        Rectangle r = m_Ca.Ui(() => menu.Items[item].Bounds);
-        MouseClick(menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), post);
+        var label = ca.Ui(() => (Control)MiscTests.Member(screen, link));
+        MouseClick(ca, label, new Point(2, ca.Ui(() => label.Height) / 2));
+        ca.Wait(() => ca.Ui(() => menu.Visible), 10, "the menu of " + link + " did not open");
+        Rectangle r = ca.Ui(() => menu.Items[item].Bounds);
+        MouseClick(ca, menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), post);
+    }
+
+    void ClickLinkAndItem(string link, ToolStripDropDown menu, string item, bool post = false)
+    {
+        ClickLinkAndItem(m_Ca, m_Screen, link, menu, item, post);
     }
 
     [Fact]
@@ -167,7 +172,7 @@ public class ScreenCallTests
         try
         {
             foreach (Action focus in new Action[] {
-                () => MouseClick(grid, m_Ca.Ui(() => { Rectangle r = grid.GetRowDisplayRectangle(0, true); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); })),
+                () => MouseClick(m_Ca, grid, m_Ca.Ui(() => { Rectangle r = grid.GetRowDisplayRectangle(0, true); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); })),
                 () => m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("cbDialBox")).Focus() && ((Control)Get("cbDialBox")).ContainsFocus), 10, "the dial box took no focus") })
             {
                 m_Ca.Pbx.Command("call 102 101");

@@ -468,6 +468,8 @@ namespace CA.Main
                     }
                     break;
                 case "-2": //Function List Manager
+                    // The menu closes before the modal dialog opens, as after any other item.
+                    dmFunctionList.DropDown.Close();
                     functionPresetManager = new FunctionPresetManager();
                     CDebugLog.writeInfo("[Main] Open function preset manager.");
                     functionPresetManager.ShowDialog();
@@ -483,6 +485,7 @@ namespace CA.Main
                     }
                     break;
                 case "-3": //Function List Table setting
+                    dmFunctionList.DropDown.Close();
                     functionPresetPopup = new FunctionPresetPopup(popupDialogType.NewFunctionListType);
                     CDebugLog.writeInfo("[Main] Open new function list setting.");
                     functionPresetPopup.ShowDialog();
