@@ -345,6 +345,38 @@ public class ScreenCallTests
     }
 
     [Fact]
+    public void PresetMadeWithAForwardSendsItWhenPicked()
+    {
+        // New setting of the Status menu (posted: its dialog is modal); the menu closes before it.
+        ToolStripMenuItem status = m_Ca.Ui(() => (ToolStripMenuItem)Get("dmFunctionList"));
+        ClickLinkAndItem("msFunctionList", status.DropDown, "newSettingToolStripMenuItem", true);
+        var popup = m_Ca.OpenForm<CAProgram::CA.Functionlist.FunctionPresetPopup>(10);
+        Assert.False(m_Ca.Ui(() => status.DropDown.Visible), "the Status menu stayed open over its dialog");
+        m_Ca.Ui(() =>
+        {
+            ((Control)MiscTests.Member(popup, "tbName")).Text = "At 103";
+            foreach (string side in new[] { "Internal", "External" })
+            {
+                ((ComboBox)MiscTests.Member(popup, "cb" + side)).SelectedItem = CConstant.GetInstance.FS_FWDALL;
+                ((Control)MiscTests.Member(popup, "tb" + side)).Text = "103";
+            }
+        });
+        m_Ca.Click((Control)MiscTests.Member(popup, "btnOK"));
+        // Picked from the Status menu, the preset sends its forward.
+        int sent;
+        lock (m_Ca.Pbx.Output) sent = m_Ca.Pbx.Output.Count;
+        m_Ca.Wait(() => m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().Any(i => i.Text == "At 103")), 10, "the new preset is not in the Status menu");
+        m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "At 103").PerformClick());
+        Func<string> fwd = () => { lock (m_Ca.Pbx.Output) return m_Ca.Pbx.Output.Skip(sent).FirstOrDefault(l => l.Contains(" SetFwdDnd ")); };
+        m_Ca.Wait(() => fwd() != null, 15, "the preset sent no forward");
+        Assert.EndsWith("[\"101\",1,\"103\",true,1,\"103\",true]", fwd());
+        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text) == CConstant.GetInstance.FS_FWDALL + " 103", 15, "the forward was not shown");
+        // Available clears it again.
+        m_Ca.Ui(() => status.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Available").PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => ((Control)Get("lblExternalFwdDND")).Text) == CConstant.GetInstance.FS_NOFWDDND, 15, "the forward was not cleared");
+    }
+
+    [Fact]
     public void ContactGridSearchAndAMissedCallCounts()
     {
         // The own PBX's tab lists the door phones and sensors; the search-and-dial box (the

@@ -331,6 +331,10 @@ namespace CA.Functionlist
         private TextBox tbName;
         private TextBox tbMessage;
         private ComboBox cbMode;
+        private ComboBox cbInternal;
+        private TextBox tbInternal;
+        private ComboBox cbExternal;
+        private TextBox tbExternal;
         private Button btnOK;
         private Button btnCancel;
 
@@ -340,6 +344,12 @@ namespace CA.Functionlist
             InitializeComponent();
             cbMode.Items.AddRange(new object[] { "Function name", "Message", "No ring" });
             cbMode.SelectedIndex = type == popupDialogType.NewFunctionListType ? 1 : Math.Min((int)type, 2);
+            // The forward kinds as the Advanced FWD/DND dialog lists them, in the order of the types' values.
+            string[] kinds = CA.ExtensionSetting.CExtensionSetting.FwdTypeTexts();
+            cbInternal.Items.AddRange(kinds);
+            cbExternal.Items.AddRange(kinds);
+            cbInternal.SelectedIndex = 0;
+            cbExternal.SelectedIndex = 0;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -354,7 +364,12 @@ namespace CA.Functionlist
             dr["FN_Name"] = strName;
             dr["AM_Mode"] = cbMode.SelectedIndex;
             dr["AM_Message"] = tbMessage.Text;
-            dr["FD_Mode"] = false;
+            // With no forward kind on either side the preset leaves the forward as it is.
+            dr["FD_Mode"] = cbInternal.SelectedIndex > 0 || cbExternal.SelectedIndex > 0;
+            dr["Internal_Mode"] = cbInternal.SelectedIndex;
+            dr["Internal_Number"] = tbInternal.Text.Trim();
+            dr["External_Mode"] = cbExternal.SelectedIndex;
+            dr["External_Number"] = tbExternal.Text.Trim();
             dr["Sequence"] = iSequence;
             dr["Active"] = false;
             dt.Rows.Add(dr);
@@ -369,9 +384,15 @@ namespace CA.Functionlist
         {
             Label lblName = new Label();
             Label lblMessage = new Label();
+            Label lblInt = new Label();
+            Label lblExt = new Label();
             this.tbName = new System.Windows.Forms.TextBox();
             this.tbMessage = new System.Windows.Forms.TextBox();
             this.cbMode = new System.Windows.Forms.ComboBox();
+            this.cbInternal = new System.Windows.Forms.ComboBox();
+            this.tbInternal = new System.Windows.Forms.TextBox();
+            this.cbExternal = new System.Windows.Forms.ComboBox();
+            this.tbExternal = new System.Windows.Forms.TextBox();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
@@ -393,20 +414,42 @@ namespace CA.Functionlist
             this.tbMessage.MaxLength = 16;
             this.tbMessage.Name = "tbMessage";
             this.tbMessage.Size = new System.Drawing.Size(200, 20);
-            this.btnOK.Location = new System.Drawing.Point(152, 98);
+            lblInt.Location = new System.Drawing.Point(12, 96);
+            lblInt.Size = new System.Drawing.Size(90, 20);
+            lblInt.Text = "Internal calls";
+            this.cbInternal.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbInternal.Location = new System.Drawing.Point(108, 94);
+            this.cbInternal.Name = "cbInternal";
+            this.cbInternal.Size = new System.Drawing.Size(120, 21);
+            this.tbInternal.Location = new System.Drawing.Point(234, 94);
+            this.tbInternal.MaxLength = 32;
+            this.tbInternal.Name = "tbInternal";
+            this.tbInternal.Size = new System.Drawing.Size(74, 20);
+            lblExt.Location = new System.Drawing.Point(12, 124);
+            lblExt.Size = new System.Drawing.Size(90, 20);
+            lblExt.Text = "External calls";
+            this.cbExternal.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbExternal.Location = new System.Drawing.Point(108, 122);
+            this.cbExternal.Name = "cbExternal";
+            this.cbExternal.Size = new System.Drawing.Size(120, 21);
+            this.tbExternal.Location = new System.Drawing.Point(234, 122);
+            this.tbExternal.MaxLength = 32;
+            this.tbExternal.Name = "tbExternal";
+            this.tbExternal.Size = new System.Drawing.Size(74, 20);
+            this.btnOK.Location = new System.Drawing.Point(152, 154);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.Text = "OK";
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(233, 98);
+            this.btnCancel.Location = new System.Drawing.Point(233, 154);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.Text = "Cancel";
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(320, 130);
-            this.Controls.AddRange(new Control[] { lblName, this.tbName, lblMessage, this.cbMode, this.tbMessage, this.btnOK, this.btnCancel });
+            this.ClientSize = new System.Drawing.Size(320, 186);
+            this.Controls.AddRange(new Control[] { lblName, this.tbName, lblMessage, this.cbMode, this.tbMessage, lblInt, this.cbInternal, this.tbInternal, lblExt, this.cbExternal, this.tbExternal, this.btnOK, this.btnCancel });
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "FunctionPresetPopup";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
