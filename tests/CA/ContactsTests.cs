@@ -179,13 +179,16 @@ public class ContactsTests
         m_Ca.Ui(() => Item<Button>("speedDialButton").PerformClick());
         Form sd = Item<Form>("sd");
         DataGridView personal = (DataGridView)MiscTests.Member(sd, "dgvPersonal");
-        m_Ca.Ui(() =>
+        Action<string, string> add = (name, number) => m_Ca.Ui(() =>
         {
             ((TabControl)MiscTests.Member(sd, "tabKind")).SelectedIndex = 1;
-            ((Control)MiscTests.Member(sd, "tbName")).Text = "Pizza";
-            ((Control)MiscTests.Member(sd, "tbNumber")).Text = "0307777";
+            ((Control)MiscTests.Member(sd, "tbName")).Text = name;
+            ((Control)MiscTests.Member(sd, "tbNumber")).Text = number;
             ((Button)MiscTests.Member(sd, "btnAdd")).PerformClick();
         });
+        add("Taxi", "0306666");
+        add("Pizza", "0307777");
+        add("Bakery", "0308888");
         Assert.Equal(new[] { "SDName Name", "Phone_No Number", "SpeedDial No." }, m_Ca.Ui(() => personal.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name + " " + c.HeaderText).ToArray()));
         // Kept: a new window reads it back from the user database.
         m_Ca.Ui(() => sd.Close());
@@ -202,6 +205,10 @@ public class ContactsTests
         m_Ca.Pbx.Command("hangup 101");
         m_Ca.Ui(() => ((Button)MiscTests.Member(sd, "btnDelete")).PerformClick());
         Assert.DoesNotContain("Pizza", m_Ca.Ui(() => personal.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SDName"].Value).ToArray()));
+        // Added after the second was deleted, it takes a number no other entry has.
+        add("Cab", "0309999");
+        string[] numbers = m_Ca.Ui(() => personal.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SpeedDial"].Value.ToString()).ToArray());
+        Assert.Equal(numbers.Distinct(), numbers);
         m_Ca.Ui(() => sd.Close());
     }
 

@@ -158,7 +158,9 @@ namespace CA.SpeedDial
             dr["ID"] = dt.Rows.Count == 0 ? 1 : Convert.ToInt32(dt.Compute("MAX(ID)", string.Empty)) + 1;
             dr["SDName"] = tbName.Text.Trim().Length > 0 ? tbName.Text.Trim() : tbNumber.Text.Trim();
             dr["Phone_No"] = tbNumber.Text.Trim();
-            dr["SpeedDial"] = (dt.Rows.Count + 1).ToString();
+            int iLast = 0;
+            foreach (DataRow row in dt.Rows) iLast = Math.Max(iLast, Convert.ToInt32(row["SpeedDial"]));
+            dr["SpeedDial"] = (iLast + 1).ToString();
             dt.Rows.Add(dr);
             SavePersonalSpeedDial();
         }
