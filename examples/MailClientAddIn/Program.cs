@@ -58,7 +58,7 @@ namespace MailClientAddIn
                 {
                     sender = new MailAddress(words[1]);
                 }
-                catch (FormatException)
+                catch (Exception ex) when (ex is FormatException || ex is ArgumentException)
                 {
                     Console.WriteLine(words[1] + " is not a mail address");
                     return;

@@ -116,6 +116,7 @@ public class MailClientTests : IClassFixture<MailClientFixture>
 
         Program.Command(f.AddIn, "menu Alice <ALICE@example.com>");
         Program.Command(f.AddIn, "menu not-an-address");   // told it is none, the menu shown stays
+        Program.Command(f.AddIn, "menu ");   // so with no address
         Program.Command(f.AddIn, "click button0");
 
         string call;
