@@ -437,6 +437,8 @@ namespace CA.Main
         /// </summary>
         internal void dmFunctionList_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            // The menu closes before a dialog opens (under Mono it closes after the click only while the pointer is over it).
+            dmFunctionList.DropDown.Close();
             switch (e.ClickedItem.Tag.ToString())
             {
                 case "-1"://absent message switch
@@ -468,8 +470,6 @@ namespace CA.Main
                     }
                     break;
                 case "-2": //Function List Manager
-                    // The menu closes before the modal dialog opens, as after any other item.
-                    dmFunctionList.DropDown.Close();
                     functionPresetManager = new FunctionPresetManager();
                     CDebugLog.writeInfo("[Main] Open function preset manager.");
                     functionPresetManager.ShowDialog();
@@ -485,7 +485,6 @@ namespace CA.Main
                     }
                     break;
                 case "-3": //Function List Table setting
-                    dmFunctionList.DropDown.Close();
                     functionPresetPopup = new FunctionPresetPopup(popupDialogType.NewFunctionListType);
                     CDebugLog.writeInfo("[Main] Open new function list setting.");
                     functionPresetPopup.ShowDialog();
