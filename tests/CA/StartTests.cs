@@ -172,6 +172,30 @@ public class StartTests : CAStartFolder
     }
 
     [Fact]
+    public void SupervisorLinkDownThenLogsInAgainInItsLayout()
+    {
+        m_Pbx.Command("mode 101 supervisor");
+        QuickReconnection();
+        using (CAHandle h = StartSetUp())
+        {
+            CARun ca = h.Run;
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
+            Assert.Equal("1100x800", ca.SizeTo(1100, 800));
+            m_Pbx.Command("drop 101");
+            Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
+            Assert.True(ca.WaitReconnecting(false, 30000), "no reconnection");
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            while (!ca.Loaded() && DateTime.UtcNow < end) Thread.Sleep(200);
+            Assert.Equal("Main", ca.Screen());
+            Assert.Equal("1100x800", ca.SizeTo(-1, -1));
+            Assert.Equal("Communication Assistant Supervisor", ca.Title());
+            Assert.Equal("", ca.Menus());
+            Assert.True(ca.Exit(), "the CA did not end");
+        }
+    }
+
+    [Fact]
     public void ReconnectionGivenUpShowsTheLoginScreenAgain()
     {
         QuickReconnection();
@@ -717,6 +741,12 @@ public sealed class CARun : MarshalByRefObject
         if (w >= 0) UI(() => { m_Main.Size = new System.Drawing.Size(w, h); return 0; });
         Thread.Sleep(500);
         return UI(() => m_Main.Width + "x" + m_Main.Height);
+    }
+
+    /// <summary>Which of the main screen's Go to, History and Dial menus show.</summary>
+    public string Menus()
+    {
+        return UI(() => string.Join(" ", new[] { "goTo", "history", "dial" }.Where(m => ((ToolStripItem)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), m + "ToolStripMenuItem")).Available)));
     }
 
     /// <summary>Opens Options from the main screen's menu; whether it shows within the screen. It is closed again.</summary>

@@ -296,10 +296,16 @@ namespace CA.Main
 
             // Supervisor layout: the menu panel is hidden, and the form shrinks to fit its content
             // with no border and no manual resizing.
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.FormBorderStyle = FormBorderStyle.None;
-            ResizeAble = false;
+            // Not at a re-login after a lost link, while the main screen still shows: with the panel's
+            // minimum at 0 it would shrink to its title strip, and the main screen's Show would loop
+            // on that window under Mono.
+            if (!myCA.Visible)
+            {
+                this.AutoSize = true;
+                this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                this.FormBorderStyle = FormBorderStyle.None;
+                ResizeAble = false;
+            }
         }
 
         #region ACQ
