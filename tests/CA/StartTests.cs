@@ -198,6 +198,8 @@ public class StartTests : CAStartFolder
     [Fact]
     public void ReconnectionGivenUpShowsTheLoginScreenAgain()
     {
+        // A supervisor's login, then one in another mode (Basic-Express on the other phone system).
+        m_Pbx.Command("mode 101 supervisor");
         QuickReconnection();
         using (CAHandle h = StartSetUp())
         {
@@ -218,6 +220,7 @@ public class StartTests : CAStartFolder
                 ca.Login("101", "1234", false, pbx.Port);
                 Assert.True(ca.WaitMainScreen(40000), "no login from the login screen");
                 Assert.Equal("340x800", ca.SizeTo(-1, -1));
+                Assert.Equal("goTo history dial", ca.Menus());
                 Assert.True(ca.Exit(), "the CA did not end");
             }
         }

@@ -595,6 +595,10 @@ namespace CA.Main
             }
             else
             {
+                // Another mode's login shows the menus a supervisor's login hid (CHidePanelMenu).
+                myCA.SetVisibleForToolStripMenuItem("goToToolStripMenuItem", true);
+                myCA.SetVisibleForToolStripMenuItem("historyToolStripMenuItem", true);
+                myCA.SetVisibleForToolStripMenuItem("dialToolStripMenuItem", true);
                 if (mySupervisor != null)
                 {
                     mySupervisor.Dispose();
