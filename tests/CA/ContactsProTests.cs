@@ -58,6 +58,7 @@ public class ContactsProTests : IClassFixture<ProCa>
     public void ContactGridShowsTheContactNamesWholeWithTheFillColumnLast()
     {
         DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        m_Ca.Ui(() => m_Ca.Main.Size = new System.Drawing.Size(325, 701)); // the default width
         foreach (var tab in new[] { Components.CCustomTabControl.TabCategorize.MyList, Components.CCustomTabControl.TabCategorize.OwnPBX })
         {
             MiscTests.ShowTab(m_Ca, tab);
@@ -65,6 +66,10 @@ public class ContactsProTests : IClassFixture<ProCa>
             m_Ca.Wait(() => m_Ca.Ui(() => grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Last().Name == "Dummy"), 10, tab + ": the fill column is not last");
             DataGridViewColumn contact = m_Ca.Ui(() => grid.Columns["Contact"]);
             Assert.True(m_Ca.Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[contact.Index]).Concat(new[] { contact.HeaderCell }).All(c => c.PreferredSize.Width <= contact.Width)), tab + ": the contact names are cut off");
+            // Message stands after the phone columns; Status, Contact Name and Phone (Office) are in view whole from the left edge.
+            Assert.True(m_Ca.Ui(() => new[] { "PhoneOffice", "PhoneMobile", "PhoneHome", "PhoneSecretary" }.All(n => grid.Columns[n].DisplayIndex < grid.Columns["MessageName"].DisplayIndex)), tab + ": Message is before a phone column");
+            Assert.Equal(new[] { "0 60", "60 " + contact.Width, 60 + contact.Width + " " + m_Ca.Ui(() => grid.Columns["PhoneOffice"].Width) },
+                m_Ca.Ui(() => new[] { "Status", "Contact", "PhoneOffice" }.Select(n => grid.GetColumnDisplayRectangle(grid.Columns[n].Index, true)).Select(r => r.X + " " + r.Width).ToArray()));
         }
     }
 

@@ -531,6 +531,8 @@ namespace CA.Main
 
             // The Dummy column has a width of 0 and Fill mode, so it takes up the leftover space
             // to the right of the real columns (shown last: the designer adds it before the bound ones).
+            // Message is shown before it, after the phone columns, as the first Contact width expects.
+            dgvContactList.Columns["MessageName"].DisplayIndex = dgvContactList.Columns.Count - 1;
             dgvContactList.Columns["Dummy"].DisplayIndex = dgvContactList.Columns.Count - 1;
             dgvContactList.Columns["Dummy"].Width = dgvContactList.Columns["Dummy"].MinimumWidth; // narrowest width (Mono throws below it)
             dgvContactList.Columns["Dummy"].SortMode = DataGridViewColumnSortMode.NotSortable;

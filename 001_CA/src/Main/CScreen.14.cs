@@ -307,12 +307,13 @@ namespace CA.Main
                 mouseUpRowIndex = dgvContactList.GetRowColIndex(e.X, e.Y, Components.CContactList.CCAContactList.RowColIndex.Row);
 
                 int mouseUpColumnIndex = dgvContactList.GetRowColIndex(e.X, e.Y, Components.CContactList.CCAContactList.RowColIndex.Col);
+                if (mouseUpColumnIndex >= 0) mouseUpColumnIndex = dgvContactList.Columns[mouseUpColumnIndex].DisplayIndex; // position on screen
                 mTotalSelectCells = GetSelectedRowsCount();
 
                 // Right-click chooses a menu from the selection and position. The space menu
                 // appears only with no selection and only when m_ContactRightMenuOnSpace is set.
                 // Contact menus need the press to start on a row and the release to be at or right
-                // of the Contact column.
+                // of the Contact column as shown.
                 if (e.Button == MouseButtons.Right)
                 {
                     if ((mTotalSelectCells == 0) && m_ContactRightMenuOnSpace)
@@ -320,7 +321,7 @@ namespace CA.Main
                         //Show menu on space
                         ContactRightMenuOnSpace.Show(Control.MousePosition);
                     }
-                    else if ((mTotalSelectCells >= 1) && (mouseDownRowIndex >= 0) && (mouseUpColumnIndex >= dgvContactList.Columns[CSchema.Contact].Index))
+                    else if ((mTotalSelectCells >= 1) && (mouseDownRowIndex >= 0) && (mouseUpColumnIndex >= dgvContactList.Columns[CSchema.Contact].DisplayIndex))
                     {
                         //Load different Right click menu for tranferring
                         if (dgvContactList.Rows[dgvContactList.SelectedCells[0].RowIndex].Cells[CSchema.ContactType].Value.Equals((int)CEnum.CAContactType.SpeedDial) && (mTotalSelectCells == 1))
@@ -331,7 +332,7 @@ namespace CA.Main
                     // Row index -1 at both press and release means the click was on the column
                     // header, which opens the column visibility menu. This check is independent of
                     // the menus above, so both can be shown for the same click.
-                    if (mouseUpRowIndex == -1 && mouseDownRowIndex == -1 && mouseUpColumnIndex >= dgvContactList.Columns[CSchema.Contact].Index)
+                    if (mouseUpRowIndex == -1 && mouseDownRowIndex == -1 && mouseUpColumnIndex >= dgvContactList.Columns[CSchema.Contact].DisplayIndex)
                     { HeaderRightMenu.Show(Control.MousePosition); }
                 }
                 else if (e.Button == MouseButtons.Left && mouseDownRowIndex >= 0 && mouseUpRowIndex == mouseDownRowIndex && mTotalSelectCells == 1)
