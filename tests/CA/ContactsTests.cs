@@ -538,30 +538,35 @@ public class ContactsTests
         m_Ca.Wait(() => GroupNames().Contains(name) || m_Ca.Ui(() => ask.IsDisposed), 10, "name dialog did not close");
     }
 
-    /// <summary>The supervisor's ICD actions are not in a Basic-Express login's row menu.</summary>
+    /// <summary>The supervisor's ICD actions are not in a Basic-Express login's row menu, which a right-click on Contact Name
+    /// or on Message of another row opens at the default width (Message partly in view), the grid staying where it was.</summary>
     [Fact]
     public void RowMenuOffersNoSupervisorActions()
     {
         var grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        System.Drawing.Size size = m_Ca.Ui(() => m_Ca.Main.Size);
+        m_Ca.Ui(() => m_Ca.Main.Size = new System.Drawing.Size(325, 701));
         MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
-        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) > 0, 10, "the own PBX's list is empty");
-        // The first row selected, then a right-click on it as the mouse gives it to the list: the row menu opens.
-        m_Ca.Ui(() =>
-        {
-            DataGridViewRow row = grid.Rows[0];
-            grid.ClearSelection();
-            grid.CurrentCell = row.Cells["Contact"];
-            row.Selected = true;
-            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(row.Cells["Contact"].ColumnIndex, row.Index, false);
-            var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
-            MiscTests.Invoke(grid, "OnMouseDown", e);
-            MiscTests.Invoke(grid, "OnMouseUp", e);
-        });
+        m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) > 1, 10, "the own PBX's list has fewer than two rows");
         var menu = (ContextMenuStrip)MiscTests.Member(m_Screen, "ContactRightMenu");
-        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
-        string[] offered = m_Ca.Ui(() => new[] { "redirectToolStripMenuItem", "loginToolStripMenuItem", "logoutToolStripMenuItem", "listenInToolStripMenuItem", "overrideToolStripMenuItem", "takeOverToolStripMenuItem" }
-            .Where(n => ((ToolStripItem)MiscTests.Member(m_Screen, n)).Available && ((ToolStripItem)MiscTests.Member(m_Screen, n)).Enabled).ToArray());
-        m_Ca.Ui(() => menu.Close());
-        Assert.Empty(offered);
+        foreach (string column in new[] { "Contact", "MessageName" })
+        {
+            // A right-click on a row not selected, as the mouse gives it to the list: the spot stays on the column, the row menu opens.
+            Assert.Equal(column, m_Ca.Ui(() =>
+            {
+                DataGridViewRow row = grid.Rows[grid.CurrentCell.RowIndex == 0 ? 1 : 0];
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(row.Cells[column].ColumnIndex, row.Index, false);
+                var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
+                MiscTests.Invoke(grid, "OnMouseDown", e);
+                MiscTests.Invoke(grid, "OnMouseUp", e);
+                return grid.HitTest(e.X, e.Y).ColumnIndex < 0 ? "none" : grid.Columns[grid.HitTest(e.X, e.Y).ColumnIndex].Name;
+            }));
+            m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, column + ": the row menu did not open");
+            string[] offered = m_Ca.Ui(() => new[] { "redirectToolStripMenuItem", "loginToolStripMenuItem", "logoutToolStripMenuItem", "listenInToolStripMenuItem", "overrideToolStripMenuItem", "takeOverToolStripMenuItem" }
+                .Where(n => ((ToolStripItem)MiscTests.Member(m_Screen, n)).Available && ((ToolStripItem)MiscTests.Member(m_Screen, n)).Enabled).ToArray());
+            m_Ca.Ui(() => menu.Close());
+            Assert.Empty(offered);
+        }
+        m_Ca.Ui(() => m_Ca.Main.Size = size);
     }
 }
