@@ -182,6 +182,8 @@ public class StartTests : CAStartFolder
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             Assert.Equal("1100x800", ca.SizeTo(1100, 800));
+            const string counted = "601 0 0 0 2 Reset Report Refresh Report";
+            Assert.Equal(counted, ca.SupervisorWindow(counted, 10000));
             m_Pbx.Command("drop 101");
             Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
             Assert.True(ca.WaitReconnecting(false, 30000), "no reconnection");
@@ -191,6 +193,8 @@ public class StartTests : CAStartFolder
             Assert.Equal("1100x800", ca.SizeTo(-1, -1));
             Assert.Equal("Communication Assistant Supervisor", ca.Title());
             Assert.Equal("", ca.Menus());
+            // The supervisor window works again and counts the agents as before the drop.
+            Assert.Equal(counted, ca.SupervisorWindow(counted, 10000));
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
@@ -750,6 +754,16 @@ public sealed class CARun : MarshalByRefObject
     public string Menus()
     {
         return UI(() => string.Join(" ", new[] { "goTo", "history", "dial" }.Where(m => ((ToolStripItem)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), m + "ToolStripMenuItem")).Available)));
+    }
+
+    /// <summary>Waits until the supervisor window reads this (its group, agent counts and report buttons, "-" where disabled); gives what it reads then.</summary>
+    public string SupervisorWindow(string expected, int timeout)
+    {
+        DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
+        string shown;
+        while ((shown = UI(() => string.Join(" ", new[] { "cboGroup", "lblLogin", "lblNotReady", "lblTalking", "lblLogout", "btnReset", "btnReport" }
+            .Select(c => (Control)MiscTests.Member(MiscTests.Member(m_Main, "mySupervisor"), c)).Select(c => c.Enabled ? c.Text : "-")))) != expected && DateTime.UtcNow < end) Thread.Sleep(200);
+        return shown;
     }
 
     /// <summary>Opens Options from the main screen's menu; whether it shows within the screen. It is closed again.</summary>

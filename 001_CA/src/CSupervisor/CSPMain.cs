@@ -95,6 +95,14 @@ namespace CA.CSupervisor
             }
             m_dtblLastCounter = dtblContact;
             LoadGroups();
+            if (!m_bLANConnected)
+            {
+                // The first count after the re-login of a dropped link: the window works again and
+                // the chosen group is supervised anew on the new link, as at the first login.
+                m_bLANConnected = btnReport.Enabled = btnReset.Enabled = cboGroup.Enabled = true;
+                CDataBuffer.strICDExt = string.Empty;
+                cboGroup_SelectedIndexChanged(cboGroup, EventArgs.Empty);
+            }
             int iLogin = 0, iNotReady = 0, iTalking = 0, iLogout = 0;
             if (dtblContact != null && dtblContact.Columns.Contains("ICDStatus"))
             {
@@ -199,7 +207,8 @@ namespace CA.CSupervisor
         }
 
         /// <summary>
-        /// The connection to the phone system dropped: nothing can be requested.
+        /// The connection to the phone system dropped: nothing can be requested until the re-login's
+        /// first count (ContactStatusCounter).
         /// </summary>
         public void LANDisconnectedEvent()
         {

@@ -794,8 +794,9 @@ namespace CA.Main
                                 CDataBuffer.ChatCallBackExtensionList.Clear();
 
                                 CALogin.setConnectionStatus(true);
-                                // The screen shows the lost link at once, as for a lost PBX.
+                                // The screen and the supervisor window show the lost link at once, as for a lost PBX.
                                 myCA.ShowDisconnected(true);
+                                if (mySupervisor != null) mySupervisor.LANDisconnectedEvent();
 
                                 CDebugLog.writeInfo("[LANDisconnectedEvent_Event] Start Reconnection Timer");
                                 // The reconnection timer starts only after all integrations are
