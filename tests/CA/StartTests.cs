@@ -781,6 +781,8 @@ public sealed class CARun : MarshalByRefObject
             if (op != null) place = UI(() => System.Windows.Forms.Screen.FromControl(op).WorkingArea.Contains(op.Bounds) ? "on screen" : op.Bounds + " outside the screen");
         }
         if (op != null) UI(() => op.DialogResult = DialogResult.Cancel);
+        // Closed before the test goes on: a close of the main screen posted while its modal loop still ran could end in that loop.
+        while (op != null && UI(() => op.Visible) && DateTime.UtcNow < end.AddSeconds(10)) Thread.Sleep(100);
         return place;
     }
 
