@@ -163,6 +163,18 @@ public class StartTests : CAStartFolder
         }
     }
 
+    /// <summary>Cuts 101's link; waits for the CA to see it, to log in again and to end the new session's acquisition.</summary>
+    void DropAndLogInAgain(CARun ca)
+    {
+        m_Pbx.Command("drop 101");
+        Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
+        Assert.True(ca.WaitReconnecting(false, 30000), "no reconnection");
+        // The new session's screen is set up when its acquisition ends.
+        DateTime end = DateTime.UtcNow.AddSeconds(30);
+        while (!ca.Loaded() && DateTime.UtcNow < end) Thread.Sleep(200);
+        Assert.True(ca.Loaded(), "the acquisition did not end");
+    }
+
     /// <summary>Two reconnection tries a second apart (config.xml as the CA writes it, read at its start).</summary>
     void QuickReconnection()
     {
@@ -184,11 +196,7 @@ public class StartTests : CAStartFolder
             Assert.Equal("1100x800", ca.SizeTo(1100, 800));
             const string counted = "601 0 0 0 2 Reset Report Refresh Report";
             Assert.Equal(counted, ca.SupervisorWindow(counted, 10000));
-            m_Pbx.Command("drop 101");
-            Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
-            Assert.True(ca.WaitReconnecting(false, 30000), "no reconnection");
-            DateTime end = DateTime.UtcNow.AddSeconds(30);
-            while (!ca.Loaded() && DateTime.UtcNow < end) Thread.Sleep(200);
+            DropAndLogInAgain(ca);
             Assert.Equal("Main", ca.Screen());
             Assert.Equal("1100x800", ca.SizeTo(-1, -1));
             Assert.Equal("Communication Assistant Supervisor", ca.Title());
@@ -242,13 +250,7 @@ public class StartTests : CAStartFolder
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             Assert.Equal("OwnPBX", ca.Tab("OwnPBX"));
             Assert.Equal("Private", ca.ContactGroup("Private"));
-            m_Pbx.Command("drop 101");
-            Assert.True(ca.WaitReconnecting(true, 15000), "the lost link was not seen");
-            Assert.True(ca.WaitReconnecting(false, 30000), "no reconnection");
-            // The new session's screen is set up when its acquisition ends.
-            DateTime end = DateTime.UtcNow.AddSeconds(30);
-            while (!ca.Loaded() && DateTime.UtcNow < end) Thread.Sleep(200);
-            Assert.True(ca.Loaded(), "the acquisition did not end");
+            DropAndLogInAgain(ca);
             Assert.Equal("Private", ca.ContactGroup(null));
             Assert.True(ca.Exit(), "the CA did not end");
         }
