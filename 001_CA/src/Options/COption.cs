@@ -65,6 +65,8 @@ namespace CA.Options
                             {
                                 rKey.SetValue("THEMESETTING".ToUpper(), 0);
                             }
+                            // Closed, so the value is written now (Mono writes an open key out only on a timer).
+                            rKey.Close();
                         }
                         this.Close();
                     }
