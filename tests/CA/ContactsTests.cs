@@ -548,7 +548,8 @@ public class ContactsTests
     }
 
     /// <summary>The supervisor's ICD actions are not in a Basic-Express login's row menu, which a right-click on Contact Name
-    /// or on Message of another row opens at the default width (Message partly in view), the grid staying where it was.</summary>
+    /// or on Message of another row opens at the default width (Message partly in view), the grid staying where it was; a
+    /// left-click there opens the row's popup, the grid staying too.</summary>
     [Fact]
     public void RowMenuOffersNoSupervisorActions()
     {
@@ -558,18 +559,30 @@ public class ContactsTests
         MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
         m_Ca.Wait(() => m_Ca.Ui(() => grid.Rows.Count) > 1, 10, "the own PBX's list has fewer than two rows");
         var menu = (ContextMenuStrip)MiscTests.Member(m_Screen, "ContactRightMenu");
+        foreach (MouseButtons button in new[] { MouseButtons.Right, MouseButtons.Left })
         foreach (string column in new[] { "Contact", "MessageName" })
         {
-            // A right-click on a row not selected, as the mouse gives it to the list: the spot stays on the column, the row menu opens.
+            // A click on a row not selected, as the mouse gives it to the list: the grid and the spot stay on the column; a right-click opens the row menu, a left-click the row's popup.
+            int offset = m_Ca.Ui(() => grid.HorizontalScrollingOffset);
+            string name = null;
             Assert.Equal(column, m_Ca.Ui(() =>
             {
                 DataGridViewRow row = grid.Rows[grid.CurrentCell.RowIndex == 0 ? 1 : 0];
+                name = row.Cells["Contact"].Value.ToString();
                 System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(row.Cells[column].ColumnIndex, row.Index, false);
-                var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
+                var e = new MouseEventArgs(button, 1, cell.X + 5, cell.Y + 5, 0);
                 MiscTests.Invoke(grid, "OnMouseDown", e);
                 MiscTests.Invoke(grid, "OnMouseUp", e);
                 return grid.HitTest(e.X, e.Y).ColumnIndex < 0 ? "none" : grid.Columns[grid.HitTest(e.X, e.Y).ColumnIndex].Name;
             }));
+            Assert.Equal(offset, m_Ca.Ui(() => grid.HorizontalScrollingOffset));
+            if (button == MouseButtons.Left)
+            {
+                CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
+                Assert.Equal(name, m_Ca.Ui(() => ((Control)MiscTests.Member(popup, "lblName")).Text));
+                m_Ca.Ui(() => popup.Hide());
+                continue;
+            }
             m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, column + ": the row menu did not open");
             string[] offered = m_Ca.Ui(() => new[] { "redirectToolStripMenuItem", "loginToolStripMenuItem", "logoutToolStripMenuItem", "listenInToolStripMenuItem", "overrideToolStripMenuItem", "takeOverToolStripMenuItem" }
                 .Where(n => ((ToolStripItem)MiscTests.Member(m_Screen, n)).Available && ((ToolStripItem)MiscTests.Member(m_Screen, n)).Enabled).ToArray());

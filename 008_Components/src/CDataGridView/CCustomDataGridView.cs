@@ -79,15 +79,15 @@ namespace Components.CDataGridView
         }
 
         /// <summary>
-        /// A right-click leaves the grid where it was, as on Windows, where it does not move the current cell. Mono
-        /// scrolls to the pressed cell, counting the widths of hidden columns, so a press on a column in view could
-        /// throw the grid to its far end, where the released button fell on another column or on empty space.
+        /// A click leaves the grid where it was. Mono scrolls to the pressed cell, counting the widths of hidden
+        /// columns, so a press on a column in view could throw the grid to its far end, where the released button
+        /// fell on another column or on empty space.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             int value = HorizontalScrollBar.Value;
             base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Right && HorizontalScrollBar.Value != value)
+            if (HorizontalScrollBar.Value != value)
             {
                 // Its resize handling scrolls the grid to the bar's value.
                 HorizontalScrollBar.Value = value;
