@@ -213,6 +213,32 @@ public class ContactsTests
     }
 
     [Fact]
+    public void HistoryAddsItsCallToThePersonalSpeedDials()
+    {
+        // A call from 103, not answered, comes into the History.
+        m_Ca.Pbx.Command("call 103 101");
+        m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Alerting"), 10, "101 does not ring");
+        m_Ca.Pbx.Command("hangup 103");
+        m_Ca.Ui(() => Item<Button>("allCallsButton").PerformClick());
+        Form history = m_Ca.OpenForm<CAProgram::CA.History.CHistory>(10);
+        DataGridView calls = (DataGridView)MiscTests.Member(history, "dgvHistory");
+        Func<DataGridViewRow> from103 = () => calls.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "103".Equals(r.Cells["Phone_No"].Value.ToString()));
+        m_Ca.Wait(() => m_Ca.Ui(() => from103() != null), 10, "no call from 103 in the History");
+        m_Ca.Ui(() => calls.CurrentCell = from103().Cells["Phone_No"]);
+        history.BeginInvoke(new Action(() => ((Button)MiscTests.Member(history, "btnSpeedDial")).PerformClick()));
+        Form sd = null;
+        m_Ca.Wait(() => (sd = m_Ca.Ui(() => Application.OpenForms.OfType<CAProgram::CA.SpeedDial.CSpeedDial>().FirstOrDefault(f => f.Visible && f.Modal))) != null, 10, "no speed dial window");
+        DataGridView personal = (DataGridView)MiscTests.Member(sd, "dgvPersonal");
+        int last = m_Ca.Ui(() => personal.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["SpeedDial"].Value)).DefaultIfEmpty(0).Max());
+        // Personal's own Add puts 103 in with the next number.
+        m_Ca.Ui(() => ((Button)MiscTests.Member(sd, "btnAdd")).PerformClick());
+        Assert.Contains("103 " + (last + 1), m_Ca.Ui(() => personal.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Phone_No"].Value + " " + r.Cells["SpeedDial"].Value).ToArray()));
+        m_Ca.Ui(() => sd.Close());
+        m_Ca.Wait(() => m_Ca.Ui(() => !sd.Visible), 10, "the speed dial window did not close");
+        m_Ca.Ui(() => history.Close());
+    }
+
+    [Fact]
     public void PresetsModifyListShowsItsColumnsUnderTheProgramsTexts()
     {
         // Status, then Modify, clicked as the mouse gives them (posted: its dialog is modal); the menu closes before the dialog.

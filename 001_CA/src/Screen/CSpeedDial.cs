@@ -82,6 +82,8 @@ namespace CA.SpeedDial
         {
             if (string.IsNullOrEmpty(strNumber)) return;
             tabKind.SelectedTab = tpPersonal;
+            // Before the window exists the tab's change is not told, so Personal's buttons are shown here.
+            tabKind_SelectedIndexChanged(tabKind, EventArgs.Empty);
             tbName.Text = strNumber;
             tbNumber.Text = strNumber;
         }
