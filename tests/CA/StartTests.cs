@@ -258,8 +258,10 @@ public class StartTests : CAStartFolder
 
     const string ThemeKey = "SOFTWARE\\Lorvolin\\THEMESETTING";
 
-    [Fact]
-    public void ThemeIsKeptOverARestart()
+    [Theory]
+    [InlineData("btnOptionsOK")]
+    [InlineData("btnOptionsCancel")]
+    public void ThemeIsKeptOverARestart(string button)
     {
         Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(ThemeKey, false);
         try
@@ -268,7 +270,7 @@ public class StartTests : CAStartFolder
             {
                 h.Run.Login("101", "1234");
                 Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
-                Assert.True(h.Run.SaveTheme(true), "the options did not save");
+                Assert.True(h.Run.SaveTheme(true, button), "the options did not save");
                 // Mono writes the registry out within seconds of the change, or when the process
                 // ends; the test's CA ends with its AppDomain, so the test waits for the write first.
                 DateTime end = DateTime.UtcNow.AddSeconds(20);
@@ -652,8 +654,8 @@ public sealed class CARun : MarshalByRefObject
         return false;
     }
 
-    /// <summary>Picks the theme on the Options' Display page (opened from the main screen's menu) and saves it with OK.</summary>
-    public bool SaveTheme(bool white)
+    /// <summary>Picks the theme on the Options' Display page (opened from the main screen's menu) and saves it with OK, or with Cancel and Yes to the save prompt.</summary>
+    public bool SaveTheme(bool white, string button)
     {
         object screen = UI(() => MiscTests.Member(m_Main, "myCA"));
         m_Main.BeginInvoke((Action)(() => ((ToolStripItem)MiscTests.Member(screen, "tsmOptions")).PerformClick()));
@@ -666,7 +668,8 @@ public sealed class CARun : MarshalByRefObject
         }
         if (options == null) return false;
         UI(() => { ((RadioButton)MiscTests.Member(options, white ? "optWhite" : "optBlack")).Checked = true; return 0; });
-        m_Main.BeginInvoke((Action)(() => ((Button)MiscTests.Member(options, "btnOptionsOK")).PerformClick()));
+        m_Main.BeginInvoke((Action)(() => ((Button)MiscTests.Member(options, button)).PerformClick()));
+        if (button == "btnOptionsCancel" && AnswerMessageBox(DialogResult.Yes, 20000) == null) return false;
         end = DateTime.UtcNow.AddSeconds(20);
         while (UI(() => options.Visible) && DateTime.UtcNow < end) Thread.Sleep(200);
         return !UI(() => options.Visible);

@@ -812,6 +812,14 @@ namespace CA.Options
                 rKey.SetValue("PATH", s.strMacroPath);
                 rKey.Close();
             }
+            // The theme is kept by every save, OK's and Cancel -> Yes's alike.
+            rKey = Registry.CurrentUser.CreateSubKey(THEME_REGKEY);
+            if (rKey != null)
+            {
+                rKey.SetValue("THEMESETTING", s.bWhiteTheme ? 1 : 0);
+                // Closed, so the value is written now (Mono writes an open key out only on a timer).
+                rKey.Close();
+            }
             if (s.bMacroEnable != v_localSetting.bMacroEnable || s.iMacroFormat != v_localSetting.iMacroFormat || s.strMacroPath != v_localSetting.strMacroPath)
             {
                 CDataBuffer.bIsMacroChanged = true;

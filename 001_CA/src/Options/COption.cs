@@ -50,24 +50,6 @@ namespace CA.Options
                 case "btnOptionsOK":
                     if (CheckAndSave(false, sender, e) == 1)
                     {
-                        RegistryKey rKey;
-                        // CreateSubKey opens the key if it exists and creates it otherwise. The
-                        // theme is written only after a successful save.
-                        rKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Lorvolin\THEMESETTING\");
-                        if (rKey != null)
-                        {
-                            // Stores 1 when optWhite is checked and 0 otherwise.
-                            if (optWhite.Checked)
-                            {
-                                rKey.SetValue("THEMESETTING".ToUpper(), 1);
-                            }
-                            else
-                            {
-                                rKey.SetValue("THEMESETTING".ToUpper(), 0);
-                            }
-                            // Closed, so the value is written now (Mono writes an open key out only on a timer).
-                            rKey.Close();
-                        }
                         this.Close();
                     }
                     else
