@@ -203,6 +203,20 @@ public class StartTests : CAStartFolder
             Assert.Equal("", ca.Menus());
             // The supervisor window works again and counts the agents as before the drop.
             Assert.Equal(counted, ca.SupervisorWindow(counted, 10000));
+            // The link goes again as soon as the next re-login has logged in: its acquisition fails,
+            // and a login by hand from the login screen brings the same screen back.
+            Func<int> logins = () => { lock (m_Pbx.Output) return m_Pbx.Output.Count(l => l.EndsWith("login 101: ok")); };
+            int before = logins();
+            m_Pbx.Command("drop 101");
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
+            while (logins() == before && DateTime.UtcNow < end) Thread.Sleep(20);
+            m_Pbx.Command("drop 101");
+            while (ca.Screen() != "Login" && DateTime.UtcNow < end) Thread.Sleep(200);
+            Assert.Equal("Login", ca.Screen());
+            ca.Login("101", "1234");
+            Assert.True(ca.WaitMainScreen(40000), "no login from the login screen");
+            Assert.Equal("1100x800", ca.SizeTo(-1, -1));
+            Assert.Equal("", ca.Menus());
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }

@@ -330,9 +330,9 @@ namespace CA.Main
                     pnl_ICD.Visible = false;
                 }
 
-                //Workaround: Fix First Time
-                this.AutoSize = true;//enable AutoSizeProperty to auto-adjust size when Login fail
-                this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                // The login screen sets its shrink-to-fit size when it shows (CALogin_changeSize, with the main
+                // screen hidden); set here, while a re-login's main screen still shows, it would leave that
+                // screen at height 0 and its next Show would loop under Mono.
                 this.FormBorderStyle = FormBorderStyle.None;
                 ResizeAble = false;
                 
