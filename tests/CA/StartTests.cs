@@ -239,7 +239,7 @@ public class StartTests : CAStartFolder
     }
 
     [Fact]
-    public void GroupChosenOnTheHeadOfficeTabIsKeptOverAReconnection()
+    public void ReconnectionKeepsTheChosenGroupAndGivesFunctionKeysBack()
     {
         m_Pbx.Command("mode 101 pro");
         QuickReconnection();
@@ -252,6 +252,8 @@ public class StartTests : CAStartFolder
             Assert.Equal("Private", ca.ContactGroup("Private"));
             DropAndLogInAgain(ca);
             Assert.Equal("Private", ca.ContactGroup(null));
+            // The lost link disabled Go to -> Function Keys; the new session enables it again.
+            Assert.True(ca.OpenFunctionKeys(), "Function Keys opened no bar after the re-login");
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
@@ -756,6 +758,15 @@ public sealed class CARun : MarshalByRefObject
     public string Menus()
     {
         return UI(() => string.Join(" ", new[] { "goTo", "history", "dial" }.Where(m => ((ToolStripItem)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), m + "ToolStripMenuItem")).Available)));
+    }
+
+    /// <summary>Clicks Go to -> Function Keys on the main screen; whether its bar shows within 10 s.</summary>
+    public bool OpenFunctionKeys()
+    {
+        UI(() => { ((ToolStripItem)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "functionKeysToolStripMenuItem")).PerformClick(); return 0; });
+        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        while (!UI(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CFunctionKey" && f.Visible)) && DateTime.UtcNow < end) Thread.Sleep(200);
+        return UI(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CFunctionKey" && f.Visible));
     }
 
     /// <summary>Waits until the supervisor window reads this (its group, agent counts and report buttons, "-" where disabled); gives what it reads then.</summary>

@@ -225,6 +225,11 @@ namespace CA.Main
 
             SetupDisplayResizeEnable(true);
             myCA.SetEnableForToolStripMenuItem("dialToolStripMenuItem", true);
+            // The items a lost link disabled; the mode and class of service decide which show.
+            // Function Keys stays disabled while its bar is open (the bar's closing enables it).
+            myCA.SetEnableForToolStripMenuItem("functionKeysToolStripMenuItem", myCA.m_FunctionKey == null || !myCA.m_FunctionKey.Visible);
+            myCA.SetEnableForToolStripMenuItem("extensionSettingToolStripMenuItem", true);
+            myCA.SetEnableForToolStripMenuItem("outsideLineToolStripMenuItem", true);
             // The class of service read during the acquisition decides the extension setting menu.
             UpdateExtSettingToolStripMenu(CDataBuffer.IsExtSettingFeatureExist);
             Activate();
