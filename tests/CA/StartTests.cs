@@ -361,11 +361,16 @@ public class StartTests : CAStartFolder
             Assert.Equal("420x800", h.Run.SizeTo(420, 800));
             Assert.True(h.Run.Exit(), "the CA did not end");
         }
+        QuickReconnection();
         using (CAHandle h = CAHandle.Start())
         {
             h.Run.Login("101", "1234");
             Assert.True(h.Run.WaitMainScreen(40000), "the main screen did not come");
             Assert.Equal("420x800", h.Run.SizeTo(-1, -1));
+            // Narrowed below the width it logged in at: a re-login after a lost link keeps the user's last width.
+            Assert.Equal("340x800", h.Run.SizeTo(340, 800));
+            DropAndLogInAgain(h.Run);
+            Assert.Equal("340x800", h.Run.SizeTo(-1, -1));
             Assert.True(h.Run.Exit(), "the CA did not end");
         }
     }

@@ -653,11 +653,11 @@ namespace CA.Main
                     case CEnum.CAMainUI.LeftWindow:
                       // In the left window layout the ICD panel width is subtracted, so the stored
                       // width covers only the contact area.
-                      m_iClientWidthChange = this.ClientSize.Width - pnl_ICD.Width;
+                      m_iLastClientWidth = this.ClientSize.Width - pnl_ICD.Width;
                       break;
 
                     case CEnum.CAMainUI.normal:
-                      m_iClientWidthChange = this.ClientSize.Width;
+                      m_iLastClientWidth = this.ClientSize.Width;
                       break;
                   }
                   LoggerIF.CDebugLog.writeInfo("[CMain_Resize] Maximum Size: " + this.MaximumSize +

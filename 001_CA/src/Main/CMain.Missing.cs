@@ -128,8 +128,8 @@ namespace CA.Main
         }
 
         /// <summary>
-        /// The client width for a layout: the saved main screen width (never below the minimum),
-        /// with the left panel's width added while it shows.
+        /// The client width for a layout: the width the user last gave the main screen, else the saved
+        /// one (never below the minimum), with the left panel's width added while it shows.
         /// </summary>
         private int LastWidthCalculation(CEnum.CAMainUI mode)
         {

@@ -100,7 +100,6 @@ namespace CA.Main
         int MinimumWidth = 0;
         int MainMinimumWidth = 0;
         int m_iLastClientWidth = -1;
-        int m_iClientWidthChange = -1;
         FormWindowState m_PreWindowState = FormWindowState.Normal;
         CEnum.CAMainUI m_CACurrDisplayMode = CEnum.CAMainUI.initial;
         string ignoreListenInID = "";
