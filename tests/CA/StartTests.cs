@@ -175,12 +175,12 @@ public class StartTests : CAStartFolder
         Assert.True(ca.Loaded(), "the acquisition did not end");
     }
 
-    /// <summary>Two reconnection tries a second apart (config.xml as the CA writes it, read at its start).</summary>
-    void QuickReconnection()
+    /// <summary>Reconnection tries (two unless given) a second apart (config.xml as the CA writes it, read at its start).</summary>
+    void QuickReconnection(int tries = 2)
     {
         string dir = Path.Combine(m_Config, "Lorvolin", "Communication Assistant");
         Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "config.xml"), "<config><DebugLog>0</DebugLog><ChatPort>42525</ChatPort><MemoCount>20</MemoCount><CommonContactMode>1</CommonContactMode><MaxMyListGroup>5</MaxMyListGroup><MaxMyListContact>128</MaxMyListContact><ReconnectionInterval>1</ReconnectionInterval><ReconnectionRetry>2</ReconnectionRetry><ContactNameUpdateTimeInterval>5</ContactNameUpdateTimeInterval></config>");
+        File.WriteAllText(Path.Combine(dir, "config.xml"), "<config><DebugLog>0</DebugLog><ChatPort>42525</ChatPort><MemoCount>20</MemoCount><CommonContactMode>1</CommonContactMode><MaxMyListGroup>5</MaxMyListGroup><MaxMyListContact>128</MaxMyListContact><ReconnectionInterval>1</ReconnectionInterval><ReconnectionRetry>" + tries + "</ReconnectionRetry><ContactNameUpdateTimeInterval>5</ContactNameUpdateTimeInterval></config>");
     }
 
     [Fact]
@@ -379,7 +379,9 @@ public class StartTests : CAStartFolder
             Assert.Equal("420x800", h.Run.SizeTo(420, 800));
             Assert.True(h.Run.Exit(), "the CA did not end");
         }
-        QuickReconnection();
+        // A CA started after others in this process can find the thread pool, which completes the tries'
+        // connects, busy with their threads for some seconds (seen: 15 s under load): more tries.
+        QuickReconnection(10);
         using (CAHandle h = CAHandle.Start())
         {
             h.Run.Login("101", "1234");
