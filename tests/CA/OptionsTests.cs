@@ -169,12 +169,17 @@ public class OptionsTests
     {
         COption op = Open();
         m_Ca.Ui(() => MiscTests.Invoke(op, "ShowPage", 4));
-        Action<string, string> enter = (old, pwd) => m_Ca.Ui(() =>
+        Action<string, string> enter = (old, pwd) =>
         {
-            Control<TextBox>(op, "txtCurrentPassword").Text = old;
-            Control<TextBox>(op, "txtNewPassword").Text = pwd;
-            Control<TextBox>(op, "txtVerifyPassword").Text = pwd;
-        });
+            // After an answer the handler empties the fields, at times only once the box has gone.
+            m_Ca.Wait(() => m_Ca.Ui(() => Control<TextBox>(op, "txtCurrentPassword").Text == ""), 10, "the fields were not emptied");
+            m_Ca.Ui(() =>
+            {
+                Control<TextBox>(op, "txtCurrentPassword").Text = old;
+                Control<TextBox>(op, "txtNewPassword").Text = pwd;
+                Control<TextBox>(op, "txtVerifyPassword").Text = pwd;
+            });
+        };
         enter("9999", "5829");
         Assert.Equal(CConstant.GetInstance.MBX_PASSWORDFAILED, ClickAndAnswer(op, "btnChangePassword", DialogResult.OK));
         enter("1234", "5829");
