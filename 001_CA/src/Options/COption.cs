@@ -11,7 +11,6 @@ using CA.Main;
 using CA.Contact_List;
 using CA.DataBase;
 using LoggerIF;
-using Microsoft.Win32;
 using WMPLib; //13 Jul 2020 - PC-4544 : Added as per product development's suggestion for media files in caption
 
 namespace CA.Options
