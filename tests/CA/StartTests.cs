@@ -693,9 +693,11 @@ public sealed class CARun : MarshalByRefObject
         UI(() => { ((RadioButton)MiscTests.Member(options, white ? "optWhite" : "optBlack")).Checked = true; return 0; });
         m_Main.BeginInvoke((Action)(() => ((Button)MiscTests.Member(options, button)).PerformClick()));
         if (button == "btnOptionsCancel" && AnswerMessageBox(DialogResult.Yes, 20000) == null) return false;
+        // Done when the screen has disposed of it after its ShowDialog and applied the settings: with an exit
+        // posted as soon as it was hidden, the CA at times did not end.
         end = DateTime.UtcNow.AddSeconds(20);
-        while (UI(() => options.Visible) && DateTime.UtcNow < end) Thread.Sleep(200);
-        return !UI(() => options.Visible);
+        while (!UI(() => options.IsDisposed) && DateTime.UtcNow < end) Thread.Sleep(200);
+        return UI(() => options.IsDisposed);
     }
 
     /// <summary>The theme the CA's windows are made in.</summary>
@@ -788,9 +790,10 @@ public sealed class CARun : MarshalByRefObject
     public bool OpenFunctionKeys()
     {
         UI(() => { ((ToolStripItem)MiscTests.Member(MiscTests.Member(m_Main, "myCA"), "functionKeysToolStripMenuItem")).PerformClick(); return 0; });
+        Func<bool> shown = () => UI(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CFunctionKey" && f.Visible));
         DateTime end = DateTime.UtcNow.AddSeconds(10);
-        while (!UI(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CFunctionKey" && f.Visible)) && DateTime.UtcNow < end) Thread.Sleep(200);
-        return UI(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "CFunctionKey" && f.Visible));
+        while (!shown() && DateTime.UtcNow < end) Thread.Sleep(200);
+        return shown();
     }
 
     /// <summary>Waits until the supervisor window reads this (its group, agent counts and report buttons, "-" where disabled); gives what it reads then.</summary>
