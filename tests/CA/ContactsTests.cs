@@ -143,18 +143,30 @@ public class ContactsTests
     [Fact]
     public void ContactAddedOnAMyListTabIsSelected()
     {
-        // A My List tab with a contact on it (More - Add to My List), then More - Add New Contact there.
+        // A My List tab with a contact on it (More - Add to My List), then Add New Contact there from the menu of the space under the rows.
         Select(Somebody());
         ToolStripMenuItem add = Item<ToolStripMenuItem>("addtoMyListMoreMenuItem");
         m_Ca.Ui(() => (add.DropDownItems.Count > 0 ? add.DropDownItems[0] : add).PerformClick());
         int group = m_Ca.Ui(() => (int)CDataBuffer.dtblMyList.Select("Contact_Name = 'Pia Menu'").First()["Tab_Group"]);
         m_Ca.Ui(() => Tabs.RestorePreviousSelection(group, Components.CCustomTabControl.TabCategorize.MyList));
-        m_Screen.BeginInvoke(new Action(() => Item<ToolStripItem>("addNewContactToolStripMenuItem1").PerformClick()));
+        // A right-click on the space under the rows, as the mouse gives it to the grid, opens its menu; then its Add New Contact is clicked (posted: the editor is modal).
+        DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        ContextMenuStrip menu = Item<ContextMenuStrip>("ContactRightMenuOnSpace");
+        m_Ca.Ui(() =>
+        {
+            var e = new MouseEventArgs(MouseButtons.Right, 1, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5, 0);
+            MiscTests.Invoke(grid, "OnMouseDown", e);
+            MiscTests.Invoke(grid, "OnMouseUp", e);
+        });
+        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of the space under the rows did not open");
+        System.Drawing.Rectangle r = m_Ca.Ui(() => menu.Items["addNewContactToolStripMenuItem2"].Bounds);
+        ScreenCallTests.MouseClick(m_Ca, menu, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2), true);
         CContactList editor = m_Ca.OpenForm<CContactList>(10);
         Text(editor, "Contact_Name", "Sam Mylist");
         Text(editor, "Phone_Office", "0302014");
         Press(editor, "ButtonOK_Clicked");
         m_Ca.Wait(() => m_Ca.Ui(() => currentName() == "Sam Mylist"), 10, "the new contact is not the selected one");
+        Assert.False(m_Ca.Ui(() => menu.Visible), "the menu stayed open after its dialog");
     }
 
     string currentName()

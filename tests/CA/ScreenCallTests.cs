@@ -38,7 +38,7 @@ public class ScreenCallTests
     }
 
     /// <summary>A left click at a point of the control, as the mouse gives it to the control (posted: a dialog it opens does not hold up the test).</summary>
-    static void MouseClick(ConferenceCa ca, Control c, Point at, bool post = false)
+    internal static void MouseClick(ConferenceCa ca, Control c, Point at, bool post = false)
     {
         var e = new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0);
         Action click = () => { foreach (string step in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" }) MiscTests.Invoke(c, step, e); };

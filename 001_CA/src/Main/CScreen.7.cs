@@ -598,6 +598,10 @@ namespace CA.Main
         private void ToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             string strVMG = "";
+            // The item's menu and those it hangs from close before a dialog opens (under Mono a menu closes after the click only while the pointer is over it); an item that opens a submenu leaves them open.
+            if ((e.ClickedItem as ToolStripDropDownItem)?.HasDropDownItems != true)
+                for (ToolStrip menu = e.ClickedItem.Owner; menu is ToolStripDropDown; menu = ((ToolStripDropDown)menu).OwnerItem?.Owner)
+                    ((ToolStripDropDown)menu).Close();
             switch (e.ClickedItem.Name)
             {
                 //"Call Phone - Office "
@@ -775,8 +779,6 @@ namespace CA.Main
                     
                 ////Advanced Setting
                 case "advancedSettingToolStripMenuItem":
-                        // The menu closes before the modal dialog opens, as after any other item.
-                        fwdDndMenu.Close();
                         ExecuteFwdDndFunction(6);
                         break;
                 #endregion 
