@@ -194,7 +194,7 @@ public class StartTests : CAStartFolder
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "the main screen did not come");
             Assert.Equal("1100x800", ca.SizeTo(1100, 800));
-            const string counted = "601 0 0 0 2 Reset Report Refresh Report";
+            const string counted = "601 0 0 0 2 0 Reset Report Refresh Report";
             Assert.Equal(counted, ca.SupervisorWindow(counted, 10000));
             DropAndLogInAgain(ca);
             Assert.Equal("Main", ca.Screen());
@@ -213,10 +213,17 @@ public class StartTests : CAStartFolder
             m_Pbx.Command("drop 101");
             while (ca.Screen() != "Login" && DateTime.UtcNow < end) Thread.Sleep(200);
             Assert.Equal("Login", ca.Screen());
+            Func<int> monitors = () => { lock (m_Pbx.Output) return m_Pbx.Output.Count(l => l.Contains(" StartMonitorICDGroup ")); };
+            int monitored = monitors();
+            m_Pbx.Command("call 0312345678 601");
             ca.Login("101", "1234");
             Assert.True(ca.WaitMainScreen(40000), "no login from the login screen");
             Assert.Equal("1100x800", ca.SizeTo(-1, -1));
             Assert.Equal("", ca.Menus());
+            // The supervisor window made at this login supervises its group as at the first login: its agents and the call waiting.
+            const string waiting = "601 0 0 0 2 1 Reset Report Refresh Report";
+            Assert.Equal(waiting, ca.SupervisorWindow(waiting, 10000));
+            Assert.True(monitors() > monitored, "the group's monitor was not asked for");
             Assert.True(ca.Exit(), "the CA did not end");
         }
     }
@@ -796,12 +803,12 @@ public sealed class CARun : MarshalByRefObject
         return shown();
     }
 
-    /// <summary>Waits until the supervisor window reads this (its group, agent counts and report buttons, "-" where disabled); gives what it reads then.</summary>
+    /// <summary>Waits until the supervisor window reads this (its group, agent counts, waiting calls and report buttons, "-" where disabled); gives what it reads then.</summary>
     public string SupervisorWindow(string expected, int timeout)
     {
         DateTime end = DateTime.UtcNow.AddMilliseconds(timeout);
         string shown;
-        while ((shown = UI(() => string.Join(" ", new[] { "cboGroup", "lblLogin", "lblNotReady", "lblTalking", "lblLogout", "btnReset", "btnReport" }
+        while ((shown = UI(() => string.Join(" ", new[] { "cboGroup", "lblLogin", "lblNotReady", "lblTalking", "lblLogout", "lblWaiting", "btnReset", "btnReport" }
             .Select(c => (Control)MiscTests.Member(MiscTests.Member(m_Main, "mySupervisor"), c)).Select(c => c.Enabled ? c.Text : "-")))) != expected && DateTime.UtcNow < end) Thread.Sleep(200);
         return shown;
     }

@@ -30,6 +30,8 @@ namespace CA.CSupervisor
         {
             InitializeComponent();
             InitLanguage();
+            // A new window (a supervisor login) supervises no group yet: its first pick starts the monitor.
+            CDataBuffer.strICDExt = string.Empty;
             LoadGroups();
         }
 
