@@ -231,7 +231,7 @@ public class StartTests : CAStartFolder
     [Fact]
     public void ReconnectionGivenUpShowsTheLoginScreenAgain()
     {
-        // A supervisor's login, then one in another mode (Basic-Express on the other phone system).
+        // A supervisor's login, then one in another mode (Basic-Express on the other phone system), then a supervisor's again on a third.
         m_Pbx.Command("mode 101 supervisor");
         QuickReconnection();
         using (CAHandle h = StartSetUp())
@@ -254,6 +254,19 @@ public class StartTests : CAStartFolder
                 Assert.True(ca.WaitMainScreen(40000), "no login from the login screen");
                 Assert.Equal("340x800", ca.SizeTo(-1, -1));
                 Assert.Equal("goTo history dial", ca.Menus());
+            }
+            end = DateTime.UtcNow.AddSeconds(30);
+            while (ca.Screen() != "Login" && DateTime.UtcNow < end) Thread.Sleep(200);
+            Assert.Equal("Login", ca.Screen());
+            // A supervisor's login after the one in Basic-Express: its window counts the group's agents as at the first login.
+            using (PhoneSystemProcess pbx = new PhoneSystemProcess())
+            {
+                pbx.Command("mode 101 supervisor");
+                pbx.Command("call 0312345678 601");
+                ca.Login("101", "1234", false, pbx.Port);
+                Assert.True(ca.WaitMainScreen(40000), "no supervisor login from the login screen");
+                const string waiting = "601 0 0 0 2 1 Reset Report Refresh Report";
+                Assert.Equal(waiting, ca.SupervisorWindow(waiting, 10000));
                 Assert.True(ca.Exit(), "the CA did not end");
             }
         }

@@ -764,6 +764,7 @@ namespace CA.Main
                 }
                 // If an exception occurs, this line is skipped and bIsUpdateRowState stays false.
                 bIsUpdateRowState = true;
+                SupervisorCount();
             }
             catch (Exception ex)
             {

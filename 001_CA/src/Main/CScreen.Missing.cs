@@ -914,7 +914,6 @@ namespace CA.Main
             chkbox_ICDDisplay.Checked = true;
             dgvContactList.Columns["LoginLogoutList"].Visible = true;
             initICDGroupDisplay();
-            SupervisorCount();
         }
 
         /// <summary>
