@@ -141,7 +141,7 @@ public class ContactsTests
     }
 
     [Fact]
-    public void ContactAddedOnAMyListTabIsSelected()
+    public void ContactAddedOnAMyListTabIsSelectedAndModifiedThere()
     {
         // A My List tab with a contact on it (More - Add to My List), then Add New Contact there from the menu of the space under the rows.
         Select(Somebody());
@@ -167,6 +167,30 @@ public class ContactsTests
         Press(editor, "ButtonOK_Clicked");
         m_Ca.Wait(() => m_Ca.Ui(() => currentName() == "Sam Mylist"), 10, "the new contact is not the selected one");
         Assert.False(m_Ca.Ui(() => menu.Visible), "the menu stayed open after its dialog");
+
+        // Its row menu's View and Modify (a right-click on its name) gives it another office number: the row stays the selected
+        // one, and a left-click on it shows the new number on its card.
+        menu = Item<ContextMenuStrip>("ContactRightMenu");
+        int row = m_Ca.Ui(() => grid.SelectedRows[0].Index);
+        System.Drawing.Rectangle cell = m_Ca.Ui(() => grid.GetCellDisplayRectangle(grid.Columns["Contact"].Index, row, false));
+        m_Ca.Ui(() =>
+        {
+            var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
+            MiscTests.Invoke(grid, "OnMouseDown", e);
+            MiscTests.Invoke(grid, "OnMouseUp", e);
+        });
+        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
+        r = m_Ca.Ui(() => menu.Items["modifyContactToolStripMenuItem"].Bounds);
+        ScreenCallTests.MouseClick(m_Ca, menu, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2), true);
+        editor = m_Ca.OpenForm<CContactList>(10);
+        Text(editor, "Phone_Office", "0302015");
+        Press(editor, "ButtonOK_Clicked");
+        m_Ca.Wait(() => m_Ca.Ui(() => editor.IsDisposed), 10, "the editor did not close");
+        Assert.Equal(new[] { row }, m_Ca.Ui(() => grid.SelectedRows.Cast<DataGridViewRow>().Select(x => x.Index).ToArray()));
+        ScreenCallTests.MouseClick(m_Ca, grid, new System.Drawing.Point(cell.X + 5, cell.Y + 5));
+        CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
+        Assert.Equal("0302015", m_Ca.Ui(() => ((Control)MiscTests.Member(popup, "lblPhone")).Text));
+        m_Ca.Ui(() => popup.Hide());
     }
 
     string currentName()

@@ -170,14 +170,15 @@ namespace CA.Common
         /// <param name="contacType"></param>
         public void AddDataRowToDataTableIndexer(DataRow dr, string strExt, CEnum.CAContactType contacType)
         {
-            // Rows of any type other than Personal or MYList are ignored.
+            // Rows of any type other than Personal or MYList are ignored, MYList rows too while there is no My List
+            // index (Basic-Express, whose acquisition builds none).
             if (dr == null) return;
 
             if (contacType == CEnum.CAContactType.Personal)
             {
                 CDataBuffer.ContactListTableIndexer.OnTableNewRow(strExt, dr);
             }
-            else if (contacType == CEnum.CAContactType.MYList)
+            else if (contacType == CEnum.CAContactType.MYList && CDataBuffer.MyListPhoneOfficeIndex != null)
             {
                 CDataBuffer.MyListPhoneOfficeIndex.OnTableNewRow(strExt, dr);
             }

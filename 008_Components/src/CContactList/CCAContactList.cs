@@ -2,6 +2,7 @@ namespace Components.CContactList
 {
     using System;
     using System.ComponentModel;
+    using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -56,7 +57,7 @@ namespace Components.CContactList
         private CCustomListView lvIcon;
         private ToolTip m_ToolTip;
         private View m_View = View.FavoritesList;
-        private DataGridViewRow m_ModifyRow = new DataGridViewRow();
+        private DataRow m_ModifyItem = null;
         private CurrencyManager m_BoundList = null;
         private Rectangle m_DragBox = Rectangle.Empty;
         private bool m_bSyncingSelection = false;
@@ -331,8 +332,13 @@ namespace Components.CContactList
         /// </summary>
         public DataGridViewRow ModifyRow
         {
-            // A row the grid has since rebuilt (Mono rebuilds its rows on a list reset) counts as none.
-            get { return m_ModifyRow.DataGridView == dgvGrid ? m_ModifyRow : new DataGridViewRow(); }
+            // Found by its data row: Mono rebuilds the grid's rows on a list reset (as the table's AcceptChanges raises).
+            get
+            {
+                foreach (DataGridViewRow row in dgvGrid.Rows)
+                    if (row.DataBoundItem is DataRowView && ((DataRowView)row.DataBoundItem).Row == m_ModifyItem) return row;
+                return new DataGridViewRow();
+            }
         }
 
         private void lvIcon_SelectedIndexChanged(object sender, EventArgs e)
@@ -426,7 +432,7 @@ namespace Components.CContactList
         {
             if (m_BoundList != null) m_BoundList.ListChanged -= BoundList_ListChanged;
             m_BoundList = null;
-            m_ModifyRow = new DataGridViewRow();
+            m_ModifyItem = null;
             if (dgvGrid.DataSource != null && BindingContext != null)
             {
                 m_BoundList = (CurrencyManager)BindingContext[dgvGrid.DataSource, dgvGrid.DataMember];
@@ -441,7 +447,7 @@ namespace Components.CContactList
             if ((e.ListChangedType == ListChangedType.ItemChanged || e.ListChangedType == ListChangedType.ItemAdded)
                 && e.NewIndex >= 0 && e.NewIndex < dgvGrid.Rows.Count)
             {
-                m_ModifyRow = dgvGrid.Rows[e.NewIndex];
+                m_ModifyItem = ((DataRowView)m_BoundList.List[e.NewIndex]).Row;
             }
         }
 
