@@ -307,6 +307,24 @@ public class ContactsTests
         m_Ca.Wait(() => Named("Carol Changed").Length == 1, 10, "modify not saved");
         Assert.Equal("0301112", Named("Carol Changed")[0]["Phone_Office"]);
 
+        // Given extension 103's number, its row follows 103's state as the stand-in reports it.
+        Post("ModifyContactOperation", Select(id));
+        editor = m_Ca.OpenForm<CContactList>(10);
+        Text(editor, "Phone_Office", "103");
+        Press(editor, "ButtonOK_Clicked");
+        Func<DataRow> row = () => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("ContactID = " + id + " AND ContactType = " + (int)CEnum.CAContactType.Personal).Single();
+        m_Ca.Wait(() => m_Ca.Ui(() => row()["PhoneOffice"].Equals("103")), 10, "the row did not take the new number");
+        m_Ca.Pbx.Command("call 102 103");
+        try
+        {
+            m_Ca.Wait(() => m_Ca.Ui(() => row()["ExtStatus"].Equals((int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing)), 10, "103's ringing not on the contact's row");
+        }
+        finally
+        {
+            m_Ca.Pbx.Command("hangup 102");
+        }
+        m_Ca.Wait(() => m_Ca.Ui(() => row()["ExtStatus"].Equals((int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle)), 10, "103's end of call not on the contact's row");
+
         Post("DeleteContactOperation", Select(id), false);
         m_Ca.Answer(DialogResult.Yes);
         m_Ca.Wait(() => Named("Carol Changed").Length == 0, 10, "contact not deleted");

@@ -81,15 +81,28 @@ namespace CA.Main
         }
 
         /// <summary>
-        /// Indexes a row added to the table under the given second key; the first key is read
-        /// from the row.
+        /// Moves a row whose second key changed from the given old second key to the one it holds
+        /// now; the first key and the new second key are read from the row.
         /// </summary>
         public void OnTableNewRow(TKey2 key2, DataRow row)
         {
             TKey1 key1;
+            TKey2 newKey2;
+            Dictionary<TKey2, List<TRow>> byKey2;
+            List<TRow> rows;
             if (row != null && TryGetKey(row[m_strKey1Column], out key1))
             {
-                Add(key1, key2, (TRow)row);
+                lock (m_Lock)
+                {
+                    if (m_Index.TryGetValue(key1, out byKey2) && byKey2.TryGetValue(key2, out rows))
+                    {
+                        rows.Remove((TRow)row);
+                    }
+                }
+                if (TryGetKey(row[m_strKey2Column], out newKey2))
+                {
+                    Add(key1, newKey2, (TRow)row);
+                }
             }
         }
 
