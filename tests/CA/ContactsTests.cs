@@ -152,15 +152,9 @@ public class ContactsTests
         // A right-click on the space under the rows, as the mouse gives it to the grid, opens its menu; then its Add New Contact is clicked (posted: the editor is modal).
         DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
         ContextMenuStrip menu = Item<ContextMenuStrip>("ContactRightMenuOnSpace");
-        m_Ca.Ui(() =>
-        {
-            var e = new MouseEventArgs(MouseButtons.Right, 1, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5, 0);
-            MiscTests.Invoke(grid, "OnMouseDown", e);
-            MiscTests.Invoke(grid, "OnMouseUp", e);
-        });
+        m_Ca.Ui(() => MousePress(grid, MouseButtons.Right, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5));
         m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of the space under the rows did not open");
-        System.Drawing.Rectangle r = m_Ca.Ui(() => menu.Items["addNewContactToolStripMenuItem2"].Bounds);
-        ScreenCallTests.MouseClick(m_Ca, menu, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2), true);
+        ScreenCallTests.ClickItem(m_Ca, menu, "addNewContactToolStripMenuItem2", true);
         CContactList editor = m_Ca.OpenForm<CContactList>(10);
         Text(editor, "Contact_Name", "Sam Mylist");
         Text(editor, "Phone_Office", "0302014");
@@ -173,15 +167,9 @@ public class ContactsTests
         menu = Item<ContextMenuStrip>("ContactRightMenu");
         int row = m_Ca.Ui(() => grid.SelectedRows[0].Index);
         System.Drawing.Rectangle cell = m_Ca.Ui(() => grid.GetCellDisplayRectangle(grid.Columns["Contact"].Index, row, false));
-        m_Ca.Ui(() =>
-        {
-            var e = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
-            MiscTests.Invoke(grid, "OnMouseDown", e);
-            MiscTests.Invoke(grid, "OnMouseUp", e);
-        });
+        m_Ca.Ui(() => MousePress(grid, MouseButtons.Right, cell.X + 5, cell.Y + 5));
         m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
-        r = m_Ca.Ui(() => menu.Items["modifyContactToolStripMenuItem"].Bounds);
-        ScreenCallTests.MouseClick(m_Ca, menu, new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2), true);
+        ScreenCallTests.ClickItem(m_Ca, menu, "modifyContactToolStripMenuItem", true);
         editor = m_Ca.OpenForm<CContactList>(10);
         Text(editor, "Phone_Office", "0302015");
         Press(editor, "ButtonOK_Clicked");
@@ -191,6 +179,14 @@ public class ContactsTests
         CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
         Assert.Equal("0302015", m_Ca.Ui(() => ((Control)MiscTests.Member(popup, "lblPhone")).Text));
         m_Ca.Ui(() => popup.Hide());
+    }
+
+    /// <summary>A press and release of a mouse button at a point of the grid, as the mouse gives them to it.</summary>
+    static void MousePress(DataGridView grid, MouseButtons button, int x, int y)
+    {
+        var e = new MouseEventArgs(button, 1, x, y, 0);
+        MiscTests.Invoke(grid, "OnMouseDown", e);
+        MiscTests.Invoke(grid, "OnMouseUp", e);
     }
 
     string currentName()
@@ -650,10 +646,8 @@ public class ContactsTests
                 DataGridViewRow row = grid.Rows[grid.CurrentCell.RowIndex == 0 ? 1 : 0];
                 name = row.Cells["Contact"].Value.ToString();
                 System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(row.Cells[column].ColumnIndex, row.Index, false);
-                var e = new MouseEventArgs(button, 1, cell.X + 5, cell.Y + 5, 0);
-                MiscTests.Invoke(grid, "OnMouseDown", e);
-                MiscTests.Invoke(grid, "OnMouseUp", e);
-                return grid.HitTest(e.X, e.Y).ColumnIndex < 0 ? "none" : grid.Columns[grid.HitTest(e.X, e.Y).ColumnIndex].Name;
+                MousePress(grid, button, cell.X + 5, cell.Y + 5);
+                return grid.HitTest(cell.X + 5, cell.Y + 5).ColumnIndex < 0 ? "none" : grid.Columns[grid.HitTest(cell.X + 5, cell.Y + 5).ColumnIndex].Name;
             }));
             Assert.Equal(offset, m_Ca.Ui(() => grid.HorizontalScrollingOffset));
             if (button == MouseButtons.Left)

@@ -51,6 +51,12 @@ public class ScreenCallTests
         var label = ca.Ui(() => (Control)MiscTests.Member(screen, link));
         MouseClick(ca, label, new Point(2, ca.Ui(() => label.Height) / 2));
         ca.Wait(() => ca.Ui(() => menu.Visible), 10, "the menu of " + link + " did not open");
+        ClickItem(ca, menu, item, post);
+    }
+
+    /// <summary>Clicks the middle of the menu's item, as the mouse gives it to the menu.</summary>
+    internal static void ClickItem(ConferenceCa ca, ToolStripDropDown menu, string item, bool post = false)
+    {
         Rectangle r = ca.Ui(() => menu.Items[item].Bounds);
         MouseClick(ca, menu, new Point(r.X + r.Width / 2, r.Y + r.Height / 2), post);
     }
