@@ -268,7 +268,7 @@ namespace PhoneSystem
                     {
                         var reply = new GetCallInfoResult();
                         foreach (Call call in Calls.All.Where(c => c.Of(a.S(0)) != null))
-                            reply.listCallInfo.Add(new CallInfo { CallID = call.Id, deviceCallNo = call.Others(a.S(0)).FirstOrDefault() ?? "", localCallState = LocalState(call.Of(a.S(0))) });
+                            reply.listCallInfo.Add(new CallInfo { CallID = call.Id, deviceCallNo = a.S(0), localCallState = LocalState(call.Of(a.S(0))) });
                         s.Reply(req, ReplyType.replyType_GetCallInfo, reply);
                         break;
                     }

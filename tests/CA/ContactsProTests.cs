@@ -1,9 +1,14 @@
 extern alias CAProgram;
+using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using CAProgram::CA.Contact;
 using CAProgram::CA.Main;
+using GlobalData;
+using GlobalData.DataStructure;
 using Lorvolin.CA.OutlookIntegrationDataContracts;
 using Xunit;
 
@@ -18,7 +23,7 @@ public sealed class ProCa : ConferenceCa
 /// <summary>
 /// The jobs that rest on the own PBX's extension rows, which the CA server's common list brings in a paid mode
 /// (Basic-Express keeps only its own row of it): the rows with their names and state and More's copy of the PBX list
-/// (issue 23), the extensions' presence the mail-client add-in gets (issue 28).
+/// (issue 23), the extensions' presence the mail-client add-in gets (issue 28), their cards and pick-up (issue 56).
 /// </summary>
 public class ContactsProTests : IClassFixture<ProCa>
 {
@@ -35,6 +40,88 @@ public class ContactsProTests : IClassFixture<ProCa>
     {
         return ((DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid")).Rows.Cast<DataGridViewRow>()
             .Where(r => r.DataBoundItem != null).Select(r => ((DataRowView)r.DataBoundItem).Row).ToArray();
+    }
+
+    /// <summary>A click on the extension's name on the own PBX's tab, as the mouse gives it to the list.</summary>
+    void ClickRow(string ext, MouseButtons button)
+    {
+        MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
+        DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        Rectangle cell = m_Ca.Ui(() => grid.GetCellDisplayRectangle(grid.Columns["Contact"].Index, grid.Rows.Cast<DataGridViewRow>()
+            .First(r => r.DataBoundItem != null && ((DataRowView)r.DataBoundItem).Row["PhoneOffice"].ToString() == ext).Index, false));
+        if (button == MouseButtons.Left)
+            ScreenCallTests.MouseClick(m_Ca, grid, new Point(cell.X + 5, cell.Y + 5));
+        else
+            m_Ca.Ui(() => ContactsTests.MousePress(grid, button, cell.X + 5, cell.Y + 5));
+    }
+
+    void WaitForExtState(string ext, ClientEngine.DataStructure.CDataStrucMain.LineStatus state)
+    {
+        m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == ext && Equals(r["ExtStatus"], (int)state))), 10, ext + " not " + state);
+    }
+
+    [Fact]
+    public void ExtensionCardFollowsItsCallState()
+    {
+        ClickRow("103", MouseButtons.Left);
+        CContactListPopup card = m_Ca.OpenForm<CContactListPopup>(5);
+        Func<string> state = () => m_Ca.Ui(() => ((Control)MiscTests.Member(card, "lblStatus")).Text);
+        Assert.Equal(CConstant.GetInstance.PP_LOGOUT, state());
+        m_Ca.Pbx.Command("call 102 103");
+        try
+        {
+            m_Ca.Wait(() => state() == CConstant.GetInstance.CL_RINGING, 10, "the open card did not follow 103's ringing");
+            m_Ca.Ui(() => card.Hide());
+            ClickRow("103", MouseButtons.Left);
+            card = m_Ca.OpenForm<CContactListPopup>(5);
+            Assert.Equal(CConstant.GetInstance.CL_RINGING, state());
+        }
+        finally
+        {
+            m_Ca.Pbx.Command("hangup 102");
+        }
+        m_Ca.Wait(() => state() == CConstant.GetInstance.PP_LOGOUT, 10, "the open card did not follow the end of the call");
+        m_Ca.Ui(() => card.Hide());
+    }
+
+    [Fact]
+    public void RingingExtensionIsPickedUpFromItsRowMenuAndByTheKey()
+    {
+        ContextMenuStrip menu = (ContextMenuStrip)MiscTests.Member(m_Screen, "ContactRightMenu");
+        ClickRow("103", MouseButtons.Right);
+        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
+        Assert.False(m_Ca.Ui(() => menu.Items["pickUpTheIncomingCallToolStripMenuItem"].Available), "pick-up offered on an idle extension");
+        m_Ca.Ui(() => menu.Close());
+        clsKeyMapping pickUp = CData.KeyMappingData.GetKeyMappings().First(m => m.KeyName.Trim() == "Pick Up");
+        string kept = pickUp.KeyID;
+        pickUp.KeyID = "F8";
+        try
+        {
+            foreach (bool byKey in new[] { false, true })
+            {
+                m_Ca.Pbx.Command("call 102 103");
+                WaitForExtState("103", ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
+                ClickRow("103", byKey ? MouseButtons.Left : MouseButtons.Right);
+                if (byKey)
+                {
+                    m_Ca.OpenForm<CContactListPopup>(5);
+                    m_Ca.Ui(() => MiscTests.Invoke(m_Screen, "OnKeyDown", new KeyEventArgs(Keys.F8)));
+                }
+                else
+                {
+                    m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
+                    ScreenCallTests.ClickItem(m_Ca, menu, "pickUpTheIncomingCallToolStripMenuItem");
+                }
+                m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected") && !m_Ca.Pbx.Command("calls").Contains("103"), 15, (byKey ? "the key" : "the menu") + " did not pick up 103's call");
+                m_Ca.Pbx.Command("hangup 102");
+                m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102") && m_Ca.Ui(() => CMain.htActiveCalls.Count) == 0, 15, "the call did not end");
+            }
+        }
+        finally
+        {
+            pickUp.KeyID = kept;
+            if (m_Ca.Pbx.Command("calls").Contains("102")) m_Ca.Pbx.Command("hangup 102");
+        }
     }
 
     [Fact]
@@ -85,6 +172,17 @@ public class ContactsProTests : IClassFixture<ProCa>
         m_Ca.Ui(() => ((ToolStripItem)MiscTests.Member(m_Screen, "xExtensionListToolStripMenuItem")).PerformClick());
         m_Ca.Wait(() => m_Ca.Ui(() => server.Rows.Find("105") != null), 15, "105 was not copied");
         m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("PhoneOffice = '105' AND ContactType = " + (int)CEnum.CAContactType.Common).Length == 1), 15, "105 not in the list");
+        // The copied row follows its extension's calls.
+        MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
+        m_Ca.Pbx.Command("call 104 105");
+        try
+        {
+            WaitForExtState("105", ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
+        }
+        finally
+        {
+            m_Ca.Pbx.Command("hangup 104");
+        }
     }
 
     [Fact]

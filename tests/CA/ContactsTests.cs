@@ -182,7 +182,7 @@ public class ContactsTests
     }
 
     /// <summary>A press and release of a mouse button at a point of the grid, as the mouse gives them to it.</summary>
-    static void MousePress(DataGridView grid, MouseButtons button, int x, int y)
+    internal static void MousePress(DataGridView grid, MouseButtons button, int x, int y)
     {
         var e = new MouseEventArgs(button, 1, x, y, 0);
         MiscTests.Invoke(grid, "OnMouseDown", e);

@@ -29,13 +29,13 @@ namespace CA.Main
             // refreshes of the talking window and the single-phone status.
             if (result.reqResult == CDataStrucMain.RequestCommonResult.LinkResult)
             {
-                // A pickup is pending, so use the first call in the Talking state as the pickup
-                // target. Non-talking calls are ignored.
+                // A pickup is pending, so use the first call ringing at the contact (Receive) as
+                // the pickup target. Other calls are ignored.
                 if (CDataBuffer.bIsPickUpCall)
                 {
                     for (int i = 0; i < result.listCallInfo.Count; i++)
                     {
-                        if (result.listCallInfo[i].localCallState == CDataStrucMain.LocalConnectionState.Talking)
+                        if (result.listCallInfo[i].localCallState == CDataStrucMain.LocalConnectionState.Receive)
                         {
                             // Look up the network feature number for the server that owns the
                             // call. An empty result forces the plain CallPickup branch below.

@@ -431,7 +431,14 @@ namespace CA.Main
                                 string phoneOffice = drRow[CSchema.PhoneOffice].ToString();
                                 int pbxAssocID = (int)drRow[CSchema.PBXAssocId];
                                 drOutput = SelectOwnOrNetworkComContact(phoneOffice, pbxAssocID);
-                                if (drOutput != null) { drOutput = ParseComContact(drOutput, pbxAssocID); }
+                                if (drOutput != null)
+                                {
+                                    drOutput = ParseComContact(drOutput, pbxAssocID);
+                                    // The extension's phone, login, absent and forward/DND states are
+                                    // the ones the status events wrote on the grid's row.
+                                    foreach (string column in new string[] { CSchema.ExtStatus, CSchema.CAStatus, CSchema.AbsentMsg, CSchema.FwdDND })
+                                    { drOutput[column] = drRow[column]; }
+                                }
                                 break;
                             }
                         case CEnum.CAContactType.MYList:

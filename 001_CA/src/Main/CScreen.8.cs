@@ -800,8 +800,8 @@ namespace CA.Main
                             if (!tbSearchBox.Focused && !cbDialBox.Focused)
                             {
                                 // Pick Up works only on the selected contact, and only when that
-                                // contact's line is busy.
-                                if ((CDataStrucMain.LineStatus)(currentContact["ExtStatus"]) == CDataStrucMain.LineStatus.Busy)
+                                // contact's line is ringing.
+                                if ((CDataStrucMain.LineStatus)(currentContact["ExtStatus"]) == CDataStrucMain.LineStatus.Ringing)
                                 {
                                     CDebugLog.writeInfo("[CScreen_KeyDown] KeyPickup");
                                     ExecuteOperation(3);                                    

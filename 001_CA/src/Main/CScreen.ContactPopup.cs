@@ -49,6 +49,8 @@ namespace CA.Main
             CurrentContactPopupData.ItemArray = currentContact.ItemArray;
             strCurrentPopUp = CurrentContactPopupData["Phone_Office"].ToString();
             iCurrentSelectedPopup = selectedRow;
+            // A status event on this contact's row rebuilds the card while it is left open.
+            cContactListPopup.StrScreen = (int)CurrentContactPopupData["ContactID"];
             cContactListPopup.PopupExt = strCurrentPopUp;
             cContactListPopup.PopupPBXAscId = (int)CurrentContactPopupData["PBXAssocId"];
             cContactListPopup.UpdateScreen(chkbox_ICDDisplay.Checked, CurrentContactPopupData);
