@@ -133,7 +133,7 @@ public class ContactsProTests : IClassFixture<ProCa>
         m_Ca.Pbx.Command("call 104 105");
         try
         {
-            m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == "105" && !Equals(r["ExtStatus"], ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle))), 10, "105's ringing not shown");
+            WaitForExtState("105", ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
         }
         finally
         {
