@@ -60,6 +60,20 @@ public class ContactsProTests : IClassFixture<ProCa>
         m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == ext && Equals(r["ExtStatus"], (int)state))), 10, ext + " not " + state);
     }
 
+    /// <summary>caller calls ext, whose row reads Ringing; then caller hangs up.</summary>
+    void RingsOnItsRow(string caller, string ext)
+    {
+        m_Ca.Pbx.Command("call " + caller + " " + ext);
+        try
+        {
+            WaitForExtState(ext, ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
+        }
+        finally
+        {
+            m_Ca.Pbx.Command("hangup " + caller);
+        }
+    }
+
     [Fact]
     public void ExtensionCardFollowsItsCallState()
     {
@@ -130,15 +144,7 @@ public class ContactsProTests : IClassFixture<ProCa>
         MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
         string[] names = m_Ca.Ui(() => GridRows().Where(r => r["PhoneOffice"].ToString().StartsWith("10")).Select(r => r["PhoneOffice"] + " " + r["DisplayName"]).ToArray());
         Assert.Subset(names.ToHashSet(), new[] { "102 Bob", "103 Carol", "104 Dave", "105 Eve" }.ToHashSet());
-        m_Ca.Pbx.Command("call 104 105");
-        try
-        {
-            WaitForExtState("105", ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
-        }
-        finally
-        {
-            m_Ca.Pbx.Command("hangup 104");
-        }
+        RingsOnItsRow("104", "105");
     }
 
     [Fact]
@@ -174,15 +180,7 @@ public class ContactsProTests : IClassFixture<ProCa>
         m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.g_dsContactListInfo.Tables["Main"].Select("PhoneOffice = '105' AND ContactType = " + (int)CEnum.CAContactType.Common).Length == 1), 15, "105 not in the list");
         // The copied row follows its extension's calls.
         MiscTests.ShowTab(m_Ca, Components.CCustomTabControl.TabCategorize.OwnPBX);
-        m_Ca.Pbx.Command("call 104 105");
-        try
-        {
-            WaitForExtState("105", ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
-        }
-        finally
-        {
-            m_Ca.Pbx.Command("hangup 104");
-        }
+        RingsOnItsRow("104", "105");
     }
 
     [Fact]

@@ -725,6 +725,15 @@ namespace CA.Main
         }
 
         /// <summary>
+        /// The contact lookups (clsContactListOperation) and the status events find "Main" rows by
+        /// association id and office number; the index is built again whenever its rows are.
+        /// </summary>
+        private static void IndexContactMasterTable()
+        {
+            CDataBuffer.ContactListTableIndexer = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["Main"], CSchema.PBXAssocId, CSchema.PhoneOffice);
+        }
+
+        /// <summary>
         /// Rebuilds "Main" in this order: personal, then common, then my-list contacts.
         /// bIsUpdateRowState stays false while the rows are rebuilt.
         /// </summary>
@@ -740,8 +749,7 @@ namespace CA.Main
                 SetupPersonalContactToMasterTable(CDataBuffer.dtblContactList);
                 SetupCommonContactToMasterTable(CDataBuffer.g_dtServerComContactList, "Main");
                 SetupMyListContactToMasterTable();
-                // The contact lookups (clsContactListOperation) find "Main" rows by association id and office number.
-                CDataBuffer.ContactListTableIndexer = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["Main"], CSchema.PBXAssocId, CSchema.PhoneOffice);
+                IndexContactMasterTable();
                 // Setting the source to null and then back to the table forces the grid to rebind
                 // and rerun its column setup. Sources other than "Main" or "MYList" are left bound
                 // as they are.

@@ -434,10 +434,7 @@ namespace CA.Main
                                 if (drOutput != null)
                                 {
                                     drOutput = ParseComContact(drOutput, pbxAssocID);
-                                    // The extension's phone, login, absent and forward/DND states are
-                                    // the ones the status events wrote on the grid's row.
-                                    foreach (string column in new string[] { CSchema.ExtStatus, CSchema.CAStatus, CSchema.AbsentMsg, CSchema.FwdDND })
-                                    { drOutput[column] = drRow[column]; }
+                                    TakeRowStates(drOutput, drRow);
                                 }
                                 break;
                             }

@@ -405,11 +405,20 @@ namespace CA.Main
             }
             dr["ContactID"] = contactID;
             dr["ContactType"] = CEnum.CAContactType.MYList;
-            dr["ExtStatus"] = drRow["ExtStatus"];
-            dr["CAStatus"] = drRow["CAStatus"];
-            dr["AbsentMsg"] = drRow["AbsentMsg"];
-            dr["FwdDND"] = drRow["FwdDND"];
+            TakeRowStates(dr, drRow);
             return dr;
+        }
+
+        /// <summary>
+        /// The phone, login, absent and forward/DND states of a server contact are the ones the
+        /// status events wrote on its grid row.
+        /// </summary>
+        private static void TakeRowStates(DataRow contact, DataRow drRow)
+        {
+            contact["ExtStatus"] = drRow["ExtStatus"];
+            contact["CAStatus"] = drRow["CAStatus"];
+            contact["AbsentMsg"] = drRow["AbsentMsg"];
+            contact["FwdDND"] = drRow["FwdDND"];
         }
 
         /// <summary>

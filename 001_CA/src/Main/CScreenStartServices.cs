@@ -161,8 +161,7 @@ namespace CA.Main
                             }
                             SetupCommonContactToMasterTable(CDataBuffer.g_dtServerComContactList,
                                 "Main");
-                            // The status events find the new rows through the index, as after InitContactMasterTable.
-                            CDataBuffer.ContactListTableIndexer = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["Main"], CSchema.PBXAssocId, CSchema.PhoneOffice);
+                            IndexContactMasterTable();
                         }
                         else
                         {
