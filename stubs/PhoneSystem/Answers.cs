@@ -150,8 +150,14 @@ namespace PhoneSystem
                     Done(s, req, Calls.Clear(a.S(0), CallOf(a.S(2), a.S(0), null)));
                     break;
                 case "HoldCall":
-                    Done(s, req, Calls.Hold(a.S(0), CallOf(a.S(1), a.S(0), ConnState.Connected)));
-                    break;
+                    {
+                        string error = Calls.Hold(a.S(0), CallOf(a.S(1), a.S(0), ConnState.Connected));
+                        Done(s, req, error);
+                        // The holding phone is left off-hook with dial tone, a new call the client may clear or dial on.
+                        if (error == null)
+                            Calls.OffHook(a.S(0));
+                        break;
+                    }
                 case "RetrieveCall":
                     Done(s, req, Calls.Retrieve(a.S(0), CallOf(a.S(1), a.S(0), ConnState.Held)));
                     break;

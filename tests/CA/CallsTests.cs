@@ -237,16 +237,20 @@ public class CallsTests : IDisposable
         m_Ca.Ui(() => CDataBuffer.dtblContactList.Rows.Remove(CDataBuffer.dtblContactList.Rows.Cast<DataRow>().Last()));
     }
 
-    [Fact]
-    public void IncomingCallPopsUpItsWindowAndIsAnsweredThere()
+    /// <summary>Options: the incoming call window is brought to the front.</summary>
+    void BringIncomingCallsToFront()
     {
-        // Options: the incoming call window is brought to the front.
         m_Ca.Main.BeginInvoke(new Action(() => ((ToolStripItem)ConferenceCa.Field(m_Screen, "tsmOptions")).PerformClick()));
         Form options = m_Ca.OpenForm<CAProgram::CA.Options.COption>(20);
         m_Ca.Ui(() => ((RadioButton)ConferenceCa.Field(options, "rdoCallPopUpFront")).Checked = true);
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(options, "btnOptionsOK")).PerformClick());
         m_Ca.Wait(() => m_Ca.Ui(() => !options.Visible), 10, "Options did not close");
+    }
 
+    [Fact]
+    public void IncomingCallPopsUpItsWindowAndIsAnsweredThere()
+    {
+        BringIncomingCallsToFront();
         Pbx("call 102 101");
         CCallControl_IncomingCall popup = m_Ca.OpenForm<CCallControl_IncomingCall>(15);
         Assert.Equal("Bob", m_Ca.Ui(() => Text(popup, "lblContactName")));
@@ -263,6 +267,23 @@ public class CallsTests : IDisposable
         m_Ca.Wait(() => m_Ca.Ui(() => win.IsDisposed), 10, "the window stayed after the far party left");
     }
 
+    /// <summary>
+    /// A waiting call answered from its window while 101 talks: the talk is held first, then the
+    /// answer follows at the same press (on the dial tone the phone gets after the hold).
+    /// </summary>
+    [Fact]
+    public void WaitingCallIsAnsweredFromItsWindowWithTheTalkHeld()
+    {
+        BringIncomingCallsToFront();
+        Talk("102");
+        // 103 meets 101 busy and makes it ring with the call-waiting tone.
+        string call = Pbx("call 103 101").Split(' ')[1];
+        m_Ca.Ui(() => ClientEngine.Controller.CClientEngineClientIF.CallWaiting("103", call));
+        CCallControl_IncomingCall popup = m_Ca.OpenForm<CCallControl_IncomingCall>(15);
+        Press(popup, "tsArrAnswer");
+        m_Ca.Wait(() => Pbx("calls").Contains("103 Connected, 101 Connected") && Pbx("calls").Contains("101 Held, 102 Connected"), 15, "the waiting call was not answered with the talk held");
+    }
+
     [Fact]
     public void HoldAndRetrieveFromTheWindow()
     {
@@ -271,9 +292,20 @@ public class CallsTests : IDisposable
         m_Ca.Wait(() => Pbx("calls").Contains("101 Held"), 15, "the call was not held");
         m_Ca.Wait(() => State("102") == "Hold" && m_Ca.Ui(() => Text(win, "lblCallStatus")) == "On hold", 10, "the window does not show the hold");
 
+        // While 101 talks with 103 (dialled at the phone once the hold is over), the retrieve holds that talk first.
+        m_Ca.Wait(() => !CDataBuffer.bIsHold, 5, "the hold did not end");
+        Pbx("call 101 103");
+        Pbx("answer 103");
+        m_Ca.Wait(() => State("103") == "Talking", 15, "the call to 103 did not connect");
         Press(win, "tsRetrieveCall");
-        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected"), 15, "the call was not retrieved");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 102 Connected") && Pbx("calls").Contains("101 Held, 103 Connected"), 15, "the call was not retrieved with the talk held");
         m_Ca.Wait(() => State("102") == "Talking", 10, "the call does not talk again");
+
+        // With no call talking, the retrieve is direct.
+        Pbx("hangup 102");
+        m_Ca.Wait(() => State("102") == null, 10, "the call with 102 did not end");
+        Press(Window("103"), "tsRetrieveCall");
+        m_Ca.Wait(() => Pbx("calls").Contains("101 Connected, 103 Connected"), 15, "the call was not retrieved");
     }
 
     [Fact]

@@ -113,6 +113,14 @@ public class ContactsProTests : IClassFixture<ProCa>
         {
             foreach (bool byKey in new[] { false, true })
             {
+                // The menu picks up while 101 talks with 104: that talk is held first, at the same click (the key is
+                // taken only while 101 is idle).
+                if (!byKey)
+                {
+                    m_Ca.Pbx.Command("call 101 104");
+                    m_Ca.Pbx.Command("answer 104");
+                    m_Ca.Wait(() => m_Ca.Ui(() => CDataBuffer.strCallState) == "Talking", 10, "101 does not talk with 104");
+                }
                 m_Ca.Pbx.Command("call 102 103");
                 WaitForExtState("103", ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
                 ClickRow("103", byKey ? MouseButtons.Left : MouseButtons.Right);
@@ -126,15 +134,18 @@ public class ContactsProTests : IClassFixture<ProCa>
                     m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the row menu did not open");
                     ScreenCallTests.ClickItem(m_Ca, menu, "pickUpTheIncomingCallToolStripMenuItem");
                 }
-                m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("101 Connected") && !m_Ca.Pbx.Command("calls").Contains("103"), 15, (byKey ? "the key" : "the menu") + " did not pick up 103's call");
+                m_Ca.Wait(() => m_Ca.Pbx.Command("calls").Contains("102 Initiated, 101 Connected") && !m_Ca.Pbx.Command("calls").Contains("103")
+                    && (byKey || m_Ca.Pbx.Command("calls").Contains("101 Held, 104 Connected")), 15, (byKey ? "the key" : "the menu") + " did not pick up 103's call");
                 m_Ca.Pbx.Command("hangup 102");
+                if (!byKey) m_Ca.Pbx.Command("hangup 104");
                 m_Ca.Wait(() => !m_Ca.Pbx.Command("calls").Contains("102") && m_Ca.Ui(() => CMain.htActiveCalls.Count) == 0, 15, "the call did not end");
             }
         }
         finally
         {
             pickUp.KeyID = kept;
-            if (m_Ca.Pbx.Command("calls").Contains("102")) m_Ca.Pbx.Command("hangup 102");
+            foreach (string ext in new[] { "102", "104" })
+                if (m_Ca.Pbx.Command("calls").Contains(ext)) m_Ca.Pbx.Command("hangup " + ext);
         }
     }
 

@@ -125,27 +125,9 @@ namespace CA.CallControl
                         }
                     }
 
-                    // The two Avaya port types skip the hold-first step and answer directly.
-                    if ((CDataBuffer.Port_Type != CDataStrucMain.PortType.Avaya_CIDOnly) &&
-                        (CDataBuffer.Port_Type != CDataStrucMain.PortType.Avaya_JTAPI))
+                    if (HoldTalkingCallBeforeAnswer(strCallID))
                     {
-                        //to ask true/false, and also improve the answer call processiong time
-                        string call = CClsCallControl.FindSpecificCallType("Talking");
-                        string holdcall = CClsCallControl.FindSpecificCallType("Hold");
-
-                        // Only when a call is talking and none is held: the talking call is put on
-                        // hold first and the answer is deferred.
-                        if (!String.IsNullOrEmpty(call) && String.IsNullOrEmpty(holdcall))
-                        {
-                            LoggerIF.CDebugLog.writeInfo("[Answer/Dial] Hold Talk CallID=" + call + " before AnswerCall=" + strCallID);
-                            CClientEngineClientIF.HoldCall(CDataBuffer.strExt, call, out iGenericReqID);
-                            // The deferred call ID is kept so the answer can be issued once the
-                            // hold completes; returning here means AnswerCall is not called now.
-                            CDataBuffer.strAnswerCallID = strCallID;
-                            return;
-
-                        }
-
+                        return;
                     }
                 }
 
@@ -182,6 +164,37 @@ namespace CA.CallControl
                 //      iret informs that the answered is successful. Hence resetting the CDataBuffer.OutlookPhoneCallToBeAnswered is appropriate.
                 CDataBuffer.OutlookCallToBeAnswered = string.Empty;
             }
+        }
+
+        /// <summary>
+        /// Puts the talking call on hold before strCallID is answered: the answer then follows the
+        /// hold (CMain's ServiceInitiated event). True when the answer was deferred so.
+        /// </summary>
+        public static bool HoldTalkingCallBeforeAnswer(string strCallID)
+        {
+            // The two Avaya port types skip the hold-first step and answer directly.
+            if ((CDataBuffer.Port_Type != CDataStrucMain.PortType.Avaya_CIDOnly) &&
+                (CDataBuffer.Port_Type != CDataStrucMain.PortType.Avaya_JTAPI))
+            {
+                //to ask true/false, and also improve the answer call processiong time
+                string call = CClsCallControl.FindSpecificCallType("Talking");
+                string holdcall = CClsCallControl.FindSpecificCallType("Hold");
+
+                // Only when a call is talking and none is held: the talking call is put on
+                // hold first and the answer is deferred.
+                if (!String.IsNullOrEmpty(call) && String.IsNullOrEmpty(holdcall))
+                {
+                    LoggerIF.CDebugLog.writeInfo("[Answer/Dial] Hold Talk CallID=" + call + " before AnswerCall=" + strCallID);
+                    CClientEngineClientIF.HoldCall(CDataBuffer.strExt, call, out iGenericReqID);
+                    // The deferred call ID is kept so the answer can be issued once the
+                    // hold completes; true tells the caller not to call AnswerCall now.
+                    CDataBuffer.strAnswerCallID = strCallID;
+                    return true;
+
+                }
+
+            }
+            return false;
         }
 
         public static int AnswerCall(string strCalledNum, string strCallID)

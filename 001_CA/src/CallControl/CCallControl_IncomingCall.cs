@@ -234,7 +234,11 @@ namespace CA.CallControl
                     default:
                         CDebugLog.writeInfo("[CCallControl_IncomingCall] Answer call " + this.CallID);
                         CWindowsMediaPlayer.GetPlayerInstance().StopPlayMedia(this.CallID, true);
-                        CCallControl.AnswerCall(CDataBuffer.strExt, this.CallID);
+                        // A talking call is held first, as the Function Keys' Answer does.
+                        if (!CCallControl.HoldTalkingCallBeforeAnswer(this.CallID))
+                        {
+                            CCallControl.AnswerCall(CDataBuffer.strExt, this.CallID);
+                        }
                         break;
                 }
             }
