@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CAProgram::CA.Contact;
+using CAProgram::CA.Contact_List;
 using CAProgram::CA.Main;
 using GlobalData;
 using GlobalData.DataStructure;
@@ -146,6 +147,39 @@ public class ContactsProTests : IClassFixture<ProCa>
             pickUp.KeyID = kept;
             foreach (string ext in new[] { "102", "104" })
                 if (m_Ca.Pbx.Command("calls").Contains(ext)) m_Ca.Pbx.Command("hangup " + ext);
+        }
+    }
+
+    /// <summary>
+    /// Add New Contact (the menu of the space under the rows) on the own PBX's tab with 103's number and on My List with
+    /// 104's: each new row follows its extension's state at once.
+    /// </summary>
+    [Fact]
+    public void ContactsAddedOnAnExtensionsNumberFollowItsState()
+    {
+        DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
+        ContextMenuStrip menu = (ContextMenuStrip)MiscTests.Member(m_Screen, "ContactRightMenuOnSpace");
+        foreach (var added in new[] { Tuple.Create(Components.CCustomTabControl.TabCategorize.OwnPBX, "Pia Home", "103"), Tuple.Create(Components.CCustomTabControl.TabCategorize.MyList, "Cy Head", "104") })
+        {
+            MiscTests.ShowTab(m_Ca, added.Item1);
+            m_Ca.Ui(() => ContactsTests.MousePress(grid, MouseButtons.Right, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5));
+            m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of the space under the rows did not open");
+            ScreenCallTests.ClickItem(m_Ca, menu, "addNewContactToolStripMenuItem2", true);
+            CContactList editor = m_Ca.OpenForm<CContactList>(10);
+            m_Ca.Ui(() => ((Control)MiscTests.Member(editor, "Contact_Name")).Text = added.Item2);
+            m_Ca.Ui(() => ((Control)MiscTests.Member(editor, "Phone_Office")).Text = added.Item3);
+            editor.BeginInvoke(new Action(() => ((Button)MiscTests.Member(editor, "but_OK")).PerformClick()));
+            Func<object, bool> listed = state => m_Ca.Ui(() => GridRows().Any(r => r["DisplayName"].ToString() == added.Item2 && Equals(r["ExtStatus"], state)));
+            m_Ca.Wait(() => listed((int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle), 10, added.Item2 + " not listed idle");
+            m_Ca.Pbx.Command("call 102 " + added.Item3);
+            try
+            {
+                m_Ca.Wait(() => listed((int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing), 10, added.Item2 + " not Ringing");
+            }
+            finally
+            {
+                m_Ca.Pbx.Command("hangup 102");
+            }
         }
     }
 

@@ -15,11 +15,13 @@ namespace CA.Main
         private readonly string m_strKey2Column;
         private readonly Dictionary<TKey1, Dictionary<TKey2, List<TRow>>> m_Index = new Dictionary<TKey1, Dictionary<TKey2, List<TRow>>>();
         private readonly object m_Lock = new object();
+        private readonly DataTable m_Table;
 
         public DataTableIndexer(DataTable table, string strKey1Column, string strKey2Column)
         {
             m_strKey1Column = strKey1Column;
             m_strKey2Column = strKey2Column;
+            m_Table = table;
             if (table == null)
             {
                 return;
@@ -30,12 +32,39 @@ namespace CA.Main
                 {
                     continue;
                 }
-                TKey1 key1;
-                TKey2 key2;
-                if (TryGetKey(row[m_strKey1Column], out key1) && TryGetKey(row[m_strKey2Column], out key2))
-                {
-                    Add(key1, key2, (TRow)row);
-                }
+                IndexRow(row);
+            }
+            // Rows the table gains later (Add New Contact, the copy to My List, a new acquisition)
+            // are indexed as they are added.
+            table.RowChanged += Table_RowChanged;
+        }
+
+        /// <summary>
+        /// Stops following the table, when a new index over it takes this one's place.
+        /// </summary>
+        public void Release()
+        {
+            if (m_Table != null)
+            {
+                m_Table.RowChanged -= Table_RowChanged;
+            }
+        }
+
+        private void Table_RowChanged(object sender, DataRowChangeEventArgs e)
+        {
+            if (e.Action == DataRowAction.Add)
+            {
+                IndexRow(e.Row);
+            }
+        }
+
+        private void IndexRow(DataRow row)
+        {
+            TKey1 key1;
+            TKey2 key2;
+            if (TryGetKey(row[m_strKey1Column], out key1) && TryGetKey(row[m_strKey2Column], out key2))
+            {
+                Add(key1, key2, (TRow)row);
             }
         }
 

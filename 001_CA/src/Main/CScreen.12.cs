@@ -730,6 +730,7 @@ namespace CA.Main
         /// </summary>
         private static void IndexContactMasterTable()
         {
+            CDataBuffer.ContactListTableIndexer?.Release();
             CDataBuffer.ContactListTableIndexer = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["Main"], CSchema.PBXAssocId, CSchema.PhoneOffice);
         }
 

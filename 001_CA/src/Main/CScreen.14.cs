@@ -737,6 +737,7 @@ namespace CA.Main
                     }
                     // The phone-office index is rebuilt because PBXAssocId values, which are part
                     // of its key, may have changed above.
+                    CDataBuffer.MyListPhoneOfficeIndex?.Release();
                     CDataBuffer.MyListPhoneOfficeIndex = null;
                     CDataBuffer.MyListPhoneOfficeIndex = new DataTableIndexer<DataRow, int, string>(CDataBuffer.g_dsContactListInfo.Tables["MYList"], CSchema.PBXAssocId, CSchema.PhoneOffice);
                 }
