@@ -56,18 +56,20 @@ public class ContactsProTests : IClassFixture<ProCa>
             m_Ca.Ui(() => ContactsTests.MousePress(grid, button, cell.X + 5, cell.Y + 5));
     }
 
-    void WaitForExtState(string ext, ClientEngine.DataStructure.CDataStrucMain.LineStatus state)
+    /// <summary>A row of ext (the one named name, when given) reads state.</summary>
+    void WaitForExtState(string ext, ClientEngine.DataStructure.CDataStrucMain.LineStatus state, string name = null)
     {
-        m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == ext && Equals(r["ExtStatus"], (int)state))), 10, ext + " not " + state);
+        m_Ca.Wait(() => m_Ca.Ui(() => GridRows().Any(r => r["PhoneOffice"].ToString() == ext && (name == null || r["DisplayName"].ToString() == name)
+            && Equals(r["ExtStatus"], (int)state))), 10, (name ?? ext) + " not " + state);
     }
 
-    /// <summary>caller calls ext, whose row reads Ringing; then caller hangs up.</summary>
-    void RingsOnItsRow(string caller, string ext)
+    /// <summary>caller calls ext, whose row (the one named name, when given) reads Ringing; then caller hangs up.</summary>
+    void RingsOnItsRow(string caller, string ext, string name = null)
     {
         m_Ca.Pbx.Command("call " + caller + " " + ext);
         try
         {
-            WaitForExtState(ext, ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing);
+            WaitForExtState(ext, ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing, name);
         }
         finally
         {
@@ -162,24 +164,14 @@ public class ContactsProTests : IClassFixture<ProCa>
         foreach (var added in new[] { Tuple.Create(Components.CCustomTabControl.TabCategorize.OwnPBX, "Pia Home", "103"), Tuple.Create(Components.CCustomTabControl.TabCategorize.MyList, "Cy Head", "104") })
         {
             MiscTests.ShowTab(m_Ca, added.Item1);
-            m_Ca.Ui(() => ContactsTests.MousePress(grid, MouseButtons.Right, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5));
-            m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of the space under the rows did not open");
+            ContactsTests.RightClickUnderTheRows(m_Ca, grid, menu);
             ScreenCallTests.ClickItem(m_Ca, menu, "addNewContactToolStripMenuItem2", true);
             CContactList editor = m_Ca.OpenForm<CContactList>(10);
             m_Ca.Ui(() => ((Control)MiscTests.Member(editor, "Contact_Name")).Text = added.Item2);
             m_Ca.Ui(() => ((Control)MiscTests.Member(editor, "Phone_Office")).Text = added.Item3);
             editor.BeginInvoke(new Action(() => ((Button)MiscTests.Member(editor, "but_OK")).PerformClick()));
-            Func<object, bool> listed = state => m_Ca.Ui(() => GridRows().Any(r => r["DisplayName"].ToString() == added.Item2 && Equals(r["ExtStatus"], state)));
-            m_Ca.Wait(() => listed((int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle), 10, added.Item2 + " not listed idle");
-            m_Ca.Pbx.Command("call 102 " + added.Item3);
-            try
-            {
-                m_Ca.Wait(() => listed((int)ClientEngine.DataStructure.CDataStrucMain.LineStatus.Ringing), 10, added.Item2 + " not Ringing");
-            }
-            finally
-            {
-                m_Ca.Pbx.Command("hangup 102");
-            }
+            WaitForExtState(added.Item3, ClientEngine.DataStructure.CDataStrucMain.LineStatus.Idle, added.Item2);
+            RingsOnItsRow("102", added.Item3, added.Item2);
         }
     }
 

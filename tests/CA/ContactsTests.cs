@@ -152,8 +152,7 @@ public class ContactsTests
         // A right-click on the space under the rows, as the mouse gives it to the grid, opens its menu; then its Add New Contact is clicked (posted: the editor is modal).
         DataGridView grid = (DataGridView)MiscTests.Member(MiscTests.Member(m_Screen, "dgvContactList"), "dgvGrid");
         ContextMenuStrip menu = Item<ContextMenuStrip>("ContactRightMenuOnSpace");
-        m_Ca.Ui(() => MousePress(grid, MouseButtons.Right, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5));
-        m_Ca.Wait(() => m_Ca.Ui(() => menu.Visible), 10, "the menu of the space under the rows did not open");
+        RightClickUnderTheRows(m_Ca, grid, menu);
         ScreenCallTests.ClickItem(m_Ca, menu, "addNewContactToolStripMenuItem2", true);
         CContactList editor = m_Ca.OpenForm<CContactList>(10);
         Text(editor, "Contact_Name", "Sam Mylist");
@@ -179,6 +178,13 @@ public class ContactsTests
         CContactListPopup popup = m_Ca.OpenForm<CContactListPopup>(5);
         Assert.Equal("0302015", m_Ca.Ui(() => ((Control)MiscTests.Member(popup, "lblPhone")).Text));
         m_Ca.Ui(() => popup.Hide());
+    }
+
+    /// <summary>A right-click on the space under the rows, as the mouse gives it to the grid, opens that space's menu.</summary>
+    internal static void RightClickUnderTheRows(ConferenceCa ca, DataGridView grid, ContextMenuStrip menu)
+    {
+        ca.Ui(() => MousePress(grid, MouseButtons.Right, 5, grid.ColumnHeadersHeight + grid.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 5));
+        ca.Wait(() => ca.Ui(() => menu.Visible), 10, "the menu of the space under the rows did not open");
     }
 
     /// <summary>A press and release of a mouse button at a point of the grid, as the mouse gives them to it.</summary>
