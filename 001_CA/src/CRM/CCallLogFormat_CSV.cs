@@ -58,7 +58,7 @@ namespace CA.CRM
                 strTemp = strTemp + strCSVLineBreak;
             }
 
-            // Write failures are logged, not rethrown, so the caller cannot tell the save failed.
+            // Write failures are logged and then rethrown so the caller knows the save failed.
             try
             {
                 fs.Write(System.Text.Encoding.ASCII.GetBytes(strTemp), 0, System.Text.Encoding.ASCII.GetByteCount(strTemp));
@@ -67,6 +67,7 @@ namespace CA.CRM
             catch(Exception ex)
             {
                 LoggerIF.CErrorLog.writeError("[CCallLogFormat_CSV.WriteCallLog] " + ex.Message);
+                throw;
             }
         }
     }
