@@ -84,6 +84,7 @@ namespace CA.CRM
             catch (Exception ex)
             {
                 LoggerIF.CErrorLog.writeError("[CCallLogFormat_XML.WriteCallLog] " + ex.Message);
+                throw;
             }
         }
     }
