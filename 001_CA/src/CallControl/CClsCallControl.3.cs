@@ -1094,7 +1094,7 @@ namespace CA.CallControl
         {
             if (GlobalData.CAcqInfo.IncomingGroupMemberDictionary != null)
             {
-                return GlobalData.CAcqInfo.IncomingGroupMemberDictionary.Values.Equals(strCallNumber);
+                return GlobalData.CAcqInfo.IncomingGroupMemberDictionary.ContainsKey(strCallNumber);
             } 
             return false;
         }
