@@ -209,6 +209,7 @@ namespace CA.CallControl
             {
                 if (strFollowMeNumber.Length != 0)
                     return -1;
+                CDataBuffer.strLastDialedNum = strDialNum;
 
                 strPriID = dtblConferenceCall.Rows[0][CEnum.DTBL_CALLCOL.CF_INITIATOR].ToString();
                 // With no initiator recorded, the current talking call becomes the conference
@@ -236,6 +237,7 @@ namespace CA.CallControl
             {
                 if (strFollowMeNumber.Length != 0)
                     return -1;
+                CDataBuffer.strLastDialedNum = strDialNum;
 
                 strPriID = dtblConferenceCall.Rows[0][CEnum.DTBL_CALLCOL.CF_INITIATOR].ToString();
                 // A held conference is only extended when this extension started it. Otherwise
@@ -265,7 +267,7 @@ namespace CA.CallControl
             }
 
             // History records strLastDialedNum, the full number with the account code and before
-            // truncation. In the conference paths it still holds the value from an earlier call.
+            // truncation. In the conference paths it holds the number as passed in.
             if (bResult)
             {
                 //add to dialled history
