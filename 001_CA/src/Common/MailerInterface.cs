@@ -21,7 +21,7 @@ namespace CA.Common
 		const string STR_MAPIPROCESS_NAME = "CA_Mailer";
 		const string MAPIEXE = "CA_Mailer.exe";	
 
-		string m_StrMAPIApp = Environment.CurrentDirectory + "\\" + MAPIEXE;
+		string m_StrMAPIApp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, MAPIEXE);
 		//Use Temp file .. Parameter Limitation : 255 character
 		string STR_CHATHISTORY_TEMPFILE = Path.GetTempPath() + "\\CAChatHistory.html";
 		string STR_CHATBODY_TEMPFILE = Path.GetTempPath() + "\\CAMailerBodyTemp.txt";
