@@ -15,8 +15,7 @@ namespace CA.Common
 {
     /// <summary>
     /// Holds the keyword-to-function mappings in static tables shared by every caller, so all
-    /// instances see the same rows. Row order is the priority order; several methods assume row i
-    /// has priority i + 1.
+    /// instances see the same rows. Row order is the priority order.
     /// </summary>
     public class MsExchangeKeywordFunctionList
     {
@@ -269,6 +268,7 @@ namespace CA.Common
                     if ((int)_dtblExchangeScheduleList.Rows[i]["locationNo"] == iSelectedRow)
                     {
                         _dtblExchangeScheduleList.Rows[i]["locationNo"] = -1;
+                        _dtblExchangeScheduleList.Rows[i]["bllocationNo"] = false;
                         _dtblExchangeScheduleList.Rows[i]["Function Name"] = String.Empty;
                         continue;
                     }
@@ -305,9 +305,8 @@ namespace CA.Common
             {
                 for (int iCounter = 0; iCounter < arrselection.Length; iCounter++)
                 {
-                    // Rows are reached by priority - 1, which relies on priorities being 1..n in
-                    // row order.
-                    _dtblExchangeScheduleList.Rows[(int)arrselection[iCounter]["priority"] - 1]["locationNo"] = tagetlocation;
+                    // The selected rows are updated directly.
+                    arrselection[iCounter]["locationNo"] = tagetlocation;
                 }
             }
             
@@ -315,7 +314,7 @@ namespace CA.Common
             {
                     for (int iCounter = 0; iCounter < arrtarget.Length; iCounter++)
                     {
-                    _dtblExchangeScheduleList.Rows[(int)arrtarget[iCounter]["priority"] - 1]["locationNo"] = iSelectedRow;
+                    arrtarget[iCounter]["locationNo"] = iSelectedRow;
                     }
             }
         }
@@ -330,7 +329,7 @@ namespace CA.Common
                 for (int iCounter = 0; iCounter < row.Length; iCounter++)
                 {
                     // Every mapping that points at this slot gets the new name.
-                    _dtblExchangeScheduleList.Rows[(int)row[iCounter]["priority"] - 1]["Function Name"] = newFunctionName;
+                    row[iCounter]["Function Name"] = newFunctionName;
                 }
 
                 CDebugLog.writeInfo(string.Format("[MsExchangeKeywordFunctionList - updateFunctionName] New Function Name :{0}", newFunctionName));
@@ -519,19 +518,23 @@ namespace CA.Common
 
                     // The caller must not pass the last row, because Index + 1 would then be out
                     // of range and the swap would fail; the exception is caught and logged, and
-                    // false is returned. Only the keyword, location and function name are swapped,
-                    // so priority and the flag columns stay with their positions.
+                    // false is returned. The keyword, location, function name and their flag
+                    // columns are swapped, while priority stays with its position.
                     DataRow nextRow = _dtblExchangeScheduleList.Rows[rowSelection.Index + 1];
                     DataRow currRow = _dtblExchangeScheduleList.Rows[rowSelection.Index];
 
                     newRow.ItemArray = currRow.ItemArray;
 
                     currRow["Schedule Keyword"] = nextRow["Schedule Keyword"];
+                    currRow["blscheduleKeyword"] = nextRow["blscheduleKeyword"];
                     currRow["locationNo"] = nextRow["locationNo"];
+                    currRow["bllocationNo"] = nextRow["bllocationNo"];
                     currRow["Function Name"] = nextRow["Function Name"];
 
                     nextRow["Schedule Keyword"] = newRow["Schedule Keyword"];
+                    nextRow["blscheduleKeyword"] = newRow["blscheduleKeyword"];
                     nextRow["locationNo"] = newRow["locationNo"];
+                    nextRow["bllocationNo"] = newRow["bllocationNo"];
                     nextRow["Function Name"] = newRow["Function Name"];
 
 
@@ -563,11 +566,15 @@ namespace CA.Common
                     newRow.ItemArray = currRow.ItemArray;
 
                     currRow["Schedule Keyword"] = nextRow["Schedule Keyword"];
+                    currRow["blscheduleKeyword"] = nextRow["blscheduleKeyword"];
                     currRow["locationNo"] = nextRow["locationNo"];
+                    currRow["bllocationNo"] = nextRow["bllocationNo"];
                     currRow["Function Name"] = nextRow["Function Name"];
 
                     nextRow["Schedule Keyword"] = newRow["Schedule Keyword"];
+                    nextRow["blscheduleKeyword"] = newRow["blscheduleKeyword"];
                     nextRow["locationNo"] = newRow["locationNo"];
+                    nextRow["bllocationNo"] = newRow["bllocationNo"];
                     nextRow["Function Name"] = newRow["Function Name"];
 
                     bReturnVal = true;
