@@ -557,10 +557,11 @@ namespace CA.Contact_List
                             try
                             {
                                 // Reaching the resource is the only test made; the response is not
-                                // checked further or closed here. A network request runs on the UI
+                                // checked further and is closed at once. A network request runs on the UI
                                 // thread, so a slow server blocks the form until the request
                                 // returns or times out.
                                 System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+                                response.Close();
                                 isValidPath = true;
                             }
                             catch (System.Net.WebException ex)
