@@ -107,9 +107,8 @@ namespace CA.DataAccess
                     if (OtherCAServersItem.AscId == CDataBuffer.OwnServerAscId)
                         continue;
 
-                    // The member list is fetched using the ascId argument, not the id of the
-                    // server in the loop.
-                    List<CDataStructGetListMember.ExtensionGroupMember> m_ExtGroupMemberList = CBaseNetworkDataInfo.m_Singleton.Get(ascId, CstaAPICallType.ExtensionGroupMember) as List<CDataStructGetListMember.ExtensionGroupMember>;
+                    // The member list is fetched using the id of the server in the loop.
+                    List<CDataStructGetListMember.ExtensionGroupMember> m_ExtGroupMemberList = CBaseNetworkDataInfo.m_Singleton.Get(OtherCAServersItem.AscId, CstaAPICallType.ExtensionGroupMember) as List<CDataStructGetListMember.ExtensionGroupMember>;
                     if (m_ExtGroupMemberList == null)
                     {
                         continue;
