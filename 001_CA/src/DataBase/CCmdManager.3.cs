@@ -27,7 +27,10 @@ namespace CA.DataBase
                 // Reading the existing tables into DS_TEMP and dropping them must happen before
                 // any row is copied, because the loop below walks m_AllTablesName, which
                 // DeleteAllTables fills with the old table names.
-                RecreateDatabase(strDatabaseNo, m_path, false);
+                if (!RecreateDatabase(strDatabaseNo, m_path, false))
+                {
+                    return false;
+                }
 
 
                 for (int i = 0; i < m_AllTablesName.Rows.Count; i++)
@@ -415,6 +418,7 @@ namespace CA.DataBase
                         else
                         {
                                 DBTBL_NAME.TBL_CONTACT = "cadb_contactNbasic";
+                                strSQLtable[6] = "cadb_contactNbasic";
 
                                 // A phone-system model not listed here keeps the m_MaxLimit that
                                 // was set before.
