@@ -51,7 +51,6 @@ namespace CA.DataBase
                             break;
                     }
                 }
-                boDataBaseFound = true;
             }
             catch (Exception eBException)
             {
