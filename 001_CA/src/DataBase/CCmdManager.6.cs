@@ -224,7 +224,7 @@ namespace CA.DataBase
                         // added row removes it from its table, which would change the collection
                         // while the foreach is still reading it.
                         DataRow[] pRow = new DataRow[dtb.Rows.Count];
-                        foreach (DataRow row in dtb.Rows)
+                        foreach (DataRow row in strDataTable.Rows)
                         {
                             if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Deleted || row.RowState == DataRowState.Modified)
                             {
