@@ -247,6 +247,9 @@ namespace CA.DataBase
                 {
                     // When the table has no rows, nothing is changed.
                     dt.Rows[0]["CA_Version"] = Application.ProductVersion;
+                    SQLiteCommand sqlcom = new SQLiteCommand("Update " + strTableName + " set CA_Version = @ver", sqconn);
+                    sqlcom.Parameters.AddWithValue("@ver", Application.ProductVersion);
+                    sqlcom.ExecuteNonQuery();
                     dt.AcceptChanges();
                 }
             }
@@ -275,8 +278,11 @@ namespace CA.DataBase
                 CreateUserTable(path, strDatabaseNo);
                 m_create = true;
             }
-            // m_create is static. When the file already exists, this returns whatever value it
-            // held before, not false.
+            else
+            {
+                m_create = false;
+            }
+            // m_create is static. When the file already exists, this returns false.
             return m_create;
         }
 
