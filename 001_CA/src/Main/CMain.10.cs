@@ -155,12 +155,11 @@ namespace CA.Main
                                 }
 
                                 // Once two states differ, the summary becomes MultipleState and
-                                // cannot change back, so the scan stops here. Calls after this
-                                // point are not checked for window closing.
+                                // cannot change back. The scan continues so later calls are still
+                                // checked for window closing.
                                 if (SinglePhoneStatus != data.localCallState)
                                 {
                                     SinglePhoneStatus = CDataStrucMain.LocalConnectionState.MultipleState;
-                                    break;
                                 }
                             }
                             myCA.singlePhoneStatus(SinglePhoneStatus);
@@ -656,11 +655,10 @@ namespace CA.Main
                     MsExchangeKeywordFunctionList.GetInstance().SaveMsExchangeKeyMapping();
                 }
 
-                // Save the icon sequence using the previous snapshot, then take a fresh snapshot
-                // from the edited table. Swapping these two steps would save the new data and lose
-                // the old snapshot.
-                AbsentMessageIcon.GetInstance.UpdateAbsentMessageIconSeqIntoDb(CDataBuffer.currentAMLinkList);
+                // Take a fresh snapshot from the edited table, then save the icon sequence from
+                // that snapshot.
                 CDataBuffer.currentAMLinkList = CDataBuffer.dtblAbsentMsgIconLink.Copy();
+                AbsentMessageIcon.GetInstance.UpdateAbsentMessageIconSeqIntoDb(CDataBuffer.currentAMLinkList);
                 // This flag stays set only while the views refresh, so the icon update knows the
                 // change came from a save.
                 CDataBuffer.boUpdateAbMsgIcon = true;
