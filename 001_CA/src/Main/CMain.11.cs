@@ -723,16 +723,16 @@ namespace CA.Main
                     {
                         if (CDataBuffer.dtblParkedCall != null && CDataBuffer.dtblParkedCall.Rows.Count > 0)
                         {
-                            for (int rows = 0; rows < CDataBuffer.dtblParkedCall.Rows.Count; rows++)
+                            for (int rows = CDataBuffer.dtblParkedCall.Rows.Count - 1; rows >= 0; rows--)
                             {
                                 // Column index 1 of the parked-call table is compared as text with
                                 // the device number, so both sides must format the number the same
                                 // way or the row will not match.
-                                if (CDataBuffer.dtblParkedCall.Rows[rows][1].ToString() == iter.deviceNumber.ToString())
+                                if (CDataBuffer.dtblParkedCall.Rows[rows].RowState != DataRowState.Deleted && CDataBuffer.dtblParkedCall.Rows[rows][1].ToString() == iter.deviceNumber.ToString())
                                 {
                                     // Delete on a row that was Added removes it from the
-                                    // collection at once, shifting later rows down while the index
-                                    // still advances; rows loaded or accepted earlier are only
+                                    // collection at once, shifting only later rows, which were
+                                    // already visited; rows loaded or accepted earlier are only
                                     // marked Deleted and stay in place.
                                     CDataBuffer.dtblParkedCall.Rows[rows].Delete();
                                 }
