@@ -689,9 +689,9 @@ namespace CA.Main
                         {
                             foreach (CCallControl_CallBack frmCCallBack in htCallBack.Values)
                             {
-                                // Any non-zero associated called device closes the first reminder
-                                // found even if its number differs from the called device.
-                                if (frmCCallBack.StrCallBackNumber.Equals(result.calledDevice.ToString()) || result.associatedCalledDevice.ToString() != "0")
+                                // The first reminder whose number matches the called device or a
+                                // non-zero associated called device is closed.
+                                if (frmCCallBack.StrCallBackNumber.Equals(result.calledDevice.ToString()) || (result.associatedCalledDevice.ToString() != "0" && frmCCallBack.StrCallBackNumber.Equals(result.associatedCalledDevice.ToString())))
                                 {
                                     CA.CallControl.CWindowsMediaPlayer.GetPlayerInstance().CloseCallBackBalloon(CA.CallControl.CWindowsMediaPlayer.QueueType.CALLBACK);
                                     int id = frmCCallBack.ID;
