@@ -154,18 +154,21 @@ namespace CA.Main
                 CLdapInterface.EndLdapClient();
 
 				// Save Speed Dial position and size
-                if (myCA.sd != null && !myCA.sd.IsDisposed)
+                if (myCA != null && myCA.sd != null && !myCA.sd.IsDisposed)
                 {
                     CDataBuffer.dtblLoginInfo.Rows[0]["SpeedDialXLocation"] = myCA.sd.Location.X;
                     CDataBuffer.dtblLoginInfo.Rows[0]["SpeedDialYLocation"] = myCA.sd.Location.Y;
                 }
 
                 // Save ICD Graph location before closed
-                myCA.ICDGSavePosition();
+                if (myCA != null)
+                {
+                    myCA.ICDGSavePosition();
+                }
                 
                 // The single & evaluates both sides, but both are plain bool values, so the result
                 // is the same as with &&.
-                if (myCA.Visible == true & bIsAcqSuccess)
+                if (myCA != null && myCA.Visible == true & bIsAcqSuccess)
 				{
 				    int iTemp = 0;
 
