@@ -290,9 +290,9 @@ namespace CA.Main
         {
             if (m_CATspCRM != null)
             {
-                // The CRM side receives the call ID only when the request timed out; on any other
-                // result, success included, it receives an empty string.
-                m_CATspCRM.MakeCallResult(result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.TIMEOUT
+                // The CRM side receives the call ID only when the request completed; on any other
+                // result it receives an empty string, as for a make-call reply.
+                m_CATspCRM.MakeCallResult(result.reqResult == ClientEngine.DataStructure.CDataStrucMain.RequestCommonResult.RequestComplete
                     ? result.CallID : string.Empty);
             }
 
