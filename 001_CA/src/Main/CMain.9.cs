@@ -136,6 +136,7 @@ namespace CA.Main
                             // duplicates, unlike tenant 0. Each list is created the first time it
                             // is needed. Tenant numbers outside 1 to 8 are ignored but still
                             // counted.
+                            if (result.listSystemSpeedDial != null)
                             switch (result.tenantNo)
                             {
                                 case 1:
