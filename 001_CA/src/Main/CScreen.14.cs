@@ -602,7 +602,7 @@ namespace CA.Main
                     if (string.IsNullOrEmpty(conferenceUser.ServerID))
                     { conferenceUser.ServerID = clsNetworkOperationData.m_singleton.GetNetworkServerID((int)dr["PBXAssocId"]); }
                 }
-                conferenceUser.IsOwnServer = (conferenceUser.ServerType == CDataBuffer.OwnServerAscId ? true : false);
+                conferenceUser.IsOwnServer = ((int)dr["PBXAssocId"] == CDataBuffer.OwnServerAscId ? true : false);
                 conferenceUser.OfficePhone = dr[CSchema.Phone_Office].ToString();
                 // Ext_Flag "1" numbers go through the dial modifier. Otherwise the access code is
                 // simply prefixed, for example code "8" with extension "201" gives "8201".
