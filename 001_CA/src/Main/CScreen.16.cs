@@ -302,8 +302,8 @@ namespace CA.Main
             {
                 foreach (ServerDepartment dep in depList)
                 {
-                    // Unnamed departments are skipped, so the combo box index can drift from the
-                    // list position when some names are empty.
+                    // Unnamed departments are skipped, so the filter counts only the named ones
+                    // when it maps the combo box index back to the list.
                     if (!string.IsNullOrEmpty(dep.departmentName))
                     {
                         cb_ContactListGroup.Items.Add(dep.departmentName.TrimEnd());
@@ -489,7 +489,7 @@ namespace CA.Main
                             {
                                 // Network contacts are matched by the department's iLocation, not
                                 // by its name.
-                                intIndex = depList[cb_ContactListGroup.CommitedIndex - 1].iLocation;
+                                intIndex = depList.Where(d => !string.IsNullOrEmpty(d.departmentName)).ElementAt(cb_ContactListGroup.CommitedIndex - 1).iLocation;
                                 strContactGroupValue = string.Format("ContactGroup = '{0}'", intIndex);
                             }
                           
@@ -545,7 +545,7 @@ namespace CA.Main
                             // extension as the whole value, the first entry, a middle entry or the
                             // last entry. For example, with 12 they match "12", "12,30", "5,12,30"
                             // and "5,12".
-                            sbAssignExt.Append(" AND (ICDGroupExt = '" + CDataBuffer.strICDExt + "' OR ICDGroupExt LIKE '*" + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + "*')");
+                            sbAssignExt.Append(" AND (ICDGroupExt = '" + CDataBuffer.strICDExt + "' OR ICDGroupExt LIKE '" + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + "')");
                         }
                     }
 
