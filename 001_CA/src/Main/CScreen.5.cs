@@ -521,7 +521,7 @@ namespace CA.Main
                     // comma-separated ICDGroupExt list. With strICDExt "600", they match "600",
                     // "600,601", "601,600,602" and "601,600". DataTable.Select uses '*' as its
                     // LIKE wildcard.
-                    strBuilder.Append(" AND (ICDGroupExt = '" + CDataBuffer.strICDExt + "' OR ICDGroupExt LIKE '*" + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + "*')");
+                    strBuilder.Append(" AND (ICDGroupExt = '" + CDataBuffer.strICDExt + "' OR ICDGroupExt LIKE '" + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + "')");
                 }
 
                 DataRow[] drRows = CDataBuffer.g_dsContactListInfo.Tables["Main"].Select(strBuilder.ToString());
@@ -712,7 +712,10 @@ namespace CA.Main
             this.tbSearchBox_UpdateSearchGridViewMainMenu(sender, e);
 
             // The list is scrolled back to the top after each filter change.
-            dgvContactList.FirstDisplayedScrollingRowIndex = 0;
+            if (dgvContactList.Rows.Count > 0)
+            {
+                dgvContactList.FirstDisplayedScrollingRowIndex = 0;
+            }
 
             if (!tbSearchBox.Focused && CDataBuffer.iSearchDial.Equals(0))
             {
