@@ -291,7 +291,7 @@ namespace CA.Main
                     // TRANSFER.
                     if (!string.IsNullOrEmpty(strNewCallID1))
                     {
-                        CA.CallControl.CClsCallControl.GetCallControlInstance().PreDialDigits(strHoldCallID, strDialNum, true);
+                        CA.CallControl.CClsCallControl.GetCallControlInstance().PreDialDigits(strNewCallID1, strDialNum, true);
                         CDataBuffer.bTrasferOnGoing = true;
                         CDataBuffer.strUnscreenedCallID = strNewCallID1;
                         // Add phone number to list used for checking to prevent dialing the same
