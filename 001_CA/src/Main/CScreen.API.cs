@@ -700,6 +700,7 @@ namespace CA.Main
                         }
                         contacts = dt.Select(filterString);
                         resultDt = CDataBuffer.dtblMyList.Clone();
+                        dt = resultDt;
                         //Export result of filter
                         foreach (DataRow row in contacts)
                         {
@@ -799,6 +800,7 @@ namespace CA.Main
                     foreach (DataRow drvRow in dtbl_Contact.Rows)
                     {
                         drvRow.BeginEdit();
+                        drGroupName = null;
                         iProGroupId = (int)drvRow["Contact_Group"];
                         stVoiceMail = drvRow["Voice_Mail"].ToString().Trim();
                         if (!string.IsNullOrEmpty(stVoiceMail))
@@ -813,8 +815,7 @@ namespace CA.Main
                         {
                             case ContactListMode.PersonalContact:
                                 // Rows.Find needs a primary key on the group table. drGroupName is
-                                // not reset between rows, so a missing group keeps the last row's
-                                // name.
+                                // reset for each row, so a missing group leaves the name empty.
                                 drGroupName = CDataBuffer.dtblContactGroupList.Rows.Find(iProGroupId);
                                 // Personal contacts are marked with this server's id; my list rows
                                 // keep their stored server id.
@@ -962,6 +963,10 @@ namespace CA.Main
                                 ResponseExportDataTable(CDataBuffer.DocumentType);
                             }
                         }
+                    }
+                    else
+                    {
+                        ExportFail();
                     }
                 }
             }
