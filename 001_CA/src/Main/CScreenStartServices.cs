@@ -252,10 +252,9 @@ namespace CA.Main
         {
             try
             {
-                // This progress update runs on the calling thread before the marshal below.
-                // Because the method calls itself again through BeginInvoke, a cross-thread call
-                // reaches this point twice while a load is running.
-                if (CDataBuffer.boUpdateAbsent)
+                // This progress update runs only on the UI thread. A cross-thread call skips it
+                // here and performs it once after re-entering through BeginInvoke.
+                if (CDataBuffer.boUpdateAbsent && !InvokeRequired)
                 {
                     UpdateProgressBar(true);
                 }
