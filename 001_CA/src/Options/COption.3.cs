@@ -59,7 +59,7 @@ namespace CA.Options
                 CAserverUserprofile.blchangeProfile = CDataBuffer.g_CaServerUserProfile.blchangeProfile;
                 CAserverUserprofile.blchangeSpeedial = CDataBuffer.g_CaServerUserProfile.blchangeSpeedial;
                 CAserverUserprofile.blcompanyName = CDataBuffer.g_CaServerUserProfile.blcompanyName;
-                CAserverUserprofile.blcontactName = CDataBuffer.g_CaServerUserProfile.blcompanyName;
+                CAserverUserprofile.blcontactName = CDataBuffer.g_CaServerUserProfile.blcontactName;
                 CAserverUserprofile.bldepartment = CDataBuffer.g_CaServerUserProfile.bldepartment;
                 CAserverUserprofile.blemailAddress = CDataBuffer.g_CaServerUserProfile.blemailAddress;
                 CAserverUserprofile.blEmailToSMS = CDataBuffer.g_CaServerUserProfile.blEmailToSMS;
