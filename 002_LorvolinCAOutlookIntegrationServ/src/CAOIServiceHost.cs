@@ -78,9 +78,10 @@ namespace Lorvolin.CA.OutlookIntegrationServiceHost
             catch (Exception ex)
             {
                 // Abort, not Close, since a host that failed to open cannot close gracefully; the
-                // form stays up with no endpoint listening.
+                // failure is then passed on to the caller.
                 Shutdown();
                 Console.WriteLine("{0}-{1}", System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message);
+                throw;
             }
         }
 
