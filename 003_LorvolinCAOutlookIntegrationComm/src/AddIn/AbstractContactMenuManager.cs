@@ -233,8 +233,8 @@ namespace Lorvolin.CA.OutlookIntegrationCommon.AddIn
             else
             {
                 // Split always returns at least one element, so for an email with no '@' the whole
-                // address becomes the name. A null email throws.
-                string[] emailArr = email.Split('@');
+                // address becomes the name. A null or empty email falls back to the display name.
+                string[] emailArr = (string.IsNullOrEmpty(email) ? name : email).Split('@');
                 if (emailArr != null && emailArr.Length > 0)
                 {
                     info.Name = emailArr[0];
