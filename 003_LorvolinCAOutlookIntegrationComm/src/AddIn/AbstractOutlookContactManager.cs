@@ -194,9 +194,9 @@ namespace Lorvolin.CA.OutlookIntegrationCommon.AddIn
         }
 
         /// <summary>
-        /// Adopts the caller's list as the cache itself, without copying it, after sorting that
-        /// list in place by CreationTime. The sort runs before the lock is taken, and later cache
-        /// changes are made to the caller's object. The 5000 limit is not applied here.
+        /// Copies the caller's list into the cache, after sorting that list in place by
+        /// CreationTime. The sort runs before the lock is taken, and later cache changes are not
+        /// made to the caller's object. The 5000 limit is not applied here.
         /// </summary>
         protected void SetOutlookContactItems(List<IContactContextMenu> infoList)
         {
@@ -205,7 +205,8 @@ namespace Lorvolin.CA.OutlookIntegrationCommon.AddIn
             lock (this.outlookContactItems)
             {
                 DebugLog.Instance.Enter(MethodInfo.GetCurrentMethod());
-                this.outlookContactItems = infoList;
+                this.outlookContactItems.Clear();
+                this.outlookContactItems.AddRange(infoList);
                 this.outlookContactItems.TrimExcess();
                 DebugLog.Instance.Exit(MethodInfo.GetCurrentMethod());
             }
