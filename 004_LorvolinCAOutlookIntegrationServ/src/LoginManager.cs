@@ -15,6 +15,8 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
         public event GeneralLoginEventHandler OnDisconnect;
         public event GeneralLoginEventHandler OnLogin;
         private CommunicationManager communicationManager;
+        private bool signInSucceeded;
+        private bool changePasswordSucceeded;
 
         public LoginManager(CommunicationManager manager)
         {
@@ -24,10 +26,11 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
         #region ILogin Members
 
         /// <summary>
-        /// The sign-in result values are not stored; only the waiter is released.
+        /// Only the sign-in outcome is stored for the waiter; the settings are not stored.
         /// </summary>
         public void SignInResult(bool signInSuccessful, UmaSetting userSetting, CallControlDisplayType callControlSetting)
         {
+            signInSucceeded = signInSuccessful;
             SetEvent(MethodInfo.GetCurrentMethod());
         }
 
@@ -37,19 +40,19 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
         }
 
         /// <summary>
-        /// Always returns true once the wait ends; the outcome reported through SignInResult does
-        /// not reach the caller.
+        /// Returns the outcome reported through SignInResult, or false if the wait ends without one.
         /// </summary>
         public bool SignIn(string loginName, string password, System.Diagnostics.Process process, bool isExsistMachine)
         {
             MethodBase mBase = (MethodBase)MethodInfo.GetCurrentMethod();
+            signInSucceeded = false;
             CreateWaitHandle(mBase);
             if (GeneralLogin != null)
             {
                 GeneralLogin();
             }
             WaitOneEvent(mBase);
-            return true;
+            return signInSucceeded;
         }
 
         public void CallControlSignedInEvent()
@@ -75,22 +78,24 @@ namespace Lorvolin.CA.OutlookIntegrationServiceConnection
 
         public void ChangePasswordResult(bool result)
         {
+            changePasswordSucceeded = result;
             SetEvent(MethodInfo.GetCurrentMethod());
         }
 
         /// <summary>
-        /// Returns true whatever the result passed to ChangePasswordResult.
+        /// Returns the result passed to ChangePasswordResult, or false if the wait ends without one.
         /// </summary>
         public bool ChangePassword(string loginName, string newPassword, string oldPassword)
         {
             MethodBase mBase = (MethodBase)MethodInfo.GetCurrentMethod();
+            changePasswordSucceeded = false;
             CreateWaitHandle(mBase);
             if (GeneralLogin != null)
             {
                 GeneralLogin();
             }
             WaitOneEvent(mBase);
-            return true;
+            return changePasswordSucceeded;
         }
 
         #endregion
