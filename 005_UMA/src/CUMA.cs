@@ -267,7 +267,8 @@ namespace UMA
         private int Login(string ipAddress, string mailBox, string password)
         {
             Tracer.WriteLine(this.GetType(), System.Reflection.MethodBase.GetCurrentMethod().Name + ":START");
-            // -1 marks a local validation failure. The caller treats anything but 0 as failure.
+            // -1 marks a local validation failure or a refused number format. The caller treats
+            // anything but 0 as failure.
             int retVal = -1;
             Wrapper.API_LanInfo connInfo = new Wrapper.API_LanInfo();
             // The address buffer is fixed at 20 characters. A longer string makes CopyTo throw
@@ -316,6 +317,12 @@ namespace UMA
             {
                 ErrorHandler.Instance.ShowAPIMsg(lastError);
                 Tracer.WriteLine(this.GetType(), System.Reflection.MethodBase.GetCurrentMethod().Name + ":FAILED:ErrorCode:" + UMACommon.GetErrorCode(lastError));
+                if (retVal == 0)
+                {
+                    Wrapper.API_errInfo err = new Wrapper.API_errInfo();
+                    Wrapper.CWrapperClass.VMAPI_Logout(ref err);
+                    retVal = -1;
+                }
                 return retVal;
             }
 
