@@ -108,10 +108,12 @@ namespace UMA
                             if (lineFromFile.Equals("[Debug]"))
                             {
                                 isDebug = true;
+                                isTimer = false;
                             }
                             else if (lineFromFile.Equals("[Timer]"))
                             {
                                 isTimer = true;
+                                isDebug = false;
                             }
                             else
                             {
