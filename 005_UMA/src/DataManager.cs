@@ -389,11 +389,10 @@ namespace UMA
 			{
 				mXmlDoc.Load( xmlReader );
 
-				// GetElementsByTagName searches every depth in document order, so the first hit
-				// may be a nested child with the same name. Only that first hit is edited.
-				XmlNodeList nodeList = mXmlDoc.GetElementsByTagName( _hashKey );
+				// Only a direct child of Root with this name is edited, the first one if several.
+				XmlNode targetNode = FindTopLevelNode( _hashKey );
 
-				if( nodeList.Count == 0 )
+				if( targetNode == null )
 				{
 					xmlReader.Close();
 
@@ -409,19 +408,24 @@ namespace UMA
 					// such child are ignored, and no elements are added.
 					foreach( DictionaryEntry item in _hashTable )
 					{
-						for( int i = 0; i < nodeList[ 0 ].ChildNodes.Count; i++ )
+						for( int i = 0; i < targetNode.ChildNodes.Count; i++ )
 						{
-							if( nodeList[ 0 ].ChildNodes[ i ].Name.Equals( item.Key.ToString() ) )
+							if( targetNode.ChildNodes[ i ].Name.Equals( item.Key.ToString() ) )
 							{
-								nodeList[ 0 ].ChildNodes[ i ].InnerText = item.Value.ToString();
+								targetNode.ChildNodes[ i ].InnerText = item.Value.ToString();
 							}
 						}
 					}
 				}
 				else
 				{
-					nodeList[ 0 ].InnerText = _hashValue.ToString();
+					targetNode.InnerText = _hashValue.ToString();
 				}
+
+				// The reader still holds the file open, so it must be closed before Save.
+				xmlReader.Close();
+
+				mXmlDoc.Save( mFileName );
 			}
 			catch( Exception )
 			{
@@ -430,12 +434,8 @@ namespace UMA
 			}
 			finally
 			{
-				// The reader still holds the file open, so it must be closed before Save. Save
-				// runs on every exit, including RecordNotExists and caught errors, and an
-				// exception thrown by Save escapes to the caller.
+				// The reader is closed on every exit.
 				xmlReader.Close();
-
-				mXmlDoc.Save( mFileName );
 			}
 			return EDMResponseCode.Succeed;
 		}
@@ -457,10 +457,10 @@ namespace UMA
 
 				foreach( DictionaryEntry item in _hashTable )
 				{
-					XmlNodeList nodeList = mXmlDoc.GetElementsByTagName( item.Key.ToString() );
+					XmlNode targetNode = FindTopLevelNode( item.Key.ToString() );
 
 					// Keys not found are skipped, and the call still reports Succeed.
-					if( nodeList.Count == 0 )
+					if( targetNode == null )
 					{
 						// related data value was not exist
 						continue;
@@ -472,20 +472,24 @@ namespace UMA
 					{
 						foreach( DictionaryEntry child in childTable )
 						{
-							for( int i = 0; i < nodeList[ 0 ].ChildNodes.Count; i++ )
+							for( int i = 0; i < targetNode.ChildNodes.Count; i++ )
 							{
-								if( nodeList[ 0 ].ChildNodes[ i ].Name.Equals( child.Key.ToString() ) )
+								if( targetNode.ChildNodes[ i ].Name.Equals( child.Key.ToString() ) )
 								{
-									nodeList[ 0 ].ChildNodes[ i ].InnerText = child.Value.ToString();
+									targetNode.ChildNodes[ i ].InnerText = child.Value.ToString();
 								}
 							}
 						}
 					}
 					else
 					{
-						nodeList[ 0 ].InnerText = item.Value.ToString();
+						targetNode.InnerText = item.Value.ToString();
 					}
 				}
+
+				xmlReader.Close();
+
+				mXmlDoc.Save( mFileName );
 			}
 			catch( Exception )
 			{
@@ -495,8 +499,6 @@ namespace UMA
 			finally
 			{
 				xmlReader.Close();
-
-				mXmlDoc.Save( mFileName );
 			}
 			return EDMResponseCode.Succeed;
 		}
@@ -738,6 +740,18 @@ namespace UMA
 				newNode.InnerText = _hashValue.ToString();
 			}
 			return newNode;
+		}
+
+		private XmlNode FindTopLevelNode( string name )
+		{
+			foreach( XmlNode node in mXmlDoc.DocumentElement.ChildNodes )
+			{
+				if( node.NodeType == XmlNodeType.Element && node.Name.Equals( name ) )
+				{
+					return node;
+				}
+			}
+			return null;
 		}
 		#endregion
 
