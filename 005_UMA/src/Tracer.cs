@@ -113,7 +113,7 @@ namespace UMA
 					// loses at most queued lines.
 					m_StreamWriter.AutoFlush = true;
 
-					m_MessageList = new ArrayList();
+					m_MessageList = ArrayList.Synchronized(new ArrayList());
 
 					try
 					{
@@ -145,7 +145,7 @@ namespace UMA
 		{
 			while (true)
 			{
-				// The list is shared with WriteLine without a lock; only the head is read and
+				// The list is a synchronized wrapper shared with WriteLine; only the head is read and
 				// removed here, and a failed removal is ignored.
 				if (m_MessageList.Count > 0)
 				{
