@@ -198,7 +198,8 @@ namespace UMA
                     btnStop.Enabled = false;
                     btnRewind.Enabled = false;
                     btnForward.Enabled = false;
-                    uma.CurPlayMsg.Status = Define.MessageStatus.Stopped;
+                    if (uma.CurPlayMsg != null)
+                        uma.CurPlayMsg.Status = Define.MessageStatus.Stopped;
                     break;
                 case Define.MessageStatus.Running:
                     btnPause.Visible = true;
@@ -1302,9 +1303,9 @@ namespace UMA
             // seek does nothing.
             if (m_bIsChanged)
             {
-                // Playback restarts from the chosen position only when stopped. In other states
-                // the flag is just cleared.
-                if (uma.CurrentStatus == Define.MessageStatus.Stopped)
+                // Playback restarts from the chosen position unless paused. When paused the flag
+                // is just cleared.
+                if (uma.CurrentStatus != Define.MessageStatus.Paused)
                 {
                     // StartTimer first fixes m_StartTime. The StartTimer inside Play is then a
                     // no-op, because the timer is already enabled.
