@@ -139,6 +139,14 @@ namespace UMA
                 // tick, and the timeout can still end the dialog.
                 Tracer.WriteLine(this.GetType(), System.Reflection.MethodBase.GetCurrentMethod().Name +
                     ":FAILED:" + "ErrorCode:" + "::" + ex.Message);
+                if (DateTime.Now.Subtract(this.m_StartTime)
+                    >= TimeSpan.FromSeconds(this.m_iDuration))
+                {
+                    // 規定の時間が経過したら処理失敗と判断して処理終了, 閉じる
+                    this.tmrWait.Stop();
+                    this.DialogResult = System.Windows.Forms.DialogResult.Abort;
+                    this.Close();
+                }
             }
         }
 
