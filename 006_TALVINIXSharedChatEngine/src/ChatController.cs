@@ -739,6 +739,7 @@ namespace TALVINIX.Shared.ChatEngine
                 if (mLoggingInstance != null)
                     mLoggingInstance.Logging(LogLevel.DEBUG, "[ChatEngine] F:ChatController::UserLogout M:Enter");
 
+                lock (mConnectionCloseObject)
                 lock (mChatListObject)
                 {
                     if (tSelectedPBX.ContainsKey(tKeyValue) == true)
@@ -1415,7 +1416,7 @@ namespace TALVINIX.Shared.ChatEngine
                     {
                         ChatConnectionSessionInfo tInfo = pair.Value;
 
-                        if (tInfo != null && tInfo.mIPAddress == inIPAddress)
+                        if (tInfo != null && tInfo.mExtensionNumber == inExtension && tInfo.mIPAddress == inIPAddress)
                         {
                             if (tInfo.mSendingPortNumber == 0)
                             {
