@@ -307,10 +307,9 @@ namespace TALVINIX.Shared.ChatEngine
                     mSocketThreadResetEvent.WaitOne();                    
                     if (mListeningThread != null)
                     {
-                        // Abort is a last resort for a thread still running after the wait; the
-                        // thread's own ThreadAbortException handler ends it and raises the
-                        // disconnect event.
-                        mListeningThread.Abort();
+                        // Joins a thread still running after the wait, so it finishes raising the
+                        // disconnect event and its cleanup before the stop returns.
+                        mListeningThread.Join();
                         mListeningThread = null;
                     }   
                 }
