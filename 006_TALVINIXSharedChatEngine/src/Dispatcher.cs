@@ -282,9 +282,12 @@ namespace TALVINIX.Shared.ChatEngine
                     }
                     
                     //No bypass
-                    if (mHashtable.ContainsKey(lKey))
+                    lock (mHashtable.SyncRoot)
                     {
-                        bIsSucess = ((Transmitter)mHashtable[lKey]).Transmit(inPacket);
+                        if (mHashtable.ContainsKey(lKey))
+                        {
+                            bIsSucess = ((Transmitter)mHashtable[lKey]).Transmit(inPacket);
+                        }
                     }
                 }
             }
