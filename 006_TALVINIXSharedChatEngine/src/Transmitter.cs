@@ -78,7 +78,7 @@ namespace TALVINIX.Shared.ChatEngine {
 			RestransmitterMode		= true;
 			TransactionID			= 0;
 			mPacketQueue			= new Queue();
-			// Created stopped (due time -1); it is armed only after a send succeeds, and fires
+			// Created stopped (due time -1); it is armed after each send attempt, and fires
 			// once per arming because the period is -1.
 			mRetransmitTimer		= new Timer(new TimerCallback(RetranmissionCallback), null, -1, -1);
 			
@@ -165,9 +165,13 @@ namespace TALVINIX.Shared.ChatEngine {
 					// Only an acknowledgement for the head packet's transaction ID moves the
 					// queue; others are dropped.
 					if (tPendingPacket.mChatMessage.mTransactionID == inPacketInfo.mChatMessage.mTransactionID) {
-						ResetRetransmitionTimer();
-						RemoveItemFromQueue();
-						StartTransmission();
+						lock (mTransmitterObject) {
+							if (mPacketQueue.Count > 0 && ((PacketInfo)mPacketQueue.Peek()).mChatMessage.mTransactionID == inPacketInfo.mChatMessage.mTransactionID) {
+								ResetRetransmitionTimer();
+								RemoveItemFromQueue();
+								StartTransmission();
+							}
+						}
 					}
 				}
 			}
@@ -223,32 +227,41 @@ namespace TALVINIX.Shared.ChatEngine {
 			if (mShuttingdown == false) {
 				// Each firing counts one resend; with a limit of 3 the head is sent up to 4 times
 				// before timing out.
-				mRetransmitCounter++;
-				if (mRetransmitCounter > mRetranmisionLimit) {
-					mRetransmitCounter		= 0;
-					if (mPacketQueue.Count > 0) {
-						PacketInfo tPereviousPacket	= (PacketInfo)mPacketQueue.Peek();
-						// The head is taken off before the handler runs, so a true result goes on
-						// with the next packet.
-						RemoveItemFromQueue();
-						bool tRet			= true;
-						if (TimeOutEvent != null) {
-							tRet			= TimeOutEvent(tPereviousPacket);
-
+				PacketInfo tPereviousPacket		= new PacketInfo();
+				bool tTimedOut					= false;
+				// The head is taken under the lock the acknowledgement takes, so only one of them
+				// removes it; the handlers below run outside the lock.
+				lock (mTransmitterObject) {
+					mRetransmitCounter++;
+					if (mRetransmitCounter > mRetranmisionLimit) {
+						mRetransmitCounter		= 0;
+						if (mPacketQueue.Count > 0) {
+							tPereviousPacket	= (PacketInfo)mPacketQueue.Peek();
+							tTimedOut			= true;
+							// The head is taken off before the handler runs, so a true result goes on
+							// with the next packet.
+							RemoveItemFromQueue();
 						}
+					} else {
+						StartTransmission();
+					}
+				}
+				if (tTimedOut == true) {
+					bool tRet			= true;
+					if (TimeOutEvent != null) {
+						tRet			= TimeOutEvent(tPereviousPacket);
 
-						if (tRet == true) {
-							StartTransmission();
-						}
-						else {
-							TimeOutAllPakcet();
-							if (StopTranmissionEvent != null) {
-								StopTranmissionEvent(tPereviousPacket);
-							}
+					}
+
+					if (tRet == true) {
+						StartTransmission();
+					}
+					else {
+						TimeOutAllPakcet();
+						if (StopTranmissionEvent != null) {
+							StopTranmissionEvent(tPereviousPacket);
 						}
 					}
-				} else {
-					StartTransmission();
 				}
 			}
 		}
@@ -272,11 +285,8 @@ namespace TALVINIX.Shared.ChatEngine {
 				else {
 					tRet					= mSocketInstance.SendMessage(tPacketInfo.mDestIPAddress, tPacketInfo.mPortNumber, tPacketInfo.mData);
 				}
-				// A failed send leaves the timer stopped, so the packet stays at the head with no
-				// resend until something else calls StartTransmission.
-				if (tRet == true) {
-					StartRetransmitionTimer();
-				}
+				// The timer is armed even when the send fails, so the head is resent or timed out.
+				StartRetransmitionTimer();
 			}
 			return tRet;
 		}
