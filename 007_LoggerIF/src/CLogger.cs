@@ -399,10 +399,9 @@ namespace LoggerIF
                 {
                     DisposeFilePtr();
 
-                    // This base has no separator between folder and file name, unlike m_location,
-                    // so the backup names built from it depend on m_LogFolder ending in a
-                    // backslash.
-                    string fileNameBase = m_LogFolder + m_LogFileName + ".txt" + ".";
+                    // This base is built from m_location, so the backup names match the .1 copy
+                    // written below whether or not m_LogFolder ends in a backslash.
+                    string fileNameBase = m_location + ".";
 
                     //Copy the last backup file to the next index.
                     for (int index = (m_noFile - 2); index > 0; index--)
