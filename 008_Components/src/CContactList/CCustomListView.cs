@@ -296,9 +296,8 @@ namespace Components.CContactList
                     }
                     else
                     {
-                        // Downward range: the upper bound is exclusive, so the item at lastIndex
-                        // itself is not selected by this loop.
-                        for (int i = startIndex; i < lastIndex; i++)
+                        // Downward range: selects both ends, from startIndex to lastIndex inclusive.
+                        for (int i = startIndex; i <= lastIndex; i++)
                         {
                             Items[i].Selected = true;
                         }
@@ -679,7 +678,7 @@ namespace Components.CContactList
 
                             if (m_startIndex >= lIndex)
                             {
-                                if (ClearSelection(false, tIndex))
+                                if (Items.Count > bIndex && ClearSelection(false, tIndex))
                                 {
                                     for (int i = m_startIndex; i <= bIndex; i++)
                                     {
