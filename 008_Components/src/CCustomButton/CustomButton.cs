@@ -370,6 +370,7 @@ namespace Components.CCustomButton
         /// <include file='' path='docs/doc[@for="CCustomButton.OnMouseEnter"]/*'/>
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             MouseState = MouseStates.HOVER;
         }
 
@@ -523,6 +524,8 @@ namespace Components.CCustomButton
                 // colour.
                 ControlPaint.DrawImageDisabled(g, targetImage, targetX, targetY, this.CDisableBackColor);
             }
+
+            targetImage.Dispose();
         }
 
         /// <include file='' path='docs/doc[@for="CCustomButton.DrawImageWhenWidthLarger"]/*'/>
@@ -599,6 +602,9 @@ namespace Components.CCustomButton
             {
                 ControlPaint.DrawImageDisabled(g, targetImage, 1, 1, this.CDisableBackColor);
             }
+
+            targetImage.Dispose();
+            sourceImage.Dispose();
         }
 
         /// <include file='' path='docs/doc[@for="CCustomButton.CropImage"]/*'/>
