@@ -115,6 +115,20 @@ namespace Components
 
         protected override void WndProc(ref Message m)
         {
+            const int WM_LBUTTONDOWN = 0x201;
+            const int WM_LBUTTONDBLCLK = 0x203;
+            if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONDBLCLK)
+            {
+                // Presses on the drawn spin buttons are kept from the native dropdown button below them.
+                int lp = unchecked((int)(long)m.LParam);
+                Point p = new Point(unchecked((short)(lp & 0xFFFF)), unchecked((short)(lp >> 16)));
+                if (rect.Contains(p) || botRect.Contains(p))
+                {
+                    this.Focus();
+                    OnMouseDown(new MouseEventArgs(MouseButtons.Left, m.Msg == WM_LBUTTONDBLCLK ? 2 : 1, p.X, p.Y, 0));
+                    return;
+                }
+            }
             // The base class handles WM_PAINT first, and the drawing below then covers its result.
             // The order is background, border, buttons, then the highlight with the text last, so
             // the digits stay on top.
