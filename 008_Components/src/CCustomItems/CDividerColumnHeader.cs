@@ -95,16 +95,16 @@ namespace Components.CCustomItems
                 case DividerDirection.TopLeft2BottomRight:
                     point1 = new Point(cellBounds.Left, cellBounds.Top);
                     point2 = new Point(cellBounds.Right, cellBounds.Bottom - 2);
-                    // Point3 and point4 use a half of the cell's height or width without adding
-                    // Top or Left, so these are offsets from zero.
-                    point3 = new Point(cellBounds.Left + 2, (cellBounds.Bottom - cellBounds.Top) / 2);
-                    point4 = new Point((cellBounds.Right - cellBounds.Left) / 2, cellBounds.Top + 2);
+                    // Point3 and point4 add a half of the cell's height or width to
+                    // Top or Left, so these lie inside the cell.
+                    point3 = new Point(cellBounds.Left + 2, cellBounds.Top + (cellBounds.Bottom - cellBounds.Top) / 2);
+                    point4 = new Point(cellBounds.Left + (cellBounds.Right - cellBounds.Left) / 2, cellBounds.Top + 2);
                     break;
                 case DividerDirection.BottomLeft2TopRight:
                     point1 = new Point(cellBounds.Left, cellBounds.Bottom - 2);
                     point2 = new Point(cellBounds.Right, cellBounds.Top);
                     point3 = new Point(cellBounds.Left + 2, cellBounds.Top + 2);
-                    point4 = new Point((cellBounds.Right - cellBounds.Left) / 2, (cellBounds.Bottom - cellBounds.Top) / 2);
+                    point4 = new Point(cellBounds.Left + (cellBounds.Right - cellBounds.Left) / 2, cellBounds.Top + (cellBounds.Bottom - cellBounds.Top) / 2);
                     break;
             }
             // Silver line from corner to corner, ending 2 pixels above the bottom.
