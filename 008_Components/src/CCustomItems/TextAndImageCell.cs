@@ -103,12 +103,12 @@ namespace Components.CCustomItems
                 // Measures the cell text in bold 9 point so the image can be placed just to its
                 // right.
                 SizeF imageSize = graphics.MeasureString((value ?? string.Empty).ToString(), font);
+                font.Dispose();
 
                 int X;
-                // Centred cells put the image at x = 5, an absolute position not offset by the
-                // cell's left edge.
+                // Centred cells put the image 5 pixels in from the cell's left edge.
                 if (StyleAlignment == DataGridViewContentAlignment.MiddleCenter)
-                { X = 5; }
+                { X = cellBounds.Location.X + 5; }
                 else
                 { X = cellBounds.Location.X + (int)imageSize.Width + 10; }
                 // Drawn at its own size, 3 pixels below the top of the cell, and clipped to the
