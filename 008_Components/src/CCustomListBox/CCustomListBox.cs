@@ -108,6 +108,7 @@ namespace Components.CCustomListBox
                 // depends on whether the mouse has moved over the list.
                 case 0x000F:
                     //if hover mouse over listView
+                    this.BorderBrush.Dispose();
                     if (isHover)
                     {
                         //set border to light
@@ -202,7 +203,9 @@ namespace Components.CCustomListBox
             Rectangle rect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, Width - 1, Height - 1);
             
             
-            g.DrawRectangle(new Pen(BorderBrush,1), rect);
+            using (Pen pen = new Pen(BorderBrush, 1))
+                g.DrawRectangle(pen, rect);
+            g.Dispose();
             this.ForeColor = _cForeColor;
         }
         #endregion
