@@ -1052,8 +1052,8 @@ namespace Components.CCustomTabControl
         {
             // To check incoming item has the tag or not
             if (e.Data.GetDataPresent(typeof(ArrayList)) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(CALLID_DRAG_AND_DROP_DELIMITER))
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(CALLID_DRAG_AND_DROP_DELIMITER))
             {
                 this.ToFirstTabScrollButtonMouseDown();
                 if (!this.ToFirstTabScrollButton_Timer.Enabled)
@@ -1161,8 +1161,8 @@ namespace Components.CCustomTabControl
         {
             // To check incoming item has the tag or not
             if (e.Data.GetDataPresent(typeof(ArrayList)) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(CALLID_DRAG_AND_DROP_DELIMITER))
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(CALLID_DRAG_AND_DROP_DELIMITER))
             {
                 this.ToLastTabScrollButtonMouseDown();
                 if (!this.ToLastTabScrollButton_Timer.Enabled)
@@ -1320,8 +1320,8 @@ namespace Components.CCustomTabControl
         {
             // To check incoming item has the tag or not
             if (e.Data.GetDataPresent(typeof(ArrayList)) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(CALLID_DRAG_AND_DROP_DELIMITER))
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(CALLID_DRAG_AND_DROP_DELIMITER))
             {
                 try
                 {
@@ -1455,8 +1455,8 @@ namespace Components.CCustomTabControl
         {
             // To check incoming item has the tag or not
             if ((e.Data.GetDataPresent(typeof(ArrayList))) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
-                e.Data.GetData(DataFormats.Text).ToString().Contains(CALLID_DRAG_AND_DROP_DELIMITER))
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(LDAP_DRAG_AND_DROP_DELIMITER) ||
+                Convert.ToString(e.Data.GetData(DataFormats.Text)).Contains(CALLID_DRAG_AND_DROP_DELIMITER))
             {
                 try
                 {
