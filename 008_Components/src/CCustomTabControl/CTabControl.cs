@@ -196,14 +196,14 @@ namespace Components.CCustomTabControl
           return;
         }
         // Skipped in design mode so the designer keeps the native page layout; at run time the
-        // rectangle is rewritten from this control's bounds widened by Margin.
+        // rectangle is rewritten from this control's client rectangle widened by Margin.
         if ((int)this.Alignment == (int)TabAlignment.Top && m.Msg == TCM_ADJUSTRECT && !this.DesignMode)
         {
           RECT rc = (RECT)m.GetLParam(typeof(RECT));
-          rc.Top = this.Top - this.Margin.Top;
-          rc.Left = this.Left - this.Margin.Left;
-          rc.Right = this.Right + this.Margin.Right;
-          rc.Bottom = this.Bottom + this.Margin.Bottom;
+          rc.Top = this.ClientRectangle.Top - this.Margin.Top;
+          rc.Left = this.ClientRectangle.Left - this.Margin.Left;
+          rc.Right = this.ClientRectangle.Right + this.Margin.Right;
+          rc.Bottom = this.ClientRectangle.Bottom + this.Margin.Bottom;
           // The edited rectangle is written back into the message's own buffer before base.WndProc
           // runs, so the native control uses it in place of its own value.
           Marshal.StructureToPtr(rc, m.LParam, true);
