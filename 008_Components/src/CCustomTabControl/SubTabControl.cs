@@ -208,11 +208,12 @@ namespace Components.CCustomTabControl
     }
 
     /// <summary>
-    /// base.OnMouseEnter is not called, so handlers on the MouseEnter event are not raised by this
+    /// base.OnMouseEnter is called, so handlers on the MouseEnter event are raised as usual by this
     /// override.
     /// </summary>
     protected override void OnMouseEnter(EventArgs e)
     {
+      base.OnMouseEnter(e);
       MouseState = MouseStates.HOVER;
     }
 
@@ -240,9 +241,9 @@ namespace Components.CCustomTabControl
     protected override void OnMouseUp(MouseEventArgs mevent)
     {
       base.OnMouseUp(mevent);
-      // Bounds is in parent coordinates while mevent.Location is in client coordinates, so the two
-      // agree only when the button sits at the parent's origin.
-      if (this.Bounds.Contains(mevent.Location))
+      // ClientRectangle and mevent.Location are both in client coordinates, so the two agree
+      // wherever the button sits in its parent.
+      if (this.ClientRectangle.Contains(mevent.Location))
       {
         MouseState = MouseStates.HOVER;
       }
@@ -337,6 +338,7 @@ namespace Components.CCustomTabControl
         g.DrawImage(bm, X, Y);
       else
         ControlPaint.DrawImageDisabled(g, bm, X, Y, CDisableBackColor);
+      bm.Dispose();
     }
 
     private void DrawImageWhenImageLargerThanWidth(Graphics g, Image imageSource)
@@ -400,6 +402,8 @@ namespace Components.CCustomTabControl
         g.DrawImage(cropBm, 1, 1);
       else
         ControlPaint.DrawImageDisabled(g, cropBm, 1, 1, CDisableBackColor);
+      if (cropBm != bm) bm.Dispose();
+      cropBm.Dispose();
     }
 
     private Bitmap CropImage(Bitmap source, Rectangle section)
