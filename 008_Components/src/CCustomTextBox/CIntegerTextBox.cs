@@ -101,10 +101,13 @@ namespace Components.CCustomTextBox
                 {
                     // When disabled, the whole client area is cleared and the text redrawn,
                     // replacing what the base painted.
-                    Graphics g = this.CreateGraphics();
-                    g.Clear(_cDisableBackColor);
-                    g.DrawRectangle(new Pen(CDisableBorderColor), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
-                    TextRenderer.DrawText(g, this.Text, this.Font, new Rectangle(0, 0, this.Width - 1, this.Height - 1), CDisableTextColor, TextFormatFlags.VerticalCenter);
+                    using (Graphics g = this.CreateGraphics())
+                    using (Pen p = new Pen(CDisableBorderColor))
+                    {
+                        g.Clear(_cDisableBackColor);
+                        g.DrawRectangle(p, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                        TextRenderer.DrawText(g, this.Text, this.Font, new Rectangle(0, 0, this.Width - 1, this.Height - 1), CDisableTextColor, TextFormatFlags.VerticalCenter);
+                    }
                 }
             }
             
@@ -145,11 +148,14 @@ namespace Components.CCustomTextBox
         }
         private void Drawing()
         {
-            Graphics g = this.CreateGraphics();
             // One less than the size keeps the right and bottom edges inside the control; a 100x20
             // box gives a frame from (0,0) to (99,19).
             Rectangle dr = new Rectangle(ClientRectangle.X, ClientRectangle.Y, Width - 1, Height - 1);
-            g.DrawRectangle(new Pen(BorderBrush, 1f), dr);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(BorderBrush, 1f))
+            {
+                g.DrawRectangle(p, dr);
+            }
             // Resetting ForeColor after every paint keeps the text at CForceColor.
             ForeColor = _cForeColor;
         }
