@@ -89,8 +89,12 @@ namespace Components.CCustomTextBox
                                 Graphics g = this.CreateGraphics();
                                 // The fill stops one pixel short of the right and bottom edges,
                                 // where the border is drawn next.
-                                g.FillRectangle(new SolidBrush(this.CDisableBackColor), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
-                                g.DrawRectangle(new Pen(CBorderColor), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                                using (SolidBrush fillBrush = new SolidBrush(this.CDisableBackColor))
+                                using (Pen borderPen = new Pen(CBorderColor))
+                                {
+                                    g.FillRectangle(fillBrush, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                                    g.DrawRectangle(borderPen, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                                }
                                 // Multiline text wraps at word breaks across the full height;
                                 // single-line text is centered vertically.
                                 if (this.Multiline == true)
@@ -102,11 +106,12 @@ namespace Components.CCustomTextBox
                                 {
                                     TextRenderer.DrawText(g, this.Text, this.Font, new Rectangle(0, 0, this.Width - 1, this.Height - 1), CDisableTextColor, TextFormatFlags.VerticalCenter);
                                 }
+                                g.Dispose();
                             }
                         }
                         else
                         {
-                            Graphics g = this.CreateGraphics();
+                            BorderBrush.Dispose();
                             if (isHover == true)
                             {
                                 BorderBrush = new SolidBrush(_cHoverColor);
@@ -148,7 +153,11 @@ namespace Components.CCustomTextBox
             Graphics g = this.CreateGraphics();
             // One less than the size keeps the 1-pixel right and bottom edges inside the control.
             Rectangle dr = new Rectangle(ClientRectangle.X, ClientRectangle.Y, Width - 1, Height - 1);
-            g.DrawRectangle(new Pen(BorderBrush, 1f), dr);
+            using (Pen borderPen = new Pen(BorderBrush, 1f))
+            {
+                g.DrawRectangle(borderPen, dr);
+            }
+            g.Dispose();
             // ForeColor is reset after every paint so the text stays at CForceColor.
             ForeColor = _cForeColor;
         }
