@@ -245,9 +245,9 @@ namespace Components
                     offset -= offset / 2;
                     int pos2 = pos + offset;
 
-                    if (pos >= text.Length)
+                    if (pos2 > text.Length)
                     {
-                        break;
+                        continue;
                     }
 
                     string temp = text.Substring(0, pos2) + EllipsisString;
