@@ -194,6 +194,13 @@ namespace Components.CExtensionTextBox
 
         [DllImport("gdi32.dll", CallingConvention = CallingConvention.StdCall)]
         internal static extern int SetBkColor(IntPtr hdc, int color);
+
+        [DllImport("gdi32.dll", CallingConvention = CallingConvention.StdCall)]
+        internal static extern bool DeleteObject(IntPtr hObject);
+
+        private IntPtr m_DisableBrush = IntPtr.Zero;
+        private Color m_DisableBrushColor;
+        private DisallowPaste m_PasteWindow;
         #endregion About Replace Arrow Color
 
         #region 생성자
@@ -218,6 +225,20 @@ namespace Components.CExtensionTextBox
             DisallowPaste p = new DisallowPaste();
             p.PasteActionReceived += new EventHandler(p_PasteActionReceived);
             p.AssignHandle(txtHandle);
+            m_PasteWindow = p;
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (m_PasteWindow != null && m_PasteWindow.Handle == IntPtr.Zero)
+            {
+                IntPtr txtHandle = FindWindowEx(this.Handle, IntPtr.Zero, "EDIT", null);
+                if (txtHandle != IntPtr.Zero)
+                {
+                    m_PasteWindow.AssignHandle(txtHandle);
+                }
+            }
         }
         #endregion 생성자
 
@@ -289,8 +310,16 @@ namespace Components.CExtensionTextBox
                     if (this.Enabled == false)
                     {
                         SetBkColor(m.WParam, ColorTranslator.ToWin32(this.CDisableBackColor));
-                        IntPtr brush = CreateSolidBrush(ColorTranslator.ToWin32(this.CDisableBackColor));
-                        m.Result = brush;
+                        if (m_DisableBrush == IntPtr.Zero || m_DisableBrushColor != this.CDisableBackColor)
+                        {
+                            if (m_DisableBrush != IntPtr.Zero)
+                            {
+                                DeleteObject(m_DisableBrush);
+                            }
+                            m_DisableBrush = CreateSolidBrush(ColorTranslator.ToWin32(this.CDisableBackColor));
+                            m_DisableBrushColor = this.CDisableBackColor;
+                        }
+                        m.Result = m_DisableBrush;
                     }
                     break;
             }
@@ -326,7 +355,8 @@ namespace Components.CExtensionTextBox
 
                 // null means the clipboard held no digit; an empty string from an over-long paste
                 // leaves Text as it was.
-                if (clipboardText != null)
+                if (clipboardText != null && m_Mode != ExtensionMode.SecretMode
+                    && this.Text.Length + clipboardText.Length <= this.MaxLength)
                 {
                     // Inserting at the caret ignores any selection; setting Text raises
                     // OnTextChanged, which may switch the mode.
@@ -438,6 +468,11 @@ namespace Components.CExtensionTextBox
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (m_DisableBrush != IntPtr.Zero)
+            {
+                DeleteObject(m_DisableBrush);
+                m_DisableBrush = IntPtr.Zero;
+            }
         }
 
         private void InitializeComponent()
