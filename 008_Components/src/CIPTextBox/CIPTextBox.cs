@@ -139,19 +139,19 @@ namespace Components.CIPTextBox
 
                 // Int32.Parse drops leading zeros, so "010" reads as "10". Empty fields stay
                 // empty, so a box with nothing typed returns "...".
-                if (result1.Length > 0)
+                if (result1.Length > 0 && IsDigitInput(result1))
                 {
                     result1 = Int32.Parse(txtField1.Text).ToString();
                 }
-                if (result2.Length > 0)
+                if (result2.Length > 0 && IsDigitInput(result2))
                 {
                     result2 = Int32.Parse(txtField2.Text).ToString();
                 }
-                if (result3.Length > 0)
+                if (result3.Length > 0 && IsDigitInput(result3))
                 {
                     result3 = Int32.Parse(txtField3.Text).ToString();
                 }
-                if (result4.Length > 0)
+                if (result4.Length > 0 && IsDigitInput(result4))
                 {
                     result4 = Int32.Parse(txtField4.Text).ToString();
                 }
@@ -373,7 +373,7 @@ namespace Components.CIPTextBox
                 return false;
             }
 
-            if (!IsDigitInput(current.Text))
+            if (!IsDigitInput(current.Text) || current.Text.Trim().Length == 0)
             {
                 return false;
             }
@@ -550,7 +550,8 @@ namespace Components.CIPTextBox
 
                     // 0 clamps up to 1; any other invalid value in the first field is replaced by
                     // 223, the upper bound.
-                    if (Int32.Parse(results) == 0)
+                    int parsed;
+                    if (Int32.TryParse(results, out parsed) && parsed == 0)
                     {
                         ((System.Windows.Forms.TextBox)sender).Text = "1";
                     }
@@ -695,7 +696,8 @@ namespace Components.CIPTextBox
                 // first field becomes 1, anything else 223.
                 string str = txtField1.Text.Trim().Normalize(NormalizationForm.FormKC);
 
-                if (Int32.Parse(str) == 0)
+                int parsed;
+                if (Int32.TryParse(str, out parsed) && parsed == 0)
                 {
                     txtField1.Text = "1";
                 }
