@@ -55,6 +55,12 @@ namespace Components.CImageComboBox
         [DllImport("gdi32.dll")]
         internal static extern int SetBkColor(IntPtr hdc, int color);
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
+        private IntPtr _disableBrush = IntPtr.Zero;
+        private Color _disableBrushColor;
+
         #endregion
 
         #region public Get variable move mouse or hover
@@ -285,15 +291,13 @@ namespace Components.CImageComboBox
         }
         
         /// <summary>
-        /// Mouse-leave, hover, UI-state, activate and the first and last mouse messages get a
-        /// result of 1 and never reach the base handler, so the default processing for them does
-        /// not run. Every other message goes to the base class first and is then painted over.
+        /// Hover, UI-state, activate and the last mouse message get a result of 1 and never reach
+        /// the base handler, so the default processing for them does not run. Every other message
+        /// goes to the base class first and is then painted over.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == WM_MOUSEFIRST
-                || m.Msg == WM_MOUSELEAVE
-                || m.Msg == WM_MOUSEHOVER
+            if (m.Msg == WM_MOUSEHOVER
                 || m.Msg == WM_CHANGEUISTATE
                 || m.Msg == WM_MOUSEACTIVATE
                 || m.Msg == WM_MOUSELAST)
@@ -382,9 +386,15 @@ namespace Components.CImageComboBox
                         {
                             SetBkColor(m.WParam,
                                 ColorTranslator.ToWin32(CDisableBackColor));
-                            IntPtr hBrush = CreateSolidBrush(
-                                ColorTranslator.ToWin32(CDisableBackColor));
-                            m.Result = hBrush;
+                            if (_disableBrush == IntPtr.Zero || _disableBrushColor != CDisableBackColor)
+                            {
+                                if (_disableBrush != IntPtr.Zero)
+                                    DeleteObject(_disableBrush);
+                                _disableBrush = CreateSolidBrush(
+                                    ColorTranslator.ToWin32(CDisableBackColor));
+                                _disableBrushColor = CDisableBackColor;
+                            }
+                            m.Result = _disableBrush;
                         }
                         break;
                 }
@@ -502,6 +512,16 @@ namespace Components.CImageComboBox
             base.OnDropDownClosed(e);
             isHover = false;
             iMoveMouse = false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (_disableBrush != IntPtr.Zero)
+            {
+                DeleteObject(_disableBrush);
+                _disableBrush = IntPtr.Zero;
+            }
+            base.Dispose(disposing);
         }
         
     }
