@@ -245,6 +245,19 @@ namespace Components.CImageComboBox
         internal static extern IntPtr CreateSolidBrush(int color);
         [DllImport("gdi32.dll")]
         internal static extern int SetBkColor(IntPtr hdc, int color);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+        private IntPtr disableBrush = IntPtr.Zero;
+        private Color disableBrushColor;
+        protected override void Dispose(bool disposing)
+        {
+            if (disableBrush != IntPtr.Zero)
+            {
+                DeleteObject(disableBrush);
+                disableBrush = IntPtr.Zero;
+            }
+            base.Dispose(disposing);
+        }
         #endregion
 
         #region 
@@ -454,7 +467,14 @@ WM_MOUSELAST = 0x020A;
                         // setting its background and returning a brush gives the edit part
                         // CDisableBackColor.
                         SetBkColor(m.WParam, System.Drawing.ColorTranslator.ToWin32(this.CDisableBackColor));
-                        IntPtr result = CreateSolidBrush(System.Drawing.ColorTranslator.ToWin32(this.CDisableBackColor));
+                        if (disableBrush == IntPtr.Zero || disableBrushColor != this.CDisableBackColor)
+                        {
+                            if (disableBrush != IntPtr.Zero)
+                                DeleteObject(disableBrush);
+                            disableBrush = CreateSolidBrush(System.Drawing.ColorTranslator.ToWin32(this.CDisableBackColor));
+                            disableBrushColor = this.CDisableBackColor;
+                        }
+                        IntPtr result = disableBrush;
                         m.Result = result;
                     }
                     break;
