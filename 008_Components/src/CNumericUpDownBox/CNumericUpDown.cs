@@ -631,6 +631,10 @@ namespace Components.CNumericUpDownBox
                         newtext = this.Text;
                     }
                 }
+                else
+                {
+                    newtext = this.Text;
+                }
 
                 if (newtext != null && !"".Equals(newtext))
                 {
