@@ -172,6 +172,7 @@ namespace Components.CPasswordTextBox
             if (m.Msg == WM_PASTE)
             {
                 m.Result = IntPtr.Zero;
+                return;
             }
 
             // The base handling of message 15 draws the box first, then the border is painted over
@@ -227,14 +228,15 @@ namespace Components.CPasswordTextBox
         /// </summary>
         private void Drawing()
         {
-            Graphics g = this.CreateGraphics();
+            using (Graphics g = this.CreateGraphics())
+            {
+                // Width and Height are reduced by one because DrawRectangle covers one pixel past the
+                // given size.
+                Rectangle rec = new Rectangle(this.ClientRectangle.X,
+                    this.ClientRectangle.Y, this.Width - 1, this.Height - 1);
 
-            // Width and Height are reduced by one because DrawRectangle covers one pixel past the
-            // given size.
-            Rectangle rec = new Rectangle(this.ClientRectangle.X,
-                this.ClientRectangle.Y, this.Width - 1, this.Height - 1);
-
-            g.DrawRectangle(new Pen(BorderBrush, 1), rec);
+                g.DrawRectangle(new Pen(BorderBrush, 1), rec);
+            }
         }
 
         /// <summary>
@@ -244,9 +246,9 @@ namespace Components.CPasswordTextBox
         /// <param name="e"></param>
         private void CPasswordTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only control characters are marked handled. Printable characters reach the box, up
-            // to the 16-character MaxLength set in InitializeComponent.
-            if (Char.IsControl(e.KeyChar))
+            // Only control characters other than Backspace are marked handled. Printable characters
+            // reach the box, up to the 16-character MaxLength set in InitializeComponent.
+            if (Char.IsControl(e.KeyChar) && e.KeyChar != '\b')
             {
                 if (e.KeyChar != 'V')
                 {
