@@ -47,6 +47,10 @@ namespace Components.CSVParser
         {
             DataTable myDataTable = null;
             FileInfo CSVFile = new FileInfo(path);
+            if (!CSVFile.Exists)
+            {
+                return null;
+            }
             // FileShare.None keeps other processes from opening the file while it is read.
             FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None);
             StreamReader sReader = new StreamReader(fileStream, Encoding.UTF8);
