@@ -163,11 +163,14 @@ namespace Components.CSearchTextBox
 
         private void Drawing()
         {
-            Graphics g = CreateGraphics();
-            // Width - 1 and Height - 1 keep the 1-pixel pen inside the control: a 100x20 box draws
-            // from 0,0 to 99,19.
-            Rectangle rCanvas = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.Width - 1, this.Height - 1);
-            g.DrawRectangle(new Pen(BorderBrush, 1), rCanvas);
+            using (Graphics g = CreateGraphics())
+            using (Pen pen = new Pen(BorderBrush, 1))
+            {
+                // Width - 1 and Height - 1 keep the 1-pixel pen inside the control: a 100x20 box draws
+                // from 0,0 to 99,19.
+                Rectangle rCanvas = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.Width - 1, this.Height - 1);
+                g.DrawRectangle(pen, rCanvas);
+            }
             this.ForeColor = _cForeColor;
         }
 
