@@ -233,8 +233,8 @@ namespace ClientEngine.APICallBack
         }
 
         /// <summary>
-        /// The result code passed on is derived from the reply's failureType, not from the
-        /// reqResult argument. reqResult is only logged.
+        /// When a reply body arrives, the result code passed on is derived from its failureType.
+        /// Without one, the reqResult argument is passed on.
         /// </summary>
         public void CAServerCOSManagerSetting_CallBack(int reqID, 
                                                     CDataStrucMain.RequestCommonResult reqResult,
@@ -246,11 +246,11 @@ namespace ClientEngine.APICallBack
             // This server type is a fallback used when no reply body arrives. A reply body
             // overwrites it with the association id it carries.
             resultInfo.ascId = CRequestIdController.GetServerType(reqID);
+            resultInfo.reqResult = reqResult;
             CEngineLog.writeInfo("[APIResponse][CAServerCOSManagerSetting_CallBack] reqID: " + reqID);
             CEngineLog.writeInfo("[APIResponse][CAServerCOSManagerSetting_CallBack] reqResult: " + reqResult);
 
-            // Without a reply body, reqResult is left at its default value, because the argument
-            // is not copied into it.
+            // Without a reply body, reqResult keeps the value of the argument.
             if (absResult != null)
             {
                 // A failureType of 0 counts as success. Any other value, for example 3, is
