@@ -1455,9 +1455,8 @@ namespace ClientEngine.Controller
             // default value.
             CDataStrucPBXEvent.APIError funcData = new CDataStrucPBXEvent.APIError();
             funcData.reqID = reqID;
-            // Invoked directly on the field, so an APIError handler must be registered before this
-            // is called.
-            m_APIErrorEvent.Invoke(funcData);
+            // Invoked on the field only when an APIError handler is registered.
+            m_APIErrorEvent?.Invoke(funcData);
         }
         /// <summary>
         /// SpeedDialChangeEvent IwI
@@ -1647,11 +1646,14 @@ namespace ClientEngine.Controller
                 // clearing "A" then "A" sends once, while clearing "A", "B", "A" sends three times.
                 if (string.IsNullOrEmpty(strRequestCallID) || callID != strRequestCallID)
                 {
-                    strRequestCallID = callID;
-                    return m_EngCallControl.ClearConnection(clrCallNumber, clrDeviceID, callID);
+                    bool sent = m_EngCallControl.ClearConnection(clrCallNumber, clrDeviceID, callID);
+                    if (sent)
+                    {
+                        strRequestCallID = callID;
+                    }
+                    return sent;
                 }
-                // A skipped duplicate still reports success, so callers cannot tell it apart from
-                // a sent request.
+                // A skipped duplicate reports success, as the request for that call id was sent.
                 return true;
             }
         }
@@ -1664,8 +1666,12 @@ namespace ClientEngine.Controller
                 RequestID = -1;
                 if (string.IsNullOrEmpty(strRequestCallID) || callID != strRequestCallID)
                 {
-                    strRequestCallID = callID;
-                    return m_EngCallControl.ClearConnection(clrCallNumber, clrDeviceID, callID, out RequestID);
+                    bool sent = m_EngCallControl.ClearConnection(clrCallNumber, clrDeviceID, callID, out RequestID);
+                    if (sent)
+                    {
+                        strRequestCallID = callID;
+                    }
+                    return sent;
                 }
                 return true;
             }
