@@ -336,6 +336,9 @@ namespace ClientEngine.Controller
                             {
                                 m_HtReqIdCollection.Remove(HTkey);
                                 m_HTReqIdServerBaseCollector.Remove(HTkey);
+                                m_HtExtensionNumCollection.Remove(HTkey);
+                                m_HtStringCollection.Remove(HTkey);
+                                m_HtRequestTypeCollection.Remove(HTkey);
                             }
                         }
                     }
