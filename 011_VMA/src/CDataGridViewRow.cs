@@ -232,6 +232,12 @@ namespace VMA
             m_bIsExpanded = false;
         }
 
+        private static bool FontMatches(Font f, Font baseFont, FontStyle style)
+        {
+            return f != null && f.Style == style && f.Name == baseFont.Name
+                && f.Size == baseFont.Size && f.Unit == baseFont.Unit;
+        }
+
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle rowBounds, int rowIndex, DataGridViewElementStates rowState, bool isFirstDisplayedRow, bool isLastVisibleRow)
         {
             // Cell 1 must be a CDataGridViewImageCell. Image values 6, 8 and 10 make the row bold;
@@ -240,7 +246,8 @@ namespace VMA
                 || (((CDataGridViewImageCell)Cells[1]).ImageValue == 8)
                     || (((CDataGridViewImageCell)Cells[1]).ImageValue == 10))
             {
-                this.DefaultCellStyle.Font = new Font(this.DataGridView.Font, FontStyle.Bold);
+                if (!FontMatches(this.DefaultCellStyle.Font, this.DataGridView.Font, FontStyle.Bold))
+                    this.DefaultCellStyle.Font = new Font(this.DataGridView.Font, FontStyle.Bold);
             }
             else if(this.IsChild)
             {
@@ -248,7 +255,8 @@ namespace VMA
             }
             else
             {
-                this.DefaultCellStyle.Font = new Font(this.DataGridView.Font, FontStyle.Regular);
+                if (!FontMatches(this.DefaultCellStyle.Font, this.DataGridView.Font, FontStyle.Regular))
+                    this.DefaultCellStyle.Font = new Font(this.DataGridView.Font, FontStyle.Regular);
             }
           
             // Playing and paused rows get a light green back colour. The selection colours are
