@@ -19,15 +19,19 @@ namespace VMA
         {
             CDataGridViewRow row = this.OwningRow as CDataGridViewRow;
 
+            Font linkFont = null;
             if (row.IsTrans)
             {
                 // The style passed in is changed before base.Paint, so underline and blue apply
                 // only to this paint call and not to the shared column style.
-                cellStyle.Font = new Font(cellStyle.Font, FontStyle.Underline);
+                linkFont = new Font(cellStyle.Font, FontStyle.Underline);
+                cellStyle.Font = linkFont;
                 cellStyle.ForeColor = Color.Blue;
             }
 
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            if (linkFont != null)
+                linkFont.Dispose();
         }
     }
 }
