@@ -149,6 +149,7 @@ namespace VMA
                             }
                             else if (strLine.Equals("[SaveFile]"))
                             {
+                                bIsInitailTitle = false;
                                 bIsSaveFileTitle = true;
                             }
                             else
@@ -226,6 +227,8 @@ namespace VMA
         public override int WriteFile(CFileData CFileData)
         {
             CVMASettingData cVMASettingData = (CVMASettingData)CFileData;
+            this.m_cFileData = cVMASettingData;
+            m_alFile = cVMASettingData.GetArrayList(cVMASettingData, m_alFile);
 
             #region Write file process
             if (File.Exists(strFileINIPath))
@@ -281,6 +284,7 @@ namespace VMA
                             }
                             else if (strLine.Equals("[Timer]"))
                             {
+                                bIsDebugTitle = false;
                                 bIsTimerTitle = true;
                             }
                             else
