@@ -213,7 +213,7 @@ namespace VMA
                     CWinMsg.SendNotifyMessage("VMA_Login", this.Handle);
                     this.Close();
                 }
-                return ret;
+                return (ret != 0) ? ret : -1;
             }
             if (capacityWarning == 1)
             {
