@@ -595,6 +595,7 @@ namespace VMA
 
             // Only the device and day shown now are saved. Other devices keep whatever was saved
             // when their tab was left.
+            m_iSelectedDayIndex = tabSchedule.SelectedIndex;
             SaveDeviceSettings();
 
             //************************************************************ export: Notification Parameters
@@ -647,6 +648,7 @@ namespace VMA
             }
 
             // Save E-mail Schedule Settings
+            m_iSelectedDayIndex = tabEmailSchedule.SelectedIndex;
             SaveEmailScheduleSettings();
 
             //************************************************************ export: E-mail Options
