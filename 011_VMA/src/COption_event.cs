@@ -114,15 +114,16 @@ namespace VMA
                         // ＡＡ転送
                         this.m_StructMBTI.pcussrv.byKeyOpe[i] = CDefine.KEY_OPERATION_AA_GOTOMENU; // AA転送
                         // An empty AA field leaves the slot as the clear above left it.
-                        // Convert.ToInt16 throws on text that is not a number.
+                        // Text that is not a number from 1 to 256 does the same.
                         if (this.m_CmbKeyArg[i].Text.Length > 0)
                         {
-                            if (Convert.ToInt16(this.m_CmbKeyArg[i].Text) > 0)
+                            short aaNo;
+                            if (Int16.TryParse(this.m_CmbKeyArg[i].Text, out aaNo) && aaNo > 0 && aaNo <= 256)
                             {
                                 // The AA number is 1-based on screen and 0-based when stored, so
                                 // an entry of 3 is saved as 2. An entry of 0 is skipped and stays
                                 // 0.
-                                this.m_StructMBTI.pcussrv.byKeyArg[byteSize * i] = Convert.ToByte(Convert.ToInt16(this.m_CmbKeyArg[i].Text) - 1);
+                                this.m_StructMBTI.pcussrv.byKeyArg[byteSize * i] = Convert.ToByte(aaNo - 1);
                             }
                         }
                         break;
