@@ -64,7 +64,7 @@ namespace VMA
 					// Each line is flushed as soon as the thread writes it.
 					m_StreamWriter.AutoFlush = true;
 				
-					m_MessageList = new ArrayList();
+					m_MessageList = ArrayList.Synchronized(new ArrayList());
 					m_TraceThread = new Thread(new ThreadStart(OutputTrace));
 					m_TraceThread.Priority =  ThreadPriority.Lowest;
 					// A background thread, so it does not keep the program alive where Main ends
