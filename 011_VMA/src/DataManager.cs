@@ -407,6 +407,10 @@ namespace VMA
 					// node.
 					nodeList[0].InnerText = _hashValue.ToString();
 				}
+
+				// Close document stream, then write the edited document back to the file
+				mXmlReader.Close();
+				mXmlDoc.Save(mFileName);
 			}
 			catch(System.Exception ex)
 			{
@@ -418,10 +422,6 @@ namespace VMA
 			{
 				// Close document stream
 				mXmlReader.Close();
-				// Saving sits in the finally block, so the document held in memory is written back
-				// to the file on every exit path, including the RecordNotExists return and the
-				// Error return.
-				mXmlDoc.Save(mFileName);
 			}
 
 			return EDMResponseCode.Succeed;
@@ -475,6 +475,10 @@ namespace VMA
 						}
 					}
 				}
+
+				// Close document stream, then write the edited document back to the file
+				mXmlReader.Close();
+				mXmlDoc.Save(mFileName);
 			}
 			catch(System.Exception ex)
 			{
@@ -486,9 +490,6 @@ namespace VMA
 			{
 				// Close document stream
 				mXmlReader.Close();
-				// Saving sits in the finally block, so the file is rewritten even when the catch
-				// has returned Error.
-				mXmlDoc.Save(mFileName);
 			}
 
 			return EDMResponseCode.Succeed;
