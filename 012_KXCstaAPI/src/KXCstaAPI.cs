@@ -29,7 +29,6 @@ namespace KXCstaAPI
         /// <summary>
         /// Fixed buffer of 0x81 (129) UTF-16 chars, so it takes up 258 bytes inline in the struct.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst=0x81)]
         public fixed char callConditionMessage[0x81];
         /// <summary>
         /// Kind of line the call came in on, whether it came over the network, and the caller's
