@@ -37,26 +37,6 @@ namespace ipptext
 					components.Dispose();
 				}
 			}
-            if (mImages != null)
-            {
-                for (int ii = 0; ii < mImages.Length; ii++)
-                {
-                    if(mImages[ii] != null)
-                    {
-                        mImages[ii].Dispose();
-                    }
-                }
-            }
-            if(mRegions != null)
-            {
-                for(int nn = 0; nn < mRegions.Length; nn++)
-                {
-                    if(mRegions[nn] != null)
-                    {
-                        mRegions[nn].Dispose();
-                    }
-                }
-            }
 			base.Dispose( disposing );
 		}
 
