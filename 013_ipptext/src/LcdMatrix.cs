@@ -505,7 +505,7 @@ namespace ipptext
 				return false;
 			int my = iy;
 			int nextlen = ilen;
-			int to = ilen;
+			int to = ix + ilen;
 			int limit = mScreenXLimit - ix;
 			// Clearing wraps onto the next rows. For ix=20 and ilen=10, columns 20..23 are
 			// cleared, then columns 0..5 of the following row.
@@ -513,11 +513,11 @@ namespace ipptext
 				to = mScreenXLimit;
 				nextlen = ilen - limit;
 			}
-			while (nextlen != 0) {
+			while (nextlen != 0 && my < mScreenYLimit) {
 				if (my != iy) {
 					ix = 0;
 				}
-				if (to != mScreenXLimit) {
+				if (to != mScreenXLimit || nextlen == ilen) {
 					nextlen = 0;
 				}
 				for (int mx = ix; mx < to; mx++) {
