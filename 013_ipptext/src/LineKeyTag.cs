@@ -228,9 +228,11 @@ namespace ipptext
 			if (res == DialogResult.OK) {
 				editName.Text = mInputBox.InputText;
 				SwitchToDisplay(true);
+			} else {
+				SwitchToDisplay(false);
 			}
 			// This reports mIsEditing as it stands after the dialog. It is false once
-			// SwitchToDisplay has run, and still true when the dialog returns anything but OK.
+			// SwitchToDisplay has run, which happens for every dialog result.
 			if (this.LabelEditing != null) {
 				this.LabelEditing (mIsEditing);
 			}
