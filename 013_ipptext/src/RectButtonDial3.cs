@@ -35,16 +35,6 @@ namespace ipptext
                 {
                     components.Dispose();
                 }
-                if (mImages != null)
-                {
-                    for (int ii = 0; ii < mImages.Length; ii++)
-                    {
-                        if(mImages[ii] != null)
-                        {
-                            mImages[ii].Dispose();
-                        }
-                    }
-                }
             }
             base.Dispose( disposing );
         }
