@@ -58,15 +58,7 @@ namespace ipptext
 					components.Dispose();
 				}
 
-				// mImages is static, so disposing any one instance also disposes the images that
-				// every other instance of this class draws with.
-				for (int i = 0; i < mImages.Length; i ++)
-				{
-					if (mImages[i] != null)
-					{
-						mImages[i].Dispose();
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
