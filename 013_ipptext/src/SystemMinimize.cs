@@ -50,13 +50,6 @@ namespace ipptext {
 			if(disposing) {
 				if(components != null)
 					components.Dispose();
-
-				if (mImages != null) {
-					for (int i=0; i<mImages.Length; i++) {
-						if (mImages[i] != null)
-							mImages[i].Dispose();
-					}
-				}
 			}
 			base.Dispose(disposing);
 		}
