@@ -535,19 +535,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				// These images are static, so disposing any one instance releases them for all.
-				// The next constructor reloads them, because LoadBitmap fills only null slots.
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -645,18 +633,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -741,17 +718,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -850,17 +817,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-                if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -949,17 +906,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -1047,17 +994,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -1144,17 +1081,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -1243,17 +1170,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
@@ -1353,17 +1270,7 @@ namespace ipptext
 			{
 				if (components != null) 
 					components.Dispose();
-				if (mImages != null)
-				{
-					for (int i=0;i<mImages.Length;i++)
-					{
-						if (mImages[i] != null)
-						{
-							mImages[i].Dispose();
-							mImages[i] = null;
-						}
-					}
-				}
+				// mImages is static and shared by every instance, so it is not disposed here.
 			}
 			base.Dispose( disposing );
 		}
