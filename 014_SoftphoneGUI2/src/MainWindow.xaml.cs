@@ -487,7 +487,7 @@ namespace SoftphoneGUI2
                     // redraw by the LED handler. It is not shown now.
                     if (mLcdStackCnt >= 148)
                     {
-                        CopyMemory(ref mLcdStack, 0, ref pdata, 8, mLcdStackCnt - 8);
+                        CopyMemory(ref mLcdStack, 0, ref pdata, 8, pdata.Length - 8);
                         return;
                     }
                     if (mLcdReturnFlg)
