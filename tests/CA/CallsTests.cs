@@ -479,6 +479,22 @@ public class CallsTests : IDisposable
     }
 
     [Fact]
+    public void CallBackPromptStaysWhileAnOutsideNumberIsCalled()
+    {
+        CCallControl win = CallBusy("102");
+        Press(win, "tsSetCallBack");
+        Press(win, "tsHangUp");
+        m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
+        Pbx("hangup 104");
+        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+
+        Talk("0312345678");
+        Assert.False(m_Ca.Ui(() => prompt.IsDisposed), "the call-back prompt for 102 was closed by the call to 0312345678");
+        m_Ca.Ui(() => ((Button)ConferenceCa.Field(prompt, "btnClose")).PerformClick());
+        m_Ca.Wait(() => m_Ca.Ui(() => prompt.IsDisposed && CMain.htCallBack.Count == 0), 10, "the prompt stayed");
+    }
+
+    [Fact]
     public void CallWaitingToneMakesTheBusyPartyRing()
     {
         CCallControl win = CallBusy("102");
