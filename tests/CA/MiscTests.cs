@@ -321,6 +321,33 @@ public class MiscTests
     }
 
     [Fact]
+    public void EmailFromACaStartedInAnotherFolderReachesTheMailer()
+    {
+        string log = Path.Combine(Path.GetTempPath(), "misc-mailer-" + Guid.NewGuid().ToString("N") + ".log");
+        Environment.SetEnvironmentVariable("CA_MAILER_LOG", log);
+        // CA started from another working folder: the mailer is still the one beside CA.
+        string cwd = Environment.CurrentDirectory;
+        Environment.CurrentDirectory = Path.GetTempPath();
+        Ca.GetType("CA.Common.MailerInterface").GetField("m_this", All).SetValue(null, null);
+        try
+        {
+            var contact = (DataRow)Member(Ca.GetType("CA.DataBase.CDtblSchema"), "CurrentContactStructure");
+            contact["Contact_Type"] = 0;
+            contact["Email"] = "dave@example.com";
+            contact["PBXAssocId"] = CDataBuffer.OwnServerAscId;
+            m_Ca.Ui(() => m_Screen.GetType().GetProperty("currentContact", All).SetValue(m_Screen, contact, null));
+            m_Ca.Main.BeginInvoke(new Action(() => Invoke(m_Screen, "ExecuteOperation", 11, false)));
+            m_Ca.Wait(() => File.Exists(log) && File.ReadAllText(log).Contains("to=dave@example.com"), 10, "the mailer was not asked");
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("CA_MAILER_LOG", null);
+            Environment.CurrentDirectory = cwd;
+            File.Delete(log);
+        }
+    }
+
+    [Fact]
     public void DirectorySearchFindsAnEntryAndDialsIt()
     {
         Form search = null;
