@@ -17,6 +17,7 @@ using Components.CDialog;
 using Components.CForm;
 using Components.CImageComboBox;
 using Components.CIPTextBox;
+using Components.CNumericUpDownBox;
 using Components.CPanelLine;
 using Components.CPasswordTextBox;
 using Components.CSVParser;
@@ -199,6 +200,39 @@ public class ComponentsControlTests
     }
 
     [Fact]
+    public void IpBoxClampsAFirstFieldLeftHoldingLetters()
+    {
+        var ip = new CIPTextBox();
+        using (Gui.Host(ip))
+        {
+            ip.Text = "10.1.2.3";
+            Control field1 = ip.Controls.Find("txtField1", true).Single();
+            field1.Focus();
+            field1.Text = "ab";
+            Assert.Equal("ab.1.2.3", ip.Text);
+            string warning = null;
+            Gui.WhenShown<CMessageBox>(box => { warning = box.Controls.Find("lblMessage", true).Single().Text; Gui.Click(box, "btnOne"); });
+            ip.Controls.Find("txtField2", true).Single().Focus();
+            Gui.Pump(100);
+            Assert.Equal("Please specify a value between 1 and 223", warning);
+            Assert.Equal("223.1.2.3", ip.Text);
+        }
+    }
+
+    [Fact]
+    public void NumberBoxTakesATwoDigitNumber()
+    {
+        var box = new CNumericUpDown { Maximum = 59 };
+        using (Gui.Host(box, 100, 25))
+        {
+            box.Text = "1";
+            box.Text = "12";
+            Gui.Pump(50);
+            Assert.Equal("12", box.Text);
+        }
+    }
+
+    [Fact]
     public void TabStripAddsSelectsAndRestoresTabsAndRaisesItsEvents()
     {
         var tabs = new CCustomTabControl();
@@ -325,5 +359,6 @@ public class ComponentsFileTests
                     Assert.Equal(table.Rows[r][c], read.Rows[r][c]);
         }
         Assert.Null(XMLReader.Import(Path.Combine(dir, "missing.xml")));
+        Assert.Null(new CSVReader().ReadParser(Path.Combine(dir, "missing.csv")));
     }
 }
