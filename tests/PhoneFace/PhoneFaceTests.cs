@@ -16,8 +16,8 @@ namespace Tests.PhoneFace
 {
     /// <summary>
     /// The phone-face controls (013) and the extension-type dialog (015) as the example joins them,
-    /// driven by real pointer input (XTest) under Xvfb. The controls share their images between
-    /// instances and a disposed instance takes them along, so all tests use one example window.
+    /// driven by real pointer input (XTest) under Xvfb.
+    /// All tests use one example window.
     /// </summary>
     public class PhoneFaceTests : IClassFixture<PhoneFaceTests.ExampleWindow>
     {
@@ -42,6 +42,23 @@ namespace Tests.PhoneFace
                 Pointer.Click(form.DialKeys[1]);
                 Pointer.Click(form.DialKeys[11]);
                 Assert.Equal("12# ", LcdRow(form.Lcd, 0).Substring(0, 4));
+            });
+        }
+
+        [Fact]
+        public void PartialClearnessClearsTheCellsGiven()
+        {
+            mWindow.Run(form =>
+            {
+                Pointer.Click(form.NavCancel);
+                for (int i = 0; i < 5; i++)
+                    Pointer.Click(form.DialKeys[i]);
+                Assert.True(form.Lcd.PartialClearness(1, 0, 2));
+                Assert.Equal("1  45", LcdRow(form.Lcd, 0).Substring(0, 5));
+
+                form.Lcd.SetString("end", 20, 5);
+                Assert.True(form.Lcd.PartialClearness(20, 5, 10));
+                Assert.Equal(new string(' ', 24), LcdRow(form.Lcd, 5));
             });
         }
 
@@ -115,6 +132,14 @@ namespace Tests.PhoneFace
                 using (AnswerDialogs(f => f is InputBox, f => { ((InputBox)f).InputText = "Reception"; ((Button)f.AcceptButton).PerformClick(); }))
                     Pointer.Click(name, 2);
                 Assert.Equal("0:Reception", updated);
+                Assert.Equal("Recepti...", name.Text);
+
+                // Cancel keeps the label and ends the editing.
+                bool? editing = null;
+                form.KeyTag.LabelEditing += state => editing = state;
+                using (AnswerDialogs(f => f is InputBox, f => ((Button)f.CancelButton).PerformClick()))
+                    Pointer.Click(name, 2);
+                Assert.False(editing);
                 Assert.Equal("Recepti...", name.Text);
 
                 // Delete from the menu asks first; Yes clears the label.
