@@ -141,6 +141,20 @@ public class ContactsTests
     }
 
     [Fact]
+    public void AMyListTabWithoutContactsExportsNone()
+    {
+        // A contact on a My List tab (More - Add to My List), then a new, empty tab: its export has nothing to write.
+        Select(Somebody());
+        ToolStripMenuItem add = Item<ToolStripMenuItem>("addtoMyListMoreMenuItem");
+        m_Ca.Ui(() => (add.DropDownItems.Count > 0 ? add.DropDownItems[0] : add).PerformClick());
+        NewMyListTab("Team " + Guid.NewGuid().ToString("N").Substring(0, 4));
+        int group = m_Ca.Ui(() => Tabs.TabCollection.Last(t => t.TabType == Components.CCustomTabControl.TabCategorize.MyList).Index);
+        m_Ca.Ui(() => Tabs.RestorePreviousSelection(group, Components.CCustomTabControl.TabCategorize.MyList));
+        // What the save dialog's OK runs: the table that is written.
+        Assert.Empty(m_Ca.Ui(() => ((DataTable)MiscTests.Invoke(m_Screen, "ExportDataTable")).Rows.Cast<DataRow>().Select(r => r["Contact_Name"].ToString()).ToArray()));
+    }
+
+    [Fact]
     public void ContactAddedOnAMyListTabIsSelectedAndModifiedThere()
     {
         // A My List tab with a contact on it (More - Add to My List), then Add New Contact there from the menu of the space under the rows.
