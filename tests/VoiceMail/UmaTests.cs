@@ -212,6 +212,25 @@ public class UmaTests : IDisposable
     }
 
     [Fact]
+    public void TheSliderSeeksWhileTheMessagePlays()
+    {
+        Start("127.0.0.1", "101", "1234", "300", "Message", "EnglishUS", "0");
+        CUMA uma = Shows();
+        Open(uma, Message1);
+        Control slider = uma.Controls.Find("trkPosition", true)[0];
+        uma.Invoke(new Action(() =>
+        {
+            MouseEventArgs half = new MouseEventArgs(MouseButtons.Left, 1, slider.Width / 2, 5, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(slider, new object[] { half });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(slider, new object[] { half });
+        }));
+        Thread.Sleep(2300);
+        Assert.Equal(Define.MessageStatus.Running, Status(uma));
+        Assert.InRange(int.Parse(Label(uma, "lblPosition").Substring(3)), 8, 9);
+        Assert.Empty(Shown());
+    }
+
+    [Fact]
     public void CallBackConnectsThePhoneToTheCaller()
     {
         StringWriter server = new StringWriter();
