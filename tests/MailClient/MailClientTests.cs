@@ -250,6 +250,16 @@ public class MailClientRuleTests
     }
 
     [Fact]
+    public void ARefusedSignInAndPasswordChangeAreReportedAsFailed()
+    {
+        LoginManager login = new CommunicationManager().LoginManager;
+        login.GeneralLogin = () => { login.SignInResult(false, null, CallControlDisplayType.Default); login.ChangePasswordResult(false); };
+
+        Assert.False(login.SignIn("201", "wrong", null, false));
+        Assert.False(login.ChangePassword("201", "new", "wrong"));
+    }
+
+    [Fact]
     public void ACallWhileNoAssistantIsConnectedIsReportedUnanswered()
     {
         // The add-in's connector has no channel (no assistant ran when it started): the call is told unanswered.
