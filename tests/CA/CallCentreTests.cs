@@ -17,7 +17,7 @@ public sealed class SupervisorCa : ConferenceCa
 }
 
 /// <summary>
-/// The call-centre jobs of CA (issue 16) in supervisor mode: the ICD group panel (full and compact), the agent's
+/// The call-centre jobs of CA in supervisor mode: the ICD group panel (full and compact), the agent's
 /// login, logout and wrap-up, and the supervisor's window and actions on an agent.
 /// </summary>
 public class CallCentreTests : IClassFixture<SupervisorCa>

@@ -11,7 +11,7 @@ using CAProgram::CA.Main;
 using Xunit;
 
 /// <summary>
-/// The call jobs of CA (issue 12) through the call engine and the call windows as CMain opens them:
+/// The call jobs of CA through the call engine and the call windows as CMain opens them:
 /// CA logged in as 101 to the stand-in phone system, the far parties (102..104) played through its
 /// control port.
 /// </summary>

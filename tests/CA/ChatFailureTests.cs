@@ -7,7 +7,7 @@ using CAProgram::CA.Main;
 using Xunit;
 
 /// <summary>
-/// CA's chat to a party whose CA is still logged in but whose chat no longer answers (issue 17):
+/// CA's chat to a party whose CA is still logged in but whose chat no longer answers:
 /// the engine resends a packet RetransmitionLimit (4) times RetransmitionTimer (6 s) apart, so the
 /// failure comes after about 30 s. Its own process (tests/run): the wait is long for MiscTests.
 /// </summary>

@@ -202,7 +202,7 @@ public class ConferenceCa : IDisposable
 }
 
 /// <summary>
-/// The conference jobs of CA (issue 15), through the windows as CMain opens them: the management
+/// The conference jobs of CA, through the windows as CMain opens them: the management
 /// window from the menu, the setting window, the room of a started conference, its member
 /// controls, and join requests from another CA.
 /// </summary>

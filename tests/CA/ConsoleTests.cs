@@ -15,7 +15,7 @@ public sealed class ConsoleCa : ConferenceCa
 }
 
 /// <summary>
-/// The operator console jobs of CA (issue 16): the console window with the calls, the Extension Setting screen and
+/// The operator console jobs of CA: the console window with the calls, the Extension Setting screen and
 /// the Outside Line (trunk) screen, following the phone system's events.
 /// </summary>
 public class ConsoleTests : IClassFixture<ConsoleCa>

@@ -23,8 +23,8 @@ public sealed class ProCa : ConferenceCa
 
 /// <summary>
 /// The jobs that rest on the own PBX's extension rows, which the CA server's common list brings in a paid mode
-/// (Basic-Express keeps only its own row of it): the rows with their names and state and More's copy of the PBX list
-/// (issue 23), the extensions' presence the mail-client add-in gets (issue 28), their cards and pick-up (issue 56).
+/// (Basic-Express keeps only its own row of it): the rows with their names and state and More's copy of the PBX list,
+/// the extensions' presence the mail-client add-in gets, their cards and pick-up.
 /// </summary>
 public class ContactsProTests : IClassFixture<ProCa>
 {

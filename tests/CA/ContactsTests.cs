@@ -13,7 +13,7 @@ using Components.CDialog;
 using Xunit;
 
 /// <summary>
-/// The contact jobs of CA (issue 13) on its main screen, CA logged in as 101 to the stand-in (the
+/// The contact jobs of CA on its main screen, CA logged in as 101 to the stand-in (the
 /// CMain start of the conference tests): the contact editor opened by the screen's add and modify,
 /// delete, the popup card, the My List group customising. Dialogs are posted and answered through their own controls, so none stays open.
 /// </summary>

@@ -25,7 +25,7 @@ using Xunit;
 using MessageType = TALVINIX.Shared.ChatEngine.ChatController.MessageType;
 
 /// <summary>
-/// CA's chat, mail-client add-in, e-mail, directory, CRM link and CA-server numbering (issue 17),
+/// CA's chat, mail-client add-in, e-mail, directory, CRM link and CA-server numbering,
 /// with CA logged in as 101 to the stand-in (the CMain start of the conference tests). A second
 /// CA is played by another link to the stand-in and 006's chat engine, the CRM by a local listener.
 /// </summary>

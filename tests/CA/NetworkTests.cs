@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-/// The other CA servers of the network (issue 17), from the CA's start: the stand-in's second CA
+/// The other CA servers of the network, from the CA's start: the stand-in's second CA
 /// server (network2.txt, AscId 2) chosen on the options' network server page, then, at the next
 /// login with "Use network", connected and its common contacts shown in its network tab. Each CA
 /// runs in its own AppDomain as in StartTests.

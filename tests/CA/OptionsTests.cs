@@ -12,7 +12,7 @@ using GlobalData.DataStructure;
 using Xunit;
 
 /// <summary>
-/// The Options dialog (issue 14) as the main screen opens it from its menu (the options item asks
+/// The Options dialog as the main screen opens it from its menu (the options item asks
 /// the own profile from the phone system and shows the dialog with ShowDialog; the test acts on
 /// it through the UI thread's queue and closes it), with CA logged in as 101 to the stand-in.
 /// </summary>

@@ -665,7 +665,7 @@ namespace CA.Main
 
         #region CallStatusConnectionCleared_Event
         /// <summary>
-        /// Update Queue and fix issue 39318.
+        /// Update Queue.
         /// </summary>
         /// <param name="result"></param>
         public void CallStatusConnectionCleared_Event(CDataStrucCallStatusEvent.ConnectionClearedEvent result)
