@@ -711,7 +711,7 @@ namespace ClientEngine.APICallBack
                 CRequestIdController.RemoveFunctionID(resultInfo.reqID);
             }
 
-            CClientEngineClientIF.m_APIErrorEvent(resultInfo);
+            CClientEngineClientIF.m_APIErrorEvent?.Invoke(resultInfo);
         }
 
         /// <summary>
