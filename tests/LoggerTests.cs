@@ -31,4 +31,16 @@ public class LoggerTests
         Assert.Contains("line 39", File.ReadAllText(folder + "Rot.txt"));
         Assert.True(new FileInfo(folder + "Rot.txt").Length < 600);
     }
+
+    [Fact]
+    public void LoggerRotatesItsBackupsInAFolderGivenWithoutATrailingSeparator()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "logtest-" + Guid.NewGuid());
+        var log = new CLogger(true, folder, "Rot", 300, 4, false);
+        for (int i = 0; i < 60; i++)
+            Assert.True(log.Write("line " + i, "INFO"));
+        log.Dispose();
+        Assert.True(File.Exists(Path.Combine(folder, "Rot.txt.2")));
+        Assert.True(File.Exists(Path.Combine(folder, "Rot.txt.3")));
+    }
 }
