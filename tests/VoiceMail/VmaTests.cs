@@ -370,6 +370,34 @@ public class VmaTests
     }
 
     [Fact]
+    public void NotificationScheduleIsSavedForItsOwnDayWhileTheEmailTabShowsAnother()
+    {
+        Vma.Reset();
+        MBTI saved = new MBTI();
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            ContextMenuStrip menu = Vma.Get<ContextMenuStrip>(vma, "cmnuAction");
+            Vma.Call(vma, "mnuOption_Click", menu.Items[CLanguageHelper.NOTIFICATION_SCHEDULE], EventArgs.Empty);
+            saved = vma.StructMBTI;
+            vma.Close();
+        }, form => !(form is COption) ? null : (Action)(() =>
+        {
+            // Tuesday is notified from 9:00 to 17:00 while the e-mail schedule shows Thursday.
+            Vma.Get<RadioButton>(form, "rdScheduled").Checked = true;
+            Vma.Get<TabControl>(form, "tabSchedule").SelectedIndex = 2;
+            Vma.Get<RadioButton>(form, "rdOne").Checked = true;
+            Vma.Get<CTimeUpDown>(form, "dtStart1").SetValue(9, 0);
+            Vma.Get<CTimeUpDown>(form, "dtEnd1").SetValue(17, 0);
+            Vma.Get<TabControl>(form, "tabEmailSchedule").SelectedIndex = 4;
+            Vma.Get<Button>(form, "btnOK").PerformClick();
+        }));
+        Func<int, string> slot = day => saved.mwns.mpniArg[0].mtsArg[day].byNtfSHh + ":" + saved.mwns.mpniArg[0].mtsArg[day].byNtfEHh;
+        Assert.Equal("9:17", slot(2));
+        Assert.NotEqual("9:17", slot(4));
+    }
+
+    [Fact]
     public void IdleTimeLogsOut()
     {
         Vma.Reset(timer: "0");
