@@ -124,13 +124,9 @@ namespace UMA
                     this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     this.Close();
                 }
-                else if (DateTime.Now.Subtract(this.m_StartTime)
-                    >= TimeSpan.FromSeconds(this.m_iDuration))
+                else
                 {
-                    // 規定の時間が経過したら処理失敗と判断して処理終了, 閉じる
-                    this.tmrWait.Stop();
-                    this.DialogResult = System.Windows.Forms.DialogResult.Abort;
-                    this.Close();
+                    CloseIfTimedOut();
                 }
             }
             catch (Exception ex)
@@ -139,14 +135,22 @@ namespace UMA
                 // tick, and the timeout can still end the dialog.
                 Tracer.WriteLine(this.GetType(), System.Reflection.MethodBase.GetCurrentMethod().Name +
                     ":FAILED:" + "ErrorCode:" + "::" + ex.Message);
-                if (DateTime.Now.Subtract(this.m_StartTime)
-                    >= TimeSpan.FromSeconds(this.m_iDuration))
-                {
-                    // 規定の時間が経過したら処理失敗と判断して処理終了, 閉じる
-                    this.tmrWait.Stop();
-                    this.DialogResult = System.Windows.Forms.DialogResult.Abort;
-                    this.Close();
-                }
+                CloseIfTimedOut();
+            }
+        }
+
+        /// <summary>
+        /// Ends the dialog as failed once its time is up.
+        /// </summary>
+        private void CloseIfTimedOut()
+        {
+            if (DateTime.Now.Subtract(this.m_StartTime)
+                >= TimeSpan.FromSeconds(this.m_iDuration))
+            {
+                // 規定の時間が経過したら処理失敗と判断して処理終了, 閉じる
+                this.tmrWait.Stop();
+                this.DialogResult = System.Windows.Forms.DialogResult.Abort;
+                this.Close();
             }
         }
 

@@ -407,6 +407,17 @@ namespace CA.Main
         }
 
         /// <summary>
+        /// The filter text that matches the ICD extension as a whole entry of the comma-separated
+        /// ICDGroupExt list: the whole value, the first entry, a middle entry or the last entry.
+        /// For example, with 12 it matches "12", "12,30", "5,12,30" and "5,12". DataTable.Select
+        /// uses '*' as its LIKE wildcard.
+        /// </summary>
+        private static string ICDGroupExtFilter(string strICDExt)
+        {
+            return " AND (ICDGroupExt = '" + strICDExt + "' OR ICDGroupExt LIKE '" + strICDExt + ",*' OR ICDGroupExt LIKE '*," + strICDExt + ",*' OR ICDGroupExt LIKE '*," + strICDExt + "')";
+        }
+
+        /// <summary>
         /// Update the datasource for the datagridview.
         /// </summary>
         public void UpdateFilteredContactListView()
@@ -541,11 +552,7 @@ namespace CA.Main
 
                         if (!string.IsNullOrEmpty(CDataBuffer.strICDExt))
                         {
-                            // ICDGroupExt is a comma-separated list; the four patterns match the
-                            // extension as the whole value, the first entry, a middle entry or the
-                            // last entry. For example, with 12 they match "12", "12,30", "5,12,30"
-                            // and "5,12".
-                            sbAssignExt.Append(" AND (ICDGroupExt = '" + CDataBuffer.strICDExt + "' OR ICDGroupExt LIKE '" + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + "')");
+                            sbAssignExt.Append(ICDGroupExtFilter(CDataBuffer.strICDExt));
                         }
                     }
 

@@ -517,11 +517,7 @@ namespace CA.Main
                 // non-network row is updated.
                 if (!string.IsNullOrEmpty(CDataBuffer.strICDExt))
                 {
-                    // The four alternatives match the ICD extension as a whole entry of a
-                    // comma-separated ICDGroupExt list. With strICDExt "600", they match "600",
-                    // "600,601", "601,600,602" and "601,600". DataTable.Select uses '*' as its
-                    // LIKE wildcard.
-                    strBuilder.Append(" AND (ICDGroupExt = '" + CDataBuffer.strICDExt + "' OR ICDGroupExt LIKE '" + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + ",*' OR ICDGroupExt LIKE '*," + CDataBuffer.strICDExt + "')");
+                    strBuilder.Append(ICDGroupExtFilter(CDataBuffer.strICDExt));
                 }
 
                 DataRow[] drRows = CDataBuffer.g_dsContactListInfo.Tables["Main"].Select(strBuilder.ToString());
