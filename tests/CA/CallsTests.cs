@@ -444,16 +444,21 @@ public class CallsTests : IDisposable
         return win;
     }
 
-    [Fact]
-    public void CallBackOnABusyPartyPromptsWhenItIsFreeAndCallsItBack()
+    /// <summary>A call-back set on busy 102 and the prompt that comes once 102 is free.</summary>
+    CCallControl_CallBack CallBackPromptFor102()
     {
         CCallControl win = CallBusy("102");
         Press(win, "tsSetCallBack");
         Press(win, "tsHangUp");
         m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
         Pbx("hangup 104");
+        return m_Ca.OpenForm<CCallControl_CallBack>(15);
+    }
 
-        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+    [Fact]
+    public void CallBackOnABusyPartyPromptsWhenItIsFreeAndCallsItBack()
+    {
+        CCallControl_CallBack prompt = CallBackPromptFor102();
         Assert.Equal("102", m_Ca.Ui(() => Text(prompt, "lblNumber")));
         Assert.Equal("Bob", m_Ca.Ui(() => Text(prompt, "lblName")));
         m_Ca.Ui(() => ((Button)ConferenceCa.Field(prompt, "btnCall")).PerformClick());
@@ -464,12 +469,7 @@ public class CallsTests : IDisposable
     [Fact]
     public void CallBackPromptNotTakenUpTimesOut()
     {
-        CCallControl win = CallBusy("102");
-        Press(win, "tsSetCallBack");
-        Press(win, "tsHangUp");
-        m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
-        Pbx("hangup 104");
-        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+        CCallControl_CallBack prompt = CallBackPromptFor102();
 
         Assert.Equal("ok 1", Pbx("callback timeout 101"));
         m_Ca.Wait(() => m_Ca.Ui(() => prompt.CurrentUIMode == CEnum.CallbackUIMode.EXT_Timeout && prompt.Visible), 10, "the prompt does not show the time-out");
@@ -481,12 +481,7 @@ public class CallsTests : IDisposable
     [Fact]
     public void CallBackPromptStaysWhileAnOutsideNumberIsCalled()
     {
-        CCallControl win = CallBusy("102");
-        Press(win, "tsSetCallBack");
-        Press(win, "tsHangUp");
-        m_Ca.Wait(() => !Pbx("calls").Contains("101 "), 15, "the busy call was not hung up");
-        Pbx("hangup 104");
-        CCallControl_CallBack prompt = m_Ca.OpenForm<CCallControl_CallBack>(15);
+        CCallControl_CallBack prompt = CallBackPromptFor102();
 
         Talk("0312345678");
         Assert.False(m_Ca.Ui(() => prompt.IsDisposed), "the call-back prompt for 102 was closed by the call to 0312345678");
