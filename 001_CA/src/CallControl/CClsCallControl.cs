@@ -789,7 +789,7 @@ namespace CA.CallControl
                     // did not divert becomes the remote ID.
                     if (result.parkedDevNo.ToString() != "0" && strCallStatus == "Talking")
                     {
-                        if (result.divertingDevice.Equals(result.callingDevice))
+                        if (result.divertingDevice.Equals(result.calledDevice))
                             localID = result.callingDevice;
                         else
                             localID = result.calledDevice;

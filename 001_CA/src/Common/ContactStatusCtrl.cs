@@ -360,19 +360,18 @@ namespace CA.Common
         {
             bool isLogin = true;
 
-            // Creation and Clear run outside the lock, so a concurrent reader can see a partly
-            // rebuilt dictionary.
+            // Creation runs outside the lock.
             if (_agentLoginState == null)
             {
                 _agentLoginState = new Dictionary<string, CDataStrucMain.AgentLoginStatus>();
             }
 
-            // A bulk load replaces all previous agent states; extensions absent from the list
-            // become Unknown.
-            _agentLoginState.Clear();
-
             lock (_agentLoginState)
             {
+                // A bulk load replaces all previous agent states; extensions absent from the list
+                // become Unknown.
+                _agentLoginState.Clear();
+
                 foreach (CDataStructGetListMember.ICDGroupLoginLogoutState cgls in list_loginLogout)
                 {
                     bool boStat = cgls.loginState != 0;

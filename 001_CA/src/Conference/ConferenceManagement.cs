@@ -681,7 +681,7 @@ namespace CA.Conference
                 }
 
                 m_IsMakeCallFromConfManagement = true;
-                // Only an Invalid result moves the chain on to waiting for the call event. Every
+                // Only a completed request moves the chain on to waiting for the call event. Every
                 // other value resets the chain and shows the server-busy message.
                 if (result.reqResult == CDataStrucMain.RequestCommonResult.RequestComplete)
                 {

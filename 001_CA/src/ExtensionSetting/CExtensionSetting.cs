@@ -208,8 +208,11 @@ namespace CA.ExtensionSetting
                     }
                 }
                 CExtensionSettingDataManager.GetInstance.UpdateExtInfor(extNumber, fwdDnd, absentMessage, MessageWaitStatus);
-                // This per-extension update also counts as one step in the load chain.
-                ContAPICallReturn();
+                // During a live refresh this update must not advance the load chain either.
+                if (!UpdateData)
+                {
+                    ContAPICallReturn();
+                }
             }
             catch(Exception ex)
             {
