@@ -40,8 +40,8 @@ namespace Components
             {
                 _Text = value;
 
-                // _displayText is recomputed only here, against the current _textRect. A later
-                // resize keeps the old shortening until Text is set again.
+                // _displayText is recomputed here and whenever CalcArrowTextImageRect recomputes
+                // _textRect, so a resize shortens the caption again.
                 if (AutoEllipsis) _displayText = EndEllipsis(_Text, _textRect.Size, GetTextFormatFlags());
                 else _displayText = _Text;
 
@@ -319,6 +319,7 @@ namespace Components
 
             // 이미지 표시 공간(있으면) + _borderSize 
             _textRect = new Rectangle(imageWidth, _borderSize, _arrowRect.X - imageWidth, _arrowRect.Height - _borderSize);
+            if (AutoEllipsis) _displayText = EndEllipsis(_Text, _textRect.Size, GetTextFormatFlags());
             Invalidate();
         }
 

@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Components;
 using Components.CContactList;
 using Components.CCustomButton;
 using Components.CCustomCheckBox;
@@ -130,6 +131,18 @@ public class ComponentsDialogTests
         guard.Dispose();
         Gui.Pump(50);
     }
+
+    [Fact]
+    public void PleaseWaitClosesQuietlyAfterItsCallerClosedIt()
+    {
+        var wait = CPleaseWait.GetInstances();
+        wait.Show();
+        Gui.Pump(100);
+        wait.Close();
+        Assert.True(wait.IsDisposed);
+        CPleaseWait.CloseInstances();
+        Gui.Pump(50);
+    }
 }
 
 [Collection("GUI")]
@@ -229,6 +242,59 @@ public class ComponentsControlTests
             box.Text = "12";
             Gui.Pump(50);
             Assert.Equal("12", box.Text);
+        }
+    }
+
+    [Fact]
+    public void TextBoxTakesBackItsColourWhenMadeEditableAgain()
+    {
+        var box = new CTextBox { CBackColor = Color.FromArgb(60, 60, 60) };
+        using (Gui.Host(box, 200, 25))
+        {
+            box.ReadOnly = true;
+            box.Refresh();
+            Gui.Pump(100);
+            Assert.Equal(box.CDisableBorderColor, box.BackColor);
+            box.ReadOnly = false;
+            box.Refresh();
+            Gui.Pump(100);
+            Assert.Equal(Color.FromArgb(60, 60, 60), box.BackColor);
+        }
+    }
+
+    [Fact]
+    public void ImageComboLightsItsButtonUnderThePointerTillThePointerLeaves()
+    {
+        var combo = new ImageCombo { Items = { "one" } };
+        using (Gui.Host(combo, 150, 24))
+        {
+            Cursor.Position = combo.PointToScreen(new Point(combo.Width - 9, combo.Height / 2));
+            Gui.Pump(200);
+            Assert.True(combo.GetHover);
+            Assert.True(combo.GetMoveMouse);
+            Cursor.Position = combo.PointToScreen(new Point(400, 300));
+            Gui.Pump(200);
+            Assert.False(combo.GetHover);
+            Assert.False(combo.GetMoveMouse);
+        }
+    }
+
+    [Fact]
+    public void DropDownButtonShortensItsCaptionAnewWhenResized()
+    {
+        var button = new CDropDownButton { AutoEllipsis = true };
+        using (var form = Gui.Host(button, 60, 30))
+        {
+            button.Text = "A rather long caption";
+            form.ClientSize = new Size(300, 30);
+            Gui.Pump(100);
+            Func<Bitmap> paint = () => { var bmp = new Bitmap(300, 30); button.DrawToBitmap(bmp, new Rectangle(0, 0, 300, 30)); return bmp; };
+            using (Bitmap resized = paint())
+            {
+                button.Text = button.Text;
+                using (Bitmap set = paint())
+                    Assert.True(Enumerable.Range(0, 300 * 30).All(i => resized.GetPixel(i % 300, i / 300) == set.GetPixel(i % 300, i / 300)), "caption differs from one set at this size");
+            }
         }
     }
 
@@ -360,5 +426,17 @@ public class ComponentsFileTests
         }
         Assert.Null(XMLReader.Import(Path.Combine(dir, "missing.xml")));
         Assert.Null(new CSVReader().ReadParser(Path.Combine(dir, "missing.csv")));
+    }
+
+    [Fact]
+    public void CsvReadKeepsTheFirstOfTwoColumnsWithOneName()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "contacts-" + Guid.NewGuid() + ".csv");
+        File.WriteAllText(path, "Name,Phone,Phone\r\nAnn,101,102\r\nBen,201,202\r\n");
+        DataTable read = new CSVReader().ReadParser(path);
+        Assert.NotNull(read);
+        Assert.Equal(new[] { "Name", "Phone", "Excel Row Index" }, read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+        Assert.Equal(new object[] { "Ann", "101", "2" }, read.Rows[0].ItemArray);
+        Assert.Equal(new object[] { "Ben", "201", "3" }, read.Rows[1].ItemArray);
     }
 }

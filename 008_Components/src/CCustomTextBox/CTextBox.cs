@@ -70,6 +70,8 @@ namespace Components.CCustomTextBox
                         // disabled takes the read-only branch, never the disabled drawing.
                         if (this.ReadOnly == false)
                         {
+                            // Undoes the read-only branch's BackColor once the box is editable.
+                            this.BackColor = _cBackColor;
                             if (this.Enabled == true)
                             {
                                 if (isHover == true)

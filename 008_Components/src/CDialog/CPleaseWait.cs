@@ -60,10 +60,10 @@ namespace Components.CDialog
         {
             if (MsgBox != null)
             {
-                // Reading Handle creates the window handle if none exists yet.
-                MsgBox.CheckHandle();
                 if (!MsgBox.IsDisposed)
                 {
+                    // Reading Handle creates the window handle if none exists yet.
+                    MsgBox.CheckHandle();
                     MsgBox.Close();
                     MsgBox.Dispose();
                 }

@@ -363,13 +363,13 @@ WM_MOUSELAST = 0x020A;
         /// <summary>
         /// The listed messages are answered with 1 and returned before base.WndProc. Neither the
         /// native combo box nor the Control event logic sees them. 0x020A is the mouse wheel, so
-        /// scrolling over the box does not change the selection.
+        /// scrolling over the box does not change the selection. Mouse moves and leaves pass, so
+        /// OnMouseMove and OnMouseLeave set the hover colours.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
             //屏蔽windows消息
-            if (m.Msg == WM_MOUSEFIRST || m.Msg == WM_MOUSELEAVE ||
-                  m.Msg == WM_MOUSEHOVER || m.Msg == WM_CHANGEUISTATE ||
+            if (m.Msg == WM_MOUSEHOVER || m.Msg == WM_CHANGEUISTATE ||
                   m.Msg == WM_MOUSEACTIVATE || m.Msg == WM_MOUSELAST)
             {
                 m.Result = new IntPtr(1);

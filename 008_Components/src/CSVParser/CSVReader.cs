@@ -79,12 +79,18 @@ namespace Components.CSVParser
                 {
 
 
+                    // Header positions that got no column; their values are left out of each row.
+                    ArrayList dropped = new ArrayList();
                     foreach (string s in m_row)
                     {
                         //Avoid duplicate columns (if there are duplicates, only the first appearance is added, and other taken into account as defect)
                         if (s != null && s.Length > 0 && !m_table.Columns.Contains(s))
                         {
                             m_table.Columns.Add(s, typeof(string));
+                        }
+                        else
+                        {
+                            dropped.Add(m_table.Columns.Count + dropped.Count);
                         }
                     }
 
@@ -104,6 +110,13 @@ namespace Components.CSVParser
 
                     while (m_row != null)
                     {
+                        // The trailing row index is never taken out, even from a short row.
+                        ArrayList values = new ArrayList(m_row);
+                        for (int i = dropped.Count - 1; i >= 0; i--)
+                        {
+                            if ((int)dropped[i] < values.Count - 1) values.RemoveAt((int)dropped[i]);
+                        }
+                        m_row = (string[])values.ToArray(typeof(string));
 
                         // The last column is the row index column, so it is not tested for
                         // content.
@@ -124,8 +137,7 @@ namespace Components.CSVParser
                         if (bEmptyRow == false)
                         {
                             // Values fill columns by position, so the appended index lands in
-                            // ROW_INDEX only when the row has as many fields as the header added
-                            // columns.
+                            // ROW_INDEX only when the row has as many fields as the header has.
                             m_table.Rows.Add(m_row);
                         }
 

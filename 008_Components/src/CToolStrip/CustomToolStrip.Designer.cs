@@ -83,10 +83,10 @@ namespace Components.CToolStrip
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
+            base.WndProc(ref m);
             if (m.Msg == WM_MOUSEACTIVATE)
                 if (clickThrough && m.Result == (IntPtr)MA_ACTIVATEANDEAT)
                     m.Result = (IntPtr)MA_ACTIVATE;
-            base.WndProc(ref m);
         }
 
         protected override void Dispose(bool disposing)
