@@ -603,7 +603,7 @@ namespace VMA
             CTracer.WriteLine(this.GetType(), MethodBase.GetCurrentMethod().Name + ":START");
 
             this.ClearPasswordError();
-            if (this.txtNewPassword.TextLength < 0)
+            if (this.txtNewPassword.TextLength == 0)
             {
                 this.SetPasswordError();
                 CErrorHandler.Instance.ShowGUIMsg(CErrorHandler.E_PASSWORD_LENGTH, null);

@@ -790,10 +790,10 @@ namespace VMA
             CTracer.WriteLine(GetType(), MethodBase.GetCurrentMethod().Name + ":START");
             if (m_bIsChanged)
             {
-                // Releasing the bar while stopped starts playback from the chosen position.
-                // StartTimer here records the clock first; the StartTimer inside Play then does
-                // nothing because the timer is already enabled.
-                if (vma.CurrentStatus == CDefine.msgStatus.STOPPED)
+                // Releasing the bar while stopped or playing plays from the chosen position; while
+                // paused, Play resumes from it later. StartTimer here records the clock first; the
+                // StartTimer inside Play then does nothing because the timer is already enabled.
+                if (vma.CurrentStatus != CDefine.msgStatus.PAUSED)
                 {
                     StartTimer();
                     vma.FocusPlayMessage();

@@ -180,6 +180,38 @@ public class VmaTests
     }
 
     [Fact]
+    public void APressOnThePositionBarWhilePlayingPlaysFromThere()
+    {
+        Vma.Reset();
+        string pressed = null, moved = null, resumed = null;
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            CPlayer player = Vma.Get<CPlayer>(vma, "cPlayer");
+            Label position = Vma.Get<Label>(player, "lblPosition");
+            CTrackBar bar = Vma.Get<CTrackBar>(player, "trkPosition");
+            Vma.Select(vma, 1);
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.P));
+            // A press and release half-way along the 10-minute message.
+            MouseEventArgs half = new MouseEventArgs(MouseButtons.Left, 1, bar.Width / 2, 5, 0);
+            Vma.Call(bar, "OnMouseDown", half);
+            Vma.Call(bar, "OnMouseUp", half);
+            pressed = position.Text;
+            Vma.Pump(() => false, 1300);
+            moved = position.Text;
+            // Paused and played again, the player goes on from the stand-in's position.
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.P));
+            Vma.Call(vma, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.P));
+            Vma.Pump(() => false, 300);
+            resumed = position.Text;
+            vma.Close();
+        });
+        Assert.Equal("04:59", pressed);
+        Assert.InRange(moved, "05:00", "05:01");
+        Assert.InRange(resumed, "05:00", "05:02");
+    }
+
+    [Fact]
     public void PlayingMarksTheMessageRead()
     {
         Vma.Reset();
@@ -395,6 +427,24 @@ public class VmaTests
         Func<int, string> slot = day => saved.mwns.mpniArg[0].mtsArg[day].byNtfSHh + ":" + saved.mwns.mpniArg[0].mtsArg[day].byNtfEHh;
         Assert.Equal("9:17", slot(2));
         Assert.NotEqual("9:17", slot(4));
+    }
+
+    [Fact]
+    public void AnEmptyNewPasswordIsRefused()
+    {
+        Vma.Reset();
+        Vma.Run(() =>
+        {
+            CVMA vma = Vma.Open();
+            Vma.Get<ContextMenuStrip>(vma, "cmnuAction").Items[CLanguageHelper.LOGON_AND_SECURITY].PerformClick();
+            vma.Close();
+        }, form => !(form is COption) ? null : (Action)(() =>
+        {
+            Vma.Get<Button>(form, "btnChangePassword").PerformClick();
+            Vma.Get<Button>(form, "btnCancel").PerformClick();
+        }), Vma.Reply("W000003", DialogResult.No));
+        Assert.Equal(Vma.Message("G003004"), Vma.Shown.First());
+        Assert.Single(Vma.Lines("mailbox 101 1234 "));
     }
 
     [Fact]
